@@ -1,0 +1,74 @@
+using HighlightingSystem;
+using SLua;
+using UnityEngine;
+
+public class MovieTextureCtrl : MonoBehaviour
+{
+    public int LoopCount { get; set; }
+
+
+    public void Destroy()
+    {
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// Each call builds a new GameObject with a black-cleared orthographic camera and this
+    /// component.
+    /// </summary>
+    public static Camera Get()
+    {
+        var obj = new GameObject();
+        var camera = obj.AddComponent<Camera>();
+        camera.clearFlags = CameraClearFlags.Color;
+        camera.backgroundColor = Color.black;
+        // A mask of 1 means the camera renders only layer 0.
+        camera.cullingMask = 1;
+        camera.orthographic = true;
+        obj.AddComponent<MovieTextureCtrl>();
+        return camera;
+    }
+
+    public static void SetViewport(Rect r)
+    {
+        // This applies the rectangle to a freshly created camera, not to one made by an earlier
+        // call.
+        Get().rect = r;
+    }
+
+    /// <summary>
+    /// The duration is turned into a string and handed to the timer as its key; when it fires, Stop
+    /// runs.
+    /// </summary>
+    public static void Play(string url, bool isLoopBool, float Duartion = 0)
+    {
+        CommonTimerMgr.GetInstance().RemoveCommonTimer("CommonVideoSession");
+        CommonTimerMgr.GetInstance()
+                      .PopCommonTimer(Duartion.ToString(), (value) => {
+                                                             Stop(); },
+                                      1);
+    }
+
+    /// <summary>
+    /// 停止视频播放
+    /// </summary>
+    public static void Stop()
+    {
+        CommonTimerMgr.GetInstance().RemoveCommonTimer("CommonVideoSession");
+        // Raises the same event name that SetFinishCallback registers against, so stopping
+        // triggers the end callback.
+        UILuaView.ClickUrlEvent("movieTextureStop");
+    }
+
+    /// <summary>
+    /// 视频播放结束的回调
+    /// </summary>
+    public static void SetFinishCallback(LuaFunction callback)
+    {
+        // A null callback is ignored and leaves any earlier registration in place.
+        if (callback != null)
+        {
+            UILuaView.ClickUrlCallBack("movieTextureStop", callback);
+        }
+    }
+}

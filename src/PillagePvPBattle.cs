@@ -1,0 +1,26 @@
+using UnityEngine;
+
+using CommonAI;
+using CommonAI.ZoneClient;
+using CommonAI.ZoneClient.AI;
+using CommonUI;
+
+using CommonPanel;
+using CommonLang;
+/// <summary>
+/// 洗劫
+/// </summary>
+public class PillagePvPBattle : UnityPVPBattle
+{
+    public PillagePvPBattle()
+        : base()
+    { }
+
+    /// <summary>
+    /// This mode only changes the stage title.
+    /// </summary>
+    public override string GetStageName()
+    {
+        return LangManager.GetMsg(LangMsgType.PillageLang, "p_txt_28");
+    }
+}

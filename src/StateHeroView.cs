@@ -1,0 +1,39 @@
+using Mogo.RPC;
+using CommonUI.Node;
+using XSanGo.Network;
+using CommonUI.Display;
+using XSanGo.Protocol;
+using XSanGo.Lang;
+
+/// <summary>
+/// Desktop state that shows the hero list while it is active.
+/// </summary>
+class StateHeroView : StateGameBase
+{
+    private HeroViewUI mHeroViewUI;
+
+    public StateHeroView()
+    {
+        
+    }
+
+    public override void OnEnter()
+    {
+        base.OnEnter();
+        mHeroViewUI = new HeroViewUI();
+        mHeroViewUI.Show();
+    }
+
+    /// <summary>
+    /// Closes the list when leaving the state, if it was created.
+    /// </summary>
+    public override void OnExit()
+    {
+        if (mHeroViewUI != null)
+        {
+            mHeroViewUI.Close();
+        }
+
+        base.OnExit();
+    }
+}
