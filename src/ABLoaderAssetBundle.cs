@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using cfg;
 
 /// <summary>
 /// Loads one bundle once and serves every queued asset request from it.

@@ -2,7 +2,6 @@ using System;
 using CommonUI.Editor.UI;
 using CommonUI;
 using CommonUI.Node;
-using Debuger;
 
 /// <summary>
 /// Activation code dialog: the code is capped at 6 characters, and it has buttons for confirm,

@@ -1,8 +1,6 @@
 using CommonUI.Editor.UI;
-using individual.com.XSanGo.Protocol;
 using CommonUI.Node;
 using CommonUI.UI;
-using Util;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Display;
@@ -41,11 +39,11 @@ class ActivityTitleCell : CellNode
         // Announcements of type 2 get a different "new" badge image from all other types.
         if (activity.type == ACTIVITY_TYPE_II)
         {
-            img_new.Layout.SetImage(LoaderUtils.LoadImage("/main/", "main_new002"), UILayoutStyle.Style.Compact, 8);
+            img_new.Layout.SetImage(LoaderUtils.LoadImage("/main/", "main_new002"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
         }
         else
         {
-            img_new.Layout.SetImage(LoaderUtils.LoadImage("/main/", "main_new001"), UILayoutStyle.Style.Compact, 8);
+            img_new.Layout.SetImage(LoaderUtils.LoadImage("/main/", "main_new001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
         }
         tbn_gganniu.IsSelect = selected;
     }

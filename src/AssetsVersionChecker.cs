@@ -89,7 +89,7 @@ public class AssetsVersionChecker : MonoBehaviour {
 		// never prompt.
 		if (serverVersion != localVersion && !MFSDKWrapper.Instance.IsAppstore())
 		{
-			ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.State,"state_527"), LangManager.GetMsg(LangMsgType.Common, "assetsupdater_findNewVersion"), delegate(bool ok) {
+			ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.state,"state_527"), LangManager.GetMsg(LangMsgType.common, "assetsupdater_findNewVersion"), delegate(bool ok) {
 					if (ok) {
 						MFSDKWrapper.Instance.Reboot();
 					}
@@ -98,7 +98,7 @@ public class AssetsVersionChecker : MonoBehaviour {
 						nomoreAsk = true;
 						lastCheckTime = Time.realtimeSinceStartup;
 					}
-				}, false, true, LangManager.GetMsg(LangMsgType.Common,"assetsupdater_cancel"), LangManager.GetMsg(LangMsgType.Common,"assetsupdater_reboot"));
+				}, false, true, LangManager.GetMsg(LangMsgType.common,"assetsupdater_cancel"), LangManager.GetMsg(LangMsgType.common,"assetsupdater_reboot"));
 		}
 		else
 		{

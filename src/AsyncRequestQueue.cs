@@ -77,9 +77,9 @@ public class AsyncTask : MonoBehaviour
 
     public virtual void beginInvoke()
     {
-        // A closed session fails the task at once. asyncResult then stays zero, so RunTask does
+        // A disconnected session fails the task at once. asyncResult then stays zero, so RunTask does
         // not track it for timeout.
-        if (GameSession.Instance.state == GameSession.State.Closed)
+        if (GameSession.Instance.state == GameSession.State.Disconnected)
         {
             throwException(new Ice.ConnectionLostException());
             return;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using SLua;
 using Ice;
-using Debuger;
 
 public class AsyncTaskLua : AsyncTask {
 
@@ -27,7 +26,7 @@ public class AsyncTaskLua : AsyncTask {
 		asyncResult = args.proxy.beginInvoke(operation, args.stream, this);
 		// A loading indicator is started only when the Loading flag is set and none is already
 		// showing.
-		if((flags & (int)Flag.Loading) != 0 && loading == null){
+		if((flags & TASK_FLAG_SHOWLOADING) != 0 && loading == null){
 			loading = MFUI.Loading.StartLoading(0f, false);
 		}
 	}

@@ -2,15 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using Engine.Utility;
 using CommonUI.Action;
 using CommonUI.UI;
 using CommonUI.Node;
 using CommonUI.Display;
 using CommonUI.Layout;
 using CommonUI.Editor.UI;
-using CommonImgLang;
-using CommonNet;
 
 /// <summary>
 /// One grid slot. Null data shows an empty slot by hiding every icon part.
@@ -146,7 +143,7 @@ public class BagViewUI: MFUIFormBase
     /// </summary>
     private void updateTitle()
     {        
-        lbl_beibao.Text = LangManager.GetMsg(LangMsgType.COMMON,"bag_title");
+        lbl_beibao.Text = LangManager.GetMsg(LangMsgType.common,"bag_title");
         if (GameConfigManager.Instance.GlobalConfigs.ContainsKey("bagItemTipCount"))
         {
             int count = GameDataManager.Instance.roleData.items.Count;
@@ -438,7 +435,7 @@ public class BagViewUI: MFUIFormBase
             int count = GameDataManager.Instance.roleData.items.Count;
             if (count > int.Parse(GameConfigManager.Instance.GlobalConfigs["bagItemTipCount"]))
             {
-                ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.COMMON, "bag_full_tip"), delegate(bool ok)
+                ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.common, "bag_full_tip"), delegate(bool ok)
                 {
                 }, true);
             }

@@ -1,7 +1,5 @@
 using com.GardeVan.Protocol;
-using CommonUI.Impl;
 using CommonUI.Display;
-using XSanguoStructs;
 public class BattleArena : UnityPVPBattle
 {
     /// <summary>

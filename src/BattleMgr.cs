@@ -11,9 +11,7 @@ using CommonLang.IO;
 using CommonLang.Protocol;
 using XSangoCommon.Plugin;
 using com.GardeVan.Protocol;
-using Coolape;
 
-using Debuger = Coolape.Debuger;
 using XSangoCommon;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CommonUI.Impl;
 using com.GardeVan.Protocol;
 using CommonUI.Display;
-using XSanguoStructs;
 /// <summary>
 /// Shared battle setup for real PvP opponents or a list of monsters. isPVP picks which path the
 /// overrides take.

@@ -2,7 +2,6 @@ using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Node;
 using CommonUI.UI;
 using com.GardeVan.Protocol;
@@ -138,7 +137,7 @@ public class BattlePrepareHeroBriefUI : MFUIFormBase
             this.Close();
         };
         tbh_tishiwenzi = root.GetUI("tbh_tishiwenzi") as UETextBoxHtml;
-        tbh_tishiwenzi.RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE_CENTER);
+        tbh_tishiwenzi.RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
         this.UpdateUI();
 	}
 
@@ -175,7 +174,7 @@ public class BattlePrepareHeroBriefUI : MFUIFormBase
         // The tip text comes from the "hero_detail_tip" language entry. Its links choose where a
         // tap goes, and the label is placed over tbh_tishiwenzi with the same size.
         ChatRichTextLabel cChatRichTextLabel = new ChatRichTextLabel();
-        cChatRichTextLabel.RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE_CENTER);
+        cChatRichTextLabel.RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
         cChatRichTextLabel.RichTextLayer.SetString(UIUtils.FormatHtmlText(LangManager.GetMsg(LangMsgType.LangMsgTip, "hero_detail_tip"), new object[0], true));
         cChatRichTextLabel.Bounds.x = 0;
         cChatRichTextLabel.Bounds.y = 0;

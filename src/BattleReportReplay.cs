@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using CommonUI.Display;
 using UnityEngine;
 using com.GardeVan.Protocol;
-using com.GardeVan.MessageType;
 using XSangoLua;
-using XSanguoLuaEngine = XSangoLua.XSanguoLuaEngine;
-using XSanguoBridge = XSangoLua.XSanguoBridge;
 using XSangoCommon;
 using XSangoCommon.Plugin;
 using CommonAI.ZoneClient;
@@ -17,7 +14,6 @@ using DateTimeUtil = XSangoCommon.DateTimeUtil;
 using DataType = CommonLang.DataType;
 using FileUntils = XSangoCommon.FileUntils;
 using GameConstValue = XSangoCommon.GameConstValue;
-using UIHelper = CommonUI.UIHelper;
 
 /// <summary>
 /// Replays a recorded PvP battle report from a stream, with start and end dialogs showing both
@@ -477,7 +473,7 @@ public class BattleReportReplay : UnityBaseBattle
         {
             if (IsServerReportAuto || !IsServerReportSkip)
             {
-                Tip.Toast(LangManager.GetMsg(LangMsgType.COMMON, "pvp_tip_71"));
+                Tip.Toast(LangManager.GetMsg(LangMsgType.common, "pvp_tip_71"));
                 return;
             }
         }
@@ -771,7 +767,7 @@ public class BattleReportReplay : UnityBaseBattle
             base.OnBtnAutoClicked(sender);
         }else{
             string stagename = GetStageName();
-            Tip.Toast(LangManager.GetMsg(LangMsgType.BATTLE, "NoControlAuto"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.Battle, "NoControlAuto"));
         }
     }
 

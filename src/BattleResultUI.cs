@@ -185,7 +185,7 @@ internal class BattleResultUI : MFUIFormBase
 		scaleactiona.ScaleX=1.0f;
 		scaleactiona.ScaleY=1.0f;
 		scaleactiona.Duration=0.2f;
-		scaleactiona.TransitionsType = CommonUI.Action.ActionTransitionType.Ease_Out_Cubic;
+		scaleactiona.TransitionsType = CommonUI.Action.Transitions.EASE_OUT;
 		
 		currStarIcon.AddAction(scaleactiona);
 		scaleactiona.ActionFinishCallBack = (CommonUI.Action.IActionCompment c) => {
@@ -225,19 +225,19 @@ internal class BattleResultUI : MFUIFormBase
 					};
 					cav_jieshu1.Enable = true;
 					cav_jieshu1.EnableChildren = false;
-					cav_jieshu1.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.BOX_STATE_NORMAL;
-					cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.BOX_STATE_NORMAL,27);
+					cav_jieshu1.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9;
+					cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9,27);
 					cav_jieshu1.OnTouchBegin = (CommonUI.Node.DisplayNode node) =>
 					{
-						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu002"),CommonUI.Layout.UILayoutStyle.Style.BOX_STATE_NORMAL,27);
+						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu002"),CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9,27);
 					};
 					cav_jieshu1.OnTouchEnd = (CommonUI.Node.DisplayNode node) =>
 					{
-						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.BOX_STATE_NORMAL,27);
+						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9,27);
 					};
 					cav_jieshu1.OnTouchOut = (CommonUI.Node.DisplayNode node) =>
 					{
-						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.BOX_STATE_NORMAL,27);
+						cav_jieshu1.Layout.SetImage(LoaderUtils.LoadImage("/common/","ui_guanka_dingbuanniu001"),CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9,27);
 					};
 					btn_jieshu2.Visible = false;
 					if(stage.stageConfig.ID == GuideUtil.GetGuideConstantsInt("stage_2"))
@@ -571,27 +571,27 @@ internal class BattleResultUI : MFUIFormBase
 			// 默认干掉第一个，设为鉴定图标
 			string icon="am2001";
 			CommonUI.Display.Image image=LoaderUtils.LoadImage("/icons/spicon/",icon);
-			wujiang1.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.LIST_VIRTUAL,image.Height);
+			wujiang1.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4,image.Height);
 			// 图标
 			icon= firstHero.heroView.awakenState==2 && !string.IsNullOrEmpty(firstHero.heroConfig.AwakenIcon) ? firstHero.heroConfig.AwakenIcon : firstHero.heroConfig.icon;
 			image=LoaderUtils.LoadImage("/icons/spicon/",icon);
-			wujiang3.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.LIST_VIRTUAL,image.Height);
+			wujiang3.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4,image.Height);
 			
 			// 三国技能的icon
 			if(firstHero.heroConfig.SkillParsed != null && firstHero.heroConfig.SkillParsed.Count > 0)
 			{
 				if(firstHero.heroConfig.SkillParsed[0].Icon != null)
 				{
-					wujiang2.Layout.SetImage(LoaderUtils.LoadImage("/icons/skill/icon/",firstHero.heroConfig.SkillParsed[0].Icon),CommonUI.Layout.UILayoutStyle.Style.LIST_VIRTUAL,image.Height);
+					wujiang2.Layout.SetImage(LoaderUtils.LoadImage("/icons/skill/icon/",firstHero.heroConfig.SkillParsed[0].Icon),CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4,image.Height);
 				}
 				else
 				{
-					wujiang2.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.LIST_VIRTUAL,image.Height);
+					wujiang2.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4,image.Height);
 				}
 			}
 			else
 			{
-				wujiang2.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.LIST_VIRTUAL,image.Height);
+				wujiang2.Layout.SetImage(image,CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4,image.Height);
 			}
 			
 			wujiang1.OnTouchClick = OnButtonClick;
@@ -851,7 +851,7 @@ internal class BattleResultUI : MFUIFormBase
 		CommonUI.Editor.UI.UEImageBox img_yuanbao = root.GetUI("img_yuanbao") as CommonUI.Editor.UI.UEImageBox;
 		img_yuanbao.Visible = false;
 		CommonUI.Editor.UI.UELabel lbl_rwenzi = root.GetUI("lbl_rwenzi") as CommonUI.Editor.UI.UELabel;
-		lbl_rwenzi.Text = LangManager.GetMsg(LangMsgType.STATE, "state_461");
+		lbl_rwenzi.Text = LangManager.GetMsg(LangMsgType.state, "state_461");
 	}
 	
 	private void ReqStartChallenge(Formation f)

@@ -343,6 +343,6 @@ public class BattleRuntimeReplay: UnityBaseBattle
 
     public override void OnBtnAutoClicked(NGUIExtraControl sender)
     {
-        Tip.Toast( LangManager.GetMsg(LangMsgType.BATTLE, "NoControlAuto"));
+        Tip.Toast( LangManager.GetMsg(LangMsgType.Battle, "NoControlAuto"));
     }
 }

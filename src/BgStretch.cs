@@ -1,12 +1,4 @@
 using System;
-using MFW_AOT.Core;
-using MFW_AOT.Data;
-using MFW_AOT.Logic.Char;
-using MFW_AOT.Logic.CopyRaid;
-using MFW_AOT.Logic.Player.Main;
-using MFW_AOT.Scene;
-using MFW_AOT.Target;
-using MFW_AOT.Utility;
 using SLua;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System;
 using CommonUI.Editor.UI;
-using individual.com.XSanGo.Protocol;
 using CommonUI.Node;
-using Util;
 using CommonUI.UI;
 using com.GardeVan.Protocol;
 using CommonUI.Display.Text;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using XSanguoCommon;
 using UnityEngine;
 using CommonUI.Action;
 using CommonUI.Node;

@@ -4,7 +4,6 @@ using System.Linq;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
-using XSanguoCommon;
 using UnityEngine;
 using CommonUI.UI;
 using CommonUI.Display;

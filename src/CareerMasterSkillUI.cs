@@ -1,13 +1,11 @@
 using CommonUI.Action;
 using CommonUI.Display;
-using CommonUI.Editor.Action;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
 using CommonUI.UI;
 using UnityEngine;
-using XSanGo.MF;
 
 public class MasterSkillIconItem : DisplayNode
 {
@@ -61,7 +59,7 @@ public class MasterSkillIconItem : DisplayNode
             {
                 mImgSkill.Layout.SetImage(
                     img,
-                    UILayoutStyle.Style.CAPSULE,
+                    UILayoutStyle.Style.IMAGE_STYLE_H_012,
                     enUIPropClipType.NotChangeClipImage,
                     null);
             }

@@ -5,7 +5,6 @@ using CommonAI.ZoneClient;
 using CommonAI.ZoneClient.AI;
 using CommonUI;
 
-using CommonPanel;
 using XSangoCommon;
 
 using SLua;
@@ -39,7 +38,7 @@ class ChatQiecuoBattle : UnityPVPBattle
         {
             return LangManager.GetMsg(LangMsgType.PvPLang, "pvp_tip_79");
         }
-        return LangManager.GetMsg(LangMsgType.CommonLang, "r_tip_6");
+        return LangManager.GetMsg(LangMsgType.COMMON_LANG, "r_tip_6");
     }
 
     public override void CountDownOver()

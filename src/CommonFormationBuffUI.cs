@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using XSGame;
 using CommonUI;
 using CommonUI.UI;
 using CommonUI.Node;
@@ -152,7 +151,7 @@ public class CommonFormationBuffUI : MFUIFormBase
 			UETextBoxHtml tbhTemp = htmlBuffs[i];
 			// Adds 6 each time the popup is shown, so showing it again shifts the lines further.
 			tbhTemp.X += 6;
-			htmlBuffs[i].RichTextLayer.SetAnchor( RichTextAnchor.LEFT );
+			htmlBuffs[i].RichTextLayer.SetAnchor( RichTextAnchor.taLEFT );
 			htmlBuffs[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(strTemp, posList[i], types[i], values[i]));
 		}
 

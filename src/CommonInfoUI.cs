@@ -1,10 +1,8 @@
 using CommonUI.Editor.UI;
 using CommonUI.Node;
-using mFramework;
 using CommonUI.UI;
 using CommonLang;
 using UnityEngine;
-using CommonMPQUtil;
 
 public class CommonInfoUI : MFUIFormBase
 {

@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
-using Engine.Utility;
 using CommonUI.Action;
 using CommonUI.UI;
 using CommonUI.Node;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
-using CommonImgLang;
-using CommonNet;
 
 
 /// <summary>

@@ -420,7 +420,7 @@ public class EquipChongzhu01 : DisplayNode
 
 			moveAction.TargetX = root.X;
 			moveAction.TargetY = root.Y;
-			moveAction.TransitionsType = Tween.TransitionType.easeOutBack;
+			moveAction.TransitionsType = Transitions.EASE_OUT_BACK;
 			moveAction.Duration = 0.5f;
 
 			root.X = -root.Width;
@@ -439,7 +439,7 @@ public class EquipChongzhu01 : DisplayNode
 
 							moveAction.TargetX = -root.Width;
 							moveAction.TargetY = root.Y;
-							moveAction.TransitionsType = Tween.TransitionType.easeInBack;
+							moveAction.TransitionsType = Transitions.EASE_IN_BACK;
 							moveAction.Duration = 0.5f;
 
 							root.AddAction (moveAction);

@@ -186,7 +186,7 @@ public class EquipGengHuanList : DisplayNode
                     {
                         root.GetUI("img_yfzb").Visible = false;
                     }
-                    (root.GetUI("cav_zhuangbeiyu") as UECanvas).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_banheibian"), UILayoutStyle.Style.StyleC, 8);
+                    (root.GetUI("cav_zhuangbeiyu") as UECanvas).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_banheibian"), UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 8);
                          
                     UELabel lbl_zhuangbeiyu01 = root.GetUI("lbl_zhuangbeiyu01") as UELabel;
                     lbl_zhuangbeiyu01.Text = LangManager.GetMsg(LangMsgType.LangMsgTypeDialog, "equip_unequiped");
@@ -451,7 +451,7 @@ public class EquipGengHuanList : DisplayNode
             MoveAction movein = new MoveAction();
             movein.TargetX = root.X;
             movein.TargetY = root.Y;
-            movein.TransitionsType = IAction.TransitionsType.Ease;
+            movein.TransitionsType = Transitions.EASE_IN_OUT;
             movein.Duration = 0.5f;
             root.X = -root.Width;
             root.AddAction(movein);
@@ -464,7 +464,7 @@ public class EquipGengHuanList : DisplayNode
             MoveAction moveout = new MoveAction();
             moveout.TargetX = -root.Width;
             moveout.TargetY = root.Y;
-            moveout.TransitionsType = IAction.TransitionsType.EaseIn;
+            moveout.TransitionsType = Transitions.EASE_IN;
             moveout.Duration = 0.5f;
             root.AddAction(moveout);
             moveout.ActionFinishCallBack += delegate(IActionCompment sender)
@@ -535,7 +535,7 @@ public class EquipGengHuanList : DisplayNode
         if (heroData != null)
         {
             Image img = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            cav_wujiang001.Layout.SetImage(img, UILayoutStyle.Style.StyleA, 30);
+            cav_wujiang001.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 30);
             lbl_zhuangbeiyu01.Text = LangManager.GetMsg(LangMsgType.LangMsgTypeDialog, "equip_equiped");
             lbl_zhuangbeiyu01.SetFontSize(20);
 
@@ -547,11 +547,11 @@ public class EquipGengHuanList : DisplayNode
         {
             lbl_zhuangbeiyu02.Visible = false;
             Image img = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            cav_wujiang001.Layout.SetImage(img, UILayoutStyle.Style.StyleA, 30);
+            cav_wujiang001.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 30);
 
             if (equip.equipView.level == 0)
             {
-                cav_zhuangbeiyu.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming50"), UILayoutStyle.Style.StyleA, 14);
+                cav_zhuangbeiyu.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming50"), UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 14);
                 int hasPieceNum = 0;
                 int needPieceNum = 0;
                 int needPieceNum1 = 0;

@@ -1,12 +1,9 @@
 using System;
 using com.GardeVan.Protocol;
-using CommonUI.Content;
 using CommonUI.Node;
 using CommonUI.Editor.UI;
 using CommonUI.UI;
 using UnityEngine;
-using Foundation.Debug;
-using CommonUI.Event;
 using CommonUI.Display;
 
 /// <summary>
@@ -32,8 +29,8 @@ public class EquipQianghua : DisplayNode
 	UIImageBox img_tx;
     UICompment fullScreenRoot;
 
-    UILabel lbl_yongyou02;
-    UILabel lbl_xuyao02;
+    CommonUI.UI.UILabel lbl_yongyou02;
+    CommonUI.UI.UILabel lbl_xuyao02;
 
     UECanvas cav_xing;
     Image star_Img_weishengxing;
@@ -100,17 +97,17 @@ public class EquipQianghua : DisplayNode
         MFUIStars stars = new MFUIStars(equipData.equipView.star, 5, 1.0f,5, true);
         stars.SetStarImages(star_Img_shengxing, star_Img_weishengxing);
         stars.ShowAll(cav_xing);
-	    UILabel lbl_dengji01 = root.GetUI("lbl_dengji01") as UILabel;
+	    CommonUI.UI.UILabel lbl_dengji01 = root.GetUI("lbl_dengji01") as CommonUI.UI.UILabel;
 	    lbl_dengji01.Text = Convert.ToString(equipData.equipView.level);
-		UILabel lbl_dengji02 = root.GetUI ("lbl_dengji02") as UILabel;
+		CommonUI.UI.UILabel lbl_dengji02 = root.GetUI ("lbl_dengji02") as CommonUI.UI.UILabel;
 		lbl_dengji02.Text = Convert.ToString (equipData.equipView.level+1);
-		UILabel lbl_wuli = root.GetUI ("lbl_wuli") as UILabel;
-		UILabel lbl_wuli01 = root.GetUI ("lbl_wuli01") as UILabel;
-		UILabel lbl_wuli02 = root.GetUI ("lbl_wuli02") as UILabel;
+		CommonUI.UI.UILabel lbl_wuli = root.GetUI ("lbl_wuli") as CommonUI.UI.UILabel;
+		CommonUI.UI.UILabel lbl_wuli01 = root.GetUI ("lbl_wuli01") as CommonUI.UI.UILabel;
+		CommonUI.UI.UILabel lbl_wuli02 = root.GetUI ("lbl_wuli02") as CommonUI.UI.UILabel;
 		
-		UILabel lbl_zhili = root.GetUI ("lbl_zhili") as UILabel;
-		UILabel lbl_zhili01 = root.GetUI ("lbl_zhili01") as UILabel;
-		UILabel lbl_zhanli02 = root.GetUI ("lbl_zhanli02") as UILabel;
+		CommonUI.UI.UILabel lbl_zhili = root.GetUI ("lbl_zhili") as CommonUI.UI.UILabel;
+		CommonUI.UI.UILabel lbl_zhili01 = root.GetUI ("lbl_zhili01") as CommonUI.UI.UILabel;
+		CommonUI.UI.UILabel lbl_zhanli02 = root.GetUI ("lbl_zhanli02") as CommonUI.UI.UILabel;
 
         // Hide all stat rows first. Then only as many rows as MainProperty has entries, up to two,
         // become visible. An item with no main property shows no stat rows.
@@ -176,11 +173,11 @@ public class EquipQianghua : DisplayNode
             lbl_zhanli02.Visible = false;
         }
         //消耗
-        this.lbl_xuyao02 = this.root.GetUI("lbl_xuyao02") as UILabel;
+        this.lbl_xuyao02 = this.root.GetUI("lbl_xuyao02") as CommonUI.UI.UILabel;
         lbl_xuyao02.Text = StringUtils.FormatMoney(GetGoldByLvl());
 
 
-        this.lbl_yongyou02 = this.root.GetUI("lbl_yongyou02") as UILabel;
+        this.lbl_yongyou02 = this.root.GetUI("lbl_yongyou02") as CommonUI.UI.UILabel;
         lbl_yongyou02.Text = StringUtils.FormatMoney(GameDataManager.Instance.roleData.roleView.jinbi);
 
 
@@ -425,7 +422,7 @@ public class EquipQianghua : DisplayNode
 			var action=new CommonUI.Action.MoveAction();
 			action.TargetX=root.X;
 			action.TargetY=root.Y;
-			action.TransitionsType=(CommonUI.Action.VisibleActionTransitionsType)Tween.TransitionType.easeOutQuad;
+			action.TransitionsType=CommonUI.Action.Transitions.EASE_OUT;
 			action.Duration=0.5f;
 			root.X=-root.Width;
             //按当前位置重置target点
@@ -453,7 +450,7 @@ public class EquipQianghua : DisplayNode
 			var action=new CommonUI.Action.MoveAction();
 			action.TargetX=-root.Width;
 			action.TargetY=root.Y;
-			action.TransitionsType=(CommonUI.Action.VisibleActionTransitionsType)Tween.TransitionType.easeInQuad;
+			action.TransitionsType=CommonUI.Action.Transitions.EASE_IN;
 			action.Duration=0.5f;
 			root.AddAction(action);
 			action.ActionFinishCallBack+=delegate(CommonUI.Action.IActionCompment sender) {

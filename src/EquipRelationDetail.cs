@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using CommonUI.Action;
-using CommonUI.Content;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
@@ -57,7 +56,7 @@ public class EquipRelationDetail : MFUIFormBase
         }
 
         var tbh_yuanfenwujiang= root.GetUI("tbh_yuanfenwujiang") as UETextBoxHtml;
-        tbh_yuanfenwujiang.RichTextLayer.SetAnchor (RichTextAnchor.MiddleCenter);
+        tbh_yuanfenwujiang.RichTextLayer.SetAnchor (RichTextAnchor.taCENTER);
         // Builds the title as rich text, with the item name coloured by its quality.
         tbh_yuanfenwujiang.RichTextLayer.SetString(UIUtils.FormatHtmlText("<font color='ffeeeb9e' size='24'><font color='" + QualityMapConfigManager.Instance.GetQualityColorARGBHex(equipsConfig.qualityColor) + LangManager.GetMsg(LangMsgType.death,"state_464") + equipsConfig.Name + LangManager.GetMsg(LangMsgType.death,"state_465") ));
 

@@ -2,11 +2,8 @@ using UnityEngine;
 using CommonUI.UI;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
-using CommonUI.Keyboard;
 using CommonUI.Layout;
 using CommonUI.Node;
-using CommonUI.Proto.UI;
-using CommonUI.TouchManager;
 using CommonUI.Gemo;
 
 /// <summary>
@@ -35,12 +32,12 @@ public class EquipTaozhuangItemListAdapter:MFUICollectionAdapter<EquipSuiteItem>
 		
 		label.SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA((com.GardeVan.Protocol.QualityColor)data.equipConfig.qColorId));
 		var icon = ui.GetUI("img_zhuangbei01") as UEImageBox;
-		icon.Layout.SetImage(LoaderUtils.LoadImage("/icons/spicon/", data.equipConfig.Icon), UILayoutStyle.Style.INNER_TL, 8);
+		icon.Layout.SetImage(LoaderUtils.LoadImage("/icons/spicon/", data.equipConfig.Icon), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
 		var kuang = ui.GetUI("img_kuang") as UEImageBox;
 		// imgName is looked up but not used; the frame image is fetched again on the next call.
 		var imgName = GameConfigManager.Instance.qualityMapConfig.GetImageByQuality((com.GardeVan.Protocol.QualityColor)data.equipConfig.qColorId);
 		kuang.Layout.SetImage(GameConfigManager.Instance.qualityMapConfig.GetImageByQuality((com.GardeVan.Protocol.QualityColor)data.equipConfig.qColorId), 
-		                      UILayoutStyle.Style.INNER_TL, 8);
+		                      UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
 		// The highlight frame is only switched on here, never off, so it depends on the row being
 		// freshly created rather than reused.
 		if(data.equiped)

@@ -28,7 +28,7 @@ public class EquipView
 		iType = view.iType;
 		templateId = view.templateId;
 		num = view.num;
-		extendsProperty = TalviDexLuaEngine.Lua.doString("return " + view.extendsProperty) as LuaTable;
+		extendsProperty = XSanguoLuaEngine.Lua.doString("return " + view.extendsProperty) as LuaTable;
 		type = (EquipType)int.Parse(extendsProperty["type"].ToString());
 		level = int.Parse(extendsProperty["level"].ToString());
 		star = byte.Parse(extendsProperty["star"].ToString());

@@ -4,11 +4,8 @@ using UnityEngine;
 using CommonUI.UI;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
-using CommonUI.Keyboard;
 using CommonUI.Layout;
 using CommonUI.Node;
-using CommonUI.Proto.UI;
-using CommonUI.TouchManager;
 using CommonUI.Gemo;
 using CommonUI.Action;
 
@@ -44,8 +41,8 @@ public class EquipXiangqing : DisplayNode
 		this.Bounds = new Rectangle2D(root.Bounds.width, root.Bounds.height);
 		
 		UETextBoxHtml tbh_yuanfenwujiang = root.GetUI("tbh_yuanfenwujiang") as UETextBoxHtml;
-		tbh_yuanfenwujiang.RichTextLayer.SetAnchor(CommonUI.Display.Text.RichTextAnchor.CENTER_LEFT);
-		tbh_yuanfenwujiang.RichTextLayer.SetString(UIUtils.FormatHtmlText("<font color='ffeeeb9e' size='24'><font color='" + QualityMapConfigManager.Instance.GetQualityColorARGBHex((com.GardeVan.Protocol.QualityColor)equipData.equipsConfig.qualityColor) + LangManager.GetMsg(LangMsgType.STATE, "state_464") + equipData.equipsConfig.Name + LangManager.GetMsg(LangMsgType.STATE, "state_465")));		
+		tbh_yuanfenwujiang.RichTextLayer.SetAnchor(CommonUI.Display.Text.RichTextAnchor.taLEFT);
+		tbh_yuanfenwujiang.RichTextLayer.SetString(UIUtils.FormatHtmlText("<font color='ffeeeb9e' size='24'><font color='" + QualityMapConfigManager.Instance.GetQualityColorARGBHex((com.GardeVan.Protocol.QualityColor)equipData.equipsConfig.qualityColor) + LangManager.GetMsg(LangMsgType.state, "state_464") + equipData.equipsConfig.Name + LangManager.GetMsg(LangMsgType.state, "state_465")));		
 		UETextBoxHtml tbh_laiyuan = root.GetUI("tbh_laiyuan") as UETextBoxHtml;
 		tbh_laiyuan.X += 10;
 		tbh_laiyuan.RichTextLayer.SetString(UIUtils.FormatHtmlText(equipData.equipsConfig.Produce));

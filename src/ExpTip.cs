@@ -5,7 +5,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
-using CommonUI.RichMedia;
 using CommonUI.UI;
 using CommonUI.UI.MFUI;
 using UnityEngine;
@@ -44,7 +43,7 @@ public class ExpTip : DisplayNode
         string str = "<font size='24' face='Helvetica' color='ffeeeb9e'>{0}<font color='ffffffff'>{1}</font></font>";
         // The leading spaces put a gap between the label and the exp/levelupExp numbers, e.g.
         // "120/500".
-        _html.RichTextLayer.SetString(UIUtils.FormatHtmlText(str, LangManager.GetMsg(LangMsgType.Common, "state_490"), "       " + hero.heroView.exp + "/" + hero.heroView.levelupExp));
+        _html.RichTextLayer.SetString(UIUtils.FormatHtmlText(str, LangManager.GetMsg(LangMsgType.common, "state_490"), "       " + hero.heroView.exp + "/" + hero.heroView.levelupExp));
         _html.RichTextLayer.SetWidth(mLineWidth);
         _can.AddChild(_html);
         _can.setSize(expectedWidth, expectedHeight);
@@ -52,7 +51,7 @@ public class ExpTip : DisplayNode
         _html.Y = offsetY;
 
         Image back = LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming85");
-        _can.Layout.SetImage(back, UILayoutStyle.Style.eTILE_CUSTOM, 16, null);
+        _can.Layout.SetImage(back, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 16, null);
 
         this.AddChild(_can);
         // Bounds follow the canvas size so callers can place the tip from its height.

@@ -2,21 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Support;
 using CommonUI;
 
 using CommonUI.Gemo;
 using Point2D = CommonUI.Gemo.Point2D;
 using CommonAIClient.Client;
-using SGLightClient.Data;
-using ClientCmdHandler.Formation;
 
-using War;
 using MFUI;
-using War.View;
 using com.GardeVan.Protocol;
-using Constants = SGLightClient.Data.Constants;
-using HeroPositionType = SGLightClient.Data.Constants.HeroPositionType;
+using HeroPositionType = Constants.HeroPositionType;
 
 public class Formation3DManager : MonoBehaviour
 {
@@ -372,7 +366,7 @@ public class Formation3DManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the first free lineup slot below H_EXT, skipping H_CENTER and F_DOWN, or F_CENTER
+    /// Returns the first free lineup slot below H_UP, skipping H_CENTER and F_DOWN, or F_CENTER
     /// when none is free. With behind set, slots are scanned from the highest key down and must
     /// also be opened.
     /// </summary>
@@ -387,7 +381,7 @@ public class Formation3DManager : MonoBehaviour
                     List<KeyValuePair<HeroPositionType, GameObject>> posList = mHeroPoses.OrderByDescending(c => c.Key).ToList<KeyValuePair<HeroPositionType, GameObject>>();
                     foreach (KeyValuePair<HeroPositionType, GameObject> one in posList)
                     {
-                        if (!mHeros.ContainsKey(one.Key) && IsPosOpened(one.Key) && (int)one.Key<(int)Constants.HeroPositionType.H_EXT && one.Key!=Constants.HeroPositionType.H_CENTER && one.Key != Constants.HeroPositionType.F_DOWN)
+                        if (!mHeros.ContainsKey(one.Key) && IsPosOpened(one.Key) && (int)one.Key<(int)Constants.HeroPositionType.H_UP && one.Key!=Constants.HeroPositionType.H_CENTER && one.Key != Constants.HeroPositionType.F_DOWN)
                     {
                         return one.Key;
                     }
@@ -398,7 +392,7 @@ public class Formation3DManager : MonoBehaviour
             {
                 foreach(HeroPositionType pos in mHeroPoses.Keys)
                 {
-                    if (!mHeros.ContainsKey(pos) && (int)pos < (int)Constants.HeroPositionType.H_EXT && pos != Constants.HeroPositionType.H_CENTER && pos != Constants.HeroPositionType.F_DOWN)
+                    if (!mHeros.ContainsKey(pos) && (int)pos < (int)Constants.HeroPositionType.H_UP && pos != Constants.HeroPositionType.H_CENTER && pos != Constants.HeroPositionType.F_DOWN)
                     {
                         return pos;
                     }
@@ -589,10 +583,10 @@ public class Formation3DManager : MonoBehaviour
             return false;
         }
         Formation formation = GameDataManager.Instance.formationData.GetDefaultFormation();
-        // Placing into an empty lineup slot (below H_EXT) is refused while the formation is full.
+        // Placing into an empty lineup slot (below H_UP) is refused while the formation is full.
         if (!IsArrageable(pos))
         {
-            Tip.Toast(LangManager.GetMsg(Constants.LangMsgType.MSG_A, "f_tip_8"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.F, "f_tip_8"));
             return false;
         }
         // The model is loaded and shown only after the server accepts the placement; this method
@@ -651,7 +645,7 @@ public class Formation3DManager : MonoBehaviour
 
             if (!IsMovable(pos, newPos))
             {
-                Tip.Toast(LangManager.GetMsg(Constants.LangMsgType.MSG_A, "f_tip_8"));
+                Tip.Toast(LangManager.GetMsg(LangMsgType.F, "f_tip_8"));
                 ReposHero(pos);
                 return;
             }
@@ -763,7 +757,7 @@ public class Formation3DManager : MonoBehaviour
     private bool IsArrageable(HeroPositionType pos)
     {
         Formation formation = GameDataManager.Instance.formationData.GetFormationByIndex(0);
-        if ((int)pos < (int)HeroPositionType.H_EXT && formation.IsFullHeros() && IsPosValid(pos))
+        if ((int)pos < (int)HeroPositionType.H_UP && formation.IsFullHeros() && IsPosValid(pos))
         {
             return false;
         }
@@ -771,13 +765,13 @@ public class Formation3DManager : MonoBehaviour
     }
 
     /// <summary>
-    /// A move is allowed into any slot at or above H_EXT, anywhere while the formation is not full,
-    /// or within the same group (both below H_EXT or both at or above it). The only move refused is
-    /// one from at or above H_EXT into a lineup slot while the formation is full.
+    /// A move is allowed into any slot at or above H_UP, anywhere while the formation is not full,
+    /// or within the same group (both below H_UP or both at or above it). The only move refused is
+    /// one from at or above H_UP into a lineup slot while the formation is full.
     /// </summary>
     private bool IsMovable(HeroPositionType pos, HeroPositionType newPos)
     {
-        if ((int)newPos >= (int)Constants.HeroPositionType.H_EXT)
+        if ((int)newPos >= (int)Constants.HeroPositionType.H_UP)
         {
             // From Formation To Exist
             return true;
@@ -788,12 +782,12 @@ public class Formation3DManager : MonoBehaviour
             // Formation is not full.
             return true;
         }
-        if ((int)pos >= (int)Constants.HeroPositionType.H_EXT && (int)newPos >= (int)Constants.HeroPositionType.H_EXT)
+        if ((int)pos >= (int)Constants.HeroPositionType.H_UP && (int)newPos >= (int)Constants.HeroPositionType.H_UP)
         {
             // From Exist To Exist
             return true;
         }
-        if ((int)pos < (int)Constants.HeroPositionType.H_EXT && (int)newPos < (int)Constants.HeroPositionType.H_EXT)
+        if ((int)pos < (int)Constants.HeroPositionType.H_UP && (int)newPos < (int)Constants.HeroPositionType.H_UP)
         {
             // From Formation To Formation
             return true;
@@ -821,7 +815,7 @@ public class Formation3DManager : MonoBehaviour
 
     public HeroPositionType ScenePos2HeroPos(int inScenePos)
     {
-        if (inScenePos < 1 || inScenePos > (int)HeroPositionType.H_SIX + (int)HeroPositionType.LINEUP)
+        if (inScenePos < 1 || inScenePos > (int)HeroPositionType.H_DOWN + 1)
         {
             throw new Exception("The Formation Pos is invalid. pos:" + inScenePos);
         }
@@ -847,7 +841,7 @@ public class Formation3DManager : MonoBehaviour
         {
             mHeroPosOpenStateConfigs = global::HeroPosConfig.Query();
         }
-        for (int i = 1; i <= (int)HeroPositionType.H_SIX+(int)HeroPositionType.LINEUP; i++)
+        for (int i = 1; i <= (int)HeroPositionType.H_DOWN + 1; i++)
         {
             GameObject heroPos = GameObject.Find("plan" + (i).ToString("D2"));
             if (heroPos != null)

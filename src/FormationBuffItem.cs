@@ -1,5 +1,4 @@
 using com.GardeVan.Protocol;
-using com.xsango.gameconfig;
 
 /// <summary>
 /// Lineup bonus item together with its template config. The pricing methods below index level

@@ -22,7 +22,7 @@ public class FormationBuffView
 		iType = view.iType;
 		templateId = view.templateId;
 		num = view.num;
-		extendsProperty = TalviDexLuaEngine.Lua.doString("return " + view.extendsProperty) as LuaTable;
+		extendsProperty = XSanguoLuaEngine.Lua.doString("return " + view.extendsProperty) as LuaTable;
 		level = byte.Parse(extendsProperty["level"].ToString());
 		exp = int.Parse(extendsProperty["exp"].ToString());
 		provideExp = int.Parse(extendsProperty["provideExp"].ToString());

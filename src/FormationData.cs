@@ -299,7 +299,7 @@ public class FormationData : IDisposable
             }
             catch (Exception ex)
             {
-                SafeLogger.LogError(ex.ToString());
+                Debuger.LogError(ex.ToString());
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using com.GardeVan.Protocol;
 using UnityEngine;
 using XSangoCommon.Plugin;
-using com.xsango.datacollection;
 
 /// <summary>
 /// Lineup snapshot for one player, either the local player or a PvP opponent, with the heroes keyed

@@ -7,7 +7,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.Util;
 using com.GardeVan.Protocol;
 using UnityEngine;
 

@@ -6,13 +6,9 @@ using CommonUI.Color;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Gemo;
-using CommonUI.Math;
 using CommonUI.Node;
-using CommonUI.Render;
 using CommonUI.Resource;
-using CommonUI.System;
 using CommonUI.UI;
 
 /// <summary>

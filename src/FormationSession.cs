@@ -118,7 +118,7 @@ internal class FormationSession
                     // replaces an earlier one.
                     GameDataManager.Instance.formationData.FormationList[formation.index] = formation;
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     Debug.Log(ex);
                 }
@@ -332,6 +332,6 @@ internal class FormationCallbackI : ServantCallback
             GameDataManager.Instance.formationData.OnFormationChange(f, isHeroPosChange);
         }
         // Lua is notified on every push, whether or not C# listeners are attached.
-        GameDataManager.Instance.formationData.LuaOnRoleFormationChange(f);
+        GameDataManager.Instance.formationData.LuaOnRoleFormationChange.Invoke(f);
     }
 }

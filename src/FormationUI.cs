@@ -8,7 +8,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.Util;
 using com.GardeVan.Protocol;
 using UnityEngine;
 
@@ -197,7 +196,7 @@ using CommonUI.Layout;
                 Image img = LoaderUtils.LoadImage("/icons/skill/zhugong/", value.Icon);
                 if(img != null)
                 {
-                    mImgSkill.Layout.SetImage(img, UILayoutStyle.Style.STYLE_NORMAL, 8); 
+                    mImgSkill.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8); 
                 }
 
                 if(value.Open)
@@ -259,11 +258,11 @@ using CommonUI.Layout;
             Image img = LoaderUtils.LoadImage("/icons/skill/zhugong/", mSkill.Icon);
             if(img != null)
             {
-                imgSkill.Layout.SetImage(img, UILayoutStyle.Style.STYLE_NORMAL, 8);
+                imgSkill.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
             }
 
             lblName.Text = mSkill.Name;
-            textDesc.RichTextLayer.SetString(UIUtils.FormatHtmlText(LangManager.GetMsg(LangMsgType.Hero, "hero_format_0"),
+            textDesc.RichTextLayer.SetString(UIUtils.FormatHtmlText(LangManager.GetMsg(LangMsgType.hero, "hero_format_0"),
                 mSkill.Desc1 + "\n", mSkill.Desc2));
             lblStarNum.Text = string.Empty + mSkill.Star;
 
@@ -271,7 +270,7 @@ using CommonUI.Layout;
             // draw the icon disabled.
             if (mSkill.Open)
             {
-                lblOpenInfo.Text = LangManager.GetMsg(LangMsgType.f, "f_master_skill_1");
+                lblOpenInfo.Text = LangManager.GetMsg(LangMsgType.F, "f_master_skill_1");
                 cavSkill.Disable = false;
             } 
             else
@@ -584,16 +583,16 @@ using CommonUI.Layout;
             // 1.满足精英化条件时显示为精英化；否则显示为升级
             if (IsShowLianZhen())
             {
-                btn_shengji.SetButtonText(LangManager.GetMsg(LangMsgType.f, "quality_up"));
+                btn_shengji.SetButtonText(LangManager.GetMsg(LangMsgType.F, "quality_up"));
             }
             else
             {
-                btn_shengji.SetButtonText(LangManager.GetMsg(LangMsgType.f, "level_up"));
+                btn_shengji.SetButtonText(LangManager.GetMsg(LangMsgType.F, "level_up"));
             }
 
             // 2.显示阵法的信息.
             uint qualityColor = GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA(mCurrSelected.config.QualityType);
-            lblZhenfaName.Text = string.Format(LangManager.GetMsg(LangMsgType.State, "state_549"), mCurrSelected.config.Name);
+            lblZhenfaName.Text = string.Format(LangManager.GetMsg(LangMsgType.state, "state_549"), mCurrSelected.config.Name);
             lblZhenfaName.SetTextColor(qualityColor);
 
             lblZhenfaQuality.Text = GameConfigManager.Instance.qualityMapConfig.GetQualityShowText(mCurrSelected.config.QualityType);
@@ -608,7 +607,7 @@ using CommonUI.Layout;
             string[] types = GameConfigManager.Instance.formationConfig.GetFormationBuffType(mCurrSelected.config);
             // Effects depend on the buff's current level, so they change after an upgrade.
             int[] nums = GameConfigManager.Instance.formationConfig.GetFormationBuffEffect(mCurrSelected.config, mCurrSelected.info.level);
-            string template = LangManager.GetMsg(LangMsgType.f, "f_effect_format");
+            string template = LangManager.GetMsg(LangMsgType.F, "f_effect_format");
 
             // Assumes at least four entries in each of poss, types and nums; a shorter array
             // throws.
@@ -617,7 +616,7 @@ using CommonUI.Layout;
                 txtHtmlDescs[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(template,
                     poss[i], types[i], nums[i]));
                 // Anchors each text layer top-left after setting the text.
-                txtHtmlDescs[i].RichTextLayer.SetAnchor(RichTextAnchor.LAYER_TOP_LEFT);
+                txtHtmlDescs[i].RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
             }
         }
 
@@ -660,7 +659,7 @@ using CommonUI.Layout;
             if (select == null)
             {
                 // The message is given 30 and the one-based formation number.
-                Tip.Toast(LangManager.GetMsg(LangMsgType.f, "f_tip_0", 30, currFormationIndex + 1));
+                Tip.Toast(LangManager.GetMsg(LangMsgType.F, "f_tip_0", 30, currFormationIndex + 1));
                 return;
             }
 

@@ -1,10 +1,5 @@
 using UnityEngine;
 using System;
-using Games.GameModes.Skill;
-using XmlConfig;
-using Games.Skills;
-using Games.GameModes;
-using XSanGoClient;
 using Random = UnityEngine.Random;
 
 /*镜头视角切换*/

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using com.xsango.giftcode.unity;
 using com.GardeVan.Protocol;
-using com.xsango.gamedatadefine;
-using com.xsango.payinterface;
-using com.xsango.gameconfig;
 using System.Linq;
 using XSangoCommon.Plugin;
 
@@ -251,7 +247,7 @@ public class GameDataManager
             roleName = Instance.roleData.roleView.name,
             roleLevel = Instance.roleData.roleView.level,
             serverID = GameSession.Instance.server.ID,
-            serverName = (GameSession.Instance.server.showId < 10 ? "0" + GameSession.Instance.server.showId : string.Empty + GameSession.Instance.server.showId) + LangManager.GetMsg(LangMsgType.data, "data_13") + GameSession.Instance.server.Name,
+            serverName = (GameSession.Instance.server.showId < 10 ? "0" + GameSession.Instance.server.showId : string.Empty + GameSession.Instance.server.showId) + LangManager.GetMsg(LangMsgType.Data, "data_13") + GameSession.Instance.server.Name,
             VipLevel = Instance.roleData.roleView.vip,
             GameRoleBalance = Instance.roleData.roleView.yuanbao,
             GuildName = (string)LuaSupport.CallLuaModuleMethod("GuildSession", "GetMyGuildName"),

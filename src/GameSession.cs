@@ -839,7 +839,7 @@ public class GameSession : MonoBehaviour
         // sent to the server in setCallback. The getRole request only starts after that call
         // completes without an exception.
         IntPtr prx = AddServant(new GameSessionCallbackI(this), "game");
-        AsyncTask task = CreateAsyncTask("setCallback", AsyncTask.FLAG_NONE);
+        AsyncTask task = CreateAsyncTask("setCallback", 0);
         task.prepare = delegate (OutputStream stream)
         {
             stream.writeProxy(prx);
@@ -861,7 +861,7 @@ public class GameSession : MonoBehaviour
         }
 
         //user profile
-        task = CreateAsyncTask("getRole", AsyncTask.FLAG_NONE);
+        task = CreateAsyncTask("getRole", 0);
         task.prepare = delegate (OutputStream stream)
         {
             return _session;
@@ -1013,7 +1013,7 @@ public class GameSession : MonoBehaviour
     {
         if (GameDataManager.Instance.pveData == null)
         {
-            AsyncTask task = CreateAsyncTask("getBigCopyView", AsyncTask.FLAG_NONE);
+            AsyncTask task = CreateAsyncTask("getBigCopyView", 0);
             task.prepare = delegate (Ice.OutputStream stream)
             {
                 return gameSession.copy;

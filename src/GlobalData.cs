@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataPacket_SC;
-using DataPacket_CS;
 
 public class GlobalData 
 {

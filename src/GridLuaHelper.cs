@@ -6,8 +6,6 @@ using LuaInterface;
 using CommonUI.UI;
 using CommonLang;
 using UnityEngine;
-using Debuger = Debuger;
-using XSanGoCommon.ProtocolBuffer;
 using SLua;
 /// <summary>
 /// 我们无法直接访问到LuaTable中的数据

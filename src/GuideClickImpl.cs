@@ -1,12 +1,10 @@
 using System;
 using CommonUI.UI;
-using Calmevik.Utils;
 using UnityEngine;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Display;
 using CommonUI.Action;
-using CommonUI.Action.Transition;
 using CommonUI.Animation.Timelines;
 using CommonUI.Editor.UI;
 using LuaInterface;

@@ -2,23 +2,15 @@ using MFUI;
 using CommonUI.Action;
 using CommonUI.Cell;
 using CommonUI.Cell.Game;
-using CommonUI.Constant;
-using CommonUI.Converter;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Gemo;
 using CommonUI.Gemo.Polygon;
-using CommonUI.GPU;
 using CommonUI.Layout;
 using CommonUI.Loader;
 using CommonUI.Node;
 using CommonUI.Node.Binder;
-using CommonUI.Other;
-using CommonUI.Rendering;
 using CommonUI.UI;
-using Debuger;
-using XSanguoLuaEngine;
-using XSanguoCommon;
+using static XSanguoLuaEngine;
 using CommonMPQ;
 using CommonAI;
 using CommonAIClient;
@@ -144,7 +136,7 @@ using CommonAIClient;
 		if (force)
 		{
 			// Auto fight and speed up steps never pause the battle.
-			if (onevsone) { XSanguoCommon.Util.ExcBattlePauseEvent(true, true); }
+			if (onevsone) { Util.ExcBattlePauseEvent(true, true); }
 			else if (guideIndex != GuideUtil.GetGuideConstantsInt("GUIDE_INDEX_AUTO_FIGHT") && guideIndex != GuideUtil.GetGuideConstantsInt("GUIDE_INDEX_SPEED_UP"))
 			{
 				SignalSlot.ExcBattlePauseEvent(true, true);
@@ -243,10 +235,10 @@ using CommonAIClient;
 		base.Dispose();
 		if (force)
 		{
-			if (onevsone) { XSanguoCommon.Util.ExcBattlePauseEvent(false, false); }
+			if (onevsone) { Util.ExcBattlePauseEvent(false, false); }
 			else if (guideIndex != GuideUtil.GetGuideConstantsInt("GUIDE_INDEX_AUTO_FIGHT") && guideIndex != GuideUtil.GetGuideConstantsInt("GUIDE_INDEX_SPEED_UP"))
 			{
-				XSanguoCommon.SignalSlot.ExcBattlePauseEvent(false, true);
+				SignalSlot.ExcBattlePauseEvent(false, true);
 			}
 		}
 	}

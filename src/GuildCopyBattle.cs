@@ -9,7 +9,6 @@ using CommonAI.ZoneClient;
 using CommonAI.ZoneClient.AI;
 using CommonUI;
 
-using CommonPanel;
 using XSangoCommon;
 using com.GardeVan.Protocol;
 

@@ -6,11 +6,9 @@ using CommonUI.Display;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
-using CommonUI.Utils;
-using Debuger = Util.Debuger;
 using SLua;
 using UnityEngine;
-using XSanGo.Protocol;
+using com.GardeVan.Protocol;
 using Random = System.Random;
 using String = System.String;
 
@@ -237,7 +235,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
         scale.ScaleX = 1;
         scale.ScaleY = 1;
         scale.Duration = 0.2f;
-        scale.TransitionsType = TransitionMode.Linear;
+        scale.TransitionsType = Transitions.LINEAR;
         currUIStar.AddAction(scale);
         scale.ActionFinishCallBack = delegate(IActionCompment ac)
         {
@@ -578,7 +576,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
                 UELabel cavWinIcon1 = (UELabel)(root.GetUI("lbl_shengli_dengji"));
                 UETextBoxHtml cavWinIcon2 = (UETextBoxHtml)(root.GetUI("tbh_shengli_exp"));
                 UELabel cavWinIcon3 = (UELabel)(root.GetUI("lbl_shengli_gold"));
-                cavWinIcon2.RichTextLayer.SetString(UIUtils.FormatHtmlText(string.Format(LangManager.GetMsg(LangMsgType.Common, "pve_tip_59"), exp.ToString()), null));
+                cavWinIcon2.RichTextLayer.SetString(UIUtils.FormatHtmlText(string.Format(LangManager.GetMsg(LangMsgType.common, "pve_tip_59"), exp.ToString()), null));
                 // Gold on the label comes from the constructor argument, truncated to int, not
                 // from the gold pseudo-item collected above.
                 cavWinIcon3.Text = ((int)getGold).ToString(); ;
@@ -607,7 +605,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
                 }
                 if (firstHero != null && secondHero != null)
                 {
-                    string first = LangManager.GetMsg(LangMsgType.Common, "pve_guanka_dialog_1");
+                    string first = LangManager.GetMsg(LangMsgType.common, "pve_guanka_dialog_1");
                     string second = String.Empty;
                 }
 
@@ -652,7 +650,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
 
                 if (firstHero != null && secondHero != null)//输的对白
                 {
-                    string first = LangManager.GetMsg(LangMsgType.Common, "pve_guanka_dialog_1");
+                    string first = LangManager.GetMsg(LangMsgType.common, "pve_guanka_dialog_1");
                     string second = String.Empty;
                 }
 
@@ -674,7 +672,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
 
                 // This branch dereferences firstHero, so it requires at least one fighting hero.
                 // An awakened hero with an awaken icon shows that icon instead of the normal one.
-                icon1 = firstHero.heroView.awakenState == (int)AwakenState.YES && !string.IsNullOrEmpty(firstHero.heroConfig.AwakenIcon) ? firstHero.heroConfig.AwakenIcon : firstHero.heroConfig.icon;
+                icon1 = firstHero.heroView.awakenState == Constants.CONST_AWAKESTATE_ED && !string.IsNullOrEmpty(firstHero.heroConfig.AwakenIcon) ? firstHero.heroConfig.AwakenIcon : firstHero.heroConfig.icon;
                 image1 = LoaderUtils.LoadImage("/icons/spicon/", icon1);
                 wujiang2.SetImage(image1);
 

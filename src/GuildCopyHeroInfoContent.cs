@@ -1,6 +1,4 @@
 using System;
-using WXB;
-using com.game.Public.Message;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;
 using CommonUI.Display.Text;
@@ -8,7 +6,6 @@ using CommonUI.Display;
 using CommonUI.UI;
 using Attribute = CommonUI.Display.Text.Attribute;
 
-using com.game.module.Guild;
 
 /// <summary>
 /// One hero's row on the guild dungeon result screen; update() animates the experience bar after
@@ -68,7 +65,7 @@ public class GuildCopyHeroInfoContent : CommonUI.Node.DisplayNode
         // The max-level text appears only when the bar is full and the hero cannot level further.
         if (this.exp >= levelupExp&& this.level >= GameDataManager.Instance.roleData.GetMaxHeroLevel())
         {
-            gag_jy.Text = LangManager.GetMsg(LangFile.FILE_TIPMSG,"config_116");
+            gag_jy.Text = LangManager.GetMsg(LangMsgType.lmtDataConfig,"config_116");
         }
         else
         {
@@ -141,7 +138,7 @@ public class GuildCopyHeroInfoContent : CommonUI.Node.DisplayNode
         // text.
         if (this.exp >= this.levelupExp && this.level >= GameDataManager.Instance.roleData.GetMaxHeroLevel())
         {
-            gag_jy.Text = LangManager.GetMsg(LangFile.FILE_TIPMSG,"config_116");
+            gag_jy.Text = LangManager.GetMsg(LangMsgType.lmtDataConfig,"config_116");
         }
         else
         {

@@ -14,7 +14,7 @@ public class GuildCopyMFUIHeroIcon : MFUIHeroIcon
         // Without a plus image, mImagePlus keeps whatever visibility it already had.
         if (plusImage != null)
         {
-            mImagePlus.Layout.SetImage(plusImage, CommonUI.Layout.UILayoutStyle.Style.AlignCenter, CommonUI.Layout.UILayoutStyle.Style.AlignCenter);
+            mImagePlus.Layout.SetImage(plusImage, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             mImagePlus.Visible = true;
         }
         HeroImageName = data.icon;
@@ -40,7 +40,7 @@ public class GuildCopyMFUIHeroIcon : MFUIHeroIcon
                 // The image's own size is overridden below: the overlay fills the root unless
                 // SetCleanIconSize was called.
                 mImgClean.setSize(img.Width,img.Height);
-                mImgClean.Layout.SetImage(img, CommonUI.Layout.UILayoutStyle.Style.AlignCenter, CommonUI.Layout.UILayoutStyle.Style.AlignCenter);
+                mImgClean.Layout.SetImage(img, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
                 if (mCleanSize != null)
                 {
                     mImgClean.setSize(mCleanSize.width, mCleanSize.height);

@@ -3,7 +3,6 @@ using System.Linq;
 
 using CommonUI.Display.Text;
 
-using WXB;
 
 using CommonUI.Display;
 

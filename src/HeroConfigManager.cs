@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using WXB;
 using CommonUI.Display;
 
 
@@ -133,7 +132,7 @@ public class HeroConfigManager{
         // GetBreakMaxLv.
         if (break_config == null)
         {
-            Debuger.LogError(LangManager.GetMsg(LangFile.FILE_TIPMSG,"config_117"));
+            Debuger.LogError(LangManager.GetMsg(LangMsgType.lmtDataConfig,"config_117"));
             return null;
         }
         if (break_config.ContainsKey(breakLv))
@@ -142,7 +141,7 @@ public class HeroConfigManager{
         }
         else
         {
-            Debuger.LogError(LangManager.GetMsg(LangFile.FILE_TIPMSG,"config_118") + breakLv);
+            Debuger.LogError(LangManager.GetMsg(LangMsgType.lmtDataConfig,"config_118") + breakLv);
             return null;
         }
     }

@@ -3,19 +3,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
-using XSanGoEditor;
-using XSanGoEditor.ResourceLoad;
-using XSanGoEditor.UI;
-using XSanGoEditor.UI.Join;
-using XSanGoEditor.UI.Label;
-using XSanGoEditor.UI.Util;
-using com.game;
-using com.game.vo;
-using com.game.manager;
-using XSanGoResUpdate;
-using XSanGoToolUI.ImageAction;
-using ImageAction = XSanGoToolUI.ImageAction.ImageAction;
-using HotKey = CommonUI.HotKey.HotKey;
 
  public class HeroDragItemUI : DisplayNode
 {
@@ -86,7 +73,7 @@ using HotKey = CommonUI.HotKey.HotKey;
 	    
 	    UEImageBox uc_img_t = heroRoot.GetUI("img_leixing") as UEImageBox;
 	    Image image = GameConfigManager.Instance.heroConfig.GetHeroTypeImage(hero.heroConfig.ProfType);
-        uc_img_t.Layout.SetImage(image, UILayoutStyle.Style.Center_Center_4, 8, null);
+        uc_img_t.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
 	    
 	    UELabel uc_lbl_t = heroRoot.GetUI("lbl_dengji") as UELabel;
         // The name label also lets touches pass through to the button underneath.
@@ -99,13 +86,13 @@ using HotKey = CommonUI.HotKey.HotKey;
 	    // clearing any badge left from the previous hero.
 	    switch (hero.heroView.state)
         {
-            case com.GardeVan.Protocol.HeroState.PartnerShip:
+            case com.GardeVan.Protocol.HeroState.InTheSupport:
                 uc_dw_j.Visible = true;
-                uc_dw_j.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_huoban"), UILayoutStyle.Style.Center_Center_4, 8, null);
+                uc_dw_j.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_huoban"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
                 break;
             case com.GardeVan.Protocol.HeroState.Attendant:
                 uc_dw_j.Visible = true;
-                uc_dw_j.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_suicong"), UILayoutStyle.Style.Center_Center_4, 8, null);
+                uc_dw_j.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_suicong"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
                 break;
             default:
                 uc_dw_j.Visible = false;

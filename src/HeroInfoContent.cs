@@ -1,6 +1,5 @@
 using CommonUI.Action;
 using CommonUI.Display;
-using CommonUI.Editor.Action;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
@@ -8,7 +7,6 @@ using CommonUI.Node;
 using CommonUI.UI;
 using com.GardeVan.Protocol;
 using UnityEngine;
-using XSanGo.MF;
 
 public class HeroInfoContent : DisplayNode
 {

@@ -6,7 +6,6 @@ using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Gemo;
 using CommonUI.Node;
 

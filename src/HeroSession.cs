@@ -35,7 +35,7 @@ public class HeroSession {
 		// Each call follows the same pattern: prepare writes the arguments in the order the server
 		// reads them and returns the target proxy, and eventResponse reads the reply and calls the
 		// success callback.
-		AsyncTask syncTask = GameSession.CreateAsyncTask("summonHero", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("summonHero", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			// Only the template id is sent, and the reply is read as a single HeroView.
 			stream.writeInt(tmpID);
@@ -51,7 +51,7 @@ public class HeroSession {
 	
 	// 装备武将
 	public static void SetHeroEquip(string heroId, string equipId, Callback_Hero_setHeroEquip onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("setHeroEquip", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("setHeroEquip", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			// The hero id is written before the equip id, and this order must match the
 			// operation's signature.
@@ -67,7 +67,7 @@ public class HeroSession {
 
 	// 卸下武将装备
 	public static void removeHeroEquip(string heroId, string equipId, Callback_Hero_removeHeroEquip onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("removeHeroEquip", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("removeHeroEquip", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			stream.writeString(equipId);
@@ -81,7 +81,7 @@ public class HeroSession {
 
 	//  武将升星
 	public static void heroStarUp(string heroId, Callback_Hero_heroStarUp onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("heroStarUp", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("heroStarUp", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			return GameSession.Instance.hero;
@@ -94,7 +94,7 @@ public class HeroSession {
 	
 	//  武将进阶
 	public static void heroColorUp(string heroId, Callback_Hero_heroColorUp onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("heroColorUp", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("heroColorUp", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			return GameSession.Instance.hero;
@@ -111,7 +111,7 @@ public class HeroSession {
 
 	//  设置武将武魂
 	public static void setHeroAttendant(string heroId, byte pos, string attendantId, Callback_Hero_setHeroAttendant onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("setHeroAttendant", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("setHeroAttendant", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			// pos is a single byte, so only slots 0 to 255 can be sent.
@@ -128,7 +128,7 @@ public class HeroSession {
 	
 	//  重置武魂
 	public static void resetAttendant(string heroId, byte pos, Callback_Hero_resetAttendant onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("resetAttendant", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("resetAttendant", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			stream.writeByte(pos);
@@ -145,7 +145,7 @@ public class HeroSession {
 	
 	// 获取免费点数时间间隔
 	public static void getSkillPointInterval(Callback_Hero_getSkillPointInterval onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("getSkillPointInterval", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("getSkillPointInterval", AsyncTask.TASK_FLAG_SHOWLOADING);
 		// Sends no arguments, only the target proxy.
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			return GameSession.Instance.hero;
@@ -160,7 +160,7 @@ public class HeroSession {
 	
 	// 获取武将技能点
 	public static void getHeroSkillView(Callback_Hero_getHeroSkillView onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("getHeroSkillView", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("getHeroSkillView", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			return GameSession.Instance.hero;
 		};
@@ -174,7 +174,7 @@ public class HeroSession {
 	
 	// 天赋点升级
 	public static void heroSkillLevelUp(string heroID, int skillID, int upLevel, Callback_Hero_heroSkillLevelUp onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("heroSkillLevelUp", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("heroSkillLevelUp", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroID);
 			// The skill id is written before the number of levels to raise.
@@ -192,7 +192,7 @@ public class HeroSession {
 	/// Buys a skill point; takes no arguments and returns nothing.
 	/// </summary>
 	public static void buyHeroSkillPoint(Callback_Hero_buyHeroSkillPoint onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("buyHeroSkillPoint", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("buyHeroSkillPoint", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			return GameSession.Instance.hero;
 		};
@@ -204,7 +204,7 @@ public class HeroSession {
 	
 	//激活或升级缘分
 	public static void activeHeroRelation(string heroId, int orignalRelationId, int level, Callback_Hero_heroRelationLevelUp onSuc){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("activeHeroRelation", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("activeHeroRelation", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(heroId);
 			// The same operation both activates a relation and raises its level.

@@ -3,9 +3,7 @@ using CommonUI;
 using CommonUI.UI;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Layout;
-using Pamakids;
 
 /// <summary>
 /// 提示多选弹出框

@@ -198,7 +198,7 @@ public class HeroSoulAcquire : MFUIFormBase {
 		}
 		if(!string.IsNullOrEmpty(itemID)){
             DropItemInfo item = PveConfigManager.Instance.GetDropItemInfo(itemID);
-			if(item != null && item.ItemType == DropItemType.ITEM_TYPE_PROPS && item.PropsType == PropsType.PROPS_TYPE_SOUL){
+			if(item != null && item.ItemType == ItemType.DefaultItemType && item.PropsType == PropsType.PROPS_TYPE_SOUL){
 				LuaTable filters = LuaSupport.CallLuaClassMethod("script.Config.CommonConfig","GetSouOutputFilter",itemID) as LuaTable;
 				
 				LuaTable medList = null;
@@ -399,12 +399,12 @@ public class HeroSoulAcquire : MFUIFormBase {
 	public static string getDiffStr(Constants.PvEDifficultyType diff){
 		string diffStr = LangManager.GetMsg (LangMsgType.pve, "pve_diff_0");
 		switch(diff){
-		case Constants.PvEDifficultyType.NORMAL:
+		case Constants.PvEDifficultyType.SIMPLE:
 			break;
-		case Constants.PvEDifficultyType.HEROIC:
+		case Constants.PvEDifficultyType.NORMAL:
 			diffStr = LangManager.GetMsg (LangMsgType.pve, "pve_diff_1");;
 			break;
-		case Constants.PvEDifficultyType.ONSLAUGH:
+		case Constants.PvEDifficultyType.DIFFICULT:
 			diffStr = LangManager.GetMsg (LangMsgType.pve, "pve_diff_2");
 			break;
 		}

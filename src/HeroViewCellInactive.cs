@@ -7,9 +7,6 @@ using CommonUI.Display;
 using CommonUI.Node;
 using CommonUI.Texture;
 using CommonUI.Layout;
-using CommonUI.DataAccessor;
-using CommonUI.RawComment;
-using CommonUI.Event;
 
 /// <summary>
 /// Card for a hero not yet owned, showing soul fragments collected against the amount needed to

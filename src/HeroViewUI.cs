@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using CommonUI;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Font;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
-using CommonUI.Timer;
 using CommonUI.UI;
 using com.GardeVan.Protocol;
 using System;
@@ -293,7 +291,7 @@ public class HeroViewUI : MFUIFormBase
             else if (GuideUtil.need_guide("GUIDE_INDEX_ATTENDANT") 
                 && UETutoialSystem.GetInstance().GuidingIndex == UETutoialSystem.GuidingIndexType.ATTENDANT &&
                 GameDataManager.Instance.roleData.heroList.Count > 8
-                && heroList[hidx].data.heroView != null && heroList[hidx].data.heroView.state != HeroState.Normal && heroList[hidx].data.heroView.state != HeroState.InTheSupport && heroList[hidx].data.heroView.state != HeroState.Attendant
+                && heroList[hidx].data.heroView != null && heroList[hidx].data.heroView.state != HeroState.InTheFormation && heroList[hidx].data.heroView.state != HeroState.InTheSupport && heroList[hidx].data.heroView.state != HeroState.Attendant
                 && !hero_equip_more_guided)
             {
                 
@@ -966,12 +964,12 @@ public class HeroViewUI : MFUIFormBase
         }
         else if(GuideUtil.need_guide("GUIDE_INDEX_PRICTICE_OPEN"))
         {
-            // Points at the first Normal-state hero in sorted order whose level reaches the
+            // Points at the first hero in the formation in sorted order whose level reaches the
             // practice threshold.
             for (int i = 0; i < heroList.Count; i++)
             {
                 HeroData data = heroList[i].data;
-                if (data != null && data.heroView != null && data.heroView.state == HeroState.Normal && data.heroView.level >= GuideUtil.GetGuideConstantsInt("practice_open_level"))
+                if (data != null && data.heroView != null && data.heroView.state == HeroState.InTheFormation && data.heroView.level >= GuideUtil.GetGuideConstantsInt("practice_open_level"))
                 {
                     int hid = 0;
                     heroIndexMap.TryGetValue(data.heroConfig.ID, out hid);
@@ -1247,10 +1245,10 @@ public class HeroViewUI : MFUIFormBase
             {
                 break;
             }
-            // Category codes: 0 = Normal or InTheSupport, 1 = Attendant, 2 = PartnerShip, 3 =
+            // Category codes: 0 = InTheFormation or InTheSupport, 1 = Attendant, 2 = InTheSupport, 3 =
             // Default state or unowned with enough shards, 4 = unowned without enough shards. Only
             // matching heroes get a cell built.
-            if (typeHero == STATE_HEROVIEW && (node.data.heroView == null || (node.data.heroView.state != HeroState.Normal && node.data.heroView.state != HeroState.InTheSupport)))
+            if (typeHero == STATE_HEROVIEW && (node.data.heroView == null || (node.data.heroView.state != HeroState.InTheFormation && node.data.heroView.state != HeroState.InTheSupport)))
             {
                 continue;
             }
@@ -1258,7 +1256,7 @@ public class HeroViewUI : MFUIFormBase
             {
                 continue;
             }
-            else if (typeHero == 2 && (node.data.heroView == null || node.data.heroView.state != HeroState.PartnerShip))
+            else if (typeHero == 2 && (node.data.heroView == null || node.data.heroView.state != HeroState.InTheSupport))
             {
                 continue;
             }
@@ -1465,7 +1463,7 @@ public class HeroViewUI : MFUIFormBase
 
 			// index stays -1 for heroes the current filter hides.
 			node.index = -1;
-			if (typeHero == STATE_HEROVIEW && (node.data.heroView == null || (node.data.heroView.state != HeroState.Normal && node.data.heroView.state != HeroState.InTheSupport)))
+			if (typeHero == STATE_HEROVIEW && (node.data.heroView == null || (node.data.heroView.state != HeroState.InTheFormation && node.data.heroView.state != HeroState.InTheSupport)))
 			{
 				continue;
 			}
@@ -1473,7 +1471,7 @@ public class HeroViewUI : MFUIFormBase
 			{
 				continue;
 			}
-			else if (typeHero == 2 && (node.data.heroView == null || node.data.heroView.state != HeroState.PartnerShip))
+			else if (typeHero == 2 && (node.data.heroView == null || node.data.heroView.state != HeroState.InTheSupport))
 			{
 				continue;
 			}
@@ -1578,9 +1576,9 @@ public class HeroViewUI : MFUIFormBase
                 if (d0.heroView.level != d1.heroView.level)
                     return d1.heroView.level - d0.heroView.level;
             }
-			if (d0.heroView != null && ((d0.heroView.state == HeroState.Attendant || d0.heroView.state == HeroState.Normal || d0.heroView.state == HeroState.InTheSupport) && d1.heroView == null))
+			if (d0.heroView != null && ((d0.heroView.state == HeroState.Attendant || d0.heroView.state == HeroState.InTheFormation || d0.heroView.state == HeroState.InTheSupport) && d1.heroView == null))
                 return -1;
-			if (d1.heroView != null && ((d1.heroView.state == HeroState.Attendant || d1.heroView.state == HeroState.Normal || d1.heroView.state == HeroState.InTheSupport) && d0.heroView == null))
+			if (d1.heroView != null && ((d1.heroView.state == HeroState.Attendant || d1.heroView.state == HeroState.InTheFormation || d1.heroView.state == HeroState.InTheSupport) && d0.heroView == null))
                 return 1;
 
             if (d0.heroView == null && d0.isEnoughSoul && (d1.heroView != null || (!d1.isEnoughSoul)))

@@ -246,7 +246,7 @@ public class ItemData {
                 }
             }
             else {
-                SafeLogger.Log(LangManager.GetMsg(LangMsgType.Data, "data_14"));
+                Debuger.Log(LangManager.GetMsg(LangMsgType.Data, "data_14"));
             }
         }
     }
@@ -261,9 +261,9 @@ public class ItemData {
         this.items = new List<PropsItemData>();
         this.souls = new Dictionary<int, PropsItemData>();
         foreach (ItemView item in GameDataManager.Instance.roleData.roleView.items) {
-            // Only ItemType.Prop entries are kept. Entries without a config are logged and left
+            // Only ItemType.DefaultItemType entries are kept. Entries without a config are logged and left
             // out of both collections.
-            if (item.iType == ItemType.Prop) {
+            if (item.iType == ItemType.DefaultItemType) {
                 PropsItemData d = new PropsItemData();
                 d.propsConfig = GameConfigManager.Instance.propsConfig.GetPropsTemplateByTemplateId(item.templateId);
                 if (d.propsConfig == null) {
@@ -279,7 +279,7 @@ public class ItemData {
                             souls.Add(id, d);
                         }
                         else {
-                            SafeLogger.Log(LangManager.GetMsg(LangMsgType.Data, "data_14"));
+                            Debuger.Log(LangManager.GetMsg(LangMsgType.Data, "data_14"));
                         }
                     }
                 }

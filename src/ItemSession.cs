@@ -30,7 +30,7 @@ public class ItemSession {
 	 */
 	public static void sale(string id, int count,  Callback_Item_sale successCallback, global::Ice.ExceptionCallback expCallback){
 		// expCallback is never used here; failures are left to the shared task handling.
-		AsyncTask syncTask = GameSession.CreateAsyncTask("sale", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("sale", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(id);
 			stream.writeInt(count);
@@ -46,7 +46,7 @@ public class ItemSession {
 	 * 使用道具
 	 */
 	public static void useItem(string id, int count, string parameter, Callback_Item_useItem successCallback){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("useItem", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("useItem", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(id);
 			stream.writeInt(count);
@@ -64,7 +64,7 @@ public class ItemSession {
 	/// Lua version of useItem; it sends the same wire arguments and accepts a null callback.
 	/// </summary>
 	public static void useItemForLua(string id, int count, string parameter, LuaFunction successCallback){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("useItem", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("useItem", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(id);
 			stream.writeInt(count);
@@ -82,7 +82,7 @@ public class ItemSession {
 	 * 使用宝箱道具
 	 */
 	public static void useChestItem(string id, int count, Callback_Item_useChestItem successCallback){
-		AsyncTask syncTask = GameSession.CreateAsyncTask("useChestItem", (int)DisplayFlag.NormalOper);
+		AsyncTask syncTask = GameSession.CreateAsyncTask("useChestItem", AsyncTask.TASK_FLAG_SHOWLOADING);
 		syncTask.prepare = delegate(Ice.OutputStream stream) {
 			stream.writeString(id);
 			stream.writeInt(count);

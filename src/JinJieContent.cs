@@ -1,9 +1,6 @@
-using UIManager;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
-using CommonUI.Enums;
 using CommonUI.Node;
-using CommonUI.Platform;
 using com.GardeVan.Protocol;
 using CommonUI.UI;
 using DisplayObject = CommonUI.Display.DisplayObject;
@@ -215,7 +212,7 @@ public class JinJieContent : MFUIFormBase
             }
             string text = string.Format(LangManager.GetMsg(LangMsgType.LangMSG_SYSTEM, "state_jinjie_props"), name, num);
 
-            u.RichTextLayer.SetAnchor(RichTextAnchor.UpperLeft);
+            u.RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
             u.RichTextLayer.SetString(UIUtils.FormatHtmlText(text));
         }
 

@@ -7,7 +7,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.UI;
-using XSanGoCommon;
 using UnityEngine;
 
 /// <summary>

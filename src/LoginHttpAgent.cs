@@ -6,7 +6,6 @@ using System.Text;
 using MiniJSON;
 using System.Security.Cryptography;
 using MFUI;
-using MFSDK;
 
 /// <summary>
 /// Coroutine-based HTTP calls to the login server for notices, login, activation and server

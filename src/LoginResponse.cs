@@ -40,7 +40,7 @@ public class LoginResponse
 		}
 		catch(System.Collections.Generic.KeyNotFoundException e)
 		{
-			SafeLogger.LogError(e.ToString());
+			Debuger.LogError(e.ToString());
 		}
 		
 		res.Account = dic["account"].ToString();

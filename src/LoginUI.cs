@@ -2,7 +2,6 @@ using CommonUI.Action;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
-using GameStateMachine;
 using SLua;
 using System;
 using System.Collections;
@@ -281,7 +280,7 @@ public class LoginUI : MFUIFormBase
             if(ce.title != null && ce.title.Trim().Length > 0)
             {
                 UETextBoxHtml textHtml = new UETextBoxHtml();
-                textHtml.RichTextLayer.SetAnchor(RichTextAnchor.TOP_LEFT);
+                textHtml.RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
                 textHtml.RichTextLayer.SetString(UIUtils.FormatHtmlText(ce.title.Trim()));
                 textHtml.RichTextLayer.SetWidth(mccm.Width);
                 mccm.AddChild(textHtml);

@@ -15,7 +15,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel label = new UILabel();
+            CommonUI.UI.UILabel label = new CommonUI.UI.UILabel();
             // Cast to object so the reference overload of pushValue is chosen and Lua gets the
             // label itself.
             pushValue(l, (object)label);
@@ -37,9 +37,9 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            // Argument 1 must be the UILabel instance; a call written with a dot instead of a
+            // Argument 1 must be the CommonUI.UI.UILabel instance; a call written with a dot instead of a
             // colon puts the wrong value here and ends in the catch.
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             Anchor anchor;
             // Lua passes the anchor as a number that is mapped to the Anchor enum.
             checkEnum(l, 2, out anchor);
@@ -58,7 +58,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             uint color;
             // Colour arrives as an unsigned 32-bit integer; Lua numbers outside that range do not
             // fit.
@@ -78,7 +78,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             int size;
             checkType(l, 2, out size);
             self.SetFontSize(size);
@@ -96,7 +96,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             int size = self.GetFontSize();
             // One result, so the function returns 1; getters and Set calls must keep their counts
             // matching what they push.
@@ -115,7 +115,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             int times;
             checkType(l, 2, out times);
             self.SetBorderTimes(times);
@@ -133,7 +133,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             uint color;
             checkType(l, 2, out color);
             self.SetBorderColor(color);
@@ -151,7 +151,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             FontStyle style;
             checkEnum(l, 2, out style);
             self.SetFontStyle(style);
@@ -169,7 +169,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             float height = self.GetContentHeight();
             pushValue(l, height);
             return 1;
@@ -186,7 +186,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             float width = self.GetContentWidth();
             pushValue(l, width);
             return 1;
@@ -203,7 +203,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             self.Dispose();
             return 0;
         }
@@ -219,7 +219,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             Graphics g;
             // The Graphics object must come from C# in argument 2; a plain Lua value cannot fill
             // it.
@@ -239,7 +239,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             string text;
             checkType(l, 2, out text);
             self.ParseTextToImage(text);
@@ -257,7 +257,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             pushValue(l, self.Text);
             return 1;
         }
@@ -273,7 +273,7 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
     {
         try
         {
-            UILabel self = (UILabel)checkSelf(l);
+            CommonUI.UI.UILabel self = (CommonUI.UI.UILabel)checkSelf(l);
             string text;
             // Text may be nil from Lua, which gives a null string to the setter.
             checkType(l, 2, out text);
@@ -307,6 +307,6 @@ public class Lua_CommonUI_UI_UILabel : LuaObject
         // true marks Text as an instance property, read as label.Text instead of a static field.
         addMember(l, "Text", get_Text, set_Text, true);
         // Naming UICompment as parent lets scripts call the base members on a label.
-        createTypeMetatable(l, constructor, typeof(UILabel), typeof(UICompment));
+        createTypeMetatable(l, constructor, typeof(CommonUI.UI.UILabel), typeof(UICompment));
     }
 }

@@ -13,7 +13,7 @@ public class Lua_CommonUI_UI_UIRoot : LuaObject
     {
         try
         {
-            UIRoot root = new UIRoot();
+            CommonUI.UI.UIRoot root = new CommonUI.UI.UIRoot();
             pushValue(l, (object)root);
             return 1;
         }
@@ -28,6 +28,6 @@ public class Lua_CommonUI_UI_UIRoot : LuaObject
     {
         getTypeTable(l, "CommonUI.UI.UIRoot");
         // No members are added between opening the table and creating the metatable.
-        createTypeMetatable(l, constructor, typeof(UIRoot), typeof(UICompment));
+        createTypeMetatable(l, constructor, typeof(CommonUI.UI.UIRoot), typeof(UICompment));
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using com.zaldevex.protocol;
-using com.zaldevex.protocol.PBSerializer;
-using com.belmevel.framework.util;
 using com.GardeVan.Protocol;
 using LuaInterface;
 using SLua;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LuaInterface;
-using XSanGoCommon;
 using UnityEngine.UI;
 using CommonUI;
 using SLua;

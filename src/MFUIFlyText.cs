@@ -3,7 +3,6 @@ using CommonUI.Action;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
-using GameFramework;
 using UnityEngine;
 
 /// <summary>
@@ -65,7 +64,7 @@ public class MFUIFlyText : UECanvas {
         // The target is taken from the current X and Y, so position the text before calling Show.
         moveAction.TargetX = this.X;
         moveAction.TargetY = this.Y - this.mMoveDis;
-        moveAction.TransitionsType = (int)MFTTransitions.TO_SINE_IN;
+        moveAction.TransitionsType = Transitions.EASE_IN;
         // stopCallback runs when the movement ends, before the fade-out has finished.
         moveAction.ActionFinishCallBack = delegate (IActionCompment sender) {
             disappearing = true;

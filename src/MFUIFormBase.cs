@@ -1,5 +1,4 @@
 using System.Xml;
-using CommonUI.Platform;
 using CommonUI.Node;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
@@ -277,7 +276,7 @@ public class MFUIFormBase : CommonUI.UI.UICompment {
         maskLayer.setSize(MFUI.UIStage.SCREEN_WIDTH + MFUI.UIStage.Instance.StageOffsetX * 2
             , MFUI.UIStage.SCREEN_HEIGHT + MFUI.UIStage.Instance.StageOffsetY * 2 + 2);
 
-        maskLayer.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.SCALE9;
+        maskLayer.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.COLOR;
         maskLayer.Layout.Color = colorRGBA;
 
         this.AddChild(maskLayer);
@@ -292,7 +291,7 @@ public class MFUIFormBase : CommonUI.UI.UICompment {
         rt.setSize(MFUI.UIStage.SCREEN_WIDTH + MFUI.UIStage.Instance.StageOffsetX * 2
             , MFUI.UIStage.SCREEN_HEIGHT + MFUI.UIStage.Instance.StageOffsetY * 2 );
 
-        rt.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.SCALE9;
+        rt.Layout.Style = CommonUI.Layout.UILayoutStyle.Style.COLOR;
         rt.Layout.Color = 200;
         return rt;
     }
@@ -434,7 +433,7 @@ public class MFUIFormBase : CommonUI.UI.UICompment {
         scale.ScaleX = 1;
         scale.ScaleY = 1;
         scale.Duration = 0.4f;
-        scale.TransitionsType = (int)MFTTransitions.TO_BACK_IN;
+        scale.TransitionsType = Transitions.EASE_IN_BACK;
         scale.ActionFinishCallBack = (c) => {
             ShowCompleteEvents.Invoke();
         };
@@ -451,7 +450,7 @@ public class MFUIFormBase : CommonUI.UI.UICompment {
         scale.ScaleX = 0.1f;
         scale.ScaleY = 0.1f;
         scale.Duration = 0.3f;
-        scale.TransitionsType = (int)MFTTransitions.TO_BACK_OUT;
+        scale.TransitionsType = Transitions.EASE_OUT_BACK;
         scale.ActionFinishCallBack = delegate (IActionCompment sender) {
             this.Enable = true;
             base.RemoveFromParent(dispose);

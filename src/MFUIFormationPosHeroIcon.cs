@@ -4,19 +4,11 @@ using CommonUI;
 using CommonUI.UI;
 using CommonUI.Gemo;
 using CommonUI.Action;
-using CommonUI.Event;
 using CommonUI.Layout;
-using CommonUI.Motion;
 using CommonUI.Node;
-using CommonUI.Transit;
 using CommonUI.Display;
 using CommonUI.Editor;
-using CommonUI.Editor.Transit;
 using CommonUI.Editor.UI;
-using CommonUI.Editor.Action;
-using CommonUI.Editor.Event;
-using CommonUI.Editor.Motion;
-using CommonUI.Editor.Node;
 
 /// <summary>
 ///  MFUIFormationPosHeroIcon

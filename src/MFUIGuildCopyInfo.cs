@@ -5,17 +5,14 @@ using CommonUI.Action;
 using CommonUI.UI;
 using CommonUI.Node;
 using CommonUI.Layout;
-using XSanGoCommon.ProtoType;
-using Game.UData;
 using SLua;
 using System;
 using System.Collections.Generic;
 using CommonUI.Display;
-using CommonUI.RichMedia;
 using System.Runtime.InteropServices;
 using com.GardeVan.Protocol;
+using XSanGo.Lang;
 using CommonUI.UI.MFUI;
-using CopyLevelConfigAsset;
 using CommonMPQ;
 
 public class MFUIGuildCopyInfo : MFUIFormBase
@@ -135,19 +132,19 @@ public class MFUIGuildCopyInfo : MFUIFormBase
             // under an hour dropped.
             if (copyInfoLimitTime % (24 * 60) / 60 == 0 && copyInfoLimitTime / (24 * 60) > 0)
             {
-                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.Common, "state_466"), copyInfoLimitTime / (24 * 60));
+                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.common, "state_466"), copyInfoLimitTime / (24 * 60));
             }
             else if (copyInfoLimitTime % (24 * 60) / 60 > 0 && copyInfoLimitTime / (24 * 60) == 0)
             {
-                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.Common, "state_467"), copyInfoLimitTime % (24 * 60) / 60);
+                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.common, "state_467"), copyInfoLimitTime % (24 * 60) / 60);
             }
             else if (copyInfoLimitTime % (24 * 60) / 60 == 0 && copyInfoLimitTime / (24 * 60) == 0)
             {
-                (root.GetUI("lbl_zi08") as UELabel).Text = LangManager.GetMsg(LangMsgType.Common, "state_468");
+                (root.GetUI("lbl_zi08") as UELabel).Text = LangManager.GetMsg(LangMsgType.common, "state_468");
             }
             else
             {
-                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.Common, "state_469"), copyInfoLimitTime / (24 * 60), copyInfoLimitTime % (24 * 60) / 60);
+                (root.GetUI("lbl_zi08") as UELabel).Text = string.Format(LangManager.GetMsg(LangMsgType.common, "state_469"), copyInfoLimitTime / (24 * 60), copyInfoLimitTime % (24 * 60) / 60);
             }
 
             UEImageBox uiimage = root.GetUI("img_tu01") as UEImageBox;
@@ -157,7 +154,7 @@ public class MFUIGuildCopyInfo : MFUIFormBase
             {
                 uiimage.Layout.SetImage(
                         image,
-                        UILayoutStyle.Style.eSTRETCH_CUSTOM,
+                        UILayoutStyle.Style.IMAGE_STYLE_BACK_4,
                         8,
                         null
                     );
@@ -257,7 +254,7 @@ public class MFUIGuildCopyInfo : MFUIFormBase
                     }
                     else
                     {
-                        string msg = LangManager.GetMsg(LangMsgType.Common, "state_470");
+                        string msg = LangManager.GetMsg(LangMsgType.common, "state_470");
                         msg = string.Format(msg, checkInfoID, ids[i]);
                         Util.PopDebugError(msg, null);
                     }
@@ -424,7 +421,7 @@ public class MFUIGuildCopyInfo : MFUIFormBase
     /// replaces them. "null" is the string marker for no current fighter, so these three fields
     /// must never be actual null or Equals throws.
     /// </summary>
-    private void RefreshCurrentBattleHead(CommonMPQ.GameDataManager.GuildCopyInfos info)
+    private void RefreshCurrentBattleHead(GameDataManager.GuildCopyInfos info)
     {
         if (info != null)
         {
@@ -490,7 +487,7 @@ public class MFUIGuildCopyInfo : MFUIFormBase
             {
                 headCanvas.Layout.SetImage(
                     LoaderUtils.LoadImage("/icons/role/head/", copyInfoIcon),
-                    UILayoutStyle.Style.eCUSTOM,
+                    UILayoutStyle.Style.IMAGE_STYLE_BACK_4,
                     0,
                     null
                     );

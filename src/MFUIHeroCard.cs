@@ -90,12 +90,12 @@ public class MFUIHeroCard:DisplayNode
                 this.parentUI.Close();
             }
         };
-        CommonUI.Layout.UILayout btnUpLayout = new CommonUI.Layout.UILayout(CommonUI.Layout.UILayoutStyle.Style.SIZE_BASED_ON_IMAGE);
-        CommonUI.Layout.UILayout btnDownLayout = new CommonUI.Layout.UILayout(CommonUI.Layout.UILayoutStyle.Style.SIZE_BASED_ON_IMAGE);
+        CommonUI.Layout.UILayout btnUpLayout = new CommonUI.Layout.UILayout(CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
+        CommonUI.Layout.UILayout btnDownLayout = new CommonUI.Layout.UILayout(CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         // The 3D button skin is picked once from the quality at construction; Update does not
         // change it.
-        btnUpLayout.SetImage(GetBtnImage((QualityColor)(this.mHero.heroView.qColor))[0], CommonUI.Layout.UILayoutStyle.Style.SIZE_BASED_ON_IMAGE);
-        btnDownLayout.SetImage(GetBtnImage((QualityColor)(this.mHero.heroView.qColor))[1], CommonUI.Layout.UILayoutStyle.Style.SIZE_BASED_ON_IMAGE);
+        btnUpLayout.SetImage(GetBtnImage((QualityColor)(this.mHero.heroView.qColor))[0], CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
+        btnDownLayout.SetImage(GetBtnImage((QualityColor)(this.mHero.heroView.qColor))[1], CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         btn_3d.SetButtonLayout(btnUpLayout, btnDownLayout, null, null);
         UpdateUI();
     }
@@ -154,7 +154,7 @@ public class MFUIHeroCard:DisplayNode
             atlasPath = XSanguoUIEditor.Instance.GetRoot() + "/" + atlasPath;
             CPJResource res = atlas.GetAtlasResource(atlasPath);
             CSpriteMeta sm = res.GetSpriteMeta("ui_wujiang_shengxing01");
-            img_shengxingtx.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE_ANIMATION, sm, atlasIndex);
+            img_shengxingtx.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, sm, atlasIndex);
         }
         // nextStarX comes from the last UpdateUI, so the flash lands at the end of the current
         // star row, shifted left by animStarWidth.
@@ -223,7 +223,7 @@ public class MFUIHeroCard:DisplayNode
         //考虑到武将可能觉醒，需要替换外框，边框魔板图，避免加背景图
         var imgWaikuang = mRoot.GetUI("img_waikuang") as UEImageBox;
         Image qualitySmall = GetQualityImage((QualityColor)(this.mHero.heroView.qColor));
-        imgWaikuang.Layout.SetImage(qualitySmall, CommonUI.Layout.UILayoutStyle.Style.IMAGE_ALL_9, 36);
+        imgWaikuang.Layout.SetImage(qualitySmall, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 36);
         // Awakened heroes show the wake-up frame in place of the normal quality frame.
         if (mHero.heroView.awakenState == 2)
         {
@@ -283,7 +283,7 @@ public class MFUIHeroCard:DisplayNode
             mCavSkills.ScaleY = 4.0f/infos.Count;   
         }
         //国家
-        String[] country = Regex.Split(LangManager.GetMsg(LangMsgType.equip, "equip_country"), ",");
+        String[] country = Regex.Split(LangManager.GetMsg(LangMsgType.EQUIP, "equip_country"), ",");
         if (mHero.heroConfig.Country.Equals(country[0]))
         {
             img_guojia.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_shu"));

@@ -76,7 +76,7 @@ public class MFUIHeroIcon : MFUIClickableQualityBox
         // hides it on null.
         if (img != null)
         {
-            mImagePlus.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+            mImagePlus.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             mImagePlus.Visible = true;
         }
     }
@@ -86,7 +86,7 @@ public class MFUIHeroIcon : MFUIClickableQualityBox
         Image img = LoaderUtils.LoadImage("/icons/role/head/", headFrame);
         if (img != null)
         {
-            mImgHeadFrame.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+            mImgHeadFrame.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             mImgHeadFrame.Visible = true;
         }
     }
@@ -164,7 +164,7 @@ public class MFUIHeroIcon : MFUIClickableQualityBox
                     // load would throw here.
                     mImgIconBoss.setSize(img.Width, img.Height);
                 }
-                mImgIconBoss.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+                mImgIconBoss.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
 
                 if (mBossPosition != null)
                 {
@@ -237,7 +237,7 @@ public class MFUIHeroIcon : MFUIClickableQualityBox
             Image img = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(mHero.heroView.qColor, mHero.heroView.qualityLevel, mHero.heroView.breakLevel);
             if (img != null)
             {
-                mImagePlus.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+                mImagePlus.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
                 mImagePlus.Visible = true;
             }
             else
@@ -408,7 +408,7 @@ public class MFUIHeroIcon108 : MFUIClickableQualityBox
                 {
                     mImgIconBoss.setSize(img.Width, img.Height);
                 }
-                mImgIconBoss.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+                mImgIconBoss.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
 
                 if (mBossPosition != null)
                 {

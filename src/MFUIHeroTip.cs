@@ -35,14 +35,14 @@ public class MFUIHeroTip : DisplayNode {
         lblTitle.X = icon.Width + 40;
         lblTitle.Y = 5;
         lblTitle.SetFontSize(mFontSize);
-        lblTitle.Text = LangManager.GetMsg(LangMsgType.COMMON_MSG, "common_38");
+        lblTitle.Text = LangManager.GetMsg(LangMsgType.CommonMsg, "common_38");
         tipBoard.AddChild(lblTitle);
         var lblLv = new UELabel();
         lblLv.setSize(lblTitle.Width, lblTitle.Height);
         lblLv.X = lblTitle.X + 2;
         lblLv.Y = lblTitle.Height + 5;
         lblLv.SetFontSize(mFontSize);
-        lblLv.Text = "LV：" + GuideManager.ChallengeLv;
+        lblLv.Text = "LV：" + GuideUtil.ChallengeLv;
         tipBoard.AddChild(lblLv);
 
         var lbl = new UETextBox();
@@ -54,13 +54,13 @@ public class MFUIHeroTip : DisplayNode {
 
         var tipBg = new UECanvas();
         tipBg.setSize(charSize.width + 10, charSize.height + 10);
-        tipBg.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_zongsedi"), UILayoutStyle.Style.STRETCH, 8);
+        tipBg.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_zongsedi"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
         tipBg.AddChild(lbl);
         tipBg.TouchPassHere = true;
 
         var tipBoard2 = new UECanvas();
         tipBoard2.setSize(charSize.width + 10, tipBg.Height + tipBoard.Height);
-        tipBoard2.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming50"), UILayoutStyle.Style.SCALE3V, 22);
+        tipBoard2.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming50"), UILayoutStyle.Style.IMAGE_STYLE_V_036, 22);
         tipBoard2.TouchPassHere = true;
 
         tipBoard.Y = 0;

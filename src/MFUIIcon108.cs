@@ -47,7 +47,7 @@ public class MFUIIcon108 : MFUIQualityBox
         Image img = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(qColor, qualityLevel, breakLevel);
         if (img != null)
         {
-            img_tb108108jia.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+            img_tb108108jia.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             img_tb108108jia.Visible = true;
         }
     }
@@ -134,7 +134,7 @@ public class MFUIIcon58 : MFUIQualityBox
         Image img = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(qColor, qualityLevel, breakLevel);
         if (img != null)
         {
-            img_tb5858jia.Layout.SetImage(img, UILayoutStyle.Style.CENTER);
+            img_tb5858jia.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             img_tb5858jia.Visible = true;
         }
     }

@@ -4,11 +4,8 @@ using CommonUI.Action;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;
-using CommonUI.Editor.UI.Action;
 using CommonUI.UI;
 using CommonUI.Layout;
-using CommonUI.Math;
-using MF.MFDebuger;
 using com.GardeVan.Protocol;
 
 /// <summary>
@@ -72,7 +69,7 @@ public class MFUIIcon88:MFUIQualityBox {
         Image image = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(qColor, qualityLevel, breakLevel);
         if (image != null)
         {
-            img_tb8888jia.Layout.SetImage(image, UILayoutStyle.Style.RIGHT_TOP, 8, null);
+            img_tb8888jia.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
             img_tb8888jia.Visible = true;
         }
 

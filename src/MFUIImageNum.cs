@@ -49,7 +49,7 @@ public class MFUIImageNum {
 
             var imgNum = new UEImageBox();
             imgNum.setSize(imgWidth, imgHeight);
-            imgNum.Layout.SetImage(img, UILayoutStyle.Style.STRETCH);
+            imgNum.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
             // Places digits by the current image's width, so all digit images are assumed equal in
             // width. PaddingX is added once, to every digit after the first.
             imgNum.X = index * imgWidth + (index > 0 ? PaddingX : 0);

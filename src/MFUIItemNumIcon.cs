@@ -4,11 +4,8 @@ using CommonUI.Action;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;
-using CommonUI.Editor.UI.Action;
 using CommonUI.UI;
 using CommonUI.Layout;
-using CommonUI.Math;
-using MF.MFDebuger;
 using com.GardeVan.Protocol;
 
 /// <summary>

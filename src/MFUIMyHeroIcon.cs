@@ -4,10 +4,8 @@ using CommonUI.Action;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;
-using CommonUI.Editor.UI.Action;
 using CommonUI.UI;
 using CommonUI.Layout;
-using MF.MFDebuger;
 using com.GardeVan.Protocol;
 
 /// <summary>
@@ -161,7 +159,7 @@ public class MFUIMyHeroIcon : MFUIQualityBox
             Image qualityPlus = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(mHero.heroView.qColor, mHero.heroView.qualityLevel, mHero.heroView.breakLevel);
             if (qualityPlus != null)
             {
-                img_jia.Layout.SetImage(qualityPlus, UILayoutStyle.Style.RIGHT_TOP, 8, null);
+                img_jia.Layout.SetImage(qualityPlus, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
                 img_jia.Visible = true;
             }
         }

@@ -7,7 +7,6 @@ using CommonUI.Node;
 using CommonUI.UI;
 using SLua;
 using UnityEngine;
-using Constants = com.GardeVan.Common.Constants;
 
 public class MFUIPvEChapterCompleteAwards : MFUIFormBase
 {

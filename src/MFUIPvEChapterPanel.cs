@@ -25,7 +25,7 @@ public class MFUIPvEChapterPanel: DisplayNode
 
 		UECanvas bgImg = new UECanvas();
 		bgImg.setSize(size.width, size.height);
-		bgImg.Layout.SetImage(img, UILayoutStyle.Style.BASE_XXXX, 8, null);
+		bgImg.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 8, null);
 		AddChild(bgImg);
 
 		mChapter = chapter;

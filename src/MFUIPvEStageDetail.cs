@@ -2,15 +2,14 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.GardeVan.Protocol;
+using XSanGo.Lang;
 using CommonUI;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
 using CommonUI.UI;
 using CommonUI.Action;
-using CommonUI.Action.Factory;
 using CommonUI.Display;
 using CommonUI.Layout;
-using CommonUI.Timer;
 using CommonUI.Resource;
 using CommonUI.Gemo;
 using CommonUI.Animation;
@@ -125,9 +124,9 @@ public class MFUIPvEStageDetail : MFUIFormBase
             UEImageBox imgJieshao = root.GetUI("img_jieshao01") as UEImageBox;
             UEImageBox img_manxing = root.GetUI("img_manxing") as UEImageBox;
 
-            Image JingXiangPic = CommonUI.LoaderUtils.LoadImage("/icons/guanka/FortPng/", mStageConfig.FortPng);
+            Image JingXiangPic = LoaderUtils.LoadImage("/icons/guanka/FortPng/", mStageConfig.FortPng);
             if (null != JingXiangPic)
-                imgJieshao.Layout.SetImage(JingXiangPic, UILayoutStyle.Style.STRETCH, 8, null);
+                imgJieshao.Layout.SetImage(JingXiangPic, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
 
             UELabel zhangName = root.GetUI("lbl_zhang") as UELabel;
             PvEChapterConfig config = GameConfigManager.Instance.pveConfig.GetPvEChapter(mDiffType, mStageConfig.ChapterID);
@@ -185,19 +184,19 @@ public class MFUIPvEStageDetail : MFUIFormBase
                 // then sweep tokens, then stamina. Only the first failure is reported.
                 if (GameDataManager.Instance.pveData.GetStar(mStageConfig.DiffType, mStageConfig.ID) < 5)
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_25"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_25"));
                     return;
                 }
                 if (data.challengeTime <= 0)
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_7"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_7"));
                     return;
                 }
                 // With no sweep tokens ("med2") the player is offered a trip to the mall.
                 if (data.clearTokenCount <= 0)
                 {
-                    string ct = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_8");
-                    string cx = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_40");
+                    string ct = LangManager.GetMsg(LangMsgType.pve, "pve_tip_8");
+                    string cx = LangManager.GetMsg(LangMsgType.pve, "pve_tip_40");
                     ComfirmPop.Popup(ct, cx, delegate(bool ok)
                     {
                         if (ok) ScreenViewMgr.Instance.NavTo("StateMall");
@@ -209,8 +208,8 @@ public class MFUIPvEStageDetail : MFUIFormBase
                 int num = itemData == null ? 0 : itemData.itemView.num;
                 if (num < data.needMilitaryOrder)
                 {
-                    string ct = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_53");
-                    string cx = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_54");
+                    string ct = LangManager.GetMsg(LangMsgType.pve, "pve_tip_53");
+                    string cx = LangManager.GetMsg(LangMsgType.pve, "pve_tip_54");
                     ComfirmPop.Popup(ct, cx, delegate(bool ok)
                     {
                         if (ok)
@@ -237,7 +236,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
                         // would wrap around.
                         data.challengeTime = (short)(data.challengeTime + num);
                         lblLeftTimes.Text = data.challengeTime + "/" + data.maxTime;
-                        Tip.Toast(string.Format(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_73"), num));
+                        Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.pve, "pve_tip_73"), num));
                     });
                     return;
                 }
@@ -245,17 +244,17 @@ public class MFUIPvEStageDetail : MFUIFormBase
                 // full-star player, and that player not being the current role.
                 if (GameDataManager.Instance.pveData.GetStar(mDiffType, mStageConfig.ID) <= 0)
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_txt_6"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_txt_6"));
                     return;
                 }
                 else if (!data.hasAllStar)
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_38"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_38"));
                     return;
                 }
                 else if (data.firstAllStar != null && data.firstAllStar.Equals(GameDataManager.Instance.roleData.roleView.name))
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_38"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_38"));
                     return;
                 }
                 LuaSupport.CallLuaModuleMethod("HeroCardDetailModule", "ShowPvEFuckOtherUI", mStage.stageConfig.ID, data.firstAllStar, this);
@@ -263,12 +262,12 @@ public class MFUIPvEStageDetail : MFUIFormBase
 
             if (mStageConfig.IsBigStage)
             {
-                Image NamePic = CommonUI.LoaderUtils.LoadImage("/icons/guanka/NamePNG/", mStageConfig.NamePNG);
+                Image NamePic = LoaderUtils.LoadImage("/icons/guanka/NamePNG/", mStageConfig.NamePNG);
                 if (null != NamePic)
                 {
                     btnTitle.X = (btnTitle.Parent.Bounds.width - NamePic.Width) / 2;
                     btnTitle.Y = (btnTitle.Parent.Bounds.height - NamePic.Height) / 2;
-                    btnTitle.Layout.SetImage(NamePic, UILayoutStyle.Style.STRETCH, 4, null);
+                    btnTitle.Layout.SetImage(NamePic, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 4, null);
                 }
                 tip.Visible = false;
                 cavShouman.Visible = true;
@@ -343,7 +342,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
                     Image pic = LoaderUtils.LoadImage("/guanka/", buffConfig.ImageName);
                     if (null != pic)
                     {
-                        bg.Layout.SetImage(pic, UILayoutStyle.Style.STRETCH, 33, null);
+                        bg.Layout.SetImage(pic, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 33, null);
                         cav_buff.Visible = true;
                     }
                 }
@@ -527,7 +526,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
         // data.needMilitaryOrder and would throw.
         if (data != null && data.challengeTime <= 0)
         {
-            Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_7"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_7"));
             return;
         }
         PropsItemData itemData = GameDataManager.Instance.itemData.GetItemByTemplateId("med1");
@@ -536,8 +535,8 @@ public class MFUIPvEStageDetail : MFUIFormBase
         // challenge is not retried after that.
         if (num < data.needMilitaryOrder)
         {
-            string ct = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_53");
-            string cx = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_54");
+            string ct = LangManager.GetMsg(LangMsgType.pve, "pve_tip_53");
+            string cx = LangManager.GetMsg(LangMsgType.pve, "pve_tip_54");
             ComfirmPop.Popup(ct, cx, delegate(bool ok)
             {
                 if (ok)
@@ -558,7 +557,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
         PvEChallengeConfig config = GameConfigManager.Instance.pveConfig.GetChallengeConfig(data.resetCount + 1);
         if (config == null)
         {
-            Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_45"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_45"));
             return;
         }
         VipConfig vip = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
@@ -566,8 +565,8 @@ public class MFUIPvEStageDetail : MFUIFormBase
         // screen, and the Lua flag is set before navigating there.
         if (vip == null || data.resetCount >= vip.StageNum)
         {
-            string ct = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_41");
-            string cx = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_42");
+            string ct = LangManager.GetMsg(LangMsgType.pve, "pve_tip_41");
+            string cx = LangManager.GetMsg(LangMsgType.pve, "pve_tip_42");
             ComfirmPop.Popup(ct, cx, delegate(bool ok)
             {
                 if (ok)
@@ -575,15 +574,15 @@ public class MFUIPvEStageDetail : MFUIFormBase
                     XSanguoLuaEngine.Lua.doString("DataManager.vip.changeToVip = true");
                     ScreenViewMgr.Instance.NavTo("StateVIP");
                 }
-            }, false, false, LangManager.GetMsg(LangMsg.module_pve, "pve_tip_43"), LangManager.GetMsg(LangMsg.module_pve, "pve_tip_44"));
+            }, false, false, LangManager.GetMsg(LangMsgType.pve, "pve_tip_43"), LangManager.GetMsg(LangMsgType.pve, "pve_tip_44"));
             return;
         }
-        string message = string.Format(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_17"), config.Spendingot);
+        string message = string.Format(LangManager.GetMsg(LangMsgType.pve, "pve_tip_17"), config.Spendingot);
         new PvEBuyConfirmUI(config.Spendingot, data.resetCount, vip.StageNum, message) { comfirmHandler = ok => {
             if (ok)
                 PvESession.BuyChallengeTimes(mStageConfig.ID, 1, delegate() {
                     ReqStageInfo();
-                    Tip.Toast(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_21"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_tip_21"));
                 });
         } }.Show();
     }
@@ -610,7 +609,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
                 }
                 else
                 {
-                    string error = LangManager.GetMsg(LangMsg.module_state, "state_545");
+                    string error = LangManager.GetMsg(LangMsgType.state, "state_545");
                     error = string.Format(error, mStageConfig.ID, monsterIDs[i]);
                     Util.PopDebugError(error);
                 }
@@ -872,23 +871,23 @@ public class MFUIPvEStageDetail : MFUIFormBase
             // current role.
             if(GameDataManager.Instance.roleData.roleView.name.Equals(stage.firstAllStar))
             {
-                btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_66"));
-                lblAllStar.Text = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_85");
+                btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsgType.pve, "pve_tip_66"));
+                lblAllStar.Text = LangManager.GetMsg(LangMsgType.pve, "pve_tip_85");
             }
             else
             {
-                btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_67"));
-                lblAllStar.Text = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_86");
+                btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsgType.pve, "pve_tip_67"));
+                lblAllStar.Text = LangManager.GetMsg(LangMsgType.pve, "pve_tip_86");
             }
         }
         else
         {
-            lblAllStarName.Text = LangManager.GetMsg(LangMsg.module_pve, "pve_display_0");
+            lblAllStarName.Text = LangManager.GetMsg(LangMsgType.pve, "pve_display_0");
             lblAllStarName.SetTextColor(UIUtils.ParseColorRGBAFromHtml("" + XSanguoLuaEngine.Lua.doString("return GetVipColor(" + 1 + ")")));
             btn_tiaozhanta.Enable = false;
             btn_tiaozhanta.Disable = true;
-            btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsg.module_pve, "pve_tip_66"));
-            lblAllStar.Text = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_86");
+            btn_tiaozhanta.SetButtonText(LangManager.GetMsg(LangMsgType.pve, "pve_tip_66"));
+            lblAllStar.Text = LangManager.GetMsg(LangMsgType.pve, "pve_tip_86");
         }
         if (stage.challengeTime <= 0)
         {
@@ -987,8 +986,8 @@ public class MFUIPvEStageDetail : MFUIFormBase
         }
         if (isFirstOccupy)
         {
-            string ct = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_87");
-            string cx = LangManager.GetMsg(LangMsg.module_pve, "pve_tip_88");
+            string ct = LangManager.GetMsg(LangMsgType.pve, "pve_tip_87");
+            string cx = LangManager.GetMsg(LangMsgType.pve, "pve_tip_88");
             ComfirmPop.Popup(ct, cx, null, true);
         }
     }
@@ -1015,7 +1014,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
         DialogConfig config = PvEDialogueManager.Instance.GetDialogueConfig(stageID);
         if (config == null)
             return string.Empty;
-        string text = LangManager.GetMsg(LangMsg.module_pve, "pve_guanka_dialog_1");
+        string text = LangManager.GetMsg(LangMsgType.pve, "pve_guanka_dialog_1");
         string dialogue = string.Empty;
         System.Random rand = new System.Random();
         // The dialogue pool depends on stars: 0 stars, 1 to 4, or exactly 5. A star count outside

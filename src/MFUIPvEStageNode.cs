@@ -38,8 +38,8 @@ public class MFUIPvEStageNode : DisplayNode {
 		UETextButton btnBg = new UETextButton();
 		btnBg.SetButtonTextSize(TextSizeEnum.DEFAULT);
 		btnBg.SetButtonText(string.Empty);
-		// Elite stages get a fixed 160x100 hit area; other stages use the image size.
-		if (mCurrStage.Type == Constants.SecnarioType.ELITE) {
+		// Small stages get a fixed 160x100 hit area; other stages use the image size.
+		if (mCurrStage.Type == Constants.STAGE_TYPE_SMALL) {
 			btnBg.setSize(160, 100);
 			btnBg.SetButtonBounds(new Rectangle2D(0, 0, 160, 100)); //扩大点击区域
 		}
@@ -62,7 +62,7 @@ public class MFUIPvEStageNode : DisplayNode {
 			mImgStage.ScaleX = mScale;
 			mImgStage.ScaleY = mScale;
 			//小关
-			if (mCurrStage.Type == Constants.SecnarioType.ELITE) {
+			if (mCurrStage.Type == Constants.STAGE_TYPE_SMALL) {
 				// At scale 0.8 the image loses a fifth of its size; these shifts keep it roughly
 				// centred. For a 200x120 image the general branch moves it by 20 and 12.
 				mImgStage.X += 16;
@@ -112,14 +112,14 @@ public class MFUIPvEStageNode : DisplayNode {
 		container.X = levelImg.Width / 2;
 		container.Y = levelImg.Height / 2;
 
-		// Stays 0 unless an elite stage has a name image; stars are then placed from the top.
+		// Stays 0 unless a small stage has a name image; stars are then placed from the top.
 		float starY = 0;
 		//战役
-		if (mCurrStage.Type == Constants.SecnarioType.ELITE) {
+		if (mCurrStage.Type == Constants.STAGE_TYPE_SMALL) {
 			UEImageBox bgLevelName = new UEImageBox();
 			Image levelNameBg = LoaderUtils.LoadImage("/common/", "ui_guanka_biaotidi");
 			bgLevelName.setSize(levelNameBg.Width * mScale, levelNameBg.Height * mScale);
-			bgLevelName.Layout.SetImage(levelNameBg, UILayoutStyle.Style.BASE_XXXX, 8, null);
+			bgLevelName.Layout.SetImage(levelNameBg, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 8, null);
 			bgLevelName.X = (levelImg.Width - levelNameBg.Width) / 2 + 30;
 			bgLevelName.Y = levelImg.Height - levelNameBg.Height;
 			AddChild(bgLevelName);
@@ -134,7 +134,7 @@ public class MFUIPvEStageNode : DisplayNode {
 				// becomes 46x23.
 				float width = (levelNameTxt.Width * height) / levelNameTxt.Height;
 				imgLevelName.setSize(width, height);
-				imgLevelName.Layout.SetImage(levelNameTxt, UILayoutStyle.Style.BASE_XXXX, AnchorUtils.AnchorMid,null);
+				imgLevelName.Layout.SetImage(levelNameTxt, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, AnchorUtils.AnchorMid,null);
 				imgLevelName.X = (levelImg.Width - width) / 2;
 				imgLevelName.Y = bgLevelName.Y;
 				AddChild(imgLevelName);

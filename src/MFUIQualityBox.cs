@@ -4,7 +4,6 @@ using UnityEngine;
 using com.GardeVan.Protocol;
 using CommonUI.Node;
 using CommonUI.Animation;
-using CommonUI.Action.ActionNodes;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.UI.Tween;
@@ -127,7 +126,7 @@ public abstract class MFUIQualityBox : UICompment {
 	}
 	
 	public virtual void SetQualityImage(Image image) {
-		mImgQuality.Layout.SetImage(image, UILayoutStyle.Style.HDist, 20);
+		mImgQuality.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_H_012, 20);
 	}
 	
 	public void SetQuality(QualityColor quality) {

@@ -2,17 +2,12 @@ using System;
 using CommonUI.Action;
 using CommonUI.Animation;
 using CommonUI.Animation.Timelines;
-using CommonUI.Action.Transition;
 using CommonUI.Display;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.Utils;
 using UnityEngine;
-using Calmevik.Widget;
-using Calmevik.Utils;
-using KopiLua;
 
 /// <summary>
 /// Formation screen; touches pass through the root to the 3D scene behind it.

@@ -7,7 +7,7 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
-using Constants;
+using static Constants;
 using MFUI;
 using SLua;
 using UnityEngine;
@@ -133,11 +133,11 @@ internal class MainUI : MFUIFormBase
         //每日登陆奖励当天没有领取时 图片改为带标签的图片
         if (GameDataManager.Instance.roleData.extendData["sevenTarget"] != null && int.Parse(GameDataManager.Instance.roleData.extendData["sevenTarget"].ToString()) == 1)
         {
-            UILayout normalLayout = new UILayout(UILayoutStyle.Style.IMAGE_STATE_BUTTON);
-            normalLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri001"), UILayoutStyle.Style.IMAGE_STATE_BUTTON, (int)Qualifier.FILTER_ALL
+            UILayout normalLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
+            normalLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL
                                                      , null);
-            UILayout pushLayout = new UILayout(UILayoutStyle.Style.IMAGE_STATE_BUTTON);
-            pushLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri002"), UILayoutStyle.Style.IMAGE_STATE_BUTTON, (int)Qualifier.FILTER_ALL
+            UILayout pushLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
+            pushLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri002"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL
                                                       , null);
             btn_task.SetButtonLayout(normalLayout, pushLayout, null, null);
         }
@@ -150,8 +150,8 @@ internal class MainUI : MFUIFormBase
         };
 
         // The red-dot manager owns the shop and task markers from here on.
-        RedDotManager.Instance.RegisteRedDot(RedDotType.SHANG_CHENG, statusbar.GetUI("img_shangchengtixing"));
-        RedDotManager.Instance.RegisteRedDot(RedDotType.REN_WU, statusbar.GetUI("img_renwutixing"));
+        RedDotManager.Instance.RegisteRedDot(RedDotManager.TYPE_MALL, statusbar.GetUI("img_shangchengtixing"));
+        RedDotManager.Instance.RegisteRedDot(RedDotManager.TYPE_MISSION, statusbar.GetUI("img_renwutixing"));
 
         root.AddChild(statusbar);
         base.Init();
@@ -176,8 +176,8 @@ internal class MainUI : MFUIFormBase
             // changeToVip flag before it goes to the VIP screen.
             if(view.alreadyCount >= view.maxCount)
             {
-                string text1 = LangManager.GetMsg(LangMsgType.PVE, "pve_tip_51");
-                string text2 = LangManager.GetMsg(LangMsgType.PVE, "pve_tip_52");
+                string text1 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_51");
+                string text2 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
                 ComfirmPop.Popup(text1, text2, delegate (bool ok)
                 {
                     if (ok)
@@ -187,8 +187,8 @@ internal class MainUI : MFUIFormBase
                     }
                 },
                 false, false,
-                LangManager.GetMsg(LangMsgType.PVE, "pve_tip_43"),
-                LangManager.GetMsg(LangMsgType.PVE, "pve_tip_44")
+                LangManager.GetMsg(LangMsgType.pve, "pve_tip_43"),
+                LangManager.GetMsg(LangMsgType.pve, "pve_tip_44")
                 );
                 return;
             }
@@ -204,7 +204,7 @@ internal class MainUI : MFUIFormBase
                         PvESession.BuyMilitaryOrder(
                         delegate ()
                         {
-                            Tip.Toast(LangManager.GetMsg(LangMsgType.PVE, "pve_txt_49"));
+                            Tip.Toast(LangManager.GetMsg(LangMsgType.pve, "pve_txt_49"));
                         });
                     }
                 }
@@ -286,14 +286,14 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
-                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
+                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
                 num2.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
+                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
                 num2.Visible = false;
             }
             return;
@@ -312,14 +312,14 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
-                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
+                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
                 num2s.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STATE_NORMAL, (int)Qualifier.FILTER_ALL, null);
+                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
                 num2s.Visible = false;
             }
             return;
@@ -795,14 +795,14 @@ internal class MainUI : MFUIFormBase
         int vip = GameDataManager.Instance.roleData.roleView.vip;
         //UE编辑的时候内部设置的不会用到，会用到下面的图片覆盖
         img_touxiang.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[0])
-            , UILayoutStyle.Style.IMAGE_STATE_NORMAL
+            , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
             , (int)Qualifier.FILTER_ALL
             , null);
         var image = LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]);
         if (image.IsNotNull())
         {
             img_touxiangframe.Layout.SetImage(image
-               , UILayoutStyle.Style.IMAGE_STATE_NORMAL
+               , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
                , (int)Qualifier.FILTER_ALL
                , null);
             img_touxiangframe.Visible = true;
@@ -814,7 +814,7 @@ internal class MainUI : MFUIFormBase
             img_touxiangframe.Visible = false;
             img_txkuang.Visible = true;
             img_txkuang.Layout.SetImage(UIUtils.RoleHeadBorder(vip)
-                     , UILayoutStyle.Style.IMAGE_STATE_NORMAL
+                     , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
                      , (int)Qualifier.FILTER_ALL
                      , null);
             // A null result from the Lua GetHeroQualityImg hides the quality image.
@@ -823,7 +823,7 @@ internal class MainUI : MFUIFormBase
             {
                 img_txjia.Visible = true;
                 img_txjia.Layout.SetImage(txjia
-                     , UILayoutStyle.Style.IMAGE_STATE_NORMAL
+                     , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
                      , (int)Qualifier.FILTER_ALL
                      , null);
             }
@@ -1077,9 +1077,9 @@ internal class MainUI : MFUIFormBase
                 var hero = GameDataManager.Instance.roleData.GetHeroByID(pos.heroId);
                 if (hero == null)
                 {
-                    Debug.Log(LangManager.GetMsg(LangMsgType.COMMON, "state_539") + pos.heroId);
+                    Debug.Log(LangManager.GetMsg(LangMsgType.common, "state_539") + pos.heroId);
                 }
-                else if ((int)position >= (int)(HeroPositionType.T))
+                else if ((int)position >= (int)(HeroPositionType.H_UP))
                 {
                     support_num++;
                     continue;
@@ -1108,14 +1108,14 @@ internal class MainUI : MFUIFormBase
                 GuideUtil.need_guide("GUIDE_INDEX_PRICTICE_OPEN")
                 )
         {
-            // The first hero at or above practice_open_level with state BATTLE_BACK starts the
+            // The first hero at or above practice_open_level with state Default starts the
             // guide, and the loop stops there.
             foreach (HeroData hero in GameDataManager.Instance.roleData.heroList)
             {
                 if (
                      hero.heroView.level >= GuideUtil.GetGuideConstantsInt("practice_open_level")
                     &&
-                     hero.heroView.state == (int)HeroState.BATTLE_BACK
+                     hero.heroView.state == (int)HeroState.Default
                     )
                 {
                     if (folderState == 1)

@@ -2,7 +2,6 @@ using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
-using CommonUI.Event;
 using CommonUI.Node;
 using CommonUI.UI;
 

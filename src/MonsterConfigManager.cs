@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using WXB;
 
 /// <summary>
 /// Monsters indexed both by ID and by model template ID; only monsters whose template exists are

@@ -18,7 +18,7 @@ public class MonthBattleSession
 
     public static void beginFight(string formationID, LuaFunction callback, LuaFunction callbackExe)
     {       
-        AsyncTask task = GameSession.CreateAsyncTask("beginFight", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("beginFight", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         // Only the formation ID is written; the server reply must then read back as a
         // LadderPvpView.
@@ -62,7 +62,7 @@ public class MonthBattleSession
                 }
                 catch (System.Exception)
                 {
-                    callbackExe.vcall(new object[] { LangManager.GetMsg(LangMsgType.Pvp, "pvp_tip_76") });
+                    callbackExe.vcall(new object[] { LangManager.GetMsg(LangMsgType.PVP, "pvp_tip_76") });
                 }
             }
         };
@@ -77,7 +77,7 @@ public class MonthBattleSession
     /// </summary>
     public static void beginFightFromServer(string formationID, bool isCompress, LuaFunction callback, LuaFunction callbackExe)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("autoFight", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("autoFight", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -108,7 +108,7 @@ public class MonthBattleSession
                 }
                 catch (System.Exception)
                 {
-                    callbackExe.vcall(new object[] { LangManager.GetMsg(LangMsgType.Pvp ,"pvp_tip_76") });
+                    callbackExe.vcall(new object[] { LangManager.GetMsg(LangMsgType.PVP ,"pvp_tip_76") });
                 }
             }
         };

@@ -5,7 +5,6 @@ using CommonAI.ZoneClient;
 using CommonAI.ZoneClient.AI;
 using CommonUI;
 
-using CommonPanel;
 using XSangoCommon;
 
 using SLua;

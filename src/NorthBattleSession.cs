@@ -24,7 +24,7 @@ public class NorthBattleSession
     // 战斗失败请求
     public static void FailChallenge(int stageID)
     {
-        var task = GameSession.CreateAsyncTask("exitAttackCastle", (int)AsyncFlags.Loading);
+        var task = GameSession.CreateAsyncTask("exitAttackCastle", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (stream) =>
         {
@@ -40,7 +40,7 @@ public class NorthBattleSession
     // 请求挑战关卡信息
     public static void beginChallenge(int stageID, string roleID, string roleName, string roleHead, int vip, int sex, int level, LuaFunction callback)
     {
-        var task = GameSession.CreateAsyncTask("beginAttackCastle", (int)AsyncFlags.Loading);
+        var task = GameSession.CreateAsyncTask("beginAttackCastle", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (stream) =>
         {

@@ -5,7 +5,6 @@ using UnityEngine;
 using Rand = UnityEngine.Random;
 using CommonAI;
 using com.GardeVan.Protocol;
-using card = GameStruct.card;
 
 public class OneVsOneLocal : MonoBehaviour
 {
@@ -378,7 +377,7 @@ public class OneVsOneLocal : MonoBehaviour
             // from overwriting runEscape with a fresh random result.
             if (!GetPlayerByPos(AiPos).HeroUnit.HasCalRunEscape())
             {
-                runEscape = GetPlayerByPos(AiPos).Info.handleEscape(GetPlayerByPos(PlayerPos).Info);
+                runEscape = GetPlayerByPos(AiPos).Info.handleEscape(GetPlayerByPos(PlayerPos).Info, 0);
                 GetPlayerByPos(AiPos).HeroUnit.SetHasCalRunEscape(true);
             }
         }
@@ -386,7 +385,7 @@ public class OneVsOneLocal : MonoBehaviour
         {
             if (!GetPlayerByPos(PlayerPos).HeroUnit.HasCalRunEscape())
             {
-                runEscape = GetPlayerByPos(PlayerPos).Info.handleEscape(GetPlayerByPos(AiPos).Info);
+                runEscape = GetPlayerByPos(PlayerPos).Info.handleEscape(GetPlayerByPos(AiPos).Info, 0);
                 GetPlayerByPos(PlayerPos).HeroUnit.SetHasCalRunEscape(true);
             }
         }
@@ -503,12 +502,12 @@ public class OneVsOneLocal : MonoBehaviour
             {
                 if (GetPlayerByPos(AiPos).Info.isDead())
                 {
-                    resultTalk = string.Format(LangManager.GetMsg(LangMsgType.TIPS, "tips_single_win"), GetPlayerByPos(AiPos).Info.Name);
+                    resultTalk = string.Format(LangManager.GetMsg(LangMsgType.Tips, "tips_single_win"), GetPlayerByPos(AiPos).Info.Name);
                     result = DuelResult.DuelResultWin;
                 }
                 else
                 {
-                    resultTalk = string.Format(LangManager.GetMsg(LangMsgType.TIPS, "tips_single_lose"), GetPlayerByPos(AiPos).Info.Name);
+                    resultTalk = string.Format(LangManager.GetMsg(LangMsgType.Tips, "tips_single_lose"), GetPlayerByPos(AiPos).Info.Name);
                     result = DuelResult.DuelResultFail;
                 }
             }

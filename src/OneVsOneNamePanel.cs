@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using CommonGame;
 
 /// <summary>
 /// Floating combat numbers and the health readout for one duel fighter, anchored to that fighter's

@@ -1,16 +1,7 @@
-using Common.ExcelData;
 
-using UI;
 
 using UnityEngine;
-using XSanguoCommon;
-using SdkCommon;
-using ProtoBuf;
-using UI.MPQBattle;
-using ClientCommon;
 using CommonAI;
-using UI.NewHero;
-using SoundInterface;
 using System;
 
 

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using CommonUI.Patterns;
-using CommonUI.Platform.Loader;
 using CommonUI.Display;
 using CommonAI.Math;
-using XSanGoMovie;
-using PlatformSDK;
 using CommonLang.Xml;
 
 

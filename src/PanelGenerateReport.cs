@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using CommonUI.Display;
-using CommonUI.Patterns;
-using CommonUI.Platform.Loader;
 using MiniJSON;
 using UnityEngine;
 

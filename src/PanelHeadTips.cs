@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CommonAI.Math;
-using CommonUI.Platform.Loader;
 
 /// <summary>
 /// Pool of floating tip labels cloned from a hidden template. Each label goes back to the pool when

@@ -20,7 +20,7 @@ public class PillageSession
     /// </summary>
     public static void Compose(string propId, Action<string> onSuc, Action onFail)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("compoundChip", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("compoundChip", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (stream) =>
         {

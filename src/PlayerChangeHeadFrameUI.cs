@@ -1,4 +1,3 @@
-using com.ValsaRia.Protocol;
 using com.GardeVan.Protocol;
 using CommonUI;
 using CommonUI.Display;
@@ -135,7 +134,7 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         {
             // Index 1 of GetMineHeadImgBorder is read here as the frame image, the same slot
             // Order() uses to find the equipped frame.
-            this.img_zj.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]), UILayoutStyle.Style.StyleStretch, 0, null);
+            this.img_zj.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
         }
         this.root.GetUI("lbl_zi").Visible = false;
     }
@@ -166,7 +165,7 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         UERoot uERoot2 = this.ShowSysHead() as UERoot;
         uERoot.GetUI("img_touxiang").AddChild(uERoot2);
         string headframeimg = this.roleHeadConfig[y].HeadBorder;
-        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.StyleCut, 8, null);
+        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
         (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Visible = true;
         (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Visible = false;
         (uERoot2.GetUI("img_touxiang6464kuang") as UEImageBox).Visible = false;
@@ -177,13 +176,13 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         if (this.current != null && this.current.HeadBorder == headframeimg)
         {
             Image image = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.StyleTileCentered, 20, null);
+            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
             uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Not_Use"));
         }
         else
         {
             Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.StyleTileCentered, 20, null);
+            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
         (uERoot.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
         {

@@ -1,4 +1,3 @@
-using com.ValsaRia.Protocol;
 using com.GardeVan.Protocol;
 using CommonUI;
 using CommonUI.Display;
@@ -127,13 +126,13 @@ public class PlayerChangeHeadUI : MFUIFormBase
         {
             // Index 0 of GetMineHeadImgBorder holds the avatar image name. The border shown here
             // is chosen from VIP level.
-            this.img_zj.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[0]), UILayoutStyle.Style.StyleStretch, 0, null);
-            this.img_zjkuang.Layout.SetImage(UIUtils.RoleHeadBorder(roleData.roleView.vip), UILayoutStyle.Style.StyleStretch, 0, null);
+            this.img_zj.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[0]), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+            this.img_zjkuang.Layout.SetImage(UIUtils.RoleHeadBorder(roleData.roleView.vip), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
             Image image = (Image)XSanguoLuaEngine.Lua.getFunction("GetHeroQualityImg").call(roleData.roleView.vip);
             if (image != null)
             {
                 this.img_zjjia.Visible = true;
-                this.img_zjjia.Layout.SetImage(image, UILayoutStyle.Style.StyleStretch, 0, null);
+                this.img_zjjia.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
             }
         }
         this.root.GetUI("lbl_zi1").Visible = false;
@@ -160,18 +159,18 @@ public class PlayerChangeHeadUI : MFUIFormBase
         UERoot uERoot2 = this.ShowSysHead() as UERoot;
         uERoot.GetUI("img_touxiang").AddChild(uERoot2);
         string headimg = this.roleHeadConfig[y].Headicon;
-        (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headimg), UILayoutStyle.Style.StyleCut, 8, null);
+        (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
         (uERoot2.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
         (uERoot2.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
         if (this.current != null && this.current.Headicon == headimg)
         {
             Image image = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.StyleTileCentered, 20, null);
+            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
         else
         {
             Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.StyleTileCentered, 20, null);
+            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
         UEImageBox uEImageBox = uERoot2.GetUI("img_touxiang6464kuang") as UEImageBox;
         UEImageBox uEImageBox2 = uERoot2.GetUI("img_touxiang6464jia") as UEImageBox;
@@ -181,19 +180,19 @@ public class PlayerChangeHeadUI : MFUIFormBase
         Image image3 = LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]);
         if (image3.IsNotNull())
         {
-            uEImageBox3.Layout.SetImage(image3, UILayoutStyle.Style.StyleCut, 8, null);
+            uEImageBox3.Layout.SetImage(image3, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
             uEImageBox3.Visible = true;
             uEImageBox.Visible = false;
             uEImageBox2.Visible = false;
         }
         else
         {
-            uEImageBox.Layout.SetImage(UIUtils.RoleHeadBorder(GameDataManager.Instance.roleData.roleView.vip), UILayoutStyle.Style.StyleStretch, 0, null);
+            uEImageBox.Layout.SetImage(UIUtils.RoleHeadBorder(GameDataManager.Instance.roleData.roleView.vip), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
             Image image4 = (Image)XSanguoLuaEngine.Lua.getFunction("GetHeroQualityImg").call(GameDataManager.Instance.roleData.roleView.vip);
             if (image4 != null)
             {
                 uEImageBox2.Visible = true;
-                uEImageBox2.Layout.SetImage(image4, UILayoutStyle.Style.StyleStretch, 0, null);
+                uEImageBox2.Layout.SetImage(image4, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
             }
             else
             {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using com.GardeVan.Protocol;
-using Debuger = Util.Debuger;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,14 +1,9 @@
 using CommonUI.UI;
 using CommonUI.Node;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
-using CommonUI.Adapter;
 using CommonUI.Gemo;
-using CommonUI.Consts;
-using MFToolkit.Video;
 using com.GardeVan.Protocol;
 using System;
-using XSanGoCommon.ProtocolBuffer;
 
 /// <summary>
 /// Name, sex and optional invite-code screen used when a role is created; Show loads the layout and

@@ -1,11 +1,8 @@
 using System;
 using CommonUI.UI;
 using CommonUI.Node;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
-using CommonUI.Adapter;
 using CommonUI.Gemo;
-using CommonUI.Consts;
 
 /// <summary>
 /// Rename dialog for an existing role; the cost comes back with each random-name reply, and zero

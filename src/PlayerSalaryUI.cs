@@ -1,10 +1,7 @@
 using CommonUI.UI;
 using CommonUI.Node;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
-using CommonUI.Adapter;
 using CommonUI.Gemo;
-using CommonUI.Consts;
 using com.GardeVan.Protocol;
 
 /// <summary>

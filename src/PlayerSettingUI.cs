@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using CommonUI.UI;
 using CommonUI.Node;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
-using CommonUI.Adapter;
 using CommonUI.Gemo;
-using CommonUI.Consts;
 
 /// <summary>
 /// System settings: two sound toggles and a two-column grid of notification switches.

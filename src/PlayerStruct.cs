@@ -159,7 +159,7 @@ public class PlayerStruct
       }
       else if (sneakedByOpp && !sneakOpp)
       {
-        OneVsOneController ooc = Util.OneVsOneLocal;
+        OneVsOneLocal ooc = Util.OneVsOneLocal;
         PlayerStruct opp = ooc.GetOppPlayer(pos);
 
         // Returns null until the opponent has produced its sneak shot, so the counter-charge never
@@ -177,7 +177,7 @@ public class PlayerStruct
       else
       {
         hasSprint = true;
-        OneVsOneController ooc = Util.OneVsOneLocal;
+        OneVsOneLocal ooc = Util.OneVsOneLocal;
         POS_TYPE redef_pos = ooc.Defy_pos;
         // The side that is not Defy_pos waits for the other side to charge first, so the Defy_pos
         // side always leads each paired step.
@@ -223,7 +223,7 @@ public class PlayerStruct
     else if (pState == PLAYER_STATE.STATE_SEC)
     {
       hasSec = true;
-      OneVsOneController ooc = Util.OneVsOneLocal;
+      OneVsOneLocal ooc = Util.OneVsOneLocal;
       POS_TYPE redef_pos = ooc.Defy_pos;
       // Same wait-for-the-Defy_pos-side rule as the charge step, applied to the sneak-shot-free
       // second attack.
@@ -240,7 +240,7 @@ public class PlayerStruct
     else if (pState == PLAYER_STATE.STATE_SEC_KILL)
     {
       hasSec = true;
-      OneVsOneController ooc = Util.OneVsOneLocal;
+      OneVsOneLocal ooc = Util.OneVsOneLocal;
       POS_TYPE redef_pos = ooc.Defy_pos;
       if (pos != redef_pos && !ooc.GetOppPlayer(pos).hasSec)
       {

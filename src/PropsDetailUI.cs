@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
 using CommonUI.Tool;
 using System.Xml;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.Event;
 using CommonUI.Editor.UI;
 using CommonUI.Tool;
 using CommonUI.Action;
@@ -203,7 +202,7 @@ class PropsInfoUI : DisplayNode
 			// then throw.
 			LuaTable table = parseExtend.call(props.itemView.extendsProperty) as SLua.LuaTable;
 			cav_youxiaoqi.Visible = true;
-			tttte.RichTextLayer.SetAnchor (RichTextAnchor.MIDDLE_CENTER);
+			tttte.RichTextLayer.SetAnchor (RichTextAnchor.taCENTER);
 			
 			Debug.Log("table[limitTime]:"+table["limitTime"].ToString());
 			Debug.Log("table[limitType]:"+table["limitType"].ToString());
@@ -469,12 +468,12 @@ class PropsInfoUI : DisplayNode
 		// Below max level the tip shows the item's configured PropValue. At max level it shows the
 		// actual exp gained since the last change.
 		if(GameDataManager.Instance.roleData.roleView.level < GameConfigManager.Instance.roleConfig.levelOpenConfig.MaxLvl ){
-			Tip.BubbleTips(string.Format(LangManager.GetMsg(LangMsgType.tips, "exp_get"), propsData.propsConfig.PropValue));
+			Tip.BubbleTips(string.Format(LangManager.GetMsg(LangMsgType.Tips, "exp_get"), propsData.propsConfig.PropValue));
 		}else{
 			long expAdd= GameDataManager.Instance.roleData.roleView.exp - lastExp;
 			lastExp = GameDataManager.Instance.roleData.roleView.exp;
 			if(expAdd>0 ){				
-				Tip.BubbleTips(string.Format(LangManager.GetMsg(LangMsgType.tips, "exp_get"), expAdd));
+				Tip.BubbleTips(string.Format(LangManager.GetMsg(LangMsgType.Tips, "exp_get"), expAdd));
 			}
 		}
 	}

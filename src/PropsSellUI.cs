@@ -4,7 +4,6 @@ using CommonUI.Node;
 using CommonUI.UI;
 using CommonUI.Editor.UI;
 using com.GardeVan.Protocol;
-using Debuger;
 
 /// <summary>
 ///  卖道具

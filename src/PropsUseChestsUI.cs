@@ -1,10 +1,8 @@
 using UnityEngine;
 using CommonUI.UI;
-using CommonUI.Serialize;
 using CommonUI.Editor.UI;
 using SLua;
 using CommonUI.Node;
-using Debuger;
 
 using com.GardeVan.Protocol;
 

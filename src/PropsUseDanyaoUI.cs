@@ -5,7 +5,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Node;
 
 using SLua;
-using com.GardeVan.Protocol.Message;
 using UnityEngine;
 
 class PropsUseDanyaoUI : MFUIFormBase

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Constants = com.GardeVan.Protocol.Config.Constants;
 
 using UnityEngine;
 
@@ -203,7 +202,7 @@ public class PvEBattlePrepareUI : MFUIFormBase
             UELabel lblListTitle = root.GetUI("lbl_haoyouliebiao") as UELabel;
             if (mFromType == FROM_TYPE_DEF)
             {
-                lblListTitle.Text = LangManager.GetMsg(LangMsgType.PVE, "pve_title_0");//"保卫孙策";
+                lblListTitle.Text = LangManager.GetMsg(LangMsgType.pve, "pve_title_0");//"保卫孙策";
             }
             //Curr. formation.
             mLblCurrHeroNum = root.GetUI("lbl_zhenfadangqian") as UELabel;
@@ -509,14 +508,14 @@ public class PvEBattlePrepareUI : MFUIFormBase
             if (skill != null)
             {
                 Image img = LoaderUtils.LoadImage("/icons/skill/zhugong/", skill.Icon);
-                item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.SIZE_TO_AREALAYOUT);
+                item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
                 item.LblMasterSkillName.Text = skill.Name;
                 item.ImgSkill.Visible = true;
             }
             else
             {
                 Image img = LoaderUtils.LoadImage("/common/", "ui_common_tianjia001");
-                item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.SIZE_TO_AREALAYOUT);
+                item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
                 item.LblMasterSkillName.Text = LangManager.GetMsg(LangMsgType.UI, "f_default_0");
                 item.BtnSkill.IsSelect = false;
                 item.ImgSkill.Visible = false;
@@ -615,7 +614,7 @@ public class PvEBattlePrepareUI : MFUIFormBase
         {
             item.ImgSkill.Visible = false;
             Image img = LoaderUtils.LoadImage("/common/", "ui_common_tianjia001");
-            item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.SIZE_TO_AREALAYOUT);
+            item.ImgSkillPos.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
             item.BtnSkill.IsSelect = false;
 
 
@@ -642,7 +641,7 @@ public class PvEBattlePrepareUI : MFUIFormBase
                 continue;
             }
             //Pos9-11
-            if ((int)type >= (int)Constants.HeroPositionType.Soccour_0pos)
+            if ((int)type >= (int)Constants.HeroPositionType.H_UP)
             {
                 helpNum++;
                 UpdateHelpHeroPos(hero, helpNum);

@@ -513,7 +513,7 @@ public PvEStageConfig GetCurrStage(Constants.PvEDifficultyType diffType)
     bool isOk = stars.TryGetValue(diffType, out dict);
     if (!isOk)
     {
-        SafeLogger.Log("The stage of diff type:" + diffType + " is not exists");
+        Debuger.Log("The stage of diff type:" + diffType + " is not exists");
         return null;
     }
     PvEStageConfig result = GameConfigManager.Instance.pveConfig.GetFirstStage(diffType);

@@ -76,7 +76,7 @@ public class PvESession
     // 领取通关奖励
     public static void levyCopy(int stageID, System.Action<int> callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("levyCopy", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("levyCopy", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -98,11 +98,11 @@ public class PvESession
     }
 
     // 请求单个关卡信息
-    public static void GetStage(int stageID, Callback_Copy_getSmallCopyView callback,int loadingFlag = (int) AsyncFlags.Loading)
+    public static void GetStage(int stageID, Callback_Copy_getSmallCopyView callback,int loadingFlag = AsyncTask.TASK_FLAG_SHOWLOADING)
     {
         // The flags given at creation are overwritten by loadingFlag, so callers can turn off the
         // loading overlay.
-        AsyncTask task = GameSession.CreateAsyncTask("getSmallCopyViewWithWarmup", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getSmallCopyViewWithWarmup", AsyncTask.TASK_FLAG_SHOWLOADING);
         task.flags = loadingFlag;
 
         task.prepare = (Ice.OutputStream stream) =>
@@ -128,7 +128,7 @@ public class PvESession
     // 获取功勋章数和占有次数
     public static void GetOccupyInfo(SLua.LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("getMyOccupy", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getMyOccupy", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.copy; };
 
@@ -151,7 +151,7 @@ public class PvESession
     /// </summary>
     public static void StartChallenge(Constants.PvEDifficultyType diffType, string formationID, int stageID, Callback_Copy_beginChallenge callback, Ice.ExceptionCallback expCallback = null)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -185,7 +185,7 @@ public class PvESession
 
     public static void StopChallenge(Callback_Copy_endChallenge callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("endChallenge", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("endChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.copy; };
 
@@ -210,7 +210,7 @@ public class PvESession
     /// </summary>
     public static void FailPvEChallenge()
     {
-        AsyncTask task = GameSession.CreateAsyncTask("failChallenge", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("failChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.copy; };
 
@@ -221,7 +221,7 @@ public class PvESession
 
     public static void FailTimePvEChallenge()
     {
-        AsyncTask task = GameSession.CreateAsyncTask("failChallenge", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("failChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.timePvE; };
 
@@ -236,7 +236,7 @@ public class PvESession
     /// </summary>
     public static void calculateStar(byte remainHeroNum, byte maxKillNum, float minTime, float maxTime, Callback_Copy_calculateStar callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("calculateStar", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("calculateStar", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -264,7 +264,7 @@ public class PvESession
     /// </summary>
     public static void GetRmbyPrice(ItemView[] items, Callback_Copy_getYuanbaoPrice callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("getYuanbaoPrice", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getYuanbaoPrice", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -286,7 +286,7 @@ public class PvESession
 
     public static void BuySuccessItems(ItemView[] items, Callback_Copy_buySuccess callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("buySuccess", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("buySuccess", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -338,7 +338,7 @@ public class PvESession
     /// </summary>
     public static void BuyChallengeTimes(int stageID, int type, Callback_Copy_buyChallengeChance callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("buyChallengeChance", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("buyChallengeChance", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -359,7 +359,7 @@ public class PvESession
 
     public static void GetBuyMilitaryOrderView(Callback_Copy_getBuyMilitaryOrderView callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("getBuyMilitaryOrderView", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getBuyMilitaryOrderView", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.copy; };
 
@@ -388,8 +388,8 @@ public class PvESession
             if (view.alreadyCount >= view.maxCount)
             {
                 
-                string title = LangManager.GetMsg(LangMsgType.Pve,"pve_tip_51");
-                string content = LangManager.GetMsg(LangMsgType.Pve, "pve_tip_52");
+                string title = LangManager.GetMsg(LangMsgType.pve,"pve_tip_51");
+                string content = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
                 ComfirmPop.Popup(title, content,
                     ok =>
                     {
@@ -400,7 +400,7 @@ public class PvESession
                             XSanguoLuaEngine.Lua.doString("DataManager.vip.changeToVip = true");
                             ScreenViewMgr.Instance.NavTo("StateVIP");
                         }
-                    }, false, false ,LangManager.GetMsg(LangMsgType.Pve,"pve_tip_43"), LangManager.GetMsg(LangMsgType.Pve, "pve_tip_44"));
+                    }, false, false ,LangManager.GetMsg(LangMsgType.pve,"pve_tip_43"), LangManager.GetMsg(LangMsgType.pve, "pve_tip_44"));
             }
             else
             {
@@ -410,7 +410,7 @@ public class PvESession
                         if (ok)
                             BuyMilitaryOrder(() =>
                             {
-                                Tip.Toast(LangManager.GetMsg(LangMsgType.Pve,"pve_txt_49"));
+                                Tip.Toast(LangManager.GetMsg(LangMsgType.pve,"pve_txt_49"));
                                 if (sucCallback != null)
                                     sucCallback();
                             } );
@@ -421,7 +421,7 @@ public class PvESession
 
     public static void BuyMilitaryOrder(Callback_Copy_buyMilitaryOrder callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("buyMilitaryOrder", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("buyMilitaryOrder", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) => { return GameSession.Instance.copy; };
 
@@ -439,7 +439,7 @@ public class PvESession
     //购买月卡挑战次数
     public static void BuyChapterChallengeTimes(int chapterID, int type, Callback_Copy_buyChapterChallengeChance callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("buyChapterChallengeChance", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("buyChapterChallengeChance", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -464,7 +464,7 @@ public class PvESession
     //获取章节完成奖励buff提示信息
     public static void GetCompleteAwardInfo(int chapterID, Callback_Copy_getChapterRewardView callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("getChapterRewardView", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getChapterRewardView", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (stream) =>
         {
@@ -494,7 +494,7 @@ public class PvESession
     /// </summary>
     public static void GetCopyChallengeInfo(string stageIDs, Callback_Copy_getCopyChallengeInfo callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("getCopyChallengeInfo", (int)AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("getCopyChallengeInfo", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (stream) =>
         {
@@ -519,7 +519,7 @@ public class PvESession
     /// </summary>
     public static void TimePvEChallenge(string formationId, int stageId, LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -579,7 +579,7 @@ public class PvESession
     /// </summary>
     public static void AutoChallengeTa(int stageID, LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("autoChallengeTa", (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("autoChallengeTa", AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -607,7 +607,7 @@ public class PvESession
 
     public static void BeginChallengeTa(int stageID, LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("beginChallengeTa" , (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("beginChallengeTa" , AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {
@@ -645,7 +645,7 @@ public class PvESession
     /// </summary>
     public static void EndChallengeTa(int resFlag , LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("endChallengeTa" , (int) AsyncFlags.Loading);
+        AsyncTask task = GameSession.CreateAsyncTask("endChallengeTa" , AsyncTask.TASK_FLAG_SHOWLOADING);
 
         task.prepare = (Ice.OutputStream stream) =>
         {

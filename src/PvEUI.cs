@@ -94,24 +94,24 @@ public class PvEUI : MFUIFormBase
         UECanvas cav_guanbi = root.GetUI("cav_guanbi") as UECanvas;
         cav_guanbi.Enable = true;
         cav_guanbi.EnableChildren = false;
-        cav_guanbi.Layout.Style = UILayoutStyle.Style.STYLE_LINEAR;
+        cav_guanbi.Layout.Style = UILayoutStyle.Style.IMAGE_STYLE_ALL_9;
         cav_guanbi.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_dingbuanniu001"),
-            UILayoutStyle.Style.STYLE_LINEAR, 29);       
+            UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 29);       
 		cav_guanbi.OnTouchBegin = delegate(DisplayNode node)
 		{
 			cav_guanbi.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_dingbuanniu002"),
-				UILayoutStyle.Style.STYLE_LINEAR, 29);
+				UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 29);
 		};
 
 		cav_guanbi.OnTouchEnd = delegate(DisplayNode node)
         {
             cav_guanbi.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_dingbuanniu001"),
-                UILayoutStyle.Style.STYLE_LINEAR, 29);
+                UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 29);
         };
         cav_guanbi.OnTouchOut = delegate(DisplayNode node)
         {            
             cav_guanbi.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_guanka_dingbuanniu001"),
-                UILayoutStyle.Style.STYLE_LINEAR, 29);
+                UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 29);
         };
 		cav_guanbi.OnTouchClick = delegate(DisplayNode node)
 		{
@@ -401,14 +401,14 @@ public class PvEUI : MFUIFormBase
             mImgFlag.Y = currStage.LocationParsed.y - arrowImg.Height;
         }
         mImgFlag.Layout.SetImage(arrowImg,
-            UILayoutStyle.Style.STYLE_CENTER, 4);
+            UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 4);
         mCavFlag.AddChild(mImgFlag);
 
         MoveRoundAction moveAction = new MoveRoundAction();
         moveAction.Duration = 0.5f;
         moveAction.TargetX = mImgFlag.X;
         moveAction.TargetY = mImgFlag.Y + 20;
-        moveAction.TransitionsType = MoveActionBase.TransitionsTypes.VS_EASE_EASE_OUT;
+        moveAction.TransitionsType = Transitions.EASE_OUT;
         mImgFlag.AddAction(moveAction);
 
         //buff显示
@@ -419,7 +419,7 @@ public class PvEUI : MFUIFormBase
             Image buffPic = LoaderUtils.LoadImage("/guanka/", "ui_guanka_buff");
             mImgBuff.setSize(buffPic.Width, buffPic.Height);
             mImgBuff.Layout.SetImage(buffPic,
-                CommonUI.Layout.UILayoutStyle.Style.STYLE_CENTER, 4);
+                CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 4);
             mImgBuff.X = mImgFlag.X;
             mImgBuff.Y = mImgFlag.Y - buffPic.Height;
             mCavFlag.AddChild(mImgBuff);
@@ -427,7 +427,7 @@ public class PvEUI : MFUIFormBase
             action.Duration = 0.5f;
             action.TargetX = mImgBuff.X;
             action.TargetY = mImgBuff.Y + 20;
-            action.TransitionsType = MoveActionBase.TransitionsTypes.VS_EASE_EASE_OUT;
+            action.TransitionsType = Transitions.EASE_OUT;
             mImgBuff.AddAction(action);
 
         }
@@ -448,7 +448,7 @@ public class PvEUI : MFUIFormBase
             mra.Duration = 1.0f;
             mra.TargetX = mNavLastPage.X + 12;
             mra.TargetY = mNavLastPage.Y;
-            mra.TransitionsType = CommonUI.Action.MoveActionBase.TransitionsTypes.VS_EASE_EASE_OUT;
+            mra.TransitionsType = Transitions.EASE_OUT;
             mNavLastPage.AddAction(mra);
 
             //下一页
@@ -460,7 +460,7 @@ public class PvEUI : MFUIFormBase
             mrb.Duration = 1.0f;
             mrb.TargetX = mNavNextPage.X - 12;
             mrb.TargetY = mNavNextPage.Y;
-            mrb.TransitionsType = CommonUI.Action.MoveActionBase.TransitionsTypes.VS_EASE_EASE_OUT;
+            mrb.TransitionsType = Transitions.EASE_OUT;
             mNavNextPage.AddAction(mrb);
 
             //滚动面板
@@ -593,24 +593,24 @@ public class PvEUI : MFUIFormBase
 
         if (data.rewardList[0].hasReceived && data.rewardList[1].hasReceived && data.rewardList[2].hasReceived)
         {
-            UILayout normalBGLayout = new UILayout(UILayoutStyle.Style.STYLE_CENTER_IMAGE);
+            UILayout normalBGLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             normalBGLayout.SetImage(LoaderUtils.LoadImage("/guanka/",
                 "ui_guanka_tongguanjiangli003"),
-                UILayoutStyle.Style.STYLE_CENTER_IMAGE, 8);
-            UILayout pressdLayout = new UILayout(UILayoutStyle.Style.STYLE_CENTER_IMAGE);
+                UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
+            UILayout pressdLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             pressdLayout.SetImage(LoaderUtils.LoadImage("/guanka/", "ui_guanka_tongguanjiangli004"),
-                UILayoutStyle.Style.STYLE_CENTER_IMAGE, 8);
+                UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
             btnAwards.SetButtonLayout(normalBGLayout, pressdLayout, null, null);
         }
         else
         {
-            UILayout normalBGLayout = new UILayout(UILayoutStyle.Style.STYLE_CENTER_IMAGE);
+            UILayout normalBGLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             normalBGLayout.SetImage(LoaderUtils.LoadImage("/guanka/",
                 "ui_guanka_tongguanjiangli001"),
-                UILayoutStyle.Style.STYLE_CENTER_IMAGE, 8);
-            UILayout pressdLayout = new UILayout(UILayoutStyle.Style.STYLE_CENTER_IMAGE);
+                UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
+            UILayout pressdLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
             pressdLayout.SetImage(LoaderUtils.LoadImage("/guanka/", "ui_guanka_tongguanjiangli002"),
-                UILayoutStyle.Style.STYLE_CENTER_IMAGE, 8);
+                UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
             btnAwards.SetButtonLayout(normalBGLayout, pressdLayout, null, null);
         }
 

@@ -1,8 +1,7 @@
 using System;
 using SLua;
 using com.GardeVan.Protocol;
-using XSanguoLuaEngine;
-using Util;
+using static XSanguoLuaEngine;
 using UnityEngine;
 
 public class PvPSession
@@ -173,7 +172,7 @@ public class PvPSession
             {
                 var fightResult = new FightResultView();
                 fightResult.__read(stream);
-                BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
+                Util.BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
 
             };
 
@@ -218,7 +217,7 @@ public class PvPSession
             {
                 var fightResult = new FightResultView();
                 fightResult.__read(stream);
-                BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
+                Util.BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
 
             };
 
@@ -263,7 +262,7 @@ public class PvPSession
             var fightResult = new FightResultView();
             fightResult.__read(stream);
 
-            BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
+            Util.BattleMgr.BattleReportReplayInit(fightResult.movie[0].fightMovie, fightResult.movie[0].soloMovie, (fightResult.result.fightStar > 0), false, true, true, callback, fightResult);
 
         };
 
@@ -335,7 +334,7 @@ public class PvPSession
 			fightFormations.__read(stream);
 			FormationDetail myDetail = FormationDetail.FromPvpOpponentFormationView(fightFormations.myFormation,GameDataManager.Instance.roleData.roleView.id, GameDataManager.Instance.roleData.roleView.name, GameDataManager.Instance.roleData.roleView.headImg, GameDataManager.Instance.roleData.roleView.vip, GameDataManager.Instance.roleData.roleView.sex, GameDataManager.Instance.roleData.roleView.level);
 			FormationDetail oppoDetail = FormationDetail.FromPvpOpponentFormationView(fightFormations.opponentFormation, roleID, roleName, roleHead, vip, sex, level);
-			BattleMgr.BattleReportReplayInit(fightFormations.movie[0].fightMovie, fightFormations.movie[0].soloMovie, fightFormations.isWin == 0, false, true, true, callback, myDetail, oppoDetail, fightFormations.isWin, fightFormations.winType);
+			Util.BattleMgr.BattleReportReplayInit(fightFormations.movie[0].fightMovie, fightFormations.movie[0].soloMovie, fightFormations.isWin == 0, false, true, true, callback, myDetail, oppoDetail, fightFormations.isWin, fightFormations.winType);
 		};
 
 		GameSession.Instance.queueAsyncTask(task);

@@ -331,14 +331,14 @@ public class PveConfigManager
                     }
                     else
                     {
-                        SafeLogger.LogWarning("The Chapter " + pvep.ChapterID + " of stage " + pvep.ID + " is not exists");
+                        Debuger.LogWarning("The Chapter " + pvep.ChapterID + " of stage " + pvep.ID + " is not exists");
                     }
                 }
             }
         }
         catch (Exception e)
         {
-            SafeLogger.LogError(e.ToString());
+            Debuger.LogError(e.ToString());
         }
     }
 

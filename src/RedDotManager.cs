@@ -4,7 +4,6 @@ using System;
 using CommonUI.Layout;
 using MFUI;
 using com.GardeVan.Protocol;
-using XTools;
 using CommonUI.UI;
 using CommonUI.Node;
 using MFUI.RedDot;

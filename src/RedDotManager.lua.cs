@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Security.Cryptography;
 using LuaInterface;
 using com.GardeVan.Protocol;
-using Debug = Debuger;
 
 /// <summary>
 /// Lua binding for RedDotManager. Every wrapper follows the same shape: read arguments off the Lua

@@ -2,17 +2,11 @@ using CommonUI.Node;
 using UnityEngine;
 using CommonUI.Display;
 using CommonUI.UI;
-using MF;
 using CommonUI.Gemo;
 using MFUI;
 using CommonUI;
 using CommonUI.Layout;
-using CommonUI.Skeleton;
-using MFLoad;
-using MFCamera;
 using com.GardeVan.Protocol;
-using Debuger;
-using Global;
 public class RegionUIForm : DisplayNode
 {
     private Vector2 pressDownPosition = Vector2.zero;

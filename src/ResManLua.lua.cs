@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Security.Cryptography;
 using LuaInterface;
 using com.GardeVan.Protocol;
-using Debug = Debuger;
 
 /// <summary>
 /// Lua binding for ResManLua. All of its members are static, so arguments start at stack slot 1.

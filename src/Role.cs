@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using CommonMPQ;
 using SLua;
-using XSanguoLuaEngine;
+using static XSanguoLuaEngine;
 using com.GardeVan.Protocol;
 
 public class RoleSession

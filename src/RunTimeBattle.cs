@@ -11,7 +11,6 @@ using CommonAI.ZoneClient;
 using CommonAI.ZoneClient.AI;
 using CommonUI;
 
-using CommonPanel;
 using XSangoCommon;
 public class RunTimeBattle : UnityBaseBattle
 {

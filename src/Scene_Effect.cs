@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommonGame;
 using System.Collections;
 
 /// <summary>

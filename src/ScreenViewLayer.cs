@@ -87,7 +87,7 @@ public class ScreenViewLayer : ScreenView
 					((ActionNode)maskLayer).X = -UIStage.Instance.StageOffsetX;
 					((ActionNode)maskLayer).Y = -UIStage.Instance.StageOffsetY - 1f;
 					maskLayer.setSize(UIStage.SCREEN_WIDTH + UIStage.Instance.StageOffsetX * 2f, UIStage.SCREEN_HEIGHT + UIStage.Instance.StageOffsetY * 2f + 2f);
-					maskLayer.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_black"), CommonUI.Layout.UILayoutStyle.Style.IMAGE_SCALE, 0, (CommonUI.Gemo.Rectangle2D)null);
+					maskLayer.Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_black"), CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, (CommonUI.Gemo.Rectangle2D)null);
 					((ActionNode)maskLayer).Alpha = 0f;
 					fadeStartTime = Time.unscaledTime;
 					MFUISystem.AddToAlertLayer(maskLayer);

@@ -1,7 +1,4 @@
 using UnityEngine;
-using CommonImgLang;
-using CommonNet;
-using com.snowfish.util;
 
 public class ScreenViewMgr : ScreenViewLayer
 {

@@ -128,7 +128,7 @@ using Ice;
 		/// <summary>
 		/// A forced disconnect first clears the callbacks so no further events reach this object.
 		/// </summary>
-		public void disconnect(bool force)
+		public void disconnect(bool force = false)
 		{
 			if(force) {
 				IceDll.Session_setCallbacks(_p, null,null,null,null,IntPtr.Zero);

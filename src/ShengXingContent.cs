@@ -5,8 +5,6 @@ using CommonUI.Display;
 using CommonUI.Node;
 using CommonUI.UI;
 using XSanGo.Lang;
-using XSanGo.Network;
-using XSanGo.Protocol;
 using UnityEngine;
 
 /// <summary>

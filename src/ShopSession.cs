@@ -2,21 +2,14 @@ using System;
 
 using UnityEngine;
 
-using MF;
 
-using CLIENT;
 
 using com.GardeVan.Protocol;
-using Common.ExpressionSerialize;
 using MFUI;
-using TouristHelperNS;
-using Debuger;
 using CommonUI.Layout;
 using CommonUI.Gemo;
 using Ice;
-using Common.Struct;
 using CommonUI.Display;
-using Global;
 
 internal class ShopSession
 {
@@ -27,7 +20,7 @@ internal class ShopSession
     /// </summary>
     public static void challenge(String heroId, Callback_Trader_beginChallenge successCallback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", QCAsyncTaskType.QCAsyncTaskType_TraderChallenge);
+        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
         task.prepare = delegate(OutputStream stream)
         {
             stream.writeString(heroId);
@@ -48,7 +41,7 @@ internal class ShopSession
 
     public static void endchallenge(DuelResult result, Callback_Trader_endChallenge successCallback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("endChallenge", QCAsyncTaskType.QCAsyncTaskType_TraderChallenge);
+        AsyncTask task = GameSession.CreateAsyncTask("endChallenge", AsyncTask.TASK_FLAG_SHOWLOADING);
         task.prepare = delegate(OutputStream stream)
         {
             // The second argument is the largest DuelResult value, which Ice uses to choose the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XSGame;
 using CommonUI;
 using CommonUI.UI;
 using CommonUI.Node;

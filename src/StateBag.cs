@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommonUI.HUD;
 
 /// <summary>
 /// 背包

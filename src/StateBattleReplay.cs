@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using XNet;
 using CommonAI;
-using XSanguoCommon;
 using System.Timers;
 using CommonUI.Node;
 using CommonUI.Gemo;
@@ -10,12 +8,8 @@ using CommonUI.UI;
 using CommonUI.Editor.UI;
 using SLua;
 using CommonUI.Action;
-using Loader;
 using CommonUI.Display;
 using CommonUI.Layout;
-using CommonUI.Effect;
-using CommonUI.UIEvent;
-using Google.Protobuf;
 
 // 战斗回放dialog
 public class BattleReplayDialog : MFUIFormBase
@@ -190,12 +184,12 @@ public class BattleReplayHeroPanel : DisplayNode
         if (isWin)
         {
             Image image = LoaderUtils.LoadImage("/common/", "ui_common_shengli");
-            pan.Layout.SetImage(image, UILayoutStyle.Style.StretchAll);
+            pan.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
         }
         else
         {
             Image image = LoaderUtils.LoadImage("/common/", "ui_common_bai");
-            pan.Layout.SetImage(image, UILayoutStyle.Style.StretchAll);
+            pan.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
         }
         UELabel name = (root.GetUI("lbl_ming") as UELabel);
         name.Text = formationDetail.roleName;
@@ -238,7 +232,7 @@ public class BattleReplayHeroPanel : DisplayNode
         icon72.SetQualityInt(hero.heroView.qColor);
         // The awakened icon is used only when the hero is awakened and an awaken icon is
         // configured; otherwise it falls back to the normal icon.
-        Image icon = LoaderUtils.LoadImage("/icons/spicon/", hero.heroView.awakenState == (int)HERO_AWAKEN_STATE.HAS_AWAKEN && !string.IsNullOrEmpty(hero.heroConfig.AwakenIcon) ? hero.heroConfig.AwakenIcon : hero.heroConfig.icon);
+        Image icon = LoaderUtils.LoadImage("/icons/spicon/", hero.heroView.awakenState == Constants.CONST_AWAKESTATE_ED && !string.IsNullOrEmpty(hero.heroConfig.AwakenIcon) ? hero.heroConfig.AwakenIcon : hero.heroConfig.icon);
         icon72.SetDisplayImage(icon);
         icon72.Hero = config;
         icon72.SetHeadQualityImg(hero.heroView.qColor, hero.heroView.qualityLevel, hero.heroView.breakLevel);
@@ -272,14 +266,14 @@ public class BattleReplayHeroPanel : DisplayNode
         Image img = LoaderUtils.LoadImage("/icons/role/head/", formationDetail.roleHead);
         if (img != null)
         {
-            head.Layout.SetImage(img, UILayoutStyle.Style.StretchAll);
+            head.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
         }
         Image imgOrg = LoaderUtils.LoadImage("/icons/role/head/", formationDetail.roleHeadFrame);
         // If a head frame image loads, it replaces the VIP frame and the plus overlay; otherwise
         // both are chosen by VIP through Lua.
         if (imgOrg.IsNotNull())
         {
-            headFrame.Layout.SetImage(imgOrg, UILayoutStyle.Style.StretchAll);
+            headFrame.Layout.SetImage(imgOrg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
             headFrame.Visible = true;
             headVip.Visible = false;
             headVipJia.Visible = false;
@@ -292,7 +286,7 @@ public class BattleReplayHeroPanel : DisplayNode
             if (headImg != null)
             {
                 headVip.Visible = true;
-                headVip.Layout.SetImage(headImg, UILayoutStyle.Style.StretchAll);
+                headVip.Layout.SetImage(headImg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
             }
             else
             {
@@ -303,7 +297,7 @@ public class BattleReplayHeroPanel : DisplayNode
             if (headQualityImg != null)
             {
                 headVipJia.Visible = true;
-                headVipJia.Layout.SetImage(headQualityImg, UILayoutStyle.Style.StretchAll);
+                headVipJia.Layout.SetImage(headQualityImg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
             }
             else
             {

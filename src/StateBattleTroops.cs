@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.GardeVan.Protocol;
-using GameTransfer.Util;
 
 /// <summary>
 /// 战斗场景

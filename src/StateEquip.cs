@@ -1,12 +1,9 @@
-using MPUI;
 using MFUI;
-using Calmevik.Utils;
 using CommonUI.UI;
 using UnityEngine;
 using CommonUI.Node;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Action.Transition;
 using CommonUI.Animation.Timelines;
 
 /// <summary>

@@ -4,10 +4,8 @@ using CommonUI.Animation;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Action;
-using CommonUI.Action.Transition;
 using CommonUI.Editor.UI;
 using CommonUI.Animation.Timelines;
-using Calmevik.Utils;
 
 /// <summary>
 /// Formation screen state: it hides the main-city root while the formation UI is open.

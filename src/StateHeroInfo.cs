@@ -1,6 +1,4 @@
-using Mogo.RPC;
 using CommonUI.Node;
-using XSanGo.Network;
 using CommonUI.Display;
 using XSanGo.Lang;
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using MiniJSON;
 using System.Collections.Generic;
-using XSGBattle;
 using System;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using MFUI;
-using GameStateMachine;
 using SLua;
 using CommonUI.Editor.UI;
 

@@ -10,7 +10,6 @@ using Object = UnityEngine.Object;
 using LuaTable = SLua.LuaTable;
 using LuaFunction = SLua.LuaFunction;
 
-using Debuger = XSanGo.Common.Debuger;
 
 using com.GardeVan.Protocol;
 
@@ -18,7 +17,7 @@ using com.GardeVan.Protocol;
 /// The Lua loading script drives this state. It reports progress in stages, and each stage is a
 /// base plus a step that is scaled by the stage's local progress.
 /// </summary>
-[CustomLuaClass]
+[SLua.CustomLuaClass]
 public class StateMainLoading : ScreenView
 {
     private LoadingUI loadingUI;

@@ -7,9 +7,7 @@ using CommonUI.Display;
 using CommonUI.Events;
 using CommonUI.Gemo;
 using CommonUI.UI;
-using CommonUI.Util;
 using CommonUI.Editor.UI;
-using XSGame;
 
 public class StatePvE : StateGameBase
 {
@@ -22,7 +20,7 @@ public class StatePvE : StateGameBase
 	public override void OnEnter()
 	{
 		base.OnEnter();
-		Util.GetRoot(Constants.CONSTMAINCITYNAME).SetActive(false);
+		Util.GetRoot("ConstMainCity").SetActive(false);
 		// The first state argument, if any, must be a bool; it is passed to the screen as its only
 		// option.
 		mPvEUI = new PvEUI((args == null || args.Length == 0) ? false : (bool)args[0]);

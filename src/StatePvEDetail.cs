@@ -7,9 +7,7 @@ using CommonUI.Display;
 using CommonUI.Events;
 using CommonUI.Gemo;
 using CommonUI.UI;
-using CommonUI.Util;
 using CommonUI.Editor.UI;
-using XSGame;
 
 public class StatePvEDetail : StateGameBase
 {
@@ -22,7 +20,7 @@ public class StatePvEDetail : StateGameBase
 	public override void OnEnter()
 	{
 		base.OnEnter();
-		Util.GetRoot(Constants.CONSTMAINCITYNAME).SetActive(false);
+		Util.GetRoot("ConstMainCity").SetActive(false);
 		// As in the chapter state, an optional bool first argument is passed on to the detail
 		// screen.
 		mPvEUI = new MFUIPvEStageDetail((args == null || args.Length == 0) ? false : (bool)args[0]);

@@ -1,4 +1,3 @@
-using XSanguoCommon;
 using UnityEngine;
 
 /// <summary>

@@ -7,9 +7,7 @@ using CommonUI.Display;
 using CommonUI.Events;
 using CommonUI.Gemo;
 using CommonUI.UI;
-using CommonUI.Util;
 using CommonUI.Editor.UI;
-using XSGame;
 internal class StateShopView : StateGameBase {
 
 	private ShopViewUI shopViewUI;

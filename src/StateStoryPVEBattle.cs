@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using XSanguoCommon;
 
 public class StateStoryPVEBattle : ScreenView
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XSanguoCommon;
 
 public class StateTimePVEBattle : ScreenView
 {

@@ -1,8 +1,5 @@
-using Mogo.RPC;
 using CommonUI.Node;
-using XSanGo.Network;
 using CommonUI.Display;
-using XSanGo.Protocol;
 using XSanGo.Lang;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using CommonUI.Event;
 using UnityEngine;
 using CommonUI.UI;
 

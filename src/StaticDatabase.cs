@@ -243,7 +243,7 @@ internal class StaticDatabase
     {
         if (!isReady) 
 		{
-            SafeLogger.LogWarning("db not ready");
+            Debuger.LogWarning("db not ready");
 			return new List<T>();
 		}
         
@@ -262,7 +262,7 @@ internal class StaticDatabase
         {
             cmd.Dispose();
             release(con);
-            SafeLogger.LogError(e.Message);
+            Debuger.LogError(e.Message);
             return new List<T>();
         }
     }

@@ -1,8 +1,5 @@
 using System;
 using SLua;
-using Debuger;
-using MF;
-using CLIENT;
 
 public class StoryScript
 {

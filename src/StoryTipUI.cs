@@ -66,7 +66,7 @@ using CommonUI.Node;
          txtArea.SetExceptSize(new Size2D(txtContainer.Width, txtContainer.Height));
          txtArea.SetFontSize(fontSize);
          txtArea.Text = string.Empty;
-         txtArea.SetTextColor(MF.Constants.COLOR_GOLD_YELLOW);
+         txtArea.SetTextColor(Constants.COLOR_GOLD_YELLOW);
          txtArea.SetBorderColor(0xff);
          int borderTimes = 0;
          txtArea.SetBorderTimes(borderTimes);
@@ -93,7 +93,7 @@ using CommonUI.Node;
          maskLayer.X = -UIStage.Instance.StageOffsetX;
          maskLayer.Y = -UIStage.Instance.StageOffsetY - 1;
          maskLayer.setSize(UIStage.SCREEN_WIDTH + UIStage.Instance.StageOffsetX*2, UIStage.SCREEN_HEIGHT + UIStage.Instance.StageOffsetY*2 + 2);
-         maskLayer.Layout.Style = UILayoutStyle.Style.Single;
+         maskLayer.Layout.Style = UILayoutStyle.Style.COLOR;
          maskLayer.Layout.Color = colorRGBA;
          AddChild(maskLayer);
          maskLayer.OnTouchClick = delegate(DisplayNode node)
@@ -123,7 +123,7 @@ using CommonUI.Node;
          var act = new CommonUI.Action.FadeAction();
          act.TargetAlpha = 1f;
          act.Duration = 1.5f;
-         act.TransitionsType = CommonUI.Action.TransitionsType.NORMAL;
+         act.TransitionsType = Transitions.LINEAR;
          act.ActionFinishCallBack = delegate(IActionCompment c)
          {
              
@@ -204,7 +204,7 @@ using CommonUI.Node;
          var nextNode = new UEImageBox();
          var img = LoaderUtils.LoadImage("/common/","ui_common_xiajiantou");
          nextNode.setSize(img.Width, img.Height);
-         nextNode.Layout.SetImage(img, UILayoutStyle.Style.Cut, 8);
+         nextNode.Layout.SetImage(img, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
 
        
          txtArea.Parent.AddChild(nextNode);
@@ -222,7 +222,7 @@ using CommonUI.Node;
          action.Duration = 0.5f;
          action.TargetX = nextNode.X;
          action.TargetY = nextNode.Y +20f;
-         action.TransitionsType = CommonUI.Action.TransitionsType.NORMAL;
+         action.TransitionsType = Transitions.LINEAR;
 
        
 
@@ -318,7 +318,7 @@ using CommonUI.Node;
              var act = new CommonUI.Action.FadeAction();
              act.TargetAlpha = 0f;
              act.Duration = 3f;
-             act.TransitionsType = CommonUI.Action.TransitionsType.NORMAL;
+             act.TransitionsType = Transitions.LINEAR;
              act.ActionFinishCallBack = delegate(IActionCompment c2)
              {
                  if (OnStop != null)

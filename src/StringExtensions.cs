@@ -243,12 +243,13 @@ public static class StringExtensions
         }
     }
 	
-	public static void Min(this float num, float num1)
+	public static float Min(this float num, float num1)
     {
         if(num1 < num)
         {
             num = num1;
         }
+        return num;
     }
 	
 	public static void Max(this int num , int num1)
@@ -258,12 +259,13 @@ public static class StringExtensions
             num = num1;
         }
     }
-	public static void Max(this float num , float num1)
+	public static float Max(this float num , float num1)
     {
         if(num1 > num)
         {
             num = num1;
         }
+        return num;
     }
     #endregion
 

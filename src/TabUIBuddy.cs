@@ -1,4 +1,3 @@
-using XSanguoCommon;
 using UnityEngine;
 using CommonUI.Action;
 using CommonUI.Node;

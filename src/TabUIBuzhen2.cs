@@ -2,7 +2,6 @@ using CommonUI.Cell;
 using CommonUI.Cell.Game;
 using CommonUI.Gemo;
 using CommonUI.Node;
-using CommonUI.Editor.Parsers;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
@@ -10,12 +9,6 @@ using CommonUI.UI;
 using CommonUI.Layout;
 using CommonUI.Loader;
 using CommonUI.Touch;
-using CommonUI.Util;
-using CommonUI.Collider;
-using Core.Res;
-using Core.Runtime;
-using Core.UI;
-using Core.Util;
 using System;
 using System.Collections.Generic;
 
@@ -485,7 +478,7 @@ public class TabUIBuzhen2 : MFUIIDrop
             {
                 mTxtHtmlEffects[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(
                     mTextFormats2, mPositions[i], mTyepNames[i], mEffects[i]));
-                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE);
+                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
             }
             int level = mCurrFormation.currFormationBuff.info.level;
             lblLevel.Text = string.Format(LangManager.GetMsg(LangMsgType.LMT_MSG,
@@ -768,7 +761,7 @@ public class TabUIBuzhen2 : MFUIIDrop
 
             CPJResource cpj = sta.GetAtlasResource(s);
             CSpriteMeta cs = cpj.GetSpriteMeta("ui_yindao_quan");
-            img_quan.Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_TO_PARENT, cs, i);
+            img_quan.Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, cs, i);
 
             img_quan.X = 147;
             img_quan.Y = 500;
@@ -784,7 +777,7 @@ public class TabUIBuzhen2 : MFUIIDrop
 
             cpj = sta.GetAtlasResource(s);
             cs = cpj.GetSpriteMeta("ui_yindao_changan");
-            img_changan.Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_TO_PARENT, cs, i);
+            img_changan.Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, cs, i);
 
             img_changan.X = 187;
             img_changan.Y = 530;
@@ -800,7 +793,7 @@ public class TabUIBuzhen2 : MFUIIDrop
 
             cpj = sta.GetAtlasResource(s);
             cs = cpj.GetSpriteMeta("ui_yindao_quan");
-            img_quan_dest.Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_TO_PARENT, cs, i);
+            img_quan_dest.Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, cs, i);
             Formation currentFormation = GameDataManager.Instance.formationData.GetDefaultFormation();
             img_quan_dest.PlayAnimate(0, -1, (UIImageBox sender) =>
             {

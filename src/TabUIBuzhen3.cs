@@ -4,11 +4,10 @@ using CommonUI.Gemo;
 using CommonUI.Node;
 using CommonUI.UI;
 using CommonUI;
-using CommonGUIDE;
 
 using CScrollPanLayout = CommonUI.Layout.CScrollPanLayout;
 using UIStage = CommonUI.UI.UIStage;
-using Com.XSanGo.Protocol;
+using com.GardeVan.Protocol;
 using CommonUI.Loader;
 using CommonUI.Cell;
 using CommonUI.Cell.Game;
@@ -292,8 +291,8 @@ public class TabUIBuzhen3 : MFUIIDrop
         Formation formationData = GameDataManager.Instance.formationData.GetDefaultFormation();
         int heroPosNum = formationData.GetHeroPosNum();
         int helpPosNum = formationData.GetHelpHeros().Count;
-        string format1 = LangManager.GetMsg(LangMsgType.formation,"f_hero_num");
-        string format2 = LangManager.GetMsg(LangMsgType.formation, "f_hero_helper_num2");
+        string format1 = LangManager.GetMsg(LangMsgType.Formation,"f_hero_num");
+        string format2 = LangManager.GetMsg(LangMsgType.Formation, "f_hero_helper_num2");
         // The maxima 5 and 3 are fixed here, not read from the formation.
         mLblHeroNum.Text = string.Format(format1, heroPosNum, 5);
         mLblHelpHeroNum.Text = string.Format(format2, helpPosNum, 3);
@@ -401,8 +400,8 @@ public class TabUIBuzhen3 : MFUIIDrop
         // Taps on the 3D formation stay blocked while the confirmation is open. They are
         // re-enabled after either answer.
         Formation3DManager.Instance.Clickable = false;
-        string title = LangManager.GetMsg(LangMsgType.formation, "f_tip_5");
-        string content = LangManager.GetMsg(LangMsgType.formation, "f_tip_6");
+        string title = LangManager.GetMsg(LangMsgType.Formation, "f_tip_5");
+        string content = LangManager.GetMsg(LangMsgType.Formation, "f_tip_6");
         ComfirmPop.Popup(title, content, (bool ok) =>
         {
             if (ok)
@@ -413,7 +412,7 @@ public class TabUIBuzhen3 : MFUIIDrop
 
                 FormationSession.ClearFormation(mCurrFormation.id, () =>
                 {
-                    Tip.Toast(LangManager.GetMsg(LangMsgType.formation, "f_tip_7"));
+                    Tip.Toast(LangManager.GetMsg(LangMsgType.Formation, "f_tip_7"));
                 }, (Ice.Exception e) =>
                 {
                     Formation3DManager.Instance.NeedRefresh = false;
@@ -566,17 +565,17 @@ public class TabUIBuzhen3 : MFUIIDrop
             string[] buffposs = GameConfigManager.Instance.formationConfig.GetFormationBuffPos();
             string[] bufftypes = GameConfigManager.Instance.formationConfig.GetFormationBuffType(mCurrFormation.currFormationBuff.config);
             int[] buffeffects = GameConfigManager.Instance.formationConfig.GetFormationBuffEffect(mCurrFormation.currFormationBuff.config, mCurrFormation.currFormationBuff.info.level);
-            string format = LangManager.GetMsg(LangMsgType.formation,"f_effect_format_2");
+            string format = LangManager.GetMsg(LangMsgType.Formation,"f_effect_format_2");
             // Assumes each config array has at least four entries, one per box.
             for (int i = 0; i < 4; i++)
             {
                 mTxtHtmlEffects[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(format, buffposs[i], bufftypes[i], buffeffects[i]));
-                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE);
+                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
             }
 
             int zhenfaLv = mCurrFormation.currFormationBuff.info.level;
 
-            lblZhenfaLv.Text = string.Format(LangManager.GetMsg(LangMsgType.formation,"f_level_0"), zhenfaLv);
+            lblZhenfaLv.Text = string.Format(LangManager.GetMsg(LangMsgType.Formation,"f_level_0"), zhenfaLv);
             lblZhenfaName.Text = mCurrFormation.currFormationBuff.config.Name;
             lblZhenfaName.SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA(mCurrFormation.currFormationBuff.config.QualityType));
 
@@ -604,11 +603,11 @@ public class TabUIBuzhen3 : MFUIIDrop
     {
         mUIParent.CurrSelectedFormation = mCurrFormation;
         mUIParent.CurrSelectedFormationBuff = mCurrFormation.currFormationBuff;
-        mUIParent.ShowTab(TabViewType.TabViewZhenfa);
+        mUIParent.ShowTab(ZhenfaUI.TAB_ZHENFA);
 
         NavOperationFactory.Manager(NavOperationType.Zhenfa).LogNav(()=>
         {
-            mUIParent.ShowTab(TabViewType.TabViewZhenfa); 
+            mUIParent.ShowTab(ZhenfaUI.TAB_ZHENFA); 
         }, null);
     }
 
@@ -891,7 +890,7 @@ public class TabUIBuzhen3 : MFUIIDrop
                 CPJResource sampleResource = atlasLoader.GetAtlasResource(res);
 
                 CSpriteMeta tinySprite = sampleResource.GetSpriteMeta("ui_yindao_quan");
-                img_quan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.IMAGEBOX_SPRITE_CELL, tinySprite, index);
+                img_quan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, tinySprite, index);
                 img_quan.X = 885;
                 img_quan.Y = 500;
                 img_quan.PlayAnimate(0, -1, (UIImageBox sender) => { });
@@ -907,7 +906,7 @@ public class TabUIBuzhen3 : MFUIIDrop
                 sampleResource = atlasLoader.GetAtlasResource(res);
 
                 tinySprite = sampleResource.GetSpriteMeta("ui_yindao_changan");
-                img_changan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.IMAGEBOX_SPRITE_CELL, tinySprite, index);
+                img_changan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, tinySprite, index);
                 img_changan.X = 925;
                 img_changan.Y = 530;
                 img_changan.PlayAnimate(0, -1, (UIImageBox sender) => { });
@@ -928,7 +927,7 @@ public class TabUIBuzhen3 : MFUIIDrop
                     sampleResource = atlasLoader.GetAtlasResource(res);
 
                     tinySprite = sampleResource.GetSpriteMeta("ui_yindao_quan");
-                    img_quan_dest.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.IMAGEBOX_SPRITE_CELL, tinySprite, index);
+                    img_quan_dest.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, tinySprite, index);
                     img_quan_dest.X = point.x;
                     img_quan_dest.Y = point.y + 2;
                     img_quan_dest.PlayAnimate(0, -1, (UIImageBox sender) => { });

@@ -220,13 +220,13 @@ public class TabUIBuzhen4 : MFUIIDrop
             if (isSoloZhenangExist)
             {
                 tip = new SkillTip(
-                    string.Format(LangManager.GetMsg(LangMsgType.Hero, "hero_format_0"), LangManager.GetMsg(LangMsgType.Formation, "f_tip_12") + "\n", string.Empty),
+                    string.Format(LangManager.GetMsg(LangMsgType.hero, "hero_format_0"), LangManager.GetMsg(LangMsgType.Formation, "f_tip_12") + "\n", string.Empty),
                     180, 0f, 0f, 9.0f, 5.0f);
             }
             else
             {
                 tip = new SkillTip(
-                    string.Format(LangManager.GetMsg(LangMsgType.Hero, "hero_format_0"), LangManager.GetMsg(LangMsgType.Formation, "f_tip_13") + "\n", string.Empty),
+                    string.Format(LangManager.GetMsg(LangMsgType.hero, "hero_format_0"), LangManager.GetMsg(LangMsgType.Formation, "f_tip_13") + "\n", string.Empty),
                     180, 0f, 0f, 9.0f, 5.0f);
             }
 
@@ -688,7 +688,7 @@ public class TabUIBuzhen4 : MFUIIDrop
             for (int i = 0; i < 4; ++i)
             {
                 mTxtHtmlEffects[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(format, posNames[i], posEfects[i], BuffEffects[i]));
-                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.Anchor_CenterLeft);
+                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
             }
 
             int level = mCurrFormation.currFormationBuff.info.level;
@@ -786,7 +786,7 @@ public class TabUIBuzhen4 : MFUIIDrop
         FormationBuffView formationBuffView = formationBuff.info;
         if (formationBuffView == null)
         {
-            Debuger.LogError(LangManager.GetMsg(LangMsgType.System, "state_548"));
+            Debuger.LogError(LangManager.GetMsg(LangMsgType.system, "state_548"));
             return false;
         }
         if (formationBuffView.IsMaxLv())
@@ -827,13 +827,13 @@ public class TabUIBuzhen4 : MFUIIDrop
         mUIParent.CurrSelectedFormation = this.mCurrFormation;
         mUIParent.CurrSelectedFormationBuff = this.mCurrFormation.currFormationBuff;
 
-        mUIParent.ShowTab((int)ZhenfaUI.Tabs.ChangeZhenfa);
+        mUIParent.ShowTab(ZhenfaUI.TAB_ZHENFA);
         // The navigation log gets a callback that reopens this same tab when the player navigates
         // back to it.
         NavOperationFactory.Manager(NavOperationType.Zhenfa).LogNav(
             delegate ()
             {
-                mUIParent.ShowTab((int)ZhenfaUI.Tabs.ChangeZhenfa);
+                mUIParent.ShowTab(ZhenfaUI.TAB_ZHENFA);
             }, null
             );
     }
@@ -924,13 +924,13 @@ public class TabUIBuzhen4 : MFUIIDrop
         {
             CommonUI.Display.Image image = LoaderUtils.LoadImage("/common/", "ui_common_zlss");
 
-            imgMorale.Layout.SetImage(image, CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_FIX_CENTER, 8, null);
+            imgMorale.Layout.SetImage(image, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
         }
         else
         {
             CommonUI.Display.Image image = LoaderUtils.LoadImage("/common/", "ui_common_zlcp");
 
-            imgMorale.Layout.SetImage(image, CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_FIX_CENTER, 8, null);
+            imgMorale.Layout.SetImage(image, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
         }
     }
 
@@ -1298,7 +1298,7 @@ public class TabUIBuzhen4 : MFUIIDrop
                             indexFile = XSanguoUIEditor.Instance.GetRoot() + "/" + indexFile;
                             CommonUI.Cell.CPJResource resource = loader.GetAtlasResource(indexFile);
                             CSpriteMeta spMeta = resource.GetSpriteMeta("ui_yindao_jiantou");
-                            img_guide_effect.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_ANIMATION, spMeta, 0 /*主题ID*/);
+                            img_guide_effect.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, spMeta, 0 /*主题ID*/);
                             img_guide_effect.PlayAnimate(0, -1, null, 43, null);
                             this.img_guide_effect.X = 780;
                             this.img_guide_effect.Y = 410;
@@ -1342,7 +1342,7 @@ public class TabUIBuzhen4 : MFUIIDrop
                         file = XSanguoUIEditor.Instance.GetRoot() + "/" + file;
                         CommonUI.Cell.CPJResource resource1 = loader1.GetAtlasResource(file);
                         CSpriteMeta spMeta1 = resource1.GetSpriteMeta("ui_yindao_quan");
-                        img_quan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_ANIMATION, spMeta1, ani/*主题ID*/);
+                        img_quan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, spMeta1, ani/*主题ID*/);
                         this.img_quan.X = 832;
                         this.img_quan.Y = 507;
                         this.img_quan.PlayAnimate(0, -1, (UIImageBox sender) =>
@@ -1358,7 +1358,7 @@ public class TabUIBuzhen4 : MFUIIDrop
                         file = XSanguoUIEditor.Instance.GetRoot() + "/" + file;
                         resource1 = loader1.GetAtlasResource(file);
                         spMeta1 = resource1.GetSpriteMeta("ui_yindao_changan");
-                        img_changan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_ANIMATION, spMeta1, ani/*主题ID*/);
+                        img_changan.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, spMeta1, ani/*主题ID*/);
                         this.img_changan.X = 870;
                         this.img_changan.Y = 530;
                         this.img_changan.PlayAnimate(0, -1, (UIImageBox sender) =>
@@ -1402,7 +1402,7 @@ public class TabUIBuzhen4 : MFUIIDrop
                             file = XSanguoUIEditor.Instance.GetRoot() + "/" + file;
                             resource1 = loader1.GetAtlasResource(file);
                             spMeta1 = resource1.GetSpriteMeta("ui_yindao_quan");
-                            img_quan_dest.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.BG_STYLE_ANIMATION, spMeta1, ani/*主题ID*/);
+                            img_quan_dest.Layout.InitFromSprite(CommonUI.Layout.UILayoutStyle.Style.SPRITE, spMeta1, ani/*主题ID*/);
 
                             img_quan_dest.X = quan_poi.x;
                             img_quan_dest.Y = quan_poi.y + 2;
@@ -1476,7 +1476,7 @@ public class TabUIBuzhen4 : MFUIIDrop
             HeroData hero = GameDataManager.Instance.roleData.GetHeroByID(info.heroId);
             if (hero == null)
             {
-                UnityEngine.Debug.Log(LangManager.GetMsg(LangMsgType.System, "state_546") + info.heroId);
+                UnityEngine.Debug.Log(LangManager.GetMsg(LangMsgType.system, "state_546") + info.heroId);
                 continue;
             }
             else

@@ -4,7 +4,6 @@ using System.Linq;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using com.GardeVan.Protocol;
-using com.GardeVan.Player;
 using CommonUI.UI;
 using CommonUI.Node;
 using CommonUI.Editor.UI;
@@ -262,9 +261,9 @@ class TabUIFormation : DisplayNode, MFUIIDrop
                 add.Visible = true;
                 // The add button's image is loaded again on each refresh for every empty support
                 // slot.
-                UILayout l = new UILayout(UILayoutStyle.Style.IMAGE_STRETCH);
+                UILayout l = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
                 CommonUI.Display.Image image = LoaderUtils.LoadImage("/common/", "ui_common_tianjia001");
-                l.SetImage(image, UILayoutStyle.Style.IMAGE_STRETCH, 8, null);
+                l.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
                 add.SetButtonLayout(l, l, null, null);
             }
 
@@ -467,14 +466,14 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         };
 
         // The filter returns true when there is no hero data, and otherwise for heroes in the
-        // city, attendant or support states.
+        // formation, attendant or support states.
         HeroViewUI.DelegateHeroFilter sideFilter = (HeroData d) =>
         {
             if (d == null || d.heroView == null)
             {
                 return true;
             }
-            return d.heroView.state == HeroState.InTheCity || d.heroView.state == HeroState.Attendant || d.heroView.state == HeroState.InTheSupport;
+            return d.heroView.state == HeroState.InTheFormation || d.heroView.state == HeroState.Attendant || d.heroView.state == HeroState.InTheSupport;
         };
         ui.ShowSelect(heroID, callBackSelect, sideFilter);
     }
@@ -548,7 +547,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             {
                 mTxtHtmlEffects[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(htmlFormat, formationPos[i],
                     formationType[i], formationValue[i]));
-                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.Anchor_TOP_LEFT);
+                mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
             }
 
             // 阵形等级

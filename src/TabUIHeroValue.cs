@@ -183,7 +183,7 @@ public class TabUIHeroValue : DisplayNode
                 ((HeroInfoUI)parent).root.AddChild(cav_bg);
                 cav_bg.Visible = false;
                 Image img_bg_image = LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming85");
-                cav_bg.Layout.SetImage(img_bg_image, UILayoutStyle.Style.SCALE9, 16);
+                cav_bg.Layout.SetImage(img_bg_image, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 16);
 
 				// The tip lists every capped stat in the whole list, not only this row; its height
 				// grows by 35 per line and it is raised 25 per line.
@@ -221,7 +221,7 @@ public class TabUIHeroValue : DisplayNode
                     cav_bg.Y = 210 - scl.GetViewPort().y + root.Height * dataIndex - 25 * i;
                     cav_bg.Visible = true;
                     UETextBoxHtml tbh_txt = new UETextBoxHtml();
-					tbh_txt.RichTextLayer.SetAnchor (RichTextAnchor.UpperCenter);
+					tbh_txt.RichTextLayer.SetAnchor (RichTextAnchor.taCENTER);
                     tbh_txt.RichTextLayer.SetWidth(cav_bg.Width - 20);
                     tbh_txt.X = 10;
                     tbh_txt.Y = 10;
@@ -419,7 +419,7 @@ public class TabUIHeroValue : DisplayNode
             path = XSanguoUIEditor.Instance.GetRoot() + "/" + path;
             CPJResource resource = xmlloader.GetAtlasResource(path);
             CSpriteMeta metaData = resource.GetSpriteMeta("ui_wujiang_shengxing01");
-            img_shengxingtxStar.Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_XY, metaData, index);
+            img_shengxingtxStar.Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, metaData, index);
         }
         // When the burst ends, the new star is added at its slot, then the whole star row flies to
         // the portrait through StarImgFly.
@@ -1048,11 +1048,11 @@ public class TabUIHeroValue : DisplayNode
             lbl_yuanfen.Text = yuanfenBuffConfig[i].Name;
             if (yuanfenBuffConfig[i].Type.Equals(LangManager.GetMsg(LangMsgType.base_ui, "state_489")))//将
             {
-                (yuanfenScrollNode[i].GetUI("img_yuanfen") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_rwyf001"), UILayoutStyle.Style.IMAGE_ALIGN_CENTER, 8);
+                (yuanfenScrollNode[i].GetUI("img_yuanfen") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_rwyf001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
             }
             else
             {
-                (yuanfenScrollNode[i].GetUI("img_yuanfen") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_zbyf001"), UILayoutStyle.Style.IMAGE_ALIGN_CENTER, 8);
+                (yuanfenScrollNode[i].GetUI("img_yuanfen") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/common/", "ui_common_zbyf001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
             }
             if (isActiveRelations(hero, yuanfenBuffConfig[i]))
             {
@@ -1489,7 +1489,7 @@ public class TabUIHeroValue : DisplayNode
                             path = XSanguoUIEditor.Instance.GetRoot() + "/" + path;
                             CPJResource resource = xmlloader.GetAtlasResource(path);
                             CSpriteMeta metaData = resource.GetSpriteMeta(effectName);
-                            equip_effect_equip[n].Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_XY, metaData, 0);
+                            equip_effect_equip[n].Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, metaData, 0);
                         }
                         equip_effect_equip[n].PlayAnimate(0, -1, null, 43, (UIImageBox img) => { });
                         break;
@@ -2105,7 +2105,7 @@ public class TabUIHeroValue : DisplayNode
             path = XSanguoUIEditor.Instance.GetRoot() + "/" + path;
             CPJResource resource = xmlloader.GetAtlasResource(path);
             CSpriteMeta metaData = resource.GetSpriteMeta(effectName);
-            equip_effect_genghuan[pos].Layout.InitFromSprite(UILayoutStyle.Style.STRETCH_XY, metaData, 0);
+            equip_effect_genghuan[pos].Layout.InitFromSprite(UILayoutStyle.Style.SPRITE, metaData, 0);
         }
         equip_effect_genghuan[pos].PlayAnimate(0, 1, null, 43, (UIImageBox img) =>
         {
@@ -2291,7 +2291,7 @@ public class TabUIHeroValue : DisplayNode
             alphaBg = null;
         }
         alphaBg = new UECanvas();
-        alphaBg.Layout = new UILayout(UILayoutStyle.Style.IMAGE_ALIGN_CENTER);
+        alphaBg.Layout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         alphaBg.X = -UIStage.Instance.StageOffsetX - 136;
         alphaBg.Y = -UIStage.Instance.StageOffsetY - 1 - 20 - 72;
         alphaBg.setSize(UIStage.SCREEN_WIDTH + UIStage.Instance.StageOffsetX * 2 + 20, UIStage.SCREEN_HEIGHT + UIStage.Instance.StageOffsetY * 2 + 20);

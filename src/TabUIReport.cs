@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CommonUI.Action;
 using CommonUI.Node;
 using CommonUI.Editor.UI;
-using XSanguoCommon;
 
 /// <summary>
 /// 战报tab

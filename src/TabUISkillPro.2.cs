@@ -3,28 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using GameDataEditor;
 using CommonUI.Display;
 using CommonUI.Action;
-using CommonUI.Action.Ease;
 using CommonUI.Gemo;
-using CommonUI.Script;
 using CommonUI.Node;
-using UnityGameEngine;
 
 using CommonUI.UI;
 using CommonUI.Layout;
-using MyCompany.Common.Script;
 using CommonUI;
 using CommonUI.Editor.UI;
 
-using MyCompany.Common;
 using com.GardeVan.Protocol;
 
-using Ex = CommonUI.MFUICollectionAdapter<SkillConfig>;
-using SkillUI = CommonUI.MFUICollectionAdapter<SkillConfig>.MFUICollection;
-using UIAdapter = CommonUI.MFUICollectionAdapter<com.GardeVan.Protocol.RandomShopGoodsView>;
-using AdapterEx = CommonUI.MFUICollectionAdapter<SkillConfig>;
 using CommonUI.Touch;
 
 
@@ -573,7 +563,7 @@ public class MFUISkillItem : DisplayNode
         {
             CommonUI.Display.Image image = LoaderUtils.LoadImage("/common/", value);
             UECanvas cavBg = mRoot.GetUI("cav_jinengkuang1") as UECanvas;
-            cavBg.Layout.SetImage(image, UILayoutStyle.Style.OriBitmap);
+            cavBg.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         }
     }
 
@@ -588,7 +578,7 @@ public class MFUISkillItem : DisplayNode
             {
                 image = LoaderUtils.LoadImage("/icons/skill/icon/", "1");
             }
-            img.Layout.SetImage(image, UILayoutStyle.Style.OriBitmap);
+            img.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         }
     }
 

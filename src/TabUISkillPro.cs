@@ -415,13 +415,13 @@ public class TabUISkillPro : DisplayNode
             ma.Duration = 1;
             ma.TargetX = mNavLastPage.X + 12;
             ma.TargetY = mNavLastPage.Y;
-            ma.TransitionsType = Transitions.Type.EASE_OUT_QUAD;
+            ma.TransitionsType = Transitions.EASE_OUT;
             mNavLastPage.AddAction(ma);
             MoveRoundAction mb = new MoveRoundAction();
             mb.Duration = 1;
             mb.TargetX = mNavNextPage.X - 12;
             mb.TargetY = mNavNextPage.Y;
-            mb.TransitionsType = Transitions.Type.EASE_OUT_QUAD;
+            mb.TransitionsType = Transitions.EASE_OUT;
             mNavNextPage.AddAction(mb);
             mNavLastPage.OnTouchClick = (DisplayNode node) => NavLeft();
             mNavNextPage.OnTouchClick = (DisplayNode node) => NavRight();
@@ -537,8 +537,8 @@ public class TabUISkillPro : DisplayNode
 			((UELabel)mRoot.GetUI("lbl_nengli03")).Visible=true;
 			((UELabel)mRoot.GetUI("lbl_nengli04")).Visible=true;
 			((UELabel)mRoot.GetUI("lbl_texing")).Visible=true;
-			((UILabel)mRoot.GetUI("lbl_nengli02")).Text=hero.heroConfig.Valor.ToString();
-			((UILabel)mRoot.GetUI("lbl_nengli04")).Text=hero.heroConfig.Sober.ToString();
+			((CommonUI.UI.UILabel)mRoot.GetUI("lbl_nengli02")).Text=hero.heroConfig.Valor.ToString();
+			((CommonUI.UI.UILabel)mRoot.GetUI("lbl_nengli04")).Text=hero.heroConfig.Sober.ToString();
 			((UITextBox)mRoot.GetUI("tbx_shuoming")).Text=hero.heroConfig.SoloDesc.ToString();
             btn_help.Visible = true;
 
@@ -820,7 +820,7 @@ public class SkillTip : DisplayNode
         htmlTextbox.Y = offsetY;
 
         Image bg = LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming85");
-        cavHtmlText.Layout.SetImage(bg, CommonUI.Layout.UILayoutStyle.Style.LAYOUT_STYLE_TILED, 16, null);
+        cavHtmlText.Layout.SetImage(bg, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 16, null);
         AddChild(cavHtmlText);
 
         // The node's bounds match the background, so hit testing and positioning use the panel

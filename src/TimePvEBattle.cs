@@ -1,10 +1,8 @@
 using CommonAI.Zone;
 using CommonAI.Zone.Instance;
-using CommonContent;
 using CommonUI.Animation;
 using CommonUI.Display;
 using com.GardeVan.Protocol;
-using CommonUI.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -609,7 +607,7 @@ public class TimePvEBattle : UnityBaseBattle
                 // Battle-dropped items of type ITEM with the same templateId are merged by adding
                 // their counts; other resources are kept as separate entries. The merge adds into
                 // the first ItemView in awardItems, so that stored object's num changes.
-                if (infoRef != null && infoRef.ItemType == Constants.ResourceType.ITEM) // 战斗掉落道具,需要相加,其他资源直接返回
+                if (infoRef != null && infoRef.ItemType == ItemType.DefaultItemType) // 战斗掉落道具,需要相加,其他资源直接返回
 				{
 					bool hasExist = false;
 					for (int j = 0; j < itemsTemp.Count; j++) {

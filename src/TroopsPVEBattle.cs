@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonUI.Display;
 using CommonUI.Layout;
-using CommonUI.Manager.Navigation.Nav;
-using CommonUI.View;
 using CommonAI.Zone;
 using com.GardeVan.Protocol;
 using CommonUI.Display.Effects;
@@ -13,10 +11,6 @@ using CommonUI;
 using UnityEngine;
 using XSangoCommon.Plugin;
 using SLua;
-using XSangoScene = SceneManager.SceneManager;
-using Formation = CommonUI.Mod.Formation.View.Formation;
-using XSanGo.System;
-using NrtbExtraMethod;
 
 /// <summary>
 /// One campaign battle made of several scenes fought in order; stageIndex selects the current scene

@@ -1,7 +1,6 @@
 using CommonAI.ZoneClient;
 using UnityEngine;
 using CommonAI.Zone;
-using Debuger = XSangoLua.LuaRuntimeAdpter.Debuger;
 
 public class U3DZoneItem : U3DZoneObject
 {

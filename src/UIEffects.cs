@@ -40,7 +40,7 @@ public static class UIEffects
         ex.ScaleY = 3.0f;
 
         ex.Duration = 0.2f;
-        ex.TransitionsType = ActionTransitionsType.OBJ_TRANSITIONS_TYPE_EASE_OUT;
+        ex.TransitionsType = Transitions.EASE_OUT;
         ex.ActionFinishCallBack = (sender) =>
         {
 
@@ -50,7 +50,7 @@ public static class UIEffects
             ex2.ScaleY = 1f;
 
             ex2.Duration = 0.2f;
-            ex2.TransitionsType = ActionTransitionsType.OBJ_TRANSITIONS_TYPE_EASE_IN;
+            ex2.TransitionsType = Transitions.EASE_IN;
             ex2.ActionFinishCallBack = (s) =>
             {
                 ui.RemoveFromParent();

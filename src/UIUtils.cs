@@ -46,7 +46,7 @@ public class UIUtils
     /// <returns>The H.</returns>
     /// <param name="xmlString">xml 字符串.</param>
     /// <param name="formatData">动态替换{0},{1}...的数据，若无替换则填null</param>
-    public static AttributedString FormatHtmlText(string xmlString, object[] formatData)
+    public static AttributedString FormatHtmlText(string xmlString, params object[] formatData)
     {
         return FormatHtmlText(xmlString, formatData, false);
     }

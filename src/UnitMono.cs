@@ -6,7 +6,6 @@ using com.GardeVan.Protocol;
 using CommonLang;
 using XSangoCommon.Plugin;
 using XSangoCommon.Unit;
-using CommonNet;
 using CommonMPQ;
 using CommonAI.Zone.Helper;
 

@@ -33,7 +33,6 @@ using CommonAI.ZoneClient;
 using CommonAI.Zone.Settings;
 using XSangoCommon.Plugin;
 using XSangoCommon.Client.Runtime;
-using CommonUI.Script;
 using CommonAI.Zone.ZoneEditor;
 using CommonAI.Instance;
 using MFUI;
@@ -1760,7 +1759,7 @@ public class UnityBaseBattle : UnityLocalBattle
         }
         else
         {
-            Tip.Toast(LangManager.GetMsg(LangMsgType.COMMON, "BtnAuto_Open_Level"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.common, "BtnAuto_Open_Level"));
         }
     }
 
@@ -1836,12 +1835,12 @@ public class UnityBaseBattle : UnityLocalBattle
             }
             else
             {
-                Tip.Toast(LangManager.GetMsg(LangMsgType.COMMON, "BtnAddSpeedTips"));
+                Tip.Toast(LangManager.GetMsg(LangMsgType.common, "BtnAddSpeedTips"));
             }
         }
         else
         {
-            Tip.Toast(LangManager.GetMsg(LangMsgType.COMMON, "NoControlAddSpeed"));
+            Tip.Toast(LangManager.GetMsg(LangMsgType.common, "NoControlAddSpeed"));
         }
     }
 
@@ -2340,7 +2339,7 @@ public class UnityBaseBattle : UnityLocalBattle
         int unitID = singleReport.report.first.templateId;
         foreach (XSanguoUnitDimic unitDimic in ourFormteUnitDic.Values)
         {
-            if (singleReport.report.first.type == ObjType.HERO)
+            if (singleReport.report.first.type == DuelTemplateType.DuelTemplateTypeHero)
             {
                 if (!needChoice)
                     isOurUnitIn = unitDimic.templateID == unitID;
@@ -2506,7 +2505,7 @@ public class UnityBaseBattle : UnityLocalBattle
         XSangoUnit xSanguoUnit = null;
         try
         {
-            if (duelUnit.type == ObjType.HERO)
+            if (duelUnit.type == DuelTemplateType.DuelTemplateTypeHero)
             {
                 xSanguoUnit = getUnitDimicByTemplateID(duelUnit.templateId, force);
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using SLua;
 using LuaInterface;
 using com.GardeVan.Protocol;
-using Constants;
+using static Constants;
 using CommonAI.Zone;
 using CommonUI.Display;
 
@@ -451,7 +451,7 @@ public class UnityPVPBattle : UnityBaseBattle
 
     public override string GetStageName()
     {
-        return LangManager.GetMsg(LangMsgType.battle,"pvp_tip_51");
+        return LangManager.GetMsg(LangMsgType.Battle,"pvp_tip_51");
     }
 
     //获取战斗中英雄对照表
@@ -501,7 +501,7 @@ public class UnityPVPBattle : UnityBaseBattle
         else
         {
             string stageName = GetStageName();
-            Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.battle,"pvp_tip_74"), stageName.Replace(" ", string.Empty)));
+            Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.Battle,"pvp_tip_74"), stageName.Replace(" ", string.Empty)));
         }
     }
 
@@ -512,7 +512,7 @@ public class UnityPVPBattle : UnityBaseBattle
             return;
         }
 
-        Tip.Toast(LangManager.GetMsg(LangMsgType.battle,"pvp_tip_71"));
+        Tip.Toast(LangManager.GetMsg(LangMsgType.Battle,"pvp_tip_71"));
     }
     #endregion
 }

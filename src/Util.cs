@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using SLua;
 using System;
 using CommonUI;
-using CommonDefines;
-using GNet;
-using AnimateHelper;
 using System.IO;
 
 /**

@@ -30,13 +30,13 @@ public class XSGDebugMenu : MonoBehaviour
 
     bool SwitchFPS()
     {
-        // Needs an object named Systems carrying FPSMono in the scene.
-        GameObject.Find("Systems").GetComponent<FPSMono>().enabled = !(IsFPSOpen());
+        // Needs an object named Systems carrying FPS in the scene.
+        GameObject.Find("Systems").GetComponent<FPS>().enabled = !(IsFPSOpen());
         return false;
     }
     bool IsFPSOpen()
     {
-        return GameObject.Find("Systems").GetComponent<FPSMono>().enabled;
+        return GameObject.Find("Systems").GetComponent<FPS>().enabled;
     }
 
     bool SwitchLog()

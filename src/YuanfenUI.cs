@@ -5,13 +5,10 @@ using System.Linq;
 using UnityEngine;
 using CommonUI.Node;
 using CommonUI.Action;
-using com.QS.XSanGo;
 using CommonUI.UI;
-using com.GardeVan.Template;
 using com.GardeVan.Protocol;
 using CommonUI.Editor.UI;
 using CommonUI.Display;
-using Util;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Display.Text;
@@ -99,14 +96,14 @@ class YuanfenUI : DisplayNode
         mra1.Duration = 1f;
         mra1.TargetX = btnprev.X + 12;
         mra1.TargetY = btnprev.Y;
-        mra1.TransitionsType = Transitions.TransitionType.SINE_EASE_IN_OUT;
+        mra1.TransitionsType = Transitions.EASE_IN_OUT;
         btnprev.AddAction(mra1);
 
         MoveRoundAction mra2 = new MoveRoundAction();
         mra2.Duration = 1f;
         mra2.TargetX = btnnext.X - 12;
         mra2.TargetY = btnnext.Y;
-        mra2.TransitionsType = Transitions.TransitionType.SINE_EASE_IN_OUT;
+        mra2.TransitionsType = Transitions.EASE_IN_OUT;
         btnnext.AddAction(mra2);
         UELabel lbl_wujiangname = root.GetUI("lbl_wujiangname") as UELabel;
 
@@ -234,7 +231,7 @@ class YuanfenUI : DisplayNode
 
     public void updateCombat()
     {
-        if (BattleMgr.isShowLog)
+        if (Util.BattleMgr.isShowLog)
         {
             Debug.Log(LangManager.GetMsg(LangMsgType.state, "state_512") + hero.heroView.compositeCombat);
         }
@@ -1077,7 +1074,7 @@ class YuanfenUI : DisplayNode
                 Image image = LoaderUtils.LoadImage("/yuanfen/", "ui_yuanfen_vip" + index + "jh");
                 img_vip1.ScaleX = 0.76f;
                 img_vip1.ScaleY = 0.76f;
-                img_vip1.Layout.SetImage(image, UILayoutStyle.Style.CENTER);
+                img_vip1.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
                 img_vip1.Visible = true;
             }
 
@@ -1139,7 +1136,7 @@ class YuanfenUI : DisplayNode
                     break;
             }
 
-            cav_wujiangkuang1.Layout.SetImage(image, UILayoutStyle.Style.CENTER);
+            cav_wujiangkuang1.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER);
         }
 
         /// <summary>
@@ -1730,7 +1727,7 @@ class YuanfenUI : DisplayNode
                 // below it.
                 GameConfigManager.Instance.GlobalConfigs.TryGetValue("Attendant.Spacial.Open", out minOpenLev);
 
-                lbl_kaiqishuoming[i].Text = string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "reset_open_tip"),
+                lbl_kaiqishuoming[i].Text = string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "reset_open_tip"),
                   int.Parse(minOpenLev));
 
                 if (hero.heroView.level < int.Parse(minOpenLev))
@@ -1752,7 +1749,7 @@ class YuanfenUI : DisplayNode
 
                 if (!isAtlas)
                 {
-                    tbh_chongzhixiaohao[i].RichTextLayer.SetAnchor(RichTextAnchor.UpperCenter);
+                    tbh_chongzhixiaohao[i].RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
                     string itemName = string.Empty;
                     string itemNum = string.Empty;
 
@@ -1767,7 +1764,7 @@ class YuanfenUI : DisplayNode
                     // Zero owned is drawn in red.
                     itemNum = ":" + ((hasNum > 0) ? (hasNum + "") : "<font color='fffe0000'>0</font>");
                     tbh_chongzhixiaohao[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(
-                            string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "attendant_reset_cost"), itemName, itemNum)
+                            string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "attendant_reset_cost"), itemName, itemNum)
                             ));
 
                     btn_resets[i].OnTouchClick = delegate(DisplayNode s)
@@ -1801,7 +1798,7 @@ class YuanfenUI : DisplayNode
                             if (hero.heroView.attendants[index].special)
                             {
                                 ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.common, "reset_title"),
-                                                 LangManager.GetMsg(LangMsgType.MassgeBox, "reset_content"),
+                                                 LangManager.GetMsg(LangMsgType.MessageBox, "reset_content"),
                                   delegate(bool ok)
                                   {
                                       if (ok)
@@ -1862,7 +1859,7 @@ class YuanfenUI : DisplayNode
                 }
 
 
-                Tip.Toast(LangManager.GetMsg(LangMsgType.MassgeBox, "reset_success"));
+                Tip.Toast(LangManager.GetMsg(LangMsgType.MessageBox, "reset_success"));
                 update();
             });
         }
@@ -1898,7 +1895,7 @@ class YuanfenUI : DisplayNode
             // owner.
             if (hero.heroView.state == HeroState.Attendant)
             {
-                Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "hero_attenandant_2"), getHeroName()));
+                Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "hero_attenandant_2"), getHeroName()));
                 return;
             }
 
@@ -1908,7 +1905,7 @@ class YuanfenUI : DisplayNode
                 GameConfigManager.Instance.GlobalConfigs.TryGetValue("Attendant.Location.No1", out v);
                 if (this.hero.heroView.level < int.Parse(v))
                 {
-                    Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "attendant_open"), v, 1));
+                    Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "attendant_open"), v, 1));
                     return;
                 }
             }
@@ -1917,7 +1914,7 @@ class YuanfenUI : DisplayNode
                 GameConfigManager.Instance.GlobalConfigs.TryGetValue("Attendant.Location.No2", out v);
                 if (this.hero.heroView.level < int.Parse(v))
                 {
-                    Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "attendant_open"), v, 2));
+                    Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "attendant_open"), v, 2));
                     return;
                 }
             }
@@ -2433,7 +2430,7 @@ class YuanfenUI : DisplayNode
                 int hasNum = getHasNum(drop, cost);
                 itemNum = ":" + ((hasNum > 0) ? (hasNum + "") : "<font color='fffe0000'>0</font>");
                 tbh_chongzhixiaohao[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(
-                        string.Format(LangManager.GetMsg(LangMsgType.MassgeBox, "attendant_reset_cost"), itemName, itemNum)
+                        string.Format(LangManager.GetMsg(LangMsgType.MessageBox, "attendant_reset_cost"), itemName, itemNum)
                         ));
             }
         }
@@ -2445,7 +2442,7 @@ class YuanfenUI : DisplayNode
         int getHasNum(DropItemInfo drop, com.GardeVan.Protocol.IntString cost)
         {
             int r = 0;
-            if (drop.ItemType == ItemType.PropsItemType)
+            if (drop.ItemType == ItemType.DefaultItemType)
             {
                 PropsItemData prop = GameDataManager.Instance.itemData.GetItemByTemplateId(cost.strValue);
                 if (prop != null)

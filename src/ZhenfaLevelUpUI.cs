@@ -1,4 +1,3 @@
-using ZhenfaListAdapter2 = ZhenfaUI.ZhenfaListAdapter2;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -500,7 +499,7 @@ class ZhenfaLevelUpUI : DisplayNode
 
         //参数：buff名称
         string zhenfaName = LangManager.GetMsg(LangMsgType.F, "f_levelup_1");
-        txtHtmlZhenfaName.RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE_CENTER);
+        txtHtmlZhenfaName.RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
         txtHtmlZhenfaName.RichTextLayer.SetString(
             UIUtils.FormatHtmlText(zhenfaName, GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHex(mFormationBuff.config.QualityType),
                 mFormationBuff.config.Name));
@@ -522,7 +521,7 @@ class ZhenfaLevelUpUI : DisplayNode
         {
             txtHtmlCurrEffects[i].RichTextLayer.SetString(
                 UIUtils.FormatHtmlText(effectInfo, posArgs[i], typeArgs[i], effectArgs[i]));
-            txtHtmlCurrEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.MIDDLE_LEFT);
+            txtHtmlCurrEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taLEFT);
         }
 
         // Once the chosen fodder reaches the cap, the level-6 effects are shown. If the original
@@ -1044,7 +1043,7 @@ class ZhenfaLevelUpUI : DisplayNode
             imgNum1.Visible = true;
 
             Image image = LoaderUtils.LoadImage("/common/", "ui_common_tx" + currLevel);
-            imgNum1.Layout.SetImage(image, UILayoutStyle.Style.STOP_AT_END, 8);
+            imgNum1.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
         }
         else
         {
@@ -1058,8 +1057,8 @@ class ZhenfaLevelUpUI : DisplayNode
             Image image1 = LoaderUtils.LoadImage("/common/", "ui_common_tx" + num1);
             Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_tx" + num2);
         
-            imgSfsj1.Layout.SetImage(image1, UILayoutStyle.Style.STOP_AT_END, 8);
-            imgSfsj2.Layout.SetImage(image2, UILayoutStyle.Style.STOP_AT_END, 8);
+            imgSfsj1.Layout.SetImage(image1, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
+            imgSfsj2.Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
         }
 
         imgEffect.ScaleX = 2.0f;

@@ -10,19 +10,8 @@ using CommonUI.Layout;
 using CommonUI.Node;
 using CommonUI.UI;
 using UnityEngine;
-using com.game.basic;
-using com.game.extend;
-using com.game.manager;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.Public.Message;
-using com.game.vo;
-using com.game.vo.zhenfa;
-using com.game.data;
-using com.game.utils;
 
 using BaseProto = com.GardeVan.Protocol;
-using com.game.sound;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

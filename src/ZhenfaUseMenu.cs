@@ -1,10 +1,3 @@
-using com.game.extend;
-using com.game.utils;
-using com.game.data;
-using com.game.manager;
-using com.game.vo;
-using com.game.module.core;
-using com.game.module.test;
 
 using CommonUI.Events;
 using CommonUI.Display;
@@ -14,7 +7,6 @@ using CommonUI.Layout;
 
 using UnityEngine;
 
-using com.game.basic;
 
 using CommonUI.Editor.UI;
 using CommonUI.UI;
@@ -154,7 +146,7 @@ public class MFUIFormationBuffItem : DisplayNode
                         break;
                 }
                 if (usedImage != null)
-                    usedImg.Layout.SetImage(usedImage, UILayoutStyle.Style.TopLeft, 8);
+                    usedImg.Layout.SetImage(usedImage, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8);
             }
         }
     }
@@ -170,13 +162,13 @@ public class MFUIFormationBuffItem : DisplayNode
 	public void Select()
 	{
         Image itemBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-        mImgBg.Layout.SetImage( itemBg, UILayoutStyle.Style.All, 20 );
+        mImgBg.Layout.SetImage( itemBg, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 20 );
         
 	}
 	public void UnSelect()
 	{
         Image itemBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-        mImgBg.Layout.SetImage( itemBg, UILayoutStyle.Style.All, 20 );
+        mImgBg.Layout.SetImage( itemBg, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 20 );
 	}
 }
 
@@ -338,7 +330,7 @@ public class ZhenfaListAdapter2 : MFUICollectionAdapter<FormationBuffItem>
         UERoot itemRoot = item as UERoot;
         UEImageBox itemBg = itemRoot.GetUI("img_xuanzhongdi01") as UEImageBox;
 		Image itemBgImage = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-        itemBg.Layout.SetImage( itemBgImage, UILayoutStyle.Style.All, 20 );
+        itemBg.Layout.SetImage( itemBgImage, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 20 );
         (itemRoot.GetUI("img_xuanzhong") as UEImageBox).Visible = true;
 	}
 	
@@ -347,7 +339,7 @@ public class ZhenfaListAdapter2 : MFUICollectionAdapter<FormationBuffItem>
         UERoot itemRoot = item as UERoot;
         UEImageBox itemBg = itemRoot.GetUI("img_xuanzhongdi01") as UEImageBox;
 		Image itemBgImage = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-		itemBg.Layout.SetImage( itemBgImage, UILayoutStyle.Style.All, 20 );
+		itemBg.Layout.SetImage( itemBgImage, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 20 );
         (itemRoot.GetUI("img_xuanzhong") as UEImageBox).Visible = false;
 	}
 }

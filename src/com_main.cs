@@ -31,7 +31,7 @@ public class com_main : MonoBehaviour
         }
 
         MFUISystem.Start(gameObject);
-        XSanguoSoundManager.CreateInstance();
+        MusicMgr.GetInstance();
         MFSDKWrapper.Instance.load();
 
         // Load background(Mainly for android)

@@ -5,9 +5,6 @@ using CommonUI.Display;
 using CommonUI.Node;
 using CommonUI.Texture;
 using CommonUI.Layout;
-using CommonUI.DataAccessor;
-using CommonUI.RawComment;
-using CommonUI.Event;
 
 /// <summary>
 /// Card for an owned hero. Six gear slots map by index to cav_daoju01..06 in the layout, and index
@@ -104,19 +101,19 @@ public class HeroViewCell : DisplayNode
         lbl_zhandouli02.Text = d.heroView.compositeCombat.ToString();
 
         UEImageBox img_jiaobiao = root.GetUI("img_jiaobiao") as UEImageBox;
-        if (d.heroView.state == HeroState.Captain || d.heroView.state == HeroState.Attendant ||
-            d.heroView.state == HeroState.InTheSupport || d.heroView.state == HeroState.PartnerShip)
+        if (d.heroView.state == HeroState.InTheFormation || d.heroView.state == HeroState.Attendant ||
+            d.heroView.state == HeroState.InTheSupport || d.heroView.state == HeroState.InTheSupport)
         {
             Image img;
             if (d.heroView.state == HeroState.Attendant)
             {
                 img = LoaderUtils.LoadImage("/common/", "ui_common_suicong");
             }
-            else if (d.heroView.state == HeroState.Captain)
+            else if (d.heroView.state == HeroState.InTheFormation)
             {
                 img = LoaderUtils.LoadImage("/common/", "ui_common_shangzhen");
             }
-            else if (d.heroView.state == HeroState.PartnerShip)
+            else if (d.heroView.state == HeroState.InTheSupport)
             {
                 img = LoaderUtils.LoadImage("/common/", "ui_common_huoban");
             }

@@ -139,7 +139,7 @@ public class YuanfenConfigManager
         int suiCongIndex = 0;
         for (int i = 0; i < yuanfenBuffConfig.Count; i++)
         {
-            if (yuanfenBuffConfig[i].Type.Equals(LangManager.GetMsg(LangMsgType.Common, "config_119")))
+            if (yuanfenBuffConfig[i].Type.Equals(LangManager.GetMsg(LangMsgType.common, "config_119")))
             {
                 EquipConfig equip = GameConfigManager.Instance.equipConfig.GetEquipById(yuanfenBuffConfig[i].Class1);
                 if (equip.EquipID == 6 || equip.EquipID == 7)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using WXB;
 
 /// <summary>
 /// 元劫进阶配置

@@ -232,7 +232,7 @@ namespace SLua
 			global::Lua_MFUIEvents_OnChildExitBounds.reg(l);
 			global::Lua_MFUIEvents_ActionFinishCallBack.reg(l);
 			global::Lua_CommonUI_UI_UIScrollBase_ScrollPosition.reg(l);
-			global::Lua_com_XSanGo_Protocol_HeroView.reg(l);
+			global::Lua_com_GardeVan_Protocol_HeroView.reg(l);
 			global::Lua_TabUIHeroValue.reg(l);
 			global::Lua_XSanguoUnitDimic.reg(l);
 			global::Lua_MFUIMyHeroIcon.reg(l);

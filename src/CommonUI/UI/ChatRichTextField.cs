@@ -25,7 +25,7 @@ namespace CommonUI.UI{
 			// The layer draws at (0, 0) no matter what size these bounds have.
 			Bounds = new Rectangle2D(0f,0f,1f,1f);
 			 
-			mRichTextLayer = new RichTextLayer(100f,RichTextAnchor.LEFT);
+			mRichTextLayer = new RichTextLayer(100f,RichTextAnchor.taLEFT);
 		}
 		
 		public RichTextLayer RichTextLayer{

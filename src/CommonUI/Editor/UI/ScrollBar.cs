@@ -48,13 +48,13 @@ namespace CommonUI.Editor.UI
                 // bars sit below the pan at full width.
                 ret.SetLocation(scrollpan.X + scrollpan.Width, scrollpan.Bounds.y);
                 ret.setSize(bar_image.Width, scrollpan.Height);
-                img_bar.Layout.SetImage(bar_image, CommonUI.Layout.UILayoutStyle.Style.LEFT_RIGHT_CENTER, bar_image.Height / 3);
+                img_bar.Layout.SetImage(bar_image, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_H_012, bar_image.Height / 3);
             }
             else
             {
                 ret.SetLocation(scrollpan.Bounds.x, scrollpan.Bounds.Bottom);
                 ret.setSize(scrollpan.Width, bar_image.Height);
-                img_bar.Layout.SetImage(bar_image, CommonUI.Layout.UILayoutStyle.Style.TOP_BOTTOM_CENTER, bar_image.Width / 3);
+                img_bar.Layout.SetImage(bar_image, CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_V_036, bar_image.Width / 3);
             }
 
             ret.Initialize(scrollpan, img_bar);

@@ -1,0 +1,45 @@
+/// <summary>
+/// Actions of the one-on-one duel. The values from ACTION_PREPARE to ACTION_F_DEAD are the indexes
+/// of their clip names in SoloUtil.ACTION_NAMES_STRING; the actions after them have no clip of
+/// their own (SoloUtil.GetActionName maps them). Reports from the server carry these values.
+/// </summary>
+public enum ACTION_TYPE
+{
+    ACTION_ERROR = -1,
+    ACTION_PREPARE = 0,
+    ACTION_P_ATTACK01 = 1,
+    ACTION_P_ATTACK02 = 2,
+    ACTION_P_ATTACK03 = 3,
+    ACTION_P_ATTACK04 = 4,
+    ACTION_P_ATTACK05 = 5,
+    ACTION_P_ATTACK06 = 6,
+    ACTION_P_SHOOT = 7,
+    ACTION_F_DEFY = 8,
+    ACTION_P_PARRY = 9,
+    ACTION_P_DODGE = 10,
+    ACTION_P_HURT = 11,
+    ACTION_F_RUN = 12,
+    ACTION_F_IDLE = 13,
+    ACTION_F_ATTACK01 = 14,
+    ACTION_F_ATTACK02 = 15,
+    ACTION_F_ATTACK03 = 16,
+    ACTION_F_ATTACK04 = 17,
+    ACTION_F_SKILL01 = 18,
+    ACTION_F_PARRY = 19,
+    ACTION_F_HURT = 20,
+    ACTION_F_WIN = 21,
+    ACTION_F_DEAD = 22,
+    ACTION_ESCAPE = 23,
+    ACTION_SPRINT = 24,
+    ACTION_SPRINT_SECKILL = 25,
+    ACTION_RUNKILL_ESCAPE = 26,
+    ACTION_SPRINT_BESNEAKED = 27,
+    ACTION_SNEAK_SHOT = 28,
+    ACTION_SHOT_ESCAPE = 29,
+    ACTION_SHOOT_HURT = 30,
+    ACTION_KILL_ESCAPE = 31,
+    ACTION_LOOK_ESCAPE_SUC = 32,
+    ACTION_SECKILL = 33,
+    ACTION_SHOW_LEFT = 34,
+    ACTION_SHOW_RIGHT = 35,
+}

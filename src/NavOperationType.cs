@@ -1,0 +1,8 @@
+/// <summary>
+/// Navigation history kept by NavOperationFactory.
+/// </summary>
+public enum NavOperationType
+{
+    PvE,
+    Zhenfa,
+}

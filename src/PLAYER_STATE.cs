@@ -1,0 +1,21 @@
+/// <summary>
+/// State of a player during the one-on-one duel.
+/// </summary>
+public enum PLAYER_STATE
+{
+    STATE_DEFY_NOT_START,
+    STATE_DEFY,
+    STATE_DEFY_OVER,
+    STATE_RUN,
+    STATE_SEC,
+    STATE_SEC_KILL,
+    STATE_SEC_KILL_RUN,
+    STATE_SNEAK_AFTER_SPRINT,
+    STATE_BESNEAKED,
+    STATE_BESNEAK_AFTER_SPRINT,
+    STATE_SHOT_ESCAPE,
+    STATE_RUNKILL_ESCAPE,
+    STATE_KILL_ESCAPE,
+    STATE_WIN,
+    STATE_WIN_LOOK_ESCAPE,
+}

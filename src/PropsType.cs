@@ -1,0 +1,21 @@
+/// <summary>
+/// Item kinds: the values are the ItemTypeID column of the item table. The bag's chest tab (5)
+/// also lists random chests (6), super boxes (9) and the keyed chests from 20 on; its material tab
+/// (4) also lists stones (8).
+/// </summary>
+public enum PropsType
+{
+    PROPS_TYPE_NONE = 0,
+    PROPS_TYPE_FRAGMENT = 1,
+    PROPS_TYPE_SOUL = 2,
+    PROPS_TYPE_COMSUMABLES = 3,
+    PROPS_TYPE_MATERIAL = 4,
+    PROPS_TYPE_CHESTS = 5,
+    PROPS_TYPE_CHESTS_RANDOM = 6,
+    PROPS_TYPE_RABISH = 7,
+    PROPS_TYPE_STONE = 8,
+    PROPS_TYPE_SUPERBOX = 9,
+    EquipSoul = 10,
+    CopperChest = 20,
+    SpecialChest = 21,
+}

@@ -1,0 +1,10 @@
+namespace com.GardeVan.Protocol
+{
+    /// <summary>
+    /// Currency a NotEnoughException reports as lacking.
+    /// </summary>
+    public enum CurrencyType
+    {
+        MilitaryOrder
+    }
+}
