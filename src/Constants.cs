@@ -1,4 +1,5 @@
 using UnityEngine;
+using SLua;
 
 public class Constants 
 {
