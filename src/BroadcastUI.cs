@@ -140,7 +140,7 @@ public class BroadcastUI : MFUIFormBase
                     // don't response to user if we're still loading the content
                     return;
 
-                MusicMgr.Instance.PlayUIEffectMusic("ui_anniu", Util.ObjectPoolType.CONSTANT);
+                MusicMgr.Instance.PlayUIEffectMusic("ui_anniu", ObjectPoolType.CONSTANT);
 
                 cell.tbn_gganniu.IsSelect = true;
 				if (selectedIndex != cell.index)

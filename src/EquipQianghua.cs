@@ -29,8 +29,8 @@ public class EquipQianghua : DisplayNode
 	UIImageBox img_tx;
     UICompment fullScreenRoot;
 
-    CommonUI.UI.UILabel lbl_yongyou02;
-    CommonUI.UI.UILabel lbl_xuyao02;
+    UELabel lbl_yongyou02;
+    UELabel lbl_xuyao02;
 
     UECanvas cav_xing;
     Image star_Img_weishengxing;
@@ -97,17 +97,17 @@ public class EquipQianghua : DisplayNode
         MFUIStars stars = new MFUIStars(equipData.equipView.star, 5, 1.0f,5, true);
         stars.SetStarImages(star_Img_shengxing, star_Img_weishengxing);
         stars.ShowAll(cav_xing);
-	    CommonUI.UI.UILabel lbl_dengji01 = root.GetUI("lbl_dengji01") as CommonUI.UI.UILabel;
+	    UELabel lbl_dengji01 = root.GetUI("lbl_dengji01") as UELabel;
 	    lbl_dengji01.Text = Convert.ToString(equipData.equipView.level);
-		CommonUI.UI.UILabel lbl_dengji02 = root.GetUI ("lbl_dengji02") as CommonUI.UI.UILabel;
+		UELabel lbl_dengji02 = root.GetUI ("lbl_dengji02") as UELabel;
 		lbl_dengji02.Text = Convert.ToString (equipData.equipView.level+1);
-		CommonUI.UI.UILabel lbl_wuli = root.GetUI ("lbl_wuli") as CommonUI.UI.UILabel;
-		CommonUI.UI.UILabel lbl_wuli01 = root.GetUI ("lbl_wuli01") as CommonUI.UI.UILabel;
-		CommonUI.UI.UILabel lbl_wuli02 = root.GetUI ("lbl_wuli02") as CommonUI.UI.UILabel;
+		UELabel lbl_wuli = root.GetUI ("lbl_wuli") as UELabel;
+		UELabel lbl_wuli01 = root.GetUI ("lbl_wuli01") as UELabel;
+		UELabel lbl_wuli02 = root.GetUI ("lbl_wuli02") as UELabel;
 		
-		CommonUI.UI.UILabel lbl_zhili = root.GetUI ("lbl_zhili") as CommonUI.UI.UILabel;
-		CommonUI.UI.UILabel lbl_zhili01 = root.GetUI ("lbl_zhili01") as CommonUI.UI.UILabel;
-		CommonUI.UI.UILabel lbl_zhanli02 = root.GetUI ("lbl_zhanli02") as CommonUI.UI.UILabel;
+		UELabel lbl_zhili = root.GetUI ("lbl_zhili") as UELabel;
+		UELabel lbl_zhili01 = root.GetUI ("lbl_zhili01") as UELabel;
+		UELabel lbl_zhanli02 = root.GetUI ("lbl_zhanli02") as UELabel;
 
         // Hide all stat rows first. Then only as many rows as MainProperty has entries, up to two,
         // become visible. An item with no main property shows no stat rows.
@@ -173,11 +173,11 @@ public class EquipQianghua : DisplayNode
             lbl_zhanli02.Visible = false;
         }
         //消耗
-        this.lbl_xuyao02 = this.root.GetUI("lbl_xuyao02") as CommonUI.UI.UILabel;
+        this.lbl_xuyao02 = this.root.GetUI("lbl_xuyao02") as UELabel;
         lbl_xuyao02.Text = StringUtils.FormatMoney(GetGoldByLvl());
 
 
-        this.lbl_yongyou02 = this.root.GetUI("lbl_yongyou02") as CommonUI.UI.UILabel;
+        this.lbl_yongyou02 = this.root.GetUI("lbl_yongyou02") as UELabel;
         lbl_yongyou02.Text = StringUtils.FormatMoney(GameDataManager.Instance.roleData.roleView.jinbi);
 
 

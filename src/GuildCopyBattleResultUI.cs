@@ -41,7 +41,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
     private FactionCopyResultView lootItems;
     private int stars;
     private PvEDropItemTip tip;
-    private Dictionary<HeroPositionType, FormationPosView> PosInfo;
+    private Dictionary<Constants.HeroPositionType, FormationPosView> PosInfo;
     private Formation formation;
     List<UEImageBox> imgStarList;
     List<UEImageBox> imgStarEffects;
@@ -511,7 +511,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
             {
                 // Only positions before HERO_FIRST_GUANSUO count as fighting heroes for the
                 // dialogue pick. The later hero strip uses every position.
-                if (pos < HeroPositionType.HERO_FIRST_GUANSUO)
+                if (pos < Constants.HeroPositionType.HERO_FIRST_GUANSUO)
                 {
                     FormationPosView view = null;
                     PosInfo.TryGetValue(pos, out view);

@@ -1087,7 +1087,7 @@ public class HeroInfoUI : MFUIFormBase
 		}
 		case 3:
 			this.btnHeroInfo.SetButtonText(LangManager.GetMsg(LangMsgType.LM_MSG, "state_473"));
-			YuanfenUI.currentType = YuanfenType.Destiny;
+			YuanfenUI.currentType = YuanfenUI.TYPE_YUANFEN_CONTENT;
 			this.yuanfenUI = new YuanfenUI(this.hero, this, bool.Parse(GameDataManager.Instance.roleData.isAtlas.ToString()));
 			this.mTabContainer.AddChild(this.yuanfenUI);
 			break;
@@ -1109,7 +1109,7 @@ public class HeroInfoUI : MFUIFormBase
 			HeroSoulAcquire.herodata = null;
 			GameDataManager.Instance.roleData.extendData["intoAttendant"] = false;
 			this.btnHeroInfo.SetButtonText(LangManager.GetMsg(LangMsgType.LM_MSG, "state_474"));
-			YuanfenUI.currentType = YuanfenType.Attendant;
+			YuanfenUI.currentType = YuanfenUI.TYPE_SUICONG_CONTENT;
 			this.yuanfenUI = new YuanfenUI(this.hero, this, bool.Parse(GameDataManager.Instance.roleData.isAtlas.ToString()));
 			this.mTabContainer.AddChild(this.yuanfenUI);
 			break;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using CommonUI_Unity3D.Impl;
 using UnityEngine;
 
 /// <summary>
@@ -36,7 +37,7 @@ public static class LangManager
 
     static Dictionary<string, string> Load()
     {
-        byte[] data = Resource.LoadData(FILE_PATH);
+        byte[] data = UnityDriver.LoadData(FILE_PATH);
         if (data == null)
             return null;
         return Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));

@@ -16,7 +16,7 @@ public class RoleData
     public delegate void DelegatePropertyChange();
     public delegate void DelegateHeroChange();
     public delegate void DelegateCurrentHeroChange(HeroView view);
-    public delegate void DelegateHeroAdd(HeroView view);
+    public delegate void DelegateHeroAdd();
     public delegate void DelegateRankList(LoadingRankList list);
 
     public DelegatePropertyChange OnNameChange;
@@ -341,7 +341,7 @@ public class RoleData
         left = points < skillPointConfig.maxPoint ? left - elapsed : 0;
         skillData.SkillPoint = points;
         skillData.LeftTimeSecs = left;
-        skillData.LeftTimeSecsNow = Mathf.CeilToInt(left);
+        skillData.LeftTimeSecsNow = (int)Math.Ceiling(left);
         skillData.LastRefreshTime = now;
     }
 
@@ -466,7 +466,7 @@ public class RoleData
         }
         AddHero(view);
         if (OnHeroAdd != null)
-            OnHeroAdd(view);
+            OnHeroAdd();
         if (eventHeroChange != null)
             eventHeroChange();
         LuaOnHeroChange.Invoke(view);

@@ -537,8 +537,8 @@ public class TabUISkillPro : DisplayNode
 			((UELabel)mRoot.GetUI("lbl_nengli03")).Visible=true;
 			((UELabel)mRoot.GetUI("lbl_nengli04")).Visible=true;
 			((UELabel)mRoot.GetUI("lbl_texing")).Visible=true;
-			((CommonUI.UI.UILabel)mRoot.GetUI("lbl_nengli02")).Text=hero.heroConfig.Valor.ToString();
-			((CommonUI.UI.UILabel)mRoot.GetUI("lbl_nengli04")).Text=hero.heroConfig.Sober.ToString();
+			((UELabel)mRoot.GetUI("lbl_nengli02")).Text=hero.heroConfig.Valor.ToString();
+			((UELabel)mRoot.GetUI("lbl_nengli04")).Text=hero.heroConfig.Sober.ToString();
 			((UITextBox)mRoot.GetUI("tbx_shuoming")).Text=hero.heroConfig.SoloDesc.ToString();
             btn_help.Visible = true;
 

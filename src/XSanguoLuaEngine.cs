@@ -1,3 +1,4 @@
+using CommonUI_Unity3D.Impl;
 using SLua;
 
 /// <summary>
@@ -42,6 +43,6 @@ public class XSanguoLuaEngine
 
     static byte[] ReadScript(string module)
     {
-        return Resource.LoadData("/" + module.Replace('.', '/') + ".lua");
+        return UnityDriver.LoadData("/" + module.Replace('.', '/') + ".lua");
     }
 }

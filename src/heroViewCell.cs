@@ -165,7 +165,7 @@ public class HeroViewCell : DisplayNode
                             IsSolo = 1;
                         }
                         if (GameDataManager.Instance.equipData != null && GameDataManager.Instance.equipData.items != null &&
-                            GameDataManager.Instance.equipData.items[m] != null && GameDataManager.Instance.equipData.items[m].heroID == 0 && GameDataManager.Instance.equipData.items[m].position == i) 
+                            GameDataManager.Instance.equipData.items[m] != null && GameDataManager.Instance.equipData.items[m].heroID == 0 && GameDataManager.Instance.equipData.items[m].positionInt == i) 
                         {
                             // Slot index 5 also requires the hero's IsSolo to equal the item's
                             // flag. For example, a hero with IsSolo 1 gets the hint there only

@@ -157,6 +157,15 @@ namespace UnityEngine
 
 		public static AssetBundle LoadFromFile(string path) { return CreateFromFile(path); }
 
+		public static AssetBundle CreateFromMemoryImmediate(byte[] bytes) { return FromBytes(bytes, null); }
+
+		public static AssetBundleCreateRequest CreateFromMemory(byte[] bytes)
+		{
+			var request = new AssetBundleCreateRequest { m_Bundle = FromBytes(bytes, null) };
+			request.Finish();
+			return request;
+		}
+
 		public Object mainAsset
 		{
 			get
