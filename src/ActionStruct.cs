@@ -20,7 +20,7 @@ public class ActionStruct
     {
     }
 
-    public ActionStruct(ACTION_TYPE type, PlayerStruct player, PlayerStruct trigger)
+    public ActionStruct(ACTION_TYPE type, PlayerStruct player, PlayerStruct trigger = null)
     {
         // When a death action is created, the control buttons are hidden immediately.
         if (type == ACTION_TYPE.ACTION_F_DEAD)

@@ -452,7 +452,7 @@ public class AnimaterMono : MonoBehaviour
         if (ID == unitMono.XUnitDimic.ID)
         {
             RecoverNormalSpeed();
-            base.gameObject.transform.setLayer(10);
+            Util.setLayer(base.gameObject.transform, 10);
         }
         else
         {
@@ -462,7 +462,7 @@ public class AnimaterMono : MonoBehaviour
                 // it early.
                 isFeaturePauseFrame = true;
                 PauseSpeed();
-                base.gameObject.transform.setLayer(0);
+                Util.setLayer(base.gameObject.transform, 0);
             }
         }
     }
@@ -473,7 +473,7 @@ public class AnimaterMono : MonoBehaviour
             return;
         isFeaturePauseFrame = false;
         RecoverNormalSpeed();
-        base.gameObject.transform.setLayer(0);
+        Util.setLayer(base.gameObject.transform, 0);
     }
 
     /// <summary>

@@ -5,7 +5,6 @@ using SLua;
 using MFUI;
 using UnityEngine;
 using CommonAI.Zone;
-using CommonAI.Zone.Unit;
 using CommonAI.Zone.ZoneEditor;
 using CommonLang.IO;
 using CommonLang.Protocol;

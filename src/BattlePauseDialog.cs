@@ -1,5 +1,4 @@
 using System;
-using CommonUI.Animation;
 using CommonUI.Editor.UI;
 using UnityEngine;
 using CommonUI.Node;

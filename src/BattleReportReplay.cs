@@ -5,14 +5,9 @@ using System.Collections.Generic;
 using CommonUI.Display;
 using UnityEngine;
 using com.GardeVan.Protocol;
-using XSangoLua;
 using XSangoCommon;
 using XSangoCommon.Plugin;
 using CommonAI.ZoneClient;
-using AppUtil = XSangoCommon.AppUtil;
-using DateTimeUtil = XSangoCommon.DateTimeUtil;
-using DataType = CommonLang.DataType;
-using FileUntils = XSangoCommon.FileUntils;
 using GameConstValue = XSangoCommon.GameConstValue;
 
 /// <summary>

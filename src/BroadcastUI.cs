@@ -330,17 +330,17 @@ public class BroadcastUI : MFUIFormBase
             img_shang.Visible = false;
             img_xia.Visible = false;
         }
-        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.Near)
+        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.eTop)
         {
             img_xia.Visible = false;
             img_shang.Visible = true;
         }
-        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.Far)
+        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.eBottom)
         {
             img_shang.Visible = false;
             img_xia.Visible = true;
         }
-        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.Middle)
+        else if (scl_biaotihuadong.GetScrollPosition() == UIScrollBase.ScrollPosition.eMiddle)
         {
             img_shang.Visible = true;
             img_xia.Visible = true;

@@ -60,7 +60,7 @@ public class MasterSkillIconItem : DisplayNode
                 mImgSkill.Layout.SetImage(
                     img,
                     UILayoutStyle.Style.IMAGE_STYLE_H_012,
-                    enUIPropClipType.NotChangeClipImage,
+                    0,
                     null);
             }
             mLblName.Text = value.Name;

@@ -99,7 +99,7 @@ public class ChatRichTextLabel : CommonUI.UI.ChatRichTextField{
 	public RichTextClickInfo GetClickInfo()
 	{
 		RichTextClickInfo info = new RichTextClickInfo();
-		RichTextLayer.Click(cx,cy,ref info);
+		RichTextLayer.Click(cx,cy,out info);
 		return info;
 	}
 	

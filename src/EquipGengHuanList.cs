@@ -192,7 +192,7 @@ public class EquipGengHuanList : DisplayNode
                     lbl_zhuangbeiyu01.Text = LangManager.GetMsg(LangMsgType.LangMsgTypeDialog, "equip_unequiped");
                     lbl_zhuangbeiyu01.SetFontSize(20);
                     lbl_zhuangbeiyu01.SetTextColor(UIUtils.ParseColorRGBAFromHtml("#fef500"));
-                    lbl_zhuangbeiyu01.SetTextAnchor(Anchor.AnchorMiddleMiddle);
+                    lbl_zhuangbeiyu01.SetTextAnchor(Anchor.ANCHOR_HCENTER | Anchor.ANCHOR_VCENTER);
                     (root.GetUI("lbl_zhuangbeiyu02") as UELabel).Visible = false;
                     (root.GetUI("lbl_zhandouli02") as UELabel).Text = Convert.ToString(equip.equipView.battlePower);
                     root.GetUI("cav_dianji").OnTouchClick = delegate(DisplayNode node)
@@ -584,7 +584,7 @@ public class EquipGengHuanList : DisplayNode
                     lbl_zhuangbeiyu01.Text = LangManager.GetMsg(LangMsgType.LangMsgTypeDialog, "equip_can_composite");
                     lbl_zhuangbeiyu01.SetTextColor(UIUtils.ParseColorRGBAFromHtml("#3cff00"));
                     lbl_zhuangbeiyu01.SetFontSize(20);
-                    lbl_zhuangbeiyu01.SetTextAnchor(Anchor.AnchorUpMiddle);
+                    lbl_zhuangbeiyu01.SetTextAnchor(Anchor.ANCHOR_TOP | Anchor.ANCHOR_HCENTER);
                 }
                 else
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CommonAI.Utils;
 using SLua;
 using com.GardeVan.Protocol;
 

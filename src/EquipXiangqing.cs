@@ -300,7 +300,7 @@ public class EquipXiangqingZhuanshuWujiang: DisplayNode
 				// The marker is offset 7 px down to line up with its label's row.
 				mUIImg.Y = (7 + 34* (i / 2));
 				mUIImg.setSize(mHasEquipImg.Width, mHasEquipImg.Height);
-				mUILabel.AjustLabelPos(mUIImg, 22);
+				mUIImg.X = mUILabel.X + MFUIExt.StringWidth(mUILabel.Text, 22)[0];
 			}
 			mUILabel.SetTextColor((uint)data[2]);
 			cav_wujiang.AddChild(mUILabel);

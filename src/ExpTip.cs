@@ -1,4 +1,3 @@
-using CommonMPQ;
 using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
@@ -6,7 +5,6 @@ using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
 using CommonUI.UI;
-using CommonUI.UI.MFUI;
 using UnityEngine;
 
 /// <summary>

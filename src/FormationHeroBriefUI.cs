@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using com.GardeVan.Protocol;
 using CommonUI.Action;
-using CommonUI.Color;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
-using CommonUI.Resource;
 using CommonUI.UI;
 
 /// <summary>

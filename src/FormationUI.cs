@@ -659,7 +659,7 @@ using CommonUI.Layout;
             if (select == null)
             {
                 // The message is given 30 and the one-based formation number.
-                Tip.Toast(LangManager.GetMsg(LangMsgType.F, "f_tip_0", 30, currFormationIndex + 1));
+                Tip.Toast(string.Format(LangManager.GetMsg(LangMsgType.F, "f_tip_0"), 30, currFormationIndex + 1));
                 return;
             }
 

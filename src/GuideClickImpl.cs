@@ -5,7 +5,6 @@ using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Display;
 using CommonUI.Action;
-using CommonUI.Animation.Timelines;
 using CommonUI.Editor.UI;
 using LuaInterface;
 

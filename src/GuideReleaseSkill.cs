@@ -4,14 +4,11 @@ using CommonUI.Cell;
 using CommonUI.Cell.Game;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
-using CommonUI.Gemo.Polygon;
 using CommonUI.Layout;
 using CommonUI.Loader;
 using CommonUI.Node;
-using CommonUI.Node.Binder;
 using CommonUI.UI;
 using static XSanguoLuaEngine;
-using CommonMPQ;
 using CommonAI;
 using CommonAIClient;
  /// <summary>

@@ -6,7 +6,6 @@ using System.Collections;
 
 using CommonAI;
 using CommonAI.ZoneClient;
-using CommonAI.ZoneClient.AI;
 using CommonUI;
 
 using XSangoCommon;

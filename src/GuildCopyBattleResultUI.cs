@@ -6,6 +6,7 @@ using CommonUI.Display;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Node;
+using CommonUI.UI;
 using SLua;
 using UnityEngine;
 using com.GardeVan.Protocol;
@@ -509,9 +510,9 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
             list_heros_battle.Clear();
             foreach (var pos in PosInfo.Keys)
             {
-                // Only positions before HERO_FIRST_GUANSUO count as fighting heroes for the
-                // dialogue pick. The later hero strip uses every position.
-                if (pos < Constants.HeroPositionType.HERO_FIRST_GUANSUO)
+                // Only positions before the support ones (H_UP on) count as fighting heroes for
+                // the dialogue pick. The later hero strip uses every position.
+                if (pos < Constants.HeroPositionType.H_UP)
                 {
                     FormationPosView view = null;
                     PosInfo.TryGetValue(pos, out view);

@@ -4,7 +4,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Display.Text;
 using CommonUI.Display;
 using CommonUI.UI;
-using Attribute = CommonUI.Display.Text.Attribute;
 
 
 /// <summary>

@@ -3,6 +3,7 @@ using CommonUI;
 using CommonUI.UI;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
+using CommonUI.Node;
 using CommonUI.Layout;
 
 /// <summary>

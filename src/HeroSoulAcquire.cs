@@ -6,6 +6,7 @@ using CommonUI.UI;
 using CommonUI.Display;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
+using CommonUI.Node;
 using com.GardeVan.Protocol;
 using SLua;
 using System;
@@ -70,7 +71,7 @@ public class HeroSoulAcquire : MFUIFormBase {
 	public static int activeLevel;
 	public static bool needClose;
 
-	public HeroSoulAcquire(MFUIFormBase parentUI,string itemID,string showItemID,int numHave,int numNeed, string tip1, string tip2) : base(){
+	public HeroSoulAcquire(MFUIFormBase parentUI,string itemID,string showItemID,int numHave,int numNeed, string tip1 = null, string tip2 = null) : base(){
 		IsFullScreen = false;
 		IsClickClose = true;
 		this.itemID = itemID;

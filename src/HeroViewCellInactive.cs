@@ -5,7 +5,6 @@ using com.GardeVan.Protocol;
 using CommonUI.Editor.UI;
 using CommonUI.Display;
 using CommonUI.Node;
-using CommonUI.Texture;
 using CommonUI.Layout;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CommonUI;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Font;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
@@ -561,7 +560,7 @@ public class HeroViewUI : MFUIFormBase
 					}
 				);
 			} else {
-				ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.UIMsg, "hero_recall_title"), LangManager.GetMsg(LangMsgType.UIMsg, "hero_recall_confirm", getRecallMoney(data)),(bool ok) => {
+				ComfirmPop.Popup(LangManager.GetMsg(LangMsgType.UIMsg, "hero_recall_title"), string.Format(LangManager.GetMsg(LangMsgType.UIMsg, "hero_recall_confirm"), getRecallMoney(data)),(bool ok) => {
 					if (ok){
 						HeroSession.SummonHero (data.heroConfig.ID,
 							(com.GardeVan.Protocol.HeroView recallHeroview) => {

@@ -3,8 +3,6 @@ using CommonUI.Editor.UI;
 using CommonUI.Node;
 using com.GardeVan.Protocol;
 using CommonUI.UI;
-using DisplayObject = CommonUI.Display.DisplayObject;
-using Vector2 = CommonUI.Vector2;
 using System;
 using System.Collections.Generic;
 using CommonUI.Display;

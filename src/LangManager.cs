@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -10,13 +9,17 @@ using UnityEngine;
 /// entry per line, key=text, where \n in the text stands for a line break; empty lines and lines
 /// starting with # are skipped. The message group a caller names does not change the lookup: keys
 /// are unique across groups. A key the table lacks comes back as itself, so it shows where a text
-/// is missing. Until a file system holding the table is registered, every key comes back as itself.
+/// is missing. Until a file system holding the table is registered (StateLoading mounts them once the
+/// update is done), the table is read from the bundled copy the first file system will serve,
+/// StreamingAssets/mpq; it is read again through the file systems once they hold it.
 /// </summary>
 public static class LangManager
 {
     public const string FILE_PATH = "/lang/lang.txt";
 
     private static Dictionary<string, string> table;
+    /// <summary>Whether table is the bundled copy, read before the file systems were mounted.</summary>
+    private static bool bundled;
 
     public static string GetMsg(LangMsgType type, string key)
     {
@@ -27,19 +30,35 @@ public static class LangManager
     {
         if (key == null)
             return null;
-        if (table == null)
-            table = Load();
+        if (table == null || bundled)
+            Load();
         string text;
         if (table != null && table.TryGetValue(key, out text))
             return text;
         return key;
     }
 
-    static Dictionary<string, string> Load()
+    static void Load()
     {
         byte[] data = UnityDriver.LoadData(FILE_PATH);
-        if (data == null)
-            return null;
+        if (data != null)
+        {
+            table = Parse(data);
+            bundled = false;
+            return;
+        }
+        if (table != null || Application.streamingAssetsPath.Contains("://"))
+            return;
+        string path = Path.Combine(Application.streamingAssetsPath, "mpq") + FILE_PATH;
+        if (File.Exists(path))
+        {
+            table = Parse(File.ReadAllBytes(path));
+            bundled = true;
+        }
+    }
+
+    static Dictionary<string, string> Parse(byte[] data)
+    {
         return Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
     }
 

@@ -43,6 +43,32 @@ public class Lua_CommonAI_Zone_UnitTriggerTemplate : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int get_Event(IntPtr l) {
+		try {
+			CommonAI.Zone.UnitTriggerTemplate self=(CommonAI.Zone.UnitTriggerTemplate)checkSelf(l);
+			pushValue(l,self.Event);
+			return 1;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int set_Event(IntPtr l) {
+		try {
+			CommonAI.Zone.UnitTriggerTemplate self=(CommonAI.Zone.UnitTriggerTemplate)checkSelf(l);
+			CommonAI.Zone.UnitTriggers.AbstractTriggerEvent v;
+			checkType(l,2,out v);
+			self.Event=v;
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_BuffID(IntPtr l) {
 		try {
 			CommonAI.Zone.UnitTriggerTemplate self=(CommonAI.Zone.UnitTriggerTemplate)checkSelf(l);
@@ -97,6 +123,7 @@ public class Lua_CommonAI_Zone_UnitTriggerTemplate : LuaObject {
 	static public void reg(IntPtr l) {
 		getTypeTable(l,"CommonAI.Zone.UnitTriggerTemplate");
 		addMember(l,"Name",get_Name,set_Name,true);
+		addMember(l,"Event",get_Event,set_Event,true);
 		addMember(l,"BuffID",get_BuffID,set_BuffID,true);
 		addMember(l,"SkillID",get_SkillID,set_SkillID,true);
 		createTypeMetatable(l,constructor, typeof(CommonAI.Zone.UnitTriggerTemplate),typeof(CommonAI.Zone.TemplateBase));

@@ -20,7 +20,7 @@ public class Lua_CommonUI_Action_ProgressAction : LuaObject {
 	static public int onUpdate(IntPtr l) {
 		try {
 			CommonUI.Action.ProgressAction self=(CommonUI.Action.ProgressAction)checkSelf(l);
-			IActionCompment a1;
+			CommonUI.Action.IActionCompment a1;
 			checkType(l,2,out a1);
 			float a2;
 			checkType(l,3,out a2);
@@ -36,7 +36,7 @@ public class Lua_CommonUI_Action_ProgressAction : LuaObject {
 	static public int onStart(IntPtr l) {
 		try {
 			CommonUI.Action.ProgressAction self=(CommonUI.Action.ProgressAction)checkSelf(l);
-			IActionCompment a1;
+			CommonUI.Action.IActionCompment a1;
 			checkType(l,2,out a1);
 			self.onStart(a1);
 			return 0;
@@ -225,6 +225,6 @@ public class Lua_CommonUI_Action_ProgressAction : LuaObject {
 		addMember(l,"TransitionsType",get_TransitionsType,set_TransitionsType,true);
 		addMember(l,"Duration",get_Duration,set_Duration,true);
 		addMember(l,"ShowText",get_ShowText,set_ShowText,true);
-		createTypeMetatable(l,constructor, typeof(CommonUI.Action.ProgressAction),typeof(ActionBase));
+		createTypeMetatable(l,constructor, typeof(CommonUI.Action.ProgressAction),typeof(CommonUI.Action.ActionBase));
 	}
 }

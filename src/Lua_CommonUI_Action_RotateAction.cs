@@ -20,7 +20,7 @@ public class Lua_CommonUI_Action_RotateAction : LuaObject {
 	static public int onUpdate(IntPtr l) {
 		try {
 			CommonUI.Action.RotateAction self=(CommonUI.Action.RotateAction)checkSelf(l);
-			IActionCompment a1;
+			CommonUI.Action.IActionCompment a1;
 			checkType(l,2,out a1);
 			float a2;
 			checkType(l,3,out a2);
@@ -36,7 +36,7 @@ public class Lua_CommonUI_Action_RotateAction : LuaObject {
 	static public int onStart(IntPtr l) {
 		try {
 			CommonUI.Action.RotateAction self=(CommonUI.Action.RotateAction)checkSelf(l);
-			IActionCompment a1;
+			CommonUI.Action.IActionCompment a1;
 			checkType(l,2,out a1);
 			self.onStart(a1);
 			return 0;
@@ -225,6 +225,6 @@ public class Lua_CommonUI_Action_RotateAction : LuaObject {
 		addMember(l,"Rotate",get_Rotate,set_Rotate,true);
 		addMember(l,"Duration",get_Duration,set_Duration,true);
 		addMember(l,"RepeatTimes",get_RepeatTimes,set_RepeatTimes,true);
-		createTypeMetatable(l,constructor, typeof(CommonUI.Action.RotateAction),typeof(ActionBase));
+		createTypeMetatable(l,constructor, typeof(CommonUI.Action.RotateAction),typeof(CommonUI.Action.ActionBase));
 	}
 }

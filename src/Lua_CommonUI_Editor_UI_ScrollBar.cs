@@ -36,7 +36,7 @@ public class Lua_CommonUI_Editor_UI_ScrollBar : LuaObject {
 			CommonUI.Editor.UI.ScrollBar self=(CommonUI.Editor.UI.ScrollBar)checkSelf(l);
 			CommonUI.Editor.UI.UEScrollPanEx a1;
 			checkType(l,2,out a1);
-			UEImageBox a2;
+			CommonUI.Editor.UI.UEImageBox a2;
 			checkType(l,3,out a2);
 			self.Initialize(a1,a2);
 			return 0;

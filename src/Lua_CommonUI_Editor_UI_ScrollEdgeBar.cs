@@ -31,13 +31,13 @@ public class Lua_CommonUI_Editor_UI_ScrollEdgeBar : LuaObject {
 				self.Initialize(a1,a2,a3);
 				return 0;
 			}
-			else if(matchType(l,argc,2,typeof(CommonUI.Editor.UI.UEScrollPanEx),typeof(UICompment),typeof(UICompment))){
+			else if(matchType(l,argc,2,typeof(CommonUI.Editor.UI.UEScrollPanEx),typeof(CommonUI.UI.UICompment),typeof(CommonUI.UI.UICompment))){
 				CommonUI.Editor.UI.ScrollEdgeBar self=(CommonUI.Editor.UI.ScrollEdgeBar)checkSelf(l);
 				CommonUI.Editor.UI.UEScrollPanEx a1;
 				checkType(l,2,out a1);
-				UICompment a2;
+				CommonUI.UI.UICompment a2;
 				checkType(l,3,out a2);
-				UICompment a3;
+				CommonUI.UI.UICompment a3;
 				checkType(l,4,out a3);
 				self.Initialize(a1,a2,a3);
 				return 0;

@@ -272,6 +272,6 @@ public class Lua_CommonUI_Editor_UI_UEImageBoxEx : LuaObject {
 		addMember(l,"Scale",get_Scale,set_Scale,true);
 		addMember(l,"ScaleX",get_ScaleX,set_ScaleX,true);
 		addMember(l,"ScaleY",get_ScaleY,set_ScaleY,true);
-		createTypeMetatable(l,constructor, typeof(CommonUI.Editor.UI.UEImageBoxEx),typeof(UEImageBox));
+		createTypeMetatable(l,constructor, typeof(CommonUI.Editor.UI.UEImageBoxEx),typeof(CommonUI.Editor.UI.UEImageBox));
 	}
 }

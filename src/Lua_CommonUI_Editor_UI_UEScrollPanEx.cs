@@ -101,9 +101,11 @@ public class Lua_CommonUI_Editor_UI_UEScrollPanEx : LuaObject {
 	static public int set_OnInitialize(IntPtr l) {
 		try {
 			CommonUI.Editor.UI.UEScrollPanEx self=(CommonUI.Editor.UI.UEScrollPanEx)checkSelf(l);
-			UIScrollBase.UIEventHandler v;
-			checkType(l,2,out v);
-			self.OnInitialize=v;
+			CommonUI.UI.UIScrollBase.UIEventHandler v;
+			int op=LuaDelegation.checkDelegate(l,2,out v);
+			if(op==0) self.OnInitialize=v;
+			else if(op==1) self.OnInitialize+=v;
+			else if(op==2) self.OnInitialize-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -118,6 +120,6 @@ public class Lua_CommonUI_Editor_UI_UEScrollPanEx : LuaObject {
 		addMember(l,GetContentRealSize);
 		addMember(l,isAutoScroll);
 		addMember(l,"OnInitialize",get_OnInitialize,set_OnInitialize,true);
-		createTypeMetatable(l,constructor, typeof(CommonUI.Editor.UI.UEScrollPanEx),typeof(UEScrollPan));
+		createTypeMetatable(l,constructor, typeof(CommonUI.Editor.UI.UEScrollPanEx),typeof(CommonUI.Editor.UI.UEScrollPan));
 	}
 }

@@ -243,6 +243,19 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int GetGlobalPoint(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			var ret=self.GetGlobalPoint();
+			pushValue(l,ret);
+			return 1;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GlobalToLocal(IntPtr l) {
 		try {
 			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
@@ -262,6 +275,19 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		try {
 			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
 			var ret=self.IsVisibleInTree();
+			pushValue(l,ret);
+			return 1;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int WantsTouches(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			var ret=self.WantsTouches();
 			pushValue(l,ret);
 			return 1;
 		}
@@ -808,6 +834,32 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int get_Disable(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			pushValue(l,self.Disable);
+			return 1;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int set_Disable(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			bool v;
+			checkType(l,2,out v);
+			self.Disable=v;
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_Enable(IntPtr l) {
 		try {
 			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
@@ -924,6 +976,32 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int get_LongTouchTime(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			pushValue(l,self.LongTouchTime);
+			return 1;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int set_LongTouchTime(IntPtr l) {
+		try {
+			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
+			float v;
+			checkType(l,2,out v);
+			self.LongTouchTime=v;
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_NumChildren(IntPtr l) {
 		try {
 			CommonUI.Node.DisplayNode self=(CommonUI.Node.DisplayNode)checkSelf(l);
@@ -951,8 +1029,10 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		addMember(l,Clone);
 		addMember(l,LocalToParent);
 		addMember(l,LocalToGlobal);
+		addMember(l,GetGlobalPoint);
 		addMember(l,GlobalToLocal);
 		addMember(l,IsVisibleInTree);
+		addMember(l,WantsTouches);
 		addMember(l,TouchBegin);
 		addMember(l,TouchMove);
 		addMember(l,TouchEnd);
@@ -979,11 +1059,13 @@ public class Lua_CommonUI_Node_DisplayNode : LuaObject {
 		addMember(l,"ScaleY",get_ScaleY,set_ScaleY,true);
 		addMember(l,"Alpha",get_Alpha,set_Alpha,true);
 		addMember(l,"Visible",get_Visible,set_Visible,true);
+		addMember(l,"Disable",get_Disable,set_Disable,true);
 		addMember(l,"Enable",get_Enable,set_Enable,true);
 		addMember(l,"EnableChildren",get_EnableChildren,set_EnableChildren,true);
 		addMember(l,"TouchStopHere",get_TouchStopHere,set_TouchStopHere,true);
 		addMember(l,"TouchPassHere",get_TouchPassHere,set_TouchPassHere,true);
 		addMember(l,"IsDispose",get_IsDispose,null,true);
+		addMember(l,"LongTouchTime",get_LongTouchTime,set_LongTouchTime,true);
 		addMember(l,"NumChildren",get_NumChildren,null,true);
 		createTypeMetatable(l,constructor, typeof(CommonUI.Node.DisplayNode));
 	}

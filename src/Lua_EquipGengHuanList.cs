@@ -116,7 +116,7 @@ public class Lua_EquipGengHuanList : LuaObject {
 	static public int UpdateUEItem(IntPtr l) {
 		try {
 			EquipGengHuanList self=(EquipGengHuanList)checkSelf(l);
-			UERoot a1;
+			CommonUI.Editor.UI.UERoot a1;
 			checkType(l,2,out a1);
 			EquipsItemData a2;
 			checkType(l,3,out a2);

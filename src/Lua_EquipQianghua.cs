@@ -10,7 +10,7 @@ public class Lua_EquipQianghua : LuaObject {
 			checkType(l,2,out a1);
 			CommonUI.Node.DisplayNode.TouchClickEventHandler a2;
 			LuaDelegation.checkDelegate(l,3,out a2);
-			UICompment a3;
+			CommonUI.UI.UICompment a3;
 			checkType(l,4,out a3);
 			EquipQianghua o;
 			o=new EquipQianghua(a1,a2,a3);

@@ -58,6 +58,6 @@ public class Lua_MFUIFlyText : LuaObject {
 		getTypeTable(l,"MFUIFlyText");
 		addMember(l,Show);
 		addMember(l,"TextColor",null,set_TextColor,true);
-		createTypeMetatable(l,constructor, typeof(MFUIFlyText),typeof(UECanvas));
+		createTypeMetatable(l,constructor, typeof(MFUIFlyText),typeof(CommonUI.Editor.UI.UECanvas));
 	}
 }

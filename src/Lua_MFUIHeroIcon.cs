@@ -168,7 +168,7 @@ public class Lua_MFUIHeroIcon : LuaObject {
 	static public int set_mImagePlus(IntPtr l) {
 		try {
 			MFUIHeroIcon self=(MFUIHeroIcon)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.mImagePlus=v;
 			return 0;

@@ -107,7 +107,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_mLblNum(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UELabel v;
+			CommonUI.Editor.UI.UELabel v;
 			checkType(l,2,out v);
 			self.mLblNum=v;
 			return 0;
@@ -133,7 +133,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_img_yizhuangbei(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.img_yizhuangbei=v;
 			return 0;
@@ -159,7 +159,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_img_gou(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.img_gou=v;
 			return 0;
@@ -185,7 +185,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_cav_tb7272xing(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UECanvas v;
+			CommonUI.Editor.UI.UECanvas v;
 			checkType(l,2,out v);
 			self.cav_tb7272xing=v;
 			return 0;
@@ -211,7 +211,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_img_tixing(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.img_tixing=v;
 			return 0;
@@ -237,7 +237,7 @@ public class Lua_MFUIIcon72 : LuaObject {
 	static public int set_cavLevel(IntPtr l) {
 		try {
 			MFUIIcon72 self=(MFUIIcon72)checkSelf(l);
-			UECanvas v;
+			CommonUI.Editor.UI.UECanvas v;
 			checkType(l,2,out v);
 			self.cavLevel=v;
 			return 0;

@@ -155,7 +155,7 @@ public class Lua_MFUIIcon88 : LuaObject {
 	static public int set_img_yizhuangbei(IntPtr l) {
 		try {
 			MFUIIcon88 self=(MFUIIcon88)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.img_yizhuangbei=v;
 			return 0;

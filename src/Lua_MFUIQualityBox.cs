@@ -183,7 +183,7 @@ public class Lua_MFUIQualityBox : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int UpdateFlag_s(IntPtr l) {
 		try {
-			UEImageBox a1;
+			CommonUI.Editor.UI.UEImageBox a1;
 			checkType(l,1,out a1);
 			int a2;
 			checkType(l,2,out a2);
@@ -227,7 +227,7 @@ public class Lua_MFUIQualityBox : LuaObject {
 	static public int set_mImgDisplay(IntPtr l) {
 		try {
 			MFUIQualityBox self=(MFUIQualityBox)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.mImgDisplay=v;
 			return 0;
@@ -253,7 +253,7 @@ public class Lua_MFUIQualityBox : LuaObject {
 	static public int set_mImgQuality(IntPtr l) {
 		try {
 			MFUIQualityBox self=(MFUIQualityBox)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.mImgQuality=v;
 			return 0;
@@ -279,7 +279,7 @@ public class Lua_MFUIQualityBox : LuaObject {
 	static public int set_mImgFlag(IntPtr l) {
 		try {
 			MFUIQualityBox self=(MFUIQualityBox)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.mImgFlag=v;
 			return 0;
@@ -305,7 +305,7 @@ public class Lua_MFUIQualityBox : LuaObject {
 	static public int set_img_xuanzhong(IntPtr l) {
 		try {
 			MFUIQualityBox self=(MFUIQualityBox)checkSelf(l);
-			UEImageBox v;
+			CommonUI.Editor.UI.UEImageBox v;
 			checkType(l,2,out v);
 			self.img_xuanzhong=v;
 			return 0;
@@ -448,6 +448,6 @@ public class Lua_MFUIQualityBox : LuaObject {
 		addMember(l,"UserData",get_UserData,set_UserData,true);
 		addMember(l,"ClickableNode",get_ClickableNode,null,true);
 		addMember(l,"ShowShadow",null,set_ShowShadow,true);
-		createTypeMetatable(l,null, typeof(MFUIQualityBox),typeof(UICompment));
+		createTypeMetatable(l,null, typeof(MFUIQualityBox),typeof(CommonUI.UI.UICompment));
 	}
 }

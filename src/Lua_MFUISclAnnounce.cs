@@ -58,6 +58,6 @@ public class Lua_MFUISclAnnounce : LuaObject {
 		addMember(l,getInstance_s);
 		addMember(l,Show);
 		addMember(l,"Instance",get_Instance,set_Instance,false);
-		createTypeMetatable(l,null, typeof(MFUISclAnnounce),typeof(UECanvas));
+		createTypeMetatable(l,null, typeof(MFUISclAnnounce),typeof(CommonUI.Editor.UI.UECanvas));
 	}
 }

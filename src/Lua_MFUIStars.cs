@@ -87,7 +87,7 @@ public class Lua_MFUIStars : LuaObject {
 	static public int set_imgStars(IntPtr l) {
 		try {
 			MFUIStars self=(MFUIStars)checkSelf(l);
-			UEImageBox[] v;
+			CommonUI.Editor.UI.UEImageBox[] v;
 			checkType(l,2,out v);
 			self.imgStars=v;
 			return 0;

@@ -30,26 +30,12 @@ public class Lua_MoveRoundAction : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int onUpdate(IntPtr l) {
 		try {
-			int argc = LuaDLL.lua_gettop(l);
-			if(matchType(l,argc,2,typeof(IActionCompment),typeof(float))){
-				MoveRoundAction self=(MoveRoundAction)checkSelf(l);
-				IActionCompment a1;
-				checkType(l,2,out a1);
-				float a2;
-				checkType(l,3,out a2);
-				self.onUpdate(a1,a2);
-				return 0;
-			}
-			else if(matchType(l,argc,2,typeof(CommonUI.Action.IActionCompment),typeof(float))){
-				MoveRoundAction self=(MoveRoundAction)checkSelf(l);
-				CommonUI.Action.IActionCompment a1;
-				checkType(l,2,out a1);
-				float a2;
-				checkType(l,3,out a2);
-				self.onUpdate(a1,a2);
-				return 0;
-			}
-			LuaDLL.luaL_error(l,"No matched override function to call");
+			MoveRoundAction self=(MoveRoundAction)checkSelf(l);
+			CommonUI.Action.IActionCompment a1;
+			checkType(l,2,out a1);
+			float a2;
+			checkType(l,3,out a2);
+			self.onUpdate(a1,a2);
 			return 0;
 		}
 		catch(Exception e) {
@@ -60,22 +46,10 @@ public class Lua_MoveRoundAction : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int onStart(IntPtr l) {
 		try {
-			int argc = LuaDLL.lua_gettop(l);
-			if(matchType(l,argc,2,typeof(IActionCompment))){
-				MoveRoundAction self=(MoveRoundAction)checkSelf(l);
-				IActionCompment a1;
-				checkType(l,2,out a1);
-				self.onStart(a1);
-				return 0;
-			}
-			else if(matchType(l,argc,2,typeof(CommonUI.Action.IActionCompment))){
-				MoveRoundAction self=(MoveRoundAction)checkSelf(l);
-				CommonUI.Action.IActionCompment a1;
-				checkType(l,2,out a1);
-				self.onStart(a1);
-				return 0;
-			}
-			LuaDLL.luaL_error(l,"No matched override function to call");
+			MoveRoundAction self=(MoveRoundAction)checkSelf(l);
+			CommonUI.Action.IActionCompment a1;
+			checkType(l,2,out a1);
+			self.onStart(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -235,6 +209,6 @@ public class Lua_MoveRoundAction : LuaObject {
 		addMember(l,"TransitionsType",get_TransitionsType,set_TransitionsType,true);
 		addMember(l,"TargetX",get_TargetX,set_TargetX,true);
 		addMember(l,"TargetY",get_TargetY,set_TargetY,true);
-		createTypeMetatable(l,constructor, typeof(MoveRoundAction),typeof(ActionBase));
+		createTypeMetatable(l,constructor, typeof(MoveRoundAction),typeof(CommonUI.Action.ActionBase));
 	}
 }

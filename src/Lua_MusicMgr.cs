@@ -17,6 +17,65 @@ public class Lua_MusicMgr : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int PlayUIEffectMusic(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			if(matchType(l,argc,2,typeof(string),typeof(ObjectPoolType?))){
+				MusicMgr self=(MusicMgr)checkSelf(l);
+				string a1;
+				checkType(l,2,out a1);
+				ObjectPoolType? a2;
+				checkType(l,3,out a2);
+				self.PlayUIEffectMusic(a1,a2);
+				return 0;
+			}
+			else if(matchType(l,argc,2,typeof(string),typeof(ObjectPoolType))){
+				MusicMgr self=(MusicMgr)checkSelf(l);
+				string a1;
+				checkType(l,2,out a1);
+				ObjectPoolType a2;
+				checkEnum(l,3,out a2);
+				self.PlayUIEffectMusic(a1,a2);
+				return 0;
+			}
+			else if(matchType(l,argc,2,typeof(string))){
+				MusicMgr self=(MusicMgr)checkSelf(l);
+				string a1;
+				checkType(l,2,out a1);
+				self.PlayUIEffectMusic(a1);
+				return 0;
+			}
+			LuaDLL.luaL_error(l,"No matched override function to call");
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int UpdateBgMusicVolumn_s(IntPtr l) {
+		try {
+			MusicMgr.UpdateBgMusicVolumn();
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static public int UpdateEffectMusicVolumn_s(IntPtr l) {
+		try {
+			MusicMgr.UpdateEffectMusicVolumn();
+			return 0;
+		}
+		catch(Exception e) {
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetInstance_s(IntPtr l) {
 		try {
 			var ret=MusicMgr.GetInstance();
@@ -171,43 +230,6 @@ public class Lua_MusicMgr : LuaObject {
 		}
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static public int PlayUIEffectMusic(IntPtr l) {
-		try {
-			int argc = LuaDLL.lua_gettop(l);
-			if(matchType(l,argc,2,typeof(string),typeof(ObjectPoolType?))){
-				MusicMgr self=(MusicMgr)checkSelf(l);
-				string a1;
-				checkType(l,2,out a1);
-				ObjectPoolType? a2;
-				checkType(l,3,out a2);
-				self.PlayUIEffectMusic(a1,a2);
-				return 0;
-			}
-			else if(matchType(l,argc,2,typeof(string),typeof(ObjectPoolType))){
-				MusicMgr self=(MusicMgr)checkSelf(l);
-				string a1;
-				checkType(l,2,out a1);
-				ObjectPoolType a2;
-				checkEnum(l,3,out a2);
-				self.PlayUIEffectMusic(a1,a2);
-				return 0;
-			}
-			else if(matchType(l,argc,2,typeof(string))){
-				MusicMgr self=(MusicMgr)checkSelf(l);
-				string a1;
-				checkType(l,2,out a1);
-				self.PlayUIEffectMusic(a1);
-				return 0;
-			}
-			LuaDLL.luaL_error(l,"No matched override function to call");
-			return 0;
-		}
-		catch(Exception e) {
-			LuaDLL.luaL_error(l, e.ToString());
-			return 0;
-		}
-	}
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int PlayFightEffectMusic(IntPtr l) {
 		try {
 			MusicMgr self=(MusicMgr)checkSelf(l);
@@ -228,28 +250,6 @@ public class Lua_MusicMgr : LuaObject {
 			string a1;
 			checkType(l,2,out a1);
 			self.PlayHeroVoiceMusic(a1);
-			return 0;
-		}
-		catch(Exception e) {
-			LuaDLL.luaL_error(l, e.ToString());
-			return 0;
-		}
-	}
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static public int UpdateBgMusicVolumn_s(IntPtr l) {
-		try {
-			MusicMgr.UpdateBgMusicVolumn();
-			return 0;
-		}
-		catch(Exception e) {
-			LuaDLL.luaL_error(l, e.ToString());
-			return 0;
-		}
-	}
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static public int UpdateEffectMusicVolumn_s(IntPtr l) {
-		try {
-			MusicMgr.UpdateEffectMusicVolumn();
 			return 0;
 		}
 		catch(Exception e) {
@@ -308,6 +308,9 @@ public class Lua_MusicMgr : LuaObject {
 	}
 	static public void reg(IntPtr l) {
 		getTypeTable(l,"MusicMgr");
+		addMember(l,PlayUIEffectMusic);
+		addMember(l,UpdateBgMusicVolumn_s);
+		addMember(l,UpdateEffectMusicVolumn_s);
 		addMember(l,GetInstance_s);
 		addMember(l,SetBgMusicOnOff);
 		addMember(l,SetEffectMusicOnOff);
@@ -318,11 +321,8 @@ public class Lua_MusicMgr : LuaObject {
 		addMember(l,PauseMusic);
 		addMember(l,PlayMusicLua);
 		addMember(l,PlayMusic);
-		addMember(l,PlayUIEffectMusic);
 		addMember(l,PlayFightEffectMusic);
 		addMember(l,PlayHeroVoiceMusic);
-		addMember(l,UpdateBgMusicVolumn_s);
-		addMember(l,UpdateEffectMusicVolumn_s);
 		addMember(l,"FolderPaths",null,set_FolderPaths,true);
 		addMember(l,"Instance",get_Instance,null,false);
 		addMember(l,"IsPlayBg",get_IsPlayBg,null,true);

@@ -472,7 +472,7 @@ public class Lua_TabUIHeroValue : LuaObject {
 	static public int set_equips(IntPtr l) {
 		try {
 			TabUIHeroValue self=(TabUIHeroValue)checkSelf(l);
-			UECanvas[] v;
+			CommonUI.Editor.UI.UECanvas[] v;
 			checkType(l,2,out v);
 			self.equips=v;
 			return 0;
@@ -576,7 +576,7 @@ public class Lua_TabUIHeroValue : LuaObject {
 	static public int set_btn_jinjiezi(IntPtr l) {
 		try {
 			TabUIHeroValue self=(TabUIHeroValue)checkSelf(l);
-			UETextButton v;
+			CommonUI.Editor.UI.UETextButton v;
 			checkType(l,2,out v);
 			self.btn_jinjiezi=v;
 			return 0;
@@ -602,7 +602,7 @@ public class Lua_TabUIHeroValue : LuaObject {
 	static public int set_btn_shengxingzi(IntPtr l) {
 		try {
 			TabUIHeroValue self=(TabUIHeroValue)checkSelf(l);
-			UETextButton v;
+			CommonUI.Editor.UI.UETextButton v;
 			checkType(l,2,out v);
 			self.btn_shengxingzi=v;
 			return 0;

@@ -6,7 +6,7 @@ public class Lua_UIEffects : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int ZoomInOut_s(IntPtr l) {
 		try {
-			UICompment a1;
+			CommonUI.UI.UICompment a1;
 			checkType(l,1,out a1);
 			UIEffects.ZoomInOut(a1);
 			return 0;

@@ -19,7 +19,7 @@ public class Lua_UIUtils : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int ChangeTab_s(IntPtr l) {
 		try {
-			System.Collections.Generic.Dictionary<int, UEToggleButton> a1;
+			System.Collections.Generic.Dictionary<int, CommonUI.Editor.UI.UEToggleButton> a1;
 			checkType(l,1,out a1);
 			int a2;
 			checkType(l,2,out a2);
@@ -149,7 +149,7 @@ public class Lua_UIUtils : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int setHeadImg96_s(IntPtr l) {
 		try {
-			UECanvas a1;
+			CommonUI.Editor.UI.UECanvas a1;
 			checkType(l,1,out a1);
 			UIUtils.setHeadImg96(a1);
 			return 0;

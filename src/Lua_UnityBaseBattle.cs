@@ -90,7 +90,7 @@ public class Lua_UnityBaseBattle : LuaObject {
 	static public int AddXUnit(IntPtr l) {
 		try {
 			int argc = LuaDLL.lua_gettop(l);
-			if(matchType(l,argc,2,typeof(int),typeof(int),typeof(byte),typeof(int),typeof(XSangoUnitProperties),typeof(bool))){
+			if(matchType(l,argc,2,typeof(int),typeof(int),typeof(byte),typeof(int),typeof(XSangoCommon.Plugin.XSangoUnitProperties),typeof(bool))){
 				UnityBaseBattle self=(UnityBaseBattle)checkSelf(l);
 				int a1;
 				checkType(l,2,out a1);
@@ -100,7 +100,7 @@ public class Lua_UnityBaseBattle : LuaObject {
 				checkType(l,4,out a3);
 				int a4;
 				checkType(l,5,out a4);
-				XSangoUnitProperties a5;
+				XSangoCommon.Plugin.XSangoUnitProperties a5;
 				checkType(l,6,out a5);
 				bool a6;
 				checkType(l,7,out a6);

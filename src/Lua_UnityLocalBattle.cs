@@ -1,7 +1,6 @@
 using System;
 using SLua;
 using LuaInterface;
-using CommonAI.Client.Utility;
 using CommonUI;
 /// <summary>
 /// Binds UnityLocalBattle with no base type. Lua drives its lifetime by calling Update every frame

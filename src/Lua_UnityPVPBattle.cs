@@ -1,7 +1,6 @@
 using System;
 using SLua;
 using LuaInterface;
-using CommonAI.Client;
 /// <summary>
 /// Exposes UnityPVPBattle to Lua with UnityBaseBattle as its base, so members registered for the
 /// base type also resolve on PVP battles.

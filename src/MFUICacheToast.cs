@@ -86,7 +86,7 @@ public class MFUICacheToast: UECanvas {
 
     private void Resize(string msg) {
         /** 调整背景大小 **/
-        var size = msg.StringWidth(28);
+        var size = MFUIExt.StringWidth(msg, 28);
         // The background is the text width at size 28 plus 20, never below 300.
         var width = Math.Max(size[0] + 20, 300);
         mCavBg.setSize(width, mCavBg.Height);

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using CommonUI.Action;
-using CommonUI.Animation;
 using CommonUI.Node;
 using CommonUI.UI;
 

@@ -12,8 +12,6 @@ using CommonUI.Display;
 using System.Runtime.InteropServices;
 using com.GardeVan.Protocol;
 using XSanGo.Lang;
-using CommonUI.UI.MFUI;
-using CommonMPQ;
 
 public class MFUIGuildCopyInfo : MFUIFormBase
 {

@@ -1,14 +1,14 @@
 using System;
 using System.Text.RegularExpressions;
 using com.GardeVan.Protocol;
-using CommonMPQ;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
-using MPQ.ResourceManage;
+using CommonUI.Cell;
+using CommonUI.Cell.Game;
+using CommonUI.UI;
 using System.Collections.Generic;
 using CommonUI.Gemo;
-using CommonUI.Shader;
 using CommonLang;
 using System.Linq;
 using SLua;

@@ -4,6 +4,7 @@ using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
+using CommonUI.UI;
 
 /// <summary>
 /// Tooltip made of a 60-high header with icon, title and level, and the wrapped tip text below it.

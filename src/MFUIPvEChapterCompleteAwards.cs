@@ -117,10 +117,10 @@ public class MFUIPvEChapterCompleteAwards : MFUIFormBase
 	void UpdateAwardStars()
 	{
 		//获取当前要求的星级数
-		var strAwardStar1 = LangManager.GetMsg(LangMsgType.String, "pve_txt_37",
+		var strAwardStar1 = string.Format(LangManager.GetMsg(LangMsgType.String, "pve_txt_37"),
 			chapter.AwardStarLV1);
 
-		var strAwardStar2 = LangManager.GetMsg(LangMsgType.String, "pve_txt_37",
+		var strAwardStar2 = string.Format(LangManager.GetMsg(LangMsgType.String, "pve_txt_37"),
 			chapter.AwardStarLV2);
 
 		//更新标签页

@@ -10,9 +10,7 @@ using CommonUI.UI;
 using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Layout;
-using CommonUI.Resource;
 using CommonUI.Gemo;
-using CommonUI.Animation;
 using SLua;
 
 public class MFUIPvEStageDetail : MFUIFormBase

@@ -134,7 +134,7 @@ public class MFUIPvEStageNode : DisplayNode {
 				// becomes 46x23.
 				float width = (levelNameTxt.Width * height) / levelNameTxt.Height;
 				imgLevelName.setSize(width, height);
-				imgLevelName.Layout.SetImage(levelNameTxt, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, AnchorUtils.AnchorMid,null);
+				imgLevelName.Layout.SetImage(levelNameTxt, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 8,null);
 				imgLevelName.X = (levelImg.Width - width) / 2;
 				imgLevelName.Y = bgLevelName.Y;
 				AddChild(imgLevelName);

@@ -3,10 +3,8 @@ using CommonUI.UI;
 using UnityEngine;
 using com.GardeVan.Protocol;
 using CommonUI.Node;
-using CommonUI.Animation;
 using CommonUI.Gemo;
 using CommonUI.Layout;
-using CommonUI.UI.Tween;
 using CommonUI.Editor.UI;
 
 public abstract class MFUIQualityBox : UICompment {

@@ -4,7 +4,6 @@
  * 
  */
 using CommonUI.Node;
-using CommonUI.UI.Tween;
 using CommonUI.UI;
 using UnityEngine;
 using CommonUI.Gemo;

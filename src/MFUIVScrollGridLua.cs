@@ -1,7 +1,5 @@
 using System;
-using CommonMPQ;
 using com.GardeVan.Protocol;
-using MPQ.ResourceManage;
 using CommonUI.Node;
 using CommonUI.Editor.UI;
 using SLua;

@@ -1,7 +1,5 @@
 using System;
 using CommonUI.Action;
-using CommonUI.Animation;
-using CommonUI.Animation.Timelines;
 using CommonUI.Display;
 using CommonUI.Editor;
 using CommonUI.Editor.UI;

@@ -1,12 +1,14 @@
 using System;
 using System.Collections;
 using com.GardeVan.Protocol;
+using XSanGo.Lang;
 using CommonUI.Action;
 using CommonUI.Display;
 using CommonUI.Editor.UI;
 using CommonUI.Gemo;
 using CommonUI.Layout;
 using CommonUI.Node;
+using CommonUI.UI;
 using static Constants;
 using MFUI;
 using SLua;
@@ -134,10 +136,10 @@ internal class MainUI : MFUIFormBase
         if (GameDataManager.Instance.roleData.extendData["sevenTarget"] != null && int.Parse(GameDataManager.Instance.roleData.extendData["sevenTarget"].ToString()) == 1)
         {
             UILayout normalLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
-            normalLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL
+            normalLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri001"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0
                                                      , null);
             UILayout pushLayout = new UILayout(UILayoutStyle.Style.IMAGE_STYLE_BACK_4);
-            pushLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri002"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL
+            pushLayout.SetImage(LoaderUtils.LoadImage("/main/", "ui_main_7ri002"), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0
                                                       , null);
             btn_task.SetButtonLayout(normalLayout, pushLayout, null, null);
         }
@@ -286,14 +288,14 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
-                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 num2.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 num2.Visible = false;
             }
             return;
@@ -312,14 +314,14 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
-                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 num2s.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, (int)Qualifier.FILTER_ALL, null);
+                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 num2s.Visible = false;
             }
             return;
@@ -796,14 +798,14 @@ internal class MainUI : MFUIFormBase
         //UE编辑的时候内部设置的不会用到，会用到下面的图片覆盖
         img_touxiang.Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[0])
             , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
-            , (int)Qualifier.FILTER_ALL
+            , 0
             , null);
         var image = LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]);
         if (image.IsNotNull())
         {
             img_touxiangframe.Layout.SetImage(image
                , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
-               , (int)Qualifier.FILTER_ALL
+               , 0
                , null);
             img_touxiangframe.Visible = true;
             img_txkuang.Visible = false;
@@ -815,7 +817,7 @@ internal class MainUI : MFUIFormBase
             img_txkuang.Visible = true;
             img_txkuang.Layout.SetImage(UIUtils.RoleHeadBorder(vip)
                      , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
-                     , (int)Qualifier.FILTER_ALL
+                     , 0
                      , null);
             // A null result from the Lua GetHeroQualityImg hides the quality image.
             Image txjia = XSanguoLuaEngine.Lua.getFunction("GetHeroQualityImg").call(vip) as Image;
@@ -824,7 +826,7 @@ internal class MainUI : MFUIFormBase
                 img_txjia.Visible = true;
                 img_txjia.Layout.SetImage(txjia
                      , UILayoutStyle.Style.IMAGE_STYLE_BACK_4
-                     , (int)Qualifier.FILTER_ALL
+                     , 0
                      , null);
             }
             else

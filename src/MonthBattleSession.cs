@@ -90,10 +90,10 @@ public class MonthBattleSession
             MonthBattleMovieView view = new MonthBattleMovieView();
             view.__read(stream);
             // The player counts as winner only when winRoleId equals the local role's id. The
-            // whole view goes through customPara so the callback can read fields beyond the
+            // whole view goes through arg so the callback can read fields beyond the
             // replay.
-            Util.BattleMgr.BattleReportReplayInit(view.fightMovie, view.soloMovie, view.winRoleId == GameDataManager.Instance.roleData.roleView.id, false, isCompress: isCompress, skip: true,
-                callback: callback, customPara:new object[]{ view });
+            Util.BattleMgr.BattleReportReplayInit(view.fightMovie, view.soloMovie, view.winRoleId == GameDataManager.Instance.roleData.roleView.id, false, isCompress: isCompress, isServerReport: true,
+                callback: callback, arg:new object[]{ view });
         };
 
         // 异常处理

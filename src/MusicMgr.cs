@@ -6,7 +6,7 @@ using UnityEngine;
 /// Lazily created singleton that owns one hidden GameObject holding a looping background
 /// AudioSource plus short-lived AudioSources for one-shot effects.
 /// </summary>
-public class MusicMgr
+public partial class MusicMgr
 {
 
     private GameObject gameObject;

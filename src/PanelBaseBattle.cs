@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CommonUI.Display;
-using CommonAI.Math;
 using CommonLang.Xml;
+using CommonAI;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using CommonAI.Math;
 
 /// <summary>
 /// Pool of floating tip labels cloned from a hidden template. Each label goes back to the pool when

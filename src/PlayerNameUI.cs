@@ -37,12 +37,12 @@ public class PlayerNameUI : MFUIFormBase
         };
 
         txtName = root.GetUI("ipt_srname") as UETextInput;
-        txtName.InputType = UITextInput.KeyBoardType.NORMAL;
+        txtName.InputType = UITextInput.KeyBoardType.Default;
         txtName.MaxLength = 8;
         txtName.Text = string.Empty;
 
         txtInviteCode = root.GetUI("ipt_sryaoqingma") as UETextInput;
-        txtInviteCode.InputType = UITextInput.KeyBoardType.NORMAL;
+        txtInviteCode.InputType = UITextInput.KeyBoardType.Default;
         txtInviteCode.MaxLength = 10;
         txtInviteCode.OnTouchClick = delegate(DisplayNode node)
         {

@@ -53,7 +53,7 @@ public class PlayerRenameUI : MFUIFormBase
         };
 
         txtName = root.GetUI("ipt_srname") as UETextInput;
-        txtName.InputType = UITextInput.KeyBoardType.NORMAL;
+        txtName.InputType = UITextInput.KeyBoardType.Default;
         txtName.MaxLength = 8;
 
         lblMoney = root.GetUI("lbl_yuanbao1") as UELabel;

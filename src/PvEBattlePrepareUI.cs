@@ -160,7 +160,7 @@ public class PvEBattlePrepareUI : MFUIFormBase
                     
                 if(BattlePrepareDelegate.Instance.OnConfirmLua != null)
                 {
-                    BattlePrepareDelegate.Instance.OnConfirmLua(mCurrFormation);
+                    BattlePrepareDelegate.Instance.OnConfirmLua.Invoke(mCurrFormation);
                 }
             };
 
@@ -182,7 +182,7 @@ public class PvEBattlePrepareUI : MFUIFormBase
 
                 if(BattlePrepareDelegate.Instance.OnConfirmLua != null)
                 {
-                    BattlePrepareDelegate.Instance.OnConfirmLua(mCurrFormation);
+                    BattlePrepareDelegate.Instance.OnConfirmLua.Invoke(mCurrFormation);
                 }
             };
 

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using CommonAI;
 using CommonAI.ZoneClient;
-using CommonAI.ZoneClient.AI;
 using CommonUI;
 
 using XSangoCommon;

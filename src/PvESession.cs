@@ -6,6 +6,7 @@ using UnityEngine;
 using CommonUI.Node;
 using Object = System.Object;
 using com.GardeVan.Protocol;
+using XSanGo.Lang;
 using SLua;
 
 public class PvESession
@@ -592,7 +593,7 @@ public class PvESession
             var view = new ChallengeTaAutoResult();
             view.__read(stream);
             Util.BattleMgr.BattleReportReplayInit(view.fightMovie , view.soloMovie , view.flag == 0 , false ,
-                isCompress: true, skip: true, callback: callback, customPara: new object[] { view });
+                isCompress: true, isServerReport: true, callback: callback, arg: new object[] { view });
         };
 
         task.eventException = delegate(Ice.Exception ex)

@@ -1140,7 +1140,7 @@ public class PvEUI : MFUIFormBase
                             break;
                     }
                     string chapterName = pc.SceneName;
-                    string t = LangManager.GetMsg(LangMsgType.CommonLangMsg, "pve_tip_4", diffTypeName, chapterName);
+                    string t = string.Format(LangManager.GetMsg(LangMsgType.CommonLangMsg, "pve_tip_4"), diffTypeName, chapterName);
                     sb.Append(t).Append(",");
                 }
                 if (sb.Length > 0)

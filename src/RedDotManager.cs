@@ -6,7 +6,6 @@ using MFUI;
 using com.GardeVan.Protocol;
 using CommonUI.UI;
 using CommonUI.Node;
-using MFUI.RedDot;
 
 /// <summary>
 /// 红点管理器

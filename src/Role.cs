@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CommonMPQ;
 using SLua;
 using static XSanguoLuaEngine;
 using com.GardeVan.Protocol;

@@ -8,7 +8,6 @@ using System.IO;
 
 using CommonAI;
 using CommonAI.ZoneClient;
-using CommonAI.ZoneClient.AI;
 using CommonUI;
 
 using XSangoCommon;

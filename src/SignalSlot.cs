@@ -4,7 +4,6 @@ using UnityEngine;
 using CommonAI.ZoneClient;
 using CommonUI;
 
-using MoveAniMapping = XSangoCommon.XSangoCommonMapping.SimpleMapping<CommonAI.ZoneClient.Machine.MoveType, XSangoCommon.AniStateType>;
 
 using TalkLineType = CommonAI.TalkLineType;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using CommonUI.Node;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Animation.Timelines;
 
 /// <summary>
 /// Screen state for the equipment view; the base class turns the camera background blur on at enter

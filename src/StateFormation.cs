@@ -1,11 +1,9 @@
 using UnityEngine;
 using CommonUI.UI;
-using CommonUI.Animation;
 using CommonUI.Node;
 using CommonUI.Editor;
 using CommonUI.Action;
 using CommonUI.Editor.UI;
-using CommonUI.Animation.Timelines;
 
 /// <summary>
 /// Formation screen state: it hides the main-city root while the formation UI is open.

@@ -8,7 +8,6 @@ using CommonUI.Editor.UI;
 using CommonUI.UI;
 using CommonUI.Layout;
 using CommonUI.Loader;
-using CommonUI.Touch;
 using System;
 using System.Collections.Generic;
 

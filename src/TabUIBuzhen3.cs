@@ -5,8 +5,6 @@ using CommonUI.Node;
 using CommonUI.UI;
 using CommonUI;
 
-using CScrollPanLayout = CommonUI.Layout.CScrollPanLayout;
-using UIStage = CommonUI.UI.UIStage;
 using com.GardeVan.Protocol;
 using CommonUI.Loader;
 using CommonUI.Cell;

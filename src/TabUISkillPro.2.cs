@@ -15,7 +15,6 @@ using CommonUI.Editor.UI;
 
 using com.GardeVan.Protocol;
 
-using CommonUI.Touch;
 
 
 /// <summary>

@@ -365,7 +365,7 @@ public class TabUISkillPro : DisplayNode
         tbxHeroSay.Text = string.Empty + mHero.heroConfig.Joke;
         tbxHeroSay.SetTextColor(Constants.COLOR_GREEN);
         lblName.Text = mHero.heroView.name;
-        lblName.SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA(mHero.heroView.qColor));
+        lblName.SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBAInt(mHero.heroView.qColor));
 
         lblSkillPoint.Text = mSkillPoint > 0 ? string.Format("{0}", mSkillPoint) : "0";
         lblCDTime.Text = string.Empty;

@@ -1,6 +1,5 @@
 using CommonAI.Zone;
 using CommonAI.Zone.Instance;
-using CommonUI.Animation;
 using CommonUI.Display;
 using com.GardeVan.Protocol;
 using System;

@@ -6,7 +6,6 @@ using CommonUI.Display;
 using CommonUI.Layout;
 using CommonAI.Zone;
 using com.GardeVan.Protocol;
-using CommonUI.Display.Effects;
 using CommonUI;
 using UnityEngine;
 using XSangoCommon.Plugin;

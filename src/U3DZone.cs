@@ -1,6 +1,7 @@
 using CommonAI.ZoneClient;
 using UnityEngine;
 using CommonAI.Zone;
+using XSangoCommon.Plugin;
 
 public class U3DZoneItem : U3DZoneObject
 {

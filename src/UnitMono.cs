@@ -1,12 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using CommonAI;
 using CommonAI.Zone;
 using com.GardeVan.Protocol;
 using CommonLang;
 using XSangoCommon.Plugin;
-using XSangoCommon.Unit;
-using CommonMPQ;
 using CommonAI.Zone.Helper;
 
 public class UnitMono : MonoBehaviour
@@ -617,7 +616,7 @@ public class UnitMono : MonoBehaviour
             var prop = skillTem.Properties as XSangoSkillProperties;
             if (prop != null)
             {
-                return prop.SkillType == XSangoSkillType.Skill_Big;
+                return prop.SkillType == XSangoSkillType.BigSkill;
             }
         }
         return false;
@@ -691,12 +690,12 @@ public class UnitMono : MonoBehaviour
         var prop = buffTem.Properties as XSangoBuffProperties;
         switch (prop.BuffType)
         {
-            case XSangoBuffProperties.XSangoBuffType.Buff_Freeze:
-            case XSangoBuffProperties.XSangoBuffType.Buff_PatLock:
+            case XSangoBuffProperties.XSangoBuffType.eFROZEN:
+            case XSangoBuffProperties.XSangoBuffType.eLOCK:
                 animaterMono.buffLock(isStart);
                 break;
-            case XSangoBuffProperties.XSangoBuffType.Buff_Confuse:
-            case XSangoBuffProperties.XSangoBuffType.Buff_Silence:
+            case XSangoBuffProperties.XSangoBuffType.eVERTIGO:
+            case XSangoBuffProperties.XSangoBuffType.eNOMAGIC:
                 if (isStart)
                 {
                     animaterMono.PlayIdle(0.3f);

@@ -8,33 +8,24 @@ using SLua;
 
 using com.GardeVan.Protocol;
 
-using CommonAI.Task;
-using CommonMPQ.MPQ;
-using CommonAI.Plugin.DLRMono;
 using CommonLang;
 
 
+using CommonAI;
 using CommonAI.Zone;
 using XSangoCommon;
 using CommonUI.Display;
 using CommonUI;
-using CommonAI.Map;
 using XSangoCommon.Client;
-using CommonAI.Zone.Client;
 using CommonAI.RTS;
-using CommonAI.Zone.Instance.Script;
 using CommonAI.Zone.Replay;
 using CommonAIClient.Client;
 using System.IO;
-using CommonMPQ;
 using CommonAI.Zone.Instance;
 using XSangoCommon.Zone;
 using CommonAI.ZoneClient;
-using CommonAI.Zone.Settings;
 using XSangoCommon.Plugin;
-using XSangoCommon.Client.Runtime;
 using CommonAI.Zone.ZoneEditor;
-using CommonAI.Instance;
 using MFUI;
 
 public class UnityBaseBattle : UnityLocalBattle
@@ -419,7 +410,7 @@ public class UnityBaseBattle : UnityLocalBattle
 
     protected virtual void SetBattleCamera()
     {
-        Util.ChangeCamera();
+        Util.ChangeCamera(false);
     }
 
     protected virtual void InitOurResList()
@@ -511,7 +502,7 @@ public class UnityBaseBattle : UnityLocalBattle
         XSanguoUnitDimic unitDimic = heroMonsterConfig.GetUnitDimic();
         List<string> resNameList = GetUnitDimicRes(unitDimic);
        
-        resNameList = resNameList.UnitqueList();
+        resNameList = StringUtils.UnitqueList(resNameList);
         foreach (string str in resNameList)
         {
             ObjectPoolMgr.Instance.PreLoad(str, ObjectPoolType.ENEMY);
@@ -661,7 +652,7 @@ public class UnityBaseBattle : UnityLocalBattle
         resList.AddRange(ourFormationResList);
         resList.AddRange(enemyFormationResList);
         resList.AddRange(GetStageEnemyResName(stageIndex + 1, false));
-        resList = resList.UnitqueList(false);
+        resList = StringUtils.UnitqueList(resList, false);
         resList.Unique();
         return resList;
     }
@@ -676,7 +667,7 @@ public class UnityBaseBattle : UnityLocalBattle
 
         ObjectPoolMgr.Instance.CheckVerify(ourFormationResList);
         ObjectPoolMgr.Instance.CheckVerify(resList, ObjectPoolType.ENEMY);
-        resList = resList.UnitqueList(false);
+        resList = StringUtils.UnitqueList(resList, false);
         resList.Unique();
         return resList;
     }
@@ -695,7 +686,7 @@ public class UnityBaseBattle : UnityLocalBattle
         resList.AddRange(enemyFormationResList);
         ObjectPoolMgr.Instance.CheckVerify(ourFormationResList);
         ObjectPoolMgr.Instance.CheckVerify(resList, ObjectPoolType.ENEMY);
-        resList = resList.UnitqueList(false);
+        resList = StringUtils.UnitqueList(resList, false);
         resList.Unique();
         return resList;
     }

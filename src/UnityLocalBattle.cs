@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CommonAI.Zone;
 using SLua;
-using XSangoLua;
 using XSangoCommon.Client;
 using CommonAIClient.Client;
 using CommonAI.ZoneClient;

@@ -1758,7 +1758,7 @@ class YuanfenUI : DisplayNode
                     // and checked.
                     com.GardeVan.Protocol.IntString cost = hero.heroView.attendants[i].costItems[0];
                     drop = PveConfigManager.Instance.GetDropItemInfo(cost.strValue);
-                    itemName = "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHex(drop.qualityInt)
+                    itemName = "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHexInt(drop.qualityInt)
                          + "'>" + drop.name + "*" + cost.intValue + "</font>";
                     int hasNum = getHasNum(drop, cost);
                     // Zero owned is drawn in red.
@@ -1775,7 +1775,7 @@ class YuanfenUI : DisplayNode
                         if (hasNum < cost.intValue)
                         {
                             ComfirmPop.Popup(
-                                string.Format(LangManager.GetMsg(LangMsgType.common, "item_not_enough_csharp"), (cost.intValue - hasNum), "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHex(drop.qualityInt) + "'>" + drop.name + "</font>"),
+                                string.Format(LangManager.GetMsg(LangMsgType.common, "item_not_enough_csharp"), (cost.intValue - hasNum), "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHexInt(drop.qualityInt) + "'>" + drop.name + "</font>"),
                                 delegate(bool ok)
                                 {
                                     if (ok)
@@ -2425,7 +2425,7 @@ class YuanfenUI : DisplayNode
                 DropItemInfo drop = null;
                 com.GardeVan.Protocol.IntString cost = hero.heroView.attendants[i].costItems[0];
                 drop = PveConfigManager.Instance.GetDropItemInfo(cost.strValue);
-                itemName = "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHex(drop.qualityInt)
+                itemName = "<font color='" + GameConfigManager.Instance.qualityMapConfig.GetQualityColorARGBHexInt(drop.qualityInt)
                      + "'>" + drop.name + "*" + cost.intValue + "</font>";
                 int hasNum = getHasNum(drop, cost);
                 itemNum = ":" + ((hasNum > 0) ? (hasNum + "") : "<font color='fffe0000'>0</font>");

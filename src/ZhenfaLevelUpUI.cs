@@ -446,7 +446,7 @@ class ZhenfaLevelUpUI : DisplayNode
 
         //请求玩家已有的可用阵法
         List<FormationBuffItem> zhenfaLst = GameDataManager.Instance.formationData.GetFormationBuffNotUsed(
-            mFormationBuff.info.id);
+            new string[] { mFormationBuff.info.id });
 
         mZhenfaList.ResetData(zhenfaLst);
 
@@ -1069,7 +1069,7 @@ class ZhenfaLevelUpUI : DisplayNode
         cavEffect.Visible = true;
         imgEffect.Visible = true;
 
-        imgEffect.PlayAnimate(0, 1);
+        imgEffect.PlayAnimate(0, 1, null);
 
         MoveAction moveAction = new MoveAction();
         moveAction.Duration = 1;

@@ -1,6 +1,5 @@
 using CommonUI;
 using UnityEngine;
-using CommonUI.Resource;
 using CommonUI.Layout;
 using CommonUI.Gemo;
 using CommonUI.Display;
