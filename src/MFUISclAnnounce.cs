@@ -102,7 +102,7 @@ public class MFUISclAnnounce : UECanvas {
         // the left edge, so the whole string crosses the banner.
         tbh_zoumadeng.X = root.Width;
         tbh_zoumadeng.Y = 3;
-        MoveActionEx ma = new MoveActionEx();
+        MoveAction ma = new MoveAction();
         ma.TargetX = -tbh_zoumadeng.RichTextLayer.ContentWidth;
         ma.TransitionsType = 0;
         ma.Duration = 18;

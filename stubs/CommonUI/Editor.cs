@@ -204,6 +204,11 @@ namespace CommonUI.Editor
 		void onRead(UIEditor editor, XmlNode node, UIEditorLoader loader);
 	}
 
+}
+
+// UIFactory stands in CommonUI.Editor.UI, the namespace its caller (UIUtils) imports.
+namespace CommonUI.Editor.UI
+{
 	/// <summary>Builds rich text from HTML-like XML (font/color/size/link/br/p elements).</summary>
 	public class UIFactory
 	{

@@ -34,6 +34,9 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
 
+		// Lines are drawn by the renderer, which is not rebuilt.
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+
 		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
 		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, Str(message), null); }
 	}

@@ -124,6 +124,13 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return false; }
 	}
 
+	// Blits are the renderer's, which is not rebuilt: nothing is drawn.
+	public sealed class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest) { }
+		public static void BlitMultiTap(Texture source, RenderTexture dest, Material mat, params Vector2[] offsets) { }
+	}
+
 	public sealed class GL
 	{
 		public static void IssuePluginEvent(int eventID) { }
