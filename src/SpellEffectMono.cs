@@ -1,6 +1,5 @@
 using CommonAI.ZoneClient;
 using UnityEngine;
-using CommonAI.Zone.Instance;
 
 /// <summary>
 /// Effect that follows one spell's position and rotation each frame and removes itself when that

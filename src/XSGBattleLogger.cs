@@ -5,7 +5,7 @@ using CommonLang.Log;
 /// <summary>
 /// 三国战场Log系统
 /// </summary>
-public class XSGBattleLogger : Logger
+public class XSGBattleLogger : CommonLang.Log.Logger
 {
     /// <summary>
     /// Sends the base logger's output to the Unity console as plain Debug.Log.
