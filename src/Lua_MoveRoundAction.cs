@@ -6,21 +6,10 @@ public class Lua_MoveRoundAction : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int constructor(IntPtr l) {
 		try {
-			int argc = LuaDLL.lua_gettop(l);
-			if(matchType(l,argc,2)){
-				MoveRoundAction o;
-				o=new MoveRoundAction();
-				pushValue(l,o);
-				return 1;
-			}
-			else if(matchType(l,argc,2)){
-				MoveRoundAction o;
-				o=new MoveRoundAction();
-				pushValue(l,o);
-				return 1;
-			}
-			LuaDLL.luaL_error(l,"New object failed.");
-			return 0;
+			MoveRoundAction o;
+			o=new MoveRoundAction();
+			pushValue(l,o);
+			return 1;
 		}
 		catch(Exception e) {
 			LuaDLL.luaL_error(l, e.ToString());

@@ -67,12 +67,12 @@ namespace SLua
 			global::Lua_PropsItemData.reg(l);
 			// Protocol types use their full namespace in the binding name, so two types with the
 			// same short name do not share one Lua table.
-			global::Lua_com_XSanGo_Protocol_QualityColor.reg(l);
-			global::Lua_com_XSanGo_Protocol_ItemType.reg(l);
+			global::Lua_com_GardeVan_Protocol_QualityColor.reg(l);
+			global::Lua_com_GardeVan_Protocol_ItemType.reg(l);
 			global::Lua_Ice_OutputStream.reg(l);
-			global::Lua_com_XSanGo_Protocol_BattleChallengeResultView.reg(l);
+			global::Lua_com_GardeVan_Protocol_BattleChallengeResultView.reg(l);
 			global::Lua_EquipView.reg(l);
-			global::Lua_com_XSanGo_Protocol_FightMovieView.reg(l);
+			global::Lua_com_GardeVan_Protocol_FightMovieView.reg(l);
 			global::Lua_PvEData.reg(l);
 			global::Lua_PvESession.reg(l);
 			global::Lua_PvPSession.reg(l);
@@ -86,7 +86,7 @@ namespace SLua
 			global::Lua_HeroSession.reg(l);
 			global::Lua_CrossBattleSessionExt.reg(l);
 			global::Lua_HeroData.reg(l);
-			global::Lua_com_XSanGo_Protocol_MonthBattleMovieView.reg(l);
+			global::Lua_com_GardeVan_Protocol_MonthBattleMovieView.reg(l);
 			global::Lua_UIUtils.reg(l);
 			global::Lua_LoaderUtils.reg(l);
 			global::Lua_RedDotManager.reg(l);
@@ -242,10 +242,10 @@ namespace SLua
 			global::Lua_FormationBuffItem.reg(l);
 			global::Lua_FormationData.reg(l);
 			global::Lua_Formation.reg(l);
-			global::Lua_com_XSanGo_Protocol_AuctionHouseView.reg(l);
+			global::Lua_com_GardeVan_Protocol_AuctionHouseView.reg(l);
 			global::Lua_com_XSanGo_Protocol_AuctionHouseItemView.reg(l);
-			global::Lua_com_XSanGo_Protocol_AuctionRoleView.reg(l);
-			global::Lua_com_XSanGo_Protocol_ItemView.reg(l);
+			global::Lua_com_GardeVan_Protocol_AuctionRoleView.reg(l);
+			global::Lua_com_GardeVan_Protocol_ItemView.reg(l);
 			global::Lua_ObjectPoolMgr.reg(l);
 			global::Lua_RoleData.reg(l);
 			global::Lua_ZhenfaUI.reg(l);

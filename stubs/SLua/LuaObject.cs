@@ -192,6 +192,12 @@ namespace SLua
 			pushVar(l, o);
 		}
 
+		// Unity objects would otherwise go through their implicit bool conversion; a destroyed one arrives as nil.
+		public static void pushValue(IntPtr l, UnityEngine.Object o)
+		{
+			pushVar(l, o ? o : null);
+		}
+
 		public static void pushValue(IntPtr l, string s)
 		{
 			LuaDLL.lua_pushstring(l, s);
