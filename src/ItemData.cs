@@ -224,11 +224,11 @@ public class ItemData {
     /// </summary>
     /// <param name="item"></param>
     public void soulItemRefreash(ItemView item) {
-        // Only EquipSoul items are touched. propsItem serves only for the config lookup. The
+        // Only soul items are touched. propsItem serves only for the config lookup. The
         // stored entry carries the view but no propsConfig.
         PropsItemData propsItem = new PropsItemData();
         propsItem.propsConfig = GameConfigManager.Instance.propsConfig.GetPropsTemplateByTemplateId(item.templateId);
-        if (propsItem.propsConfig != null && propsItem.propsConfig.ItemTypeID == (int)PropsType.EquipSoul) //发起一波强检查
+        if (propsItem.propsConfig != null && propsItem.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_SOUL) //发起一波强检查
         {
             int id = 0;
             if (System.Int32.TryParse(item.templateId.Substring(1), out id)) {
@@ -272,7 +272,7 @@ public class ItemData {
                 else {
                     d.itemView = item;
                     this.items.Add(d);
-                    if (d != null && d.propsConfig != null && d.propsConfig.ItemTypeID == (int)PropsType.EquipSoul) {
+                    if (d != null && d.propsConfig != null && d.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_SOUL) {
                         int id = 0;
                         if (System.Int32.TryParse(item.templateId.Substring(1), out id)) {
                             // Add throws if two soul items parse to the same number.
@@ -305,8 +305,8 @@ public class ItemData {
     /// </summary>
     public bool HasCanOpenChest(PropsItemData props){
         if (props != null && props.propsConfig != null) {
-            if (props.propsConfig.ItemTypeID == (int)PropsType.CopperChest ||
-                props.propsConfig.ItemTypeID == (int)PropsType.SpecialChest) {
+            if (props.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_CHESTS ||
+                props.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_CHESTS_RANDOM) {
 
                 if (props.propsConfig.ItemID.Trim() == "key_copper" || props.propsConfig.ItemID.Trim() == "key_silver" || props.propsConfig.ItemID.Trim() == "key_gold") {
                     return false;
@@ -345,8 +345,8 @@ public class ItemData {
                     continue;
                 }
 
-                if (item.propsConfig.ItemTypeID == (int)PropsType.CopperChest ||
-                    item.propsConfig.ItemTypeID == (int)PropsType.SpecialChest) {
+                if (item.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_CHESTS ||
+                    item.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_CHESTS_RANDOM) {
 
                     if (item.propsConfig.ItemID.Trim() == "ch_copper") {
                         if (this.GetItemByTemplateId("key_copper") != null) {

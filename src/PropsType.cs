@@ -1,7 +1,5 @@
 /// <summary>
-/// Item kinds: the values are the ItemTypeID column of the item table. The bag's chest tab (5)
-/// also lists random chests (6), super boxes (9) and the keyed chests from 20 on; its material tab
-/// (4) also lists stones (8).
+/// Item kinds: the values are the ItemTypeID column of the item table, as Lua_PropsType lists them.
 /// </summary>
 public enum PropsType
 {
@@ -15,7 +13,4 @@ public enum PropsType
     PROPS_TYPE_RABISH = 7,
     PROPS_TYPE_STONE = 8,
     PROPS_TYPE_SUPERBOX = 9,
-    EquipSoul = 10,
-    CopperChest = 20,
-    SpecialChest = 21,
 }
