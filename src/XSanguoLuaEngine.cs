@@ -36,8 +36,14 @@ public class XSanguoLuaEngine
         Lua = new LuaState();
     }
 
+    /// <summary>The boot script is game data: where the file systems hold none, there is nothing to run.</summary>
     public void Launch()
     {
+        if (ReadScript(BOOT_SCRIPT) == null)
+        {
+            Debuger.LogWarning("no boot script " + BOOT_SCRIPT);
+            return;
+        }
         Lua.doFile(BOOT_SCRIPT);
     }
 

@@ -37,23 +37,18 @@ public class GameRulesTests : IDisposable
         return path;
     }
 
+    // The shipped table (the start build puts assets/ beside the tests): LangManager keeps the table it first reads
+    // for the whole process, as the game does, so every test reads this one.
     [Fact]
     public void LanguageTableIsOneKeyTableReadThroughTheFileSystems()
     {
-        WriteFile("mpq/lang/lang.txt",
-            "# loading screen\n" +
-            "state_524=Checking local resources\n" +
-            "\n" +
-            "network_11=Connection lost.\\nRetry?\n" +
-            "f_hero_num=Heroes: {0}=max\n");
         MPQFileSystem fs = new MPQFileSystem();
-        fs.init(new DirectoryInfo(Path.Combine(dir, "mpq")));
+        fs.init(new DirectoryInfo(Path.Combine(AppContext.BaseDirectory, "assets", "StreamingAssets", "mpq")));
         UnityDriver.AddFileSystem(fs);
 
-        Assert.Equal("Checking local resources", LangManager.GetMsg(LangMsgType.StateDefault, "state_524"));
-        Assert.Equal("Checking local resources", LangManager.GetMsg(LangMsgType.network, "state_524"));
-        Assert.Equal("Connection lost.\nRetry?", LangManager.GetMsg(LangMsgType.network, "network_11"));
-        Assert.Equal("Heroes: {0}=max", LangManager.GetMsg(LangMsgType.Formation, "f_hero_num"));
+        Assert.Equal("正在检查资源版本...", LangManager.GetMsg(LangMsgType.StateDefault, "state_524"));
+        Assert.Equal("正在检查资源版本...", LangManager.GetMsg(LangMsgType.network, "state_524"));
+        Assert.StartsWith("抵制不良游戏，拒绝盗版游戏。\n注意自我保护", LangManager.GetMsg(LangMsgType.common, "common_yeartip"));
         Assert.Equal("no_such_key", LangManager.GetMsg(LangMsgType.common, "no_such_key"));
     }
 

@@ -23,7 +23,7 @@
 //   default 0), text (the text of a label, button, toggle, text box, input or gauge; for UETextBoxHtml it may hold
 //   HTML-like markup such as <font color="ff0000">…</font>, written escaped), image (the path of the image shown,
 //   looked up in the file systems, as given or below the editor's resource root, for its size; the path is kept as
-//   the image's name even when no file is there).
+//   the image's name even when no file is there), visible ("false" for a component the layout starts hidden).
 // - Child elements are the component's children, in drawing order (the last on top). Any other XML node (comments,
 //   text) is ignored.
 // - A file holds one root element; CreateFromFile returns the component it makes (UERoot for a <UERoot> root).
@@ -179,6 +179,7 @@ namespace CommonUI.Editor
 			c.X = Number(e, "x");
 			c.Y = Number(e, "y");
 			c.setSize(Number(e, "width"), Number(e, "height"));
+			if (e.GetAttribute("visible") == "false") c.Visible = false;
 			string image = e.GetAttribute("image");
 			if (!string.IsNullOrEmpty(image))
 				c.Layout.SetImage(loader.GetImage(image, c.Width, c.Height), CommonUI.Layout.UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0);
