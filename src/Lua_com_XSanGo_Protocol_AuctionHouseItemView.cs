@@ -345,7 +345,7 @@ public class Lua_com_XSanGo_Protocol_AuctionHouseItemView : LuaObject
     /// </summary>
     static public void reg(IntPtr l)
     {
-        getTypeTable(l, "com.XSanGo.Protocol.AuctionHouseItemView");
+        getTypeTable(l, "com.GardeVan.Protocol.AuctionHouseItemView");
         addMember(l, __read);
         // The final true marks these as instance members, so Lua reaches them through an object
         // and not through the class table.
