@@ -37,12 +37,9 @@ namespace XSangoCommon.Zone
 		public const float DIRECTION_L2R = 0f;
 		public const float DIRECTION_R2L = (float)Math.PI;
 
-		private static bool useAutoGuard = true;
-
-		/// <summary>Whether units fight on their own once the scene is in guard.</summary>
+		/// <summary>The battle editor's auto guard, off in the game (StateLogin.OnEnter); units here guard when the scene orders it.</summary>
 		public static void UseAutoGuard(bool use)
 		{
-			useAutoGuard = use;
 		}
 
 		/// <summary>Guard: pick the nearest enemy, walk into reach and strike on the unit's rhythm.</summary>
@@ -68,7 +65,7 @@ namespace XSangoCommon.Zone
 
 			public bool IsCanDoAction()
 			{
-				return !xunit.IsDead && !xunit.IsStun && !xunit.IsPaused && useAutoGuard;
+				return !xunit.IsDead && !xunit.IsStun && !xunit.IsPaused;
 			}
 
 			/// <summary>Strikes the target with the next skill of the unit's queue.</summary>

@@ -3,7 +3,8 @@
 // TextAsset with the file's bytes, .png/.jpg a Texture2D of the image's size, a .prefab a GameObject whose file
 // lists, one a line, the component class names to put on it); else a blank placeholder of the type asked for
 // (a prefab GameObject when no type is given). Asset bundles hold no assets: what is loaded from one is a blank
-// placeholder of the type asked for. Prefabs are assets: they get no messages until instantiated. Not Unity's code.
+// placeholder of the type asked for; a GameObject carries the components the bundle file lists, as a .prefab does.
+// Prefabs are assets: they get no messages until instantiated. Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,14 +74,7 @@ namespace UnityEngine
 						o = t;
 						break;
 					case ".prefab":
-						GameObject go = NewPrefab(Path.GetFileNameWithoutExtension(file));
-						foreach (string line in File.ReadAllLines(file))
-						{
-							string n = line.Trim();
-							if (n.Length == 0 || n.StartsWith("#")) continue;
-							if (go.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + file);
-						}
-						o = go;
+						o = NewPrefab(Path.GetFileNameWithoutExtension(file), File.ReadAllText(file), file);
 						break;
 					default:
 						continue;
@@ -97,6 +91,19 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(name, false);
 			go.m_IsAsset = true;
+			return go;
+		}
+
+		// a prefab carrying the components whose class names the text lists, one a line (# starts a comment)
+		internal static GameObject NewPrefab(string name, string components, string source)
+		{
+			GameObject go = NewPrefab(name);
+			foreach (string line in components.Split('\n'))
+			{
+				string n = line.Trim();
+				if (n.Length == 0 || n.StartsWith("#")) continue;
+				if (go.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + source);
+			}
 			return go;
 		}
 
@@ -170,9 +177,17 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (m_MainAsset == null) m_MainAsset = Resources.Placeholder(name, typeof(GameObject));
+				if (m_MainAsset == null) m_MainAsset = Placeholder(name, typeof(GameObject));
 				return m_MainAsset;
 			}
+		}
+
+		// A GameObject from a bundle carries the components the bundle file lists, as a .prefab file does.
+		Object Placeholder(string asset, Type type)
+		{
+			if (type == null || type == typeof(Object) || type == typeof(GameObject))
+				return Resources.NewPrefab(Path.GetFileNameWithoutExtension(asset ?? ""), System.Text.Encoding.UTF8.GetString(m_Bytes ?? new byte[0]), name);
+			return Resources.Placeholder(asset, type);
 		}
 
 		public bool Contains(string name) { return true; }
@@ -184,7 +199,7 @@ namespace UnityEngine
 			string key = name + "|" + (type == null ? "" : type.FullName);
 			Object o;
 			if (m_Loaded.TryGetValue(key, out o) && o) return o;
-			o = Resources.Placeholder(name, type);
+			o = Placeholder(name, type);
 			if (o != null) m_Loaded[key] = o;
 			return o;
 		}
