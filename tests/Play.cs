@@ -1,0 +1,73 @@
+// The player's path from the program's start, as the start program joins it (Program.Install, Program.BuildScene,
+// the frames, Program.Tap): each area's tests begin here and go on with the taps a player makes.
+using System;
+using System.IO;
+using LoginServer;
+using MFUI;
+using UnityEngine;
+
+public sealed class Play : IDisposable
+{
+    public readonly string Root = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
+    public LoginHttpServer Login;
+
+    public Play()
+    {
+        UnityHost.Reset();
+        UnityHost.Configure(Root);
+    }
+
+    public void Dispose()
+    {
+        if (Login != null)
+            Login.Dispose();
+        UnityHost.Reset();
+        try
+        {
+            Directory.Delete(Root, true);
+        }
+        catch (IOException)
+        {
+        }
+    }
+
+    public static string State()
+    {
+        ScreenView view = ScreenViewMgr.Instance.currentView;
+        return view == null ? null : view.name;
+    }
+
+    /// <summary>Installs the app, builds the scene and runs until the login form has signed in.</summary>
+    public Play ToLogin()
+    {
+        Login = Program.Install(Root);
+        Program.BuildScene("StateLoading");
+        Expect(() => State() == "StateLogin" && LoginSession.Instance.ServerList != null, 900, "login form signed in");
+        return this;
+    }
+
+    /// <summary>From the program's start through login, Enter and the main loading into the main city.</summary>
+    public Play ToCity()
+    {
+        ToLogin();
+        Tap("btn_jinru");
+        Expect(() => State() == "StateMainMenu", 3000, "reached the main city");
+        return this;
+    }
+
+    /// <summary>A tap as the start program makes it; fails when nothing of that name takes a touch.</summary>
+    public Play Tap(string name)
+    {
+        if (!Program.Tap(name))
+            throw new InvalidOperationException("nothing visible named " + name + " takes a touch\n" + Program.Screen());
+        return this;
+    }
+
+    /// <summary>Runs frames until the condition holds; fails with the screen when it does not within maxFrames.</summary>
+    public Play Expect(Func<bool> condition, int maxFrames, string what)
+    {
+        if (!UnityHost.RunUntil(condition, maxFrames))
+            throw new InvalidOperationException("not reached: " + what + "\n" + Program.Screen());
+        return this;
+    }
+}
