@@ -6,7 +6,8 @@
 //   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
+//   tap <name>            touch the visible element of that name (a CommonUI node, else one showing the image of
+//                         that name, else an NGUI object)
 //   type <name> <text>    type text into the (CommonUI) input of that name
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
@@ -206,7 +207,7 @@ public static class Program
     /// <summary>A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object).</summary>
     public static bool Tap(string name)
     {
-        DisplayNode node = UIStage.Instance.FindNode(name);
+        DisplayNode node = UIStage.Instance.FindNode(name) ?? FindByImage(UIStage.Instance, name);
         if (node != null)
         {
             UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
@@ -220,6 +221,26 @@ public static class Program
             return false;
         UnityHost.Step();
         return true;
+    }
+
+    // The topmost visible CommonUI element showing the image of that name (its file name without the extension), for
+    // the elements a form makes without a name (a stage on the chapter map).
+    static DisplayNode FindByImage(DisplayNode node, string name)
+    {
+        DisplayNode[] children = node.GetChildren();
+        for (int i = children.Length - 1; i >= 0; i--)
+        {
+            DisplayNode c = children[i];
+            if (!c.Visible || c.Alpha <= 0 || c.IsDispose)
+                continue;
+            DisplayNode found = FindByImage(c, name);
+            if (found != null)
+                return found;
+            UICompment u = c as UICompment;
+            if (u != null && Path.GetFileNameWithoutExtension(u.Layout.Describe()) == name)
+                return c;
+        }
+        return null;
     }
 
     /// <summary>Types text into the visible input of that name, as the keyboard does when it closes.</summary>

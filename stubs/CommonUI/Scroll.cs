@@ -70,8 +70,10 @@ namespace CommonUI.UI
 		{
 			get
 			{
-				if (EnableScrollV && Height > 0) return (int)Math.Round(mScrollY / Height);
+				// along the way the content runs past the view
+				if (EnableScrollV && Height > 0 && ContentHeight > Height) return (int)Math.Round(mScrollY / Height);
 				if (EnableScrollH && Width > 0) return (int)Math.Round(mScrollX / Width);
+				if (EnableScrollV && Height > 0) return (int)Math.Round(mScrollY / Height);
 				return 0;
 			}
 		}
@@ -338,13 +340,17 @@ namespace CommonUI.UI
 			ShowTo(new Point2D(gx * mUnitWidth, gy * mUnitHeight), animate);
 		}
 
-		/// <summary>Scrolls so the content point p is at the top-left of the view (as far as the content allows).</summary>
+		/// <summary>
+		/// Scrolls so the content point p is at the top-left of the view (as far as the content allows); the move ends
+		/// at once, so the pan has stopped (OnStop) when this returns.
+		/// </summary>
 		public void ShowTo(Point2D p, bool animate)
 		{
 			Rectangle2D before = GetViewPort();
 			ScrollTo(p.x, p.y);
 			Rectangle2D after = GetViewPort();
 			if (before.x != after.x || before.y != after.y) OnScrolling();
+			if (OnStop != null) OnStop(this);
 		}
 
 		/// <summary>The page (a view-sized step in the scroll direction) in view.</summary>

@@ -21,7 +21,7 @@ public class UIProgressBar : MonoBehaviour
 
 	float mValue = 1f;
 	FillDirection mFill = FillDirection.LeftToRight;
-	UIWidget mFG;
+	[SerializeField] UIWidget mFG;
 	float mAlpha = 1f;
 
 	public float value

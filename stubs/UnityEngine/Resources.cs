@@ -1,13 +1,29 @@
 // Stand-in for the Unity engine (UnityEngine.Resources, AssetBundle and their requests). Resources.Load answers, in
 // order: UnityHost.ResourceProvider; a file <DataPath>/Resources/<path>.<ext> (.txt/.bytes/.json/.xml/.lua/.csv give a
-// TextAsset with the file's bytes, .png/.jpg a Texture2D of the image's size, a .prefab a GameObject whose file
-// lists, one a line, the component class names to put on it); else a blank placeholder of the type asked for
-// (a prefab GameObject when no type is given). Asset bundles hold no assets: what is loaded from one is a blank
-// placeholder of the type asked for; a GameObject carries the components the bundle file lists, as a .prefab does.
-// Prefabs are assets: they get no messages until instantiated. Not Unity's code.
+// TextAsset with the file's bytes, .png/.jpg a Texture2D of the image's size, a .prefab the GameObject its text
+// describes, see below); else a blank placeholder of the type asked for (a prefab GameObject when no type is given).
+// Asset bundles hold no assets: what is loaded from one is a blank placeholder of the type asked for; a GameObject
+// carries what the bundle file describes, as a .prefab does. Prefabs are assets: they get no messages until
+// instantiated. Not Unity's code.
+//
+// PREFAB TEXT: one entry a line; blank lines and lines starting with # are skipped; the indentation (spaces) nests.
+//   ClassName [field=value]   a component on the object the line is indented under (at the left edge: the prefab's
+//                             root); the setting, when there is one, gives a field or property of it a value (string,
+//                             number, bool or enum; the rest of the line)
+//   Name/ [inactive]          a child object, described by the lines indented under it; "inactive" starts it inactive
+// When the tree is built, the fields a prefab's references would fill (public or [SerializeField], holding a
+// GameObject, a Component or an array of Components) that are still empty are filled by name: from the nearest object
+// at or below the component's own named like the field (an array from the objects named field[0], field[1], ...): the
+// object itself or its component of the field's type. An array field left without values is empty, as Unity leaves it.
+//
+//   PanelHeadTips
+//   labTemplate/
+//     UILabel text=0
+//     TweenPosition
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -94,17 +110,111 @@ namespace UnityEngine
 			return go;
 		}
 
-		// a prefab carrying the components whose class names the text lists, one a line (# starts a comment)
-		internal static GameObject NewPrefab(string name, string components, string source)
+		// the prefab the text describes (see PREFAB TEXT at the top of this file)
+		internal static GameObject NewPrefab(string name, string text, string source)
 		{
-			GameObject go = NewPrefab(name);
-			foreach (string line in components.Split('\n'))
+			GameObject root = NewPrefab(name);
+			List<KeyValuePair<int, GameObject>> open = new List<KeyValuePair<int, GameObject>>();
+			open.Add(new KeyValuePair<int, GameObject>(-1, root));
+			foreach (string raw in text.Split('\n'))
 			{
-				string n = line.Trim();
-				if (n.Length == 0 || n.StartsWith("#")) continue;
-				if (go.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + source);
+				string line = raw.TrimEnd('\r', ' ', '\t');
+				string entry = line.TrimStart(' ', '\t');
+				if (entry.Length == 0 || entry.StartsWith("#")) continue;
+				int indent = line.Length - entry.Length;
+				while (open[open.Count - 1].Key >= indent) open.RemoveAt(open.Count - 1);
+				GameObject go = open[open.Count - 1].Value;
+				int sp = entry.IndexOf(' ');
+				string head = sp < 0 ? entry : entry.Substring(0, sp);
+				string rest = sp < 0 ? "" : entry.Substring(sp + 1).Trim();
+				if (head.EndsWith("/"))
+				{
+					GameObject child = NewPrefab(head.Substring(0, head.Length - 1));
+					child.m_ActiveSelf = rest != "inactive";
+					child.transform.SetParent(go.transform, false);
+					open.Add(new KeyValuePair<int, GameObject>(indent, child));
+					continue;
+				}
+				Component c = go.AddComponent(head);
+				if (c == null) Debug.LogWarning("Resources: no component class " + head + " for " + source);
+				else if (rest.Length > 0) SetValue(c, rest, source);
 			}
-			return go;
+			Wire(root);
+			return root;
+		}
+
+		// field=value on a component: the value converted to the member's type
+		static void SetValue(Component c, string setting, string source)
+		{
+			int eq = setting.IndexOf('=');
+			string member = eq < 0 ? setting : setting.Substring(0, eq).Trim();
+			string value = eq < 0 ? "" : setting.Substring(eq + 1);
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			FieldInfo f = c.GetType().GetField(member, flags);
+			PropertyInfo p = f == null ? c.GetType().GetProperty(member, flags) : null;
+			Type t = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
+			if (t == null)
+			{
+				Debug.LogWarning("Resources: no member " + member + " in " + c.GetType().Name + " for " + source);
+				return;
+			}
+			object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+			if (f != null) f.SetValue(c, v);
+			else p.SetValue(c, v);
+		}
+
+		// fills each component's empty object fields from the objects named like them (see PREFAB TEXT)
+		static void Wire(GameObject go)
+		{
+			foreach (Component c in go.m_Components)
+			{
+				for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (f.IsStatic || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+						Type ft = f.FieldType;
+						if (ft.IsArray && !IsReference(ft.GetElementType()))
+						{
+							if (f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+						}
+						else if (ft.IsArray)
+						{
+							Array a = f.GetValue(c) as Array;
+							if (a != null && a.Length > 0) continue;
+							List<Object> found = new List<Object>();
+							Object o;
+							while ((o = Find(go, f.Name + "[" + found.Count + "]", ft.GetElementType())) != null) found.Add(o);
+							a = Array.CreateInstance(ft.GetElementType(), found.Count);
+							for (int i = 0; i < found.Count; i++) a.SetValue(found[i], i);
+							f.SetValue(c, a);
+						}
+						else if (IsReference(ft) && !(f.GetValue(c) as Object))
+						{
+							Object o = Find(go, f.Name, ft);
+							if (o != null) f.SetValue(c, o);
+						}
+					}
+				}
+			}
+			foreach (Transform child in go.transform.m_Children) Wire(child.gameObject);
+		}
+
+		static bool IsReference(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
+
+		// the nearest object at or below go (breadth first) named name: itself, or its component of the type
+		static Object Find(GameObject go, string name, Type type)
+		{
+			Queue<Transform> queue = new Queue<Transform>();
+			queue.Enqueue(go.transform);
+			while (queue.Count > 0)
+			{
+				Transform t = queue.Dequeue();
+				if (t.gameObject.name == name)
+					return type == typeof(GameObject) ? (Object)t.gameObject : t.gameObject.GetComponent(type);
+				foreach (Transform child in t.m_Children) queue.Enqueue(child);
+			}
+			return null;
 		}
 
 		// a blank asset of the type asked for, named after the path's last part
