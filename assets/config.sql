@@ -13,12 +13,12 @@ CREATE TABLE ActiveCode (Channel INTEGER, Addr TEXT);
 -- normal attack); RoleData.heroAdd: the hero (att_AS and skill1..4 likewise).
 CREATE TABLE PvEBuffConfig (ID INTEGER, Name TEXT, note TEXT, Buff INTEGER, Level INTEGER, ImageName TEXT);
 CREATE TABLE Chapter (SceneID INTEGER, SceneName TEXT, Diff INTEGER, IsOpen INTEGER, Through TEXT, KingLV INTEGER, ItemShow1 TEXT, ItemShow2 TEXT, ItemShow3 TEXT, AwardStarLV1 INTEGER, AwardStarLV2 INTEGER, AwardStar1 INTEGER, BackPng TEXT, Story TEXT, Story2 TEXT);
-INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_1', '1', '2');
+INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 3, 6, 10, 'zhang_1', '1', '2');
 INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 CREATE TABLE Stage (ID INTEGER, Name TEXT, ChapterID INTEGER, Type INTEGER, NamePNG TEXT, StagePNG TEXT, StagePNG2 TEXT, Location TEXT, Size TEXT, StageID TEXT, Monster TEXT, NextID INTEGER, Words TEXT, Words2 TEXT, EXP INTEGER, Gold INTEGER, ItemShow TEXT, FortPng TEXT, BattleBuff INTEGER, BattleBuffDo INTEGER, BGM TEXT);
 INSERT INTO Stage VALUES (101, '涿郡', 1, 1, '', 'guanka_101', '', '180,300', '160,100', '101', '1', 102, '', '', 10, 100, '', '', 0, 0, '');
-INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '1,2', 401, '', '', 10, 100, '', '', 0, 0, '');
+INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '1,2', 103, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (201, '涿郡', 2, 1, '', 'guanka_201', '', '180,300', '160,100', '201', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (301, '涿郡', 3, 1, '', 'guanka_301', '', '180,300', '160,100', '301', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 CREATE TABLE Scene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, Pose1 TEXT, Pose2 TEXT, MaxEnergy INTEGER, Modelscale REAL);
@@ -31,12 +31,14 @@ INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0,
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
 -- Area: Campaign
--- The chapter map (PvEUI): a second chapter of the first difficulty after chapter 1 (stage 102 leads into it), its
--- stages' scenes, the boss monster, the chapters' stories (StageStory: Chapter.Story, Story2).
+-- The chapter map (PvEUI): chapter 1's third stage and a second chapter of the first difficulty (stage 103 leads into
+-- it), their scenes, the boss monster, the chapters' stories (StageStory: Chapter.Story, Story2).
 INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
+INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '800,280', '200,160', '103', '1,2', 401, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '1,2', 402, '', '', 12, 120, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, '', '', 0, 0, '');
 INSERT INTO Scene VALUES ('102', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('401', 1, 0, 1, '{1,3};{2,4}', 0, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);

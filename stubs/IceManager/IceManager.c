@@ -17,8 +17,10 @@
  * - The game server is not rebuilt. Proxy_beginInvoke queues the call; the next Session_update
  *   answers it (sent, then response) with the reply read from the folder the property
  *   IceManager.ReplyDir names (relative to the property file that set it): the file
- *   "<facet>.<operation>.txt", or "<operation>.txt" for a proxy without facet. Each line holds
- *   one typed value that is encoded into the reply, in order:
+ *   "<facet>.<operation>.txt", or "<operation>.txt" for a proxy without facet. A call whose
+ *   arguments end in an int n (a stage, a chapter) is answered from "<facet>.<operation>.<n>.txt"
+ *   instead when there is such a file. Each line holds one typed value that is encoded into the
+ *   reply, in order:
  *       int 3 | long 5 | short 2 | byte 7 | bool true | float 1.5 | double 2.5 | size 2
  *       string some text (the rest of the line) | enum <value> <max> | bytes 0a1b (hex)
  *       proxy <category/name> [facet]
@@ -64,6 +66,7 @@ typedef struct Servant {
 
 typedef struct Call {
     char *facet, *operation;
+    int hasLastInt, lastInt;    /* the arguments' last four bytes, read as an int */
     InvokeResponseCallback response;
     InvokeExceptionCallback exception;
     InvokeSendCallback sent;
@@ -774,7 +777,7 @@ void *Proxy_beginInvoke(void *p, const char *operation, void *stream, InvokeResp
 {
     Proxy *prx = p;
     Session *s = prx && prx->session ? prx->session : lastSession;
-    (void)stream;                               /* the stand-in server does not read arguments */
+    OutStream *args = stream;
     if (!s) {
         ice_log(LOG_ERROR, "%s: no session to send it on", operation);
         return NULL;
@@ -782,6 +785,11 @@ void *Proxy_beginInvoke(void *p, const char *operation, void *stream, InvokeResp
     Call *c = calloc(1, sizeof *c);
     c->facet = dupstr(prx ? prx->facet : "");
     c->operation = dupstr(operation);
+    if (args && args->buf.size >= 6 + 4) {     /* after the encapsulation's size and encoding */
+        const unsigned char *d = args->buf.data + args->buf.size - 4;
+        c->hasLastInt = 1;
+        c->lastInt = (int32_t)((uint32_t)d[0] | (uint32_t)d[1] << 8 | (uint32_t)d[2] << 16 | (uint32_t)d[3] << 24);
+    }
     c->response = cb;
     c->exception = expCb;
     c->sent = sendCb;
@@ -811,9 +819,17 @@ static int write_reply(Session *s, Call *c, OutStream *o)
         return 1;
     }
     const char *base = dir[0] != '/' && s->replyBase ? s->replyBase : "";
-    snprintf(path, sizeof path, "%s%s%s/%s%s%s.txt", base, base[0] ? "/" : "", dir, c->facet,
-        c->facet[0] ? "." : "", c->operation);
-    FILE *f = fopen(path, "r");
+    FILE *f = NULL;
+    if (c->hasLastInt) {
+        snprintf(path, sizeof path, "%s%s%s/%s%s%s.%d.txt", base, base[0] ? "/" : "", dir, c->facet,
+            c->facet[0] ? "." : "", c->operation, c->lastInt);
+        f = fopen(path, "r");
+    }
+    if (!f) {
+        snprintf(path, sizeof path, "%s%s%s/%s%s%s.txt", base, base[0] ? "/" : "", dir, c->facet,
+            c->facet[0] ? "." : "", c->operation);
+        f = fopen(path, "r");
+    }
     if (!f) {
         ice_log(LOG_TRACE, "%s: no reply file %s, empty reply", c->operation, path);
         return 1;
