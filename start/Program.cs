@@ -6,12 +6,13 @@
 //   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
-//   type <name> <text>    type text into the (CommonUI) input of that name
+//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
+//                         uGUI button named so or showing that text)
+//   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
-//   print                 print the screen: the current state, the NGUI objects under "UI Root", then the
-//                         CommonUI stage, one element a line (kind, name, "text")
+//   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
+//                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
 //   quit                  end
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
 // the frames also run in real time while the program waits for a line. It ends at quit, at the end of the input,
@@ -28,6 +29,7 @@ using CommonUI.UI;
 using LoginServer;
 using MFUI;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Program
 {
@@ -153,7 +155,11 @@ public static class Program
         systems.SetActive(false);
         BattleMgr battle = systems.AddComponent<BattleMgr>();
         battle.isAuto = false;
+        // the FPS meter and its label, switched on from the debug menu
+        systems.AddComponent<GUIText>();
+        systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
+        BuildDebug();
 
         GameObject loginBg = new GameObject("login_bg");
         loginBg.AddComponent<SpriteRenderer>();
@@ -169,6 +175,92 @@ public static class Program
         com.bg = bg;
         main.SetActive(true);
         return com;
+    }
+
+    /// <summary>
+    /// The debug tools' uGUI object "GameDebug" as its inspector wires it: GameDebug, DebugMenu and XSGDebugMenu on
+    /// it, the button that opens the menu (GameDebug.Open), the menu (GameDebug.debugMenu) with its caption and list,
+    /// the Lua console DebugConsole with its input, buttons, list and detail panel, and, under an inactive holder as
+    /// prefabs are, the templates of a menu item and a log row.
+    /// </summary>
+    static void BuildDebug()
+    {
+        GameObject root = UGUIObject(null, "GameDebug", UnityHost.ScreenWidth, UnityHost.ScreenHeight);
+        root.SetActive(false);
+        GameDebug gameDebug = root.AddComponent<GameDebug>();
+        DebugMenu menu = root.AddComponent<DebugMenu>();
+        root.AddComponent<XSGDebugMenu>();
+        UGUIButton(root, "ButtonDebug", "调试").onClick.AddListener(gameDebug.Open);
+
+        GameObject panel = UGUIObject(root, "DebugMenu", 400, 600);
+        panel.SetActive(false);
+        gameDebug.debugMenu = panel;
+        menu.textCaption = UGUIText(panel, "TextCaption", "");
+        menu.buttonCaption = UGUIButton(panel, "ButtonCaption", "返回");
+        menu.buttonCaption.onClick.AddListener(menu.OnCaptionClick);
+        menu.scrollRect = UGUIScroll(panel, "ScrollMenu", 400);
+
+        GameObject prefabs = UGUIObject(root, "Prefabs", 0, 0);
+        prefabs.SetActive(false);
+        GameObject item = UGUIObject(prefabs, "MenuItem", 400, 40);
+        DebugMenuItem menuItem = item.AddComponent<DebugMenuItem>();
+        menuItem.button = item.AddComponent<Button>();
+        menuItem.text = UGUIText(item, "Text", "");
+        menuItem.imageToggle = UGUIObject(item, "Toggle", 30, 30).AddComponent<Image>();
+        menuItem.imageCheck = UGUIObject(menuItem.imageToggle.gameObject, "Check", 30, 30).AddComponent<Image>();
+        menuItem.arrow = (RectTransform)UGUIObject(item, "Arrow", 20, 20).transform;
+        menu.menuTemplate = item;
+
+        GameObject console = UGUIObject(root, "DebugConsole", 800, 600);
+        console.SetActive(false);
+        menu.debugConsole = console;
+        DebugConsole debugConsole = console.AddComponent<DebugConsole>();
+        debugConsole.input = UGUIObject(console, "InputLua", 600, 40).AddComponent<InputField>();
+        UGUIButton(console, "ButtonExec", "执行").onClick.AddListener(debugConsole.ExecLua);
+        UGUIButton(console, "ButtonClear", "清除").onClick.AddListener(debugConsole.Clear);
+        debugConsole.scrollRect = UGUIScroll(console, "ScrollLog", 800);
+        GameObject detail = UGUIObject(console, "PanelDetail", 800, 400);
+        detail.SetActive(false);
+        debugConsole.panelDetail = (RectTransform)detail.transform;
+        debugConsole.textDetail = UGUIText(detail, "TextDetail", "");
+        UGUIButton(detail, "ButtonCloseDetail", "关闭").onClick.AddListener(() => detail.SetActive(false));
+        GameObject cell = UGUIObject(prefabs, "LogCell", 800, 30);
+        LogCell logCell = cell.AddComponent<LogCell>();
+        logCell.button = cell.AddComponent<Button>();
+        logCell.text = UGUIText(cell, "Text", "");
+        debugConsole.template = cell;
+        root.SetActive(true);
+    }
+
+    static GameObject UGUIObject(GameObject parent, string name, float width, float height)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+            go.transform.SetParent(parent.transform, false);
+        go.AddComponent<RectTransform>().sizeDelta = new Vector2(width, height);
+        return go;
+    }
+
+    static Text UGUIText(GameObject parent, string name, string text)
+    {
+        Text t = UGUIObject(parent, name, 400, 30).AddComponent<Text>();
+        t.text = text;
+        return t;
+    }
+
+    static Button UGUIButton(GameObject parent, string name, string text)
+    {
+        GameObject go = UGUIObject(parent, name, 120, 40);
+        Button b = go.AddComponent<Button>();
+        UGUIText(go, "Text", text);
+        return b;
+    }
+
+    static ScrollRect UGUIScroll(GameObject parent, string name, float width)
+    {
+        ScrollRect scroll = UGUIObject(parent, name, width, 400).AddComponent<ScrollRect>();
+        scroll.content = (RectTransform)UGUIObject(scroll.gameObject, "Content", width, 0).transform;
+        return scroll;
     }
 
     /// <summary>Runs one command line; false when the program is to end.</summary>
@@ -216,21 +308,65 @@ public static class Program
             return true;
         }
         GameObject go = FindUIObject(name);
-        if (go == null || !UICamera.Tap(go))
+        if (go != null && UICamera.Tap(go))
+        {
+            UnityHost.Step();
+            return true;
+        }
+        Button button = FindUGUI<Button>(name);
+        if (button == null)
+            return false;
+        // the event system logs what a click's listeners throw, and goes on
+        try
+        {
+            button.onClick.Invoke();
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
+        UnityHost.Step();
+        return true;
+    }
+
+    /// <summary>
+    /// Types text into the visible input of that name (CommonUI, an NGUI UIInput, which takes the focus, or a uGUI
+    /// InputField), as the keyboard does when it closes.
+    /// </summary>
+    public static bool Type(string name, string text)
+    {
+        UITextInput input = UIStage.Instance.FindNode(name) as UITextInput;
+        GameObject go = FindUIObject(name);
+        UIInput nguiInput = go == null ? null : go.GetComponent<UIInput>();
+        InputField field = FindUGUI<InputField>(name);
+        if (input != null)
+            input.SetInputFinish(text);
+        else if (nguiInput != null)
+        {
+            UICamera.selectedObject = go;
+            nguiInput.value = text;
+        }
+        else if (field != null)
+            field.text = text;
+        else
             return false;
         UnityHost.Step();
         return true;
     }
 
-    /// <summary>Types text into the visible input of that name, as the keyboard does when it closes.</summary>
-    public static bool Type(string name, string text)
+    // The visible uGUI element of that kind under "GameDebug" named so, or showing that text (a button's label).
+    static T FindUGUI<T>(string name) where T : Component
     {
-        UITextInput input = UIStage.Instance.FindNode(name) as UITextInput;
-        if (input == null)
-            return false;
-        input.SetInputFinish(text);
-        UnityHost.Step();
-        return true;
+        GameObject root = GameObject.Find("GameDebug");
+        if (root == null)
+            return null;
+        foreach (T c in root.GetComponentsInChildren<T>())
+        {
+            Text label = c.GetComponentInChildren<Text>();
+            if (c.name == name || (label != null && label.text == name))
+                return c;
+        }
+        return null;
     }
 
     public static void Back()
@@ -276,16 +412,24 @@ public static class Program
         if (root != null)
             foreach (Transform c in root.transform)
                 DumpObject(sb, c, 0);
+        GameObject debug = GameObject.Find("GameDebug");
+        if (debug != null)
+            DumpObject(sb, debug.transform, 0);
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's
-    // value); objects that hold only engine parts (the UI camera) are left out.
+    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out.
     static void DumpObject(StringBuilder sb, Transform t, int depth)
     {
         if (!t.gameObject.activeInHierarchy)
             return;
+        Text caption = null;
+        if (t.GetComponent<Button>() != null)
+            foreach (Transform c in t)
+                if ((caption = c.GetComponent<Text>()) != null)
+                    break;
         MonoBehaviour kind = null;
         foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
             if (!(mb is UICamera))
@@ -297,14 +441,20 @@ public static class Program
         {
             sb.Append(' ', depth * 2).Append(kind.GetType().Name).Append(' ').Append(t.name);
             UILabel label = t.GetComponent<UILabel>();
+            Text text = t.GetComponent<Text>();
+            InputField field = t.GetComponent<InputField>();
             UIProgressBar bar = t.GetComponent<UIProgressBar>();
-            if (label != null && !string.IsNullOrEmpty(label.text))
-                sb.Append(" \"").Append(label.text.Replace("\n", "\\n")).Append('"');
+            if (caption != null)
+                text = caption;
+            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text : null;
+            if (!string.IsNullOrEmpty(shown))
+                sb.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
             if (bar != null)
                 sb.Append(string.Format(CultureInfo.InvariantCulture, " {0:0.00}", bar.value));
             sb.Append('\n');
         }
         foreach (Transform c in t)
-            DumpObject(sb, c, kind != null ? depth + 1 : depth);
+            if (caption == null || c != caption.transform)
+                DumpObject(sb, c, kind != null ? depth + 1 : depth);
     }
 }

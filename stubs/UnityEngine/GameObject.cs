@@ -117,7 +117,7 @@ namespace UnityEngine
 		}
 
 		// A RectTransform takes the plain Transform's place, with its values and tree.
-		RectTransform ToRectTransform()
+		internal RectTransform ToRectTransform()
 		{
 			RectTransform rt = m_Transform as RectTransform;
 			if (rt != null) return rt;

@@ -189,6 +189,15 @@ namespace UnityEngine
 			map[src] = dst;
 			Transform st = src.transform;
 			Transform dt = dst.transform;
+			RectTransform srt = st as RectTransform;
+			if (srt != null)
+			{
+				RectTransform drt = dst.ToRectTransform();
+				drt.anchoredPosition = srt.anchoredPosition;
+				drt.sizeDelta = srt.sizeDelta;
+				drt.pivot = srt.pivot;
+				dt = drt;
+			}
 			dt.m_LocalPosition = st.m_LocalPosition;
 			dt.m_LocalRotation = st.m_LocalRotation;
 			dt.m_LocalScale = st.m_LocalScale;
@@ -292,7 +301,9 @@ namespace UnityEngine
 					{
 						// stand-in types (engine and plug-ins) copy all the values they keep but their bookkeeping
 						if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) continue;
-						f.SetValue(dst, Remap(f.GetValue(src), map));
+						// an event's listeners added by scripts stay with the original
+						if (f.GetValue(src) is Events.UnityEvent) f.SetValue(dst, Activator.CreateInstance(f.FieldType));
+						else f.SetValue(dst, Remap(f.GetValue(src), map));
 					}
 					else if (IsSerialized(f)) f.SetValue(dst, Copy(f.GetValue(src), map, 0));
 				}
