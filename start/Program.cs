@@ -3,7 +3,9 @@
 // objects the game finds by name, adds com_main and runs the frame loop. As the device and the display it reads
 // commands on standard input and prints the screen as the visible UI tree.
 //
-//   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
+//   dotnet run --project start [-- [<run folder>] [<setting>=<value> ...]]
+//                                      (default: the folder "run" beside the program; each setting=value
+//                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
 // Commands, one a line:
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
@@ -13,13 +15,25 @@
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", then the
 //                         CommonUI stage, one element a line (kind, name, "text")
 //   quit                  end
+// The servers' and the platform SDK's own actions (see StandIn below):
+//   push <servant-or-facet> <operation> [<file>]   the game server pushes operation to the servant the client
+//                         registered under that name or facet, with the file's values (reply-file format; a
+//                         file name is looked up in Persistent/pushes first) as arguments
+//   server refuse [<Ice exception>]   the next connection attempt fails (default Ice::ConnectionRefusedException)
+//   server drop           the connection to the game server is lost
+//   server close <note>   the game server closes the session with a note (a push of close to "game")
+//   server publish <version>   the update server publishes assets of that version (version.json and package)
+//   sdk logout            the player logs out on the SDK's own screen
+//   sdk switch <account>  the player switches to that account on the SDK's own screen
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
 // the frames also run in real time while the program waits for a line. It ends at quit, at the end of the input,
 // or when the game quits. The game's log goes to standard error.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -34,14 +48,23 @@ public static class Program
     public static int Main(string[] args)
     {
         Console.OutputEncoding = new UTF8Encoding(false);
-        string root = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "run");
-        using (LoginHttpServer login = Install(root))
+        string root = Path.Combine(AppContext.BaseDirectory, "run");
+        Dictionary<string, string> settings = new Dictionary<string, string>();
+        foreach (string arg in args)
         {
-            BuildScene("StateLoading");
+            int eq = arg.IndexOf('=');
+            if (eq > 0)
+                settings[arg.Substring(0, eq)] = arg.Substring(eq + 1);
+            else
+                root = arg;
+        }
+        using (LoginHttpServer login = Install(root, settings))
+        {
+            BuildScene(InitState());
             if (Console.IsInputRedirected)
             {
                 string line;
-                while (!UnityHost.QuitRequested && (line = Console.ReadLine()) != null)
+                while (Running() && (line = Console.ReadLine()) != null)
                 {
                     if (!Command(line))
                         break;
@@ -68,7 +91,7 @@ public static class Program
         });
         reader.IsBackground = true;
         reader.Start();
-        while (!UnityHost.QuitRequested)
+        while (Running())
         {
             string line;
             if (lines.TryTake(out line, TimeSpan.FromSeconds(UnityHost.FrameTime)))
@@ -88,7 +111,7 @@ public static class Program
     /// the login server's data; what the game wrote there before stays), points the engine's paths at it, starts
     /// the login server's stand-in and writes its address and the update folder's into the settings file.
     /// </summary>
-    public static LoginHttpServer Install(string root)
+    public static LoginHttpServer Install(string root, IDictionary<string, string> settingValues = null)
     {
         root = Path.GetFullPath(root);
         CopyTree(Path.Combine(AppContext.BaseDirectory, "assets"), root);
@@ -100,6 +123,9 @@ public static class Program
         doc.Load(settings);
         SetSetting(doc, "LoginUrl", login.BaseUrl);
         SetSetting(doc, "UpdateUrl", new Uri(Path.Combine(root, "update") + "/").AbsoluteUri);
+        if (settingValues != null)
+            foreach (KeyValuePair<string, string> kv in settingValues)
+                SetSetting(doc, kv.Key, kv.Value);
         doc.Save(settings);
         // the settings may have been read already in this process (tests)
         AppConfig.Instance.ParseXml(File.ReadAllText(settings));
@@ -121,6 +147,30 @@ public static class Program
             CopyTree(dir, Path.Combine(to, Path.GetFileName(dir)));
         foreach (string file in Directory.GetFiles(from))
             File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+    }
+
+    /// <summary>The scene's initState: empty where the settings ask for the splash (com_main shows it only then).</summary>
+    public static string InitState()
+    {
+        return AppConfig.Instance.GetInt("OpenCustomSplash", 0) == 1 ? string.Empty : "StateLoading";
+    }
+
+    /// <summary>
+    /// False when the program is to end. After the SDK's Reboot the program starts over: a new scene at the
+    /// loading screen (the run's files stay).
+    /// </summary>
+    static bool Running()
+    {
+        if (UnityHost.QuitRequested && MFSDKWrapper.RebootRequested)
+            Reboot();
+        return !UnityHost.QuitRequested;
+    }
+
+    public static void Reboot()
+    {
+        MFSDKWrapper.RebootRequested = false;
+        UnityHost.Reset();
+        BuildScene(InitState());
     }
 
     /// <summary>
@@ -192,8 +242,65 @@ public static class Program
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
+        else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
+            Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit"
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
+        return true;
+    }
+
+    /// <summary>
+    /// The servers' and the platform SDK's own actions (push, server, sdk); the frame after it delivers them.
+    /// </summary>
+    public static bool StandIn(string cmd, string what, string rest)
+    {
+        bool done;
+        if (cmd == "push")
+        {
+            string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            string file = a.Length == 2 ? a[1].Trim() : null;
+            if (file != null && !File.Exists(file))
+                file = Path.Combine(UnityHost.PersistentDataPath, "pushes", file);
+            done = a.Length >= 1 && (file == null || File.Exists(file))
+                && IceManager.GameServer.Push(what, a[0], file == null ? "" : File.ReadAllText(file));
+        }
+        else if (cmd == "server" && what == "refuse")
+        {
+            IceManager.GameServer.Refuse(rest);
+            done = true;
+        }
+        else if (cmd == "server" && what == "drop")
+            done = IceManager.GameServer.Drop();
+        else if (cmd == "server" && what == "close")
+            done = IceManager.GameServer.Push("game", "close", "string " + rest);
+        else if (cmd == "server" && what == "publish" && rest.Length > 0)
+            done = Publish(new Uri(AppConfig.Instance.GetString("UpdateUrl")).LocalPath, rest);
+        else if (cmd == "sdk" && what == "logout")
+            done = MFSDKWrapper.Instance.UserLogout();
+        else if (cmd == "sdk" && what == "switch" && rest.Length > 0)
+            done = MFSDKWrapper.Instance.UserSwitchAccount(rest);
+        else
+            return false;
+        UnityHost.Step();
+        return done;
+    }
+
+    /// <summary>
+    /// The update server publishes assets of that version: its version.json names the version and a package
+    /// (a zip that brings the version's version.json) with its size.
+    /// </summary>
+    public static bool Publish(string updateDir, string version)
+    {
+        string package = "assets_" + version + ".zip";
+        string json = "{\"Version\": \"" + version + "\"}";
+        using (FileStream fs = File.Create(Path.Combine(updateDir, package)))
+        using (ZipArchive zip = new ZipArchive(fs, ZipArchiveMode.Create))
+        using (StreamWriter w = new StreamWriter(zip.CreateEntry(AssetsUpdater.VERSION_FILE).Open()))
+            w.Write(json);
+        long size = new FileInfo(Path.Combine(updateDir, package)).Length;
+        File.WriteAllText(Path.Combine(updateDir, AssetsUpdater.VERSION_FILE), "{\"Version\": \"" + version
+            + "\", \"MinAppVersion\": \"" + VersionInfo.version + "\", \"Package\": \"" + package + "\", \"Size\": " + size + "}");
         return true;
     }
 

@@ -13,7 +13,7 @@
  *   a negative size fails with Ice::UnmarshalOutOfBoundsException.
  * - There is no network. Session_connect succeeds: the next Session_update calls OnConnected
  *   with the router proxy named by Ice.Default.Router and the session timeout Glacier2.SessionTimeout
- *   (default 0). Servants are kept, but the server pushes nothing.
+ *   (default 0). Servants are kept; the server pushes to them when its host asks (below).
  * - The game server is not rebuilt. Proxy_beginInvoke queues the call; the next Session_update
  *   answers it (sent, then response) with the reply read from the folder the property
  *   IceManager.ReplyDir names (relative to the property file that set it): the file
@@ -24,6 +24,13 @@
  *       proxy <category/name> [facet]
  *   A first line "exception <type id>" makes the reply a user exception whose members follow.
  *   Blank lines and lines starting with # are skipped. With no file the reply is empty.
+ * - The server's own actions, for its host (the start program, tests), on the latest session:
+ *   Server_push(target, operation, values) encodes the values (lines as in a reply file) as the
+ *   arguments of a push to the servant the client registered under that name, or under that facet;
+ *   the next Session_update dispatches it. Server_refuse(exception) makes the next connection
+ *   attempt fail with that Ice exception. Server_drop() loses the connection: the next
+ *   Session_update reports a failed session refresh (Ice::ConnectionLostException) and calls still
+ *   queued or sent later fail with it.
  * - Ice_setLogger keeps the logger; messages go to it with level 0 (trace), 1 (warning) or
  *   2 (error). Without a logger, warnings and errors go to stderr.
  */
@@ -71,6 +78,14 @@ typedef struct Call {
     struct Call *next;
 } Call;
 
+typedef struct Push {
+    Servant *servant;
+    char *operation;
+    unsigned char *data;
+    int size;
+    struct Push *next;
+} Push;
+
 enum { SESSION_IDLE, SESSION_CONNECTING, SESSION_CONNECTED, SESSION_DISCONNECTING, SESSION_CLOSED };
 
 typedef struct Session {
@@ -85,6 +100,8 @@ typedef struct Session {
     int state;
     Servant *servants;
     Call *calls, **callsTail;
+    Push *pushes, **pushesTail;
+    int lost;             /* the connection is lost: report it on the next update */
 } Session;
 
 typedef struct OutStream {
@@ -113,6 +130,7 @@ void Exception_Release(void *e);
 static IceLogger logger;
 static Session *lastSession;    /* answers calls on proxies that carry no session */
 static intptr_t callSeq;
+static char *refuseNext;        /* the exception the next connection attempt fails with */
 
 /* ---------------------------------------------------------------- helpers */
 
@@ -801,28 +819,17 @@ static int hexval(int c)
     return -1;
 }
 
-/* Writes the reply for the call into o; returns 0 when it is a user exception, else 1. */
-static int write_reply(Session *s, Call *c, OutStream *o)
+/* Encodes the values of a reply file's text into o; returns 0 when it is a user exception, else 1.
+   where names the text in messages. */
+static int write_values(Session *s, char *text, const char *where, OutStream *o)
 {
-    const char *dir = prop_get(s, "IceManager.ReplyDir");
-    char path[4096];
-    if (!dir || !dir[0]) {
-        ice_log(LOG_WARNING, "%s: IceManager.ReplyDir is not set, empty reply", c->operation);
-        return 1;
-    }
-    const char *base = dir[0] != '/' && s->replyBase ? s->replyBase : "";
-    snprintf(path, sizeof path, "%s%s%s/%s%s%s.txt", base, base[0] ? "/" : "", dir, c->facet,
-        c->facet[0] ? "." : "", c->operation);
-    FILE *f = fopen(path, "r");
-    if (!f) {
-        ice_log(LOG_TRACE, "%s: no reply file %s, empty reply", c->operation, path);
-        return 1;
-    }
-    ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
-
     int ok = 1, values = 0, lineNo = 0;
-    char line[8192];
-    while (fgets(line, sizeof line, f)) {
+    char *next = text;
+    while (next && *next) {
+        char *line = next;
+        next = strchr(line, '\n');
+        if (next)
+            *next++ = 0;
         lineNo++;
         char *l = line;
         while (*l == ' ' || *l == '\t')
@@ -887,14 +894,52 @@ static int write_reply(Session *s, Call *c, OutStream *o)
                 OutStream_writeBool(o, 0);      /* usesClasses */
             OutStream_startWriteSlice(o, trim(arg), -1, 1);
         } else {
-            ice_log(LOG_ERROR, "%s:%d: unknown value type '%s', line skipped", path, lineNo, l);
+            ice_log(LOG_ERROR, "%s:%d: unknown value type '%s', line skipped", where, lineNo, l);
             continue;
         }
         values++;
     }
-    fclose(f);
     if (!ok)
         OutStream_endWriteSlice(o);
+    return ok;
+}
+
+/* The whole file, or NULL. */
+static char *read_file(const char *path)
+{
+    FILE *f = fopen(path, "rb");
+    if (!f)
+        return NULL;
+    Buf b = { 0 };
+    char chunk[4096];
+    size_t n;
+    while ((n = fread(chunk, 1, sizeof chunk, f)) > 0)
+        buf_put(&b, chunk, (int)n);
+    fclose(f);
+    buf_put(&b, "", 1);
+    return (char *)b.data;
+}
+
+/* Writes the reply for the call into o; returns 0 when it is a user exception, else 1. */
+static int write_reply(Session *s, Call *c, OutStream *o)
+{
+    const char *dir = prop_get(s, "IceManager.ReplyDir");
+    char path[4096];
+    if (!dir || !dir[0]) {
+        ice_log(LOG_WARNING, "%s: IceManager.ReplyDir is not set, empty reply", c->operation);
+        return 1;
+    }
+    const char *base = dir[0] != '/' && s->replyBase ? s->replyBase : "";
+    snprintf(path, sizeof path, "%s%s%s/%s%s%s.txt", base, base[0] ? "/" : "", dir, c->facet,
+        c->facet[0] ? "." : "", c->operation);
+    char *text = read_file(path);
+    if (!text) {
+        ice_log(LOG_TRACE, "%s: no reply file %s, empty reply", c->operation, path);
+        return 1;
+    }
+    ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
+    int ok = write_values(s, text, path, o);
+    free(text);
     return ok;
 }
 
@@ -927,6 +972,7 @@ void *Session_create(void)
 {
     Session *s = calloc(1, sizeof *s);
     s->callsTail = &s->calls;
+    s->pushesTail = &s->pushes;
     lastSession = s;
     return s;
 }
@@ -1036,13 +1082,38 @@ void *Session_addServantFacet(void *session, ProxyDispatcher dispatcher, void *b
     return proxy_new(s, v->name, v->category, v->facet);
 }
 
-/* Delivers what happened since the last update: the connection, then the queued calls. */
+static void free_push(Push *p)
+{
+    free(p->operation);
+    free(p->data);
+    free(p);
+}
+
+/* Hands an Ice exception of that name to cb, then releases it. */
+static void fail_with(const char *name, void (*cb)(void *exp, void *handle), void *handle)
+{
+    IceExc *e = exc_new(name, "", __LINE__);
+    if (cb)
+        cb(e, handle);
+    Exception_Release(e);
+}
+
+/* Delivers what happened since the last update: the connection (or its refusal or loss), then the
+   queued calls, then the server's pushes. */
 void Session_update(void *session)
 {
     Session *s = session;
     if (!s)
         return;
-    if (s->state == SESSION_CONNECTING) {
+    if (s->state == SESSION_CONNECTING && refuseNext) {
+        char *name = refuseNext;
+        refuseNext = NULL;
+        s->state = SESSION_CLOSED;
+        ice_log(LOG_TRACE, "connection refused: %s", name);
+        fail_with(name, s->onConnectFailed, s->handle);
+        free(name);
+        return;
+    } else if (s->state == SESSION_CONNECTING) {
         char id[512];
         const char *router = prop_get(s, "Ice.Default.Router");
         const char *timeout = prop_get(s, "Glacier2.SessionTimeout");
@@ -1066,8 +1137,14 @@ void Session_update(void *session)
         if (s->onDisconnected)
             s->onDisconnected(s->handle);
         return;
+    } else if (s->state == SESSION_CONNECTED && s->lost) {
+        s->state = SESSION_CLOSED;
+        IceExc *e = exc_new("Ice::ConnectionLostException", "", __LINE__);
+        if (s->onRefreshFailed)
+            s->onRefreshFailed(e, 0, s->handle);
+        Exception_Release(e);
     }
-    if (s->state != SESSION_CONNECTED)
+    if (s->state != SESSION_CONNECTED && !(s->state == SESSION_CLOSED && s->lost))
         return;
     Call *calls = s->calls;
     s->calls = NULL;
@@ -1077,6 +1154,78 @@ void Session_update(void *session)
         calls = c->next;
         if (s->state == SESSION_CONNECTED)
             answer(s, c);
+        else if (s->lost)
+            fail_with("Ice::ConnectionLostException", c->exception, c->handle);
         free_call(c);
     }
+    Push *pushes = s->pushes;
+    s->pushes = NULL;
+    s->pushesTail = &s->pushes;
+    while (pushes) {
+        Push *p = pushes;
+        pushes = p->next;
+        if (s->state == SESSION_CONNECTED) {
+            InStream *in = instream_new(s, p->data, p->size);
+            BasicStream_startReadEncaps(in);
+            ice_log(LOG_TRACE, "push %s to %s%s%s", p->operation, p->servant->name,
+                p->servant->facet[0] ? " -f " : "", p->servant->facet);
+            p->servant->dispatcher(p->operation, in, p->servant->handle);
+            instream_free(in);
+        }
+        free_push(p);
+    }
+}
+
+/* ---------------------------------------------------------------- the server's own actions */
+
+/* Queues a push of operation to the servant registered under target as its facet, else as its
+   name, with the values (reply-file lines) as arguments. 1 when queued; 0 when the latest session
+   is not connected or holds no such servant. */
+int Server_push(const char *target, const char *operation, const char *values)
+{
+    Session *s = lastSession;
+    Servant *v = NULL;
+    if (!s || s->state != SESSION_CONNECTED || s->lost)
+        return 0;
+    for (Servant *x = s->servants; x && !v; x = x->next)
+        if (strcmp(x->facet, target) == 0)
+            v = x;
+    for (Servant *x = s->servants; x && !v; x = x->next)
+        if (!x->facet[0] && strcmp(x->name, target) == 0)
+            v = x;
+    if (!v)
+        return 0;
+    OutStream *o = OutStream_create(s);
+    OutStream_startEncapsulation(o);
+    char *text = dupstr(values);
+    write_values(s, text, operation, o);
+    free(text);
+    OutStream_endEncapsulation(o);
+    Push *p = calloc(1, sizeof *p);
+    p->servant = v;
+    p->operation = dupstr(operation);
+    p->data = o->buf.data;
+    p->size = o->buf.size;
+    o->buf.data = NULL;
+    OutStream_destroy(o);
+    *s->pushesTail = p;
+    s->pushesTail = &p->next;
+    return 1;
+}
+
+/* The next connection attempt fails with the Ice exception of that name. */
+void Server_refuse(const char *exceptionName)
+{
+    free(refuseNext);
+    refuseNext = dupstr(exceptionName && exceptionName[0] ? exceptionName : "Ice::ConnectionRefusedException");
+}
+
+/* The latest session's connection is lost; 0 when it is not connected. */
+int Server_drop(void)
+{
+    Session *s = lastSession;
+    if (!s || s->state != SESSION_CONNECTED)
+        return 0;
+    s->lost = 1;
+    return 1;
 }

@@ -2,7 +2,11 @@
 // the stand-in reads its settings from the game's settings file (Application.streamingAssetsPath +
 // "/AppConfig.xml", keys SDKAccount, SDKChannel, SDKChannelName) when load() runs. Sign-in succeeds
 // with SDKAccount (and fails when none is set); Pay always answers unpaid unless a test has called
-// AnswerPaidForTest(true); sharing is not supported; Exit and Reboot end the program.
+// AnswerPaidForTest(true); sharing is not supported; Exit ends the program; Reboot ends it with
+// RebootRequested set, and the host (the start program) starts it over.
+// The player's own actions on the platform's screens (UserLogout, UserSwitchAccount, called by the host)
+// reach the game as the platform's messages do: Unity messages OnUserLogout / OnUserSwitchAccountSuc to
+// the screens under "ScreenViewMgr". A switch carries no sign-in: the game asks SwitchAccount for it.
 using System;
 using System.IO;
 using System.Net.NetworkInformation;
@@ -23,6 +27,9 @@ public class MFSDKWrapper
 
     private static MFSDKWrapper instance;
     private static bool answerPaid;
+
+    /// <summary>Set by Reboot: the host is to start the program over.</summary>
+    public static bool RebootRequested { get; set; }
 
     public DelegateLoginSuccess onLoginSuccess;
     public DelegateFail onLoginFailed;
@@ -170,10 +177,38 @@ public class MFSDKWrapper
         Application.Quit();
     }
 
-    /// <summary>The platform cannot restart the program: it ends, and is started again by hand.</summary>
+    /// <summary>The program ends, and its host starts it over.</summary>
     public void Reboot()
     {
+        RebootRequested = true;
         Application.Quit();
+    }
+
+    /// <summary>The player logs out on the platform's screen; false when nobody is signed in.</summary>
+    public bool UserLogout()
+    {
+        if (SDKUserID == null)
+            return false;
+        SDKUserID = null;
+        channelUsername = null;
+        SendToScreens("OnUserLogout");
+        return true;
+    }
+
+    /// <summary>The player signs in with another account on the platform's screen; later sign-ins use it.</summary>
+    public bool UserSwitchAccount(string newAccount)
+    {
+        account = newAccount;
+        SDKUserID = null;
+        SendToScreens("OnUserSwitchAccountSuc");
+        return true;
+    }
+
+    static void SendToScreens(string message)
+    {
+        GameObject screens = GameObject.Find("ScreenViewMgr");
+        if (screens != null)
+            screens.BroadcastMessage(message, null, SendMessageOptions.DontRequireReceiver);
     }
 
     public void SubmitExtraData(UserExtraData data)
