@@ -6,7 +6,9 @@
 //   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
+//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
+//                         scene object with a collider, such as a building of the city, citynew_<module>, at its
+//                         point on the screen as the main camera sees it)
 //   type <name> <text>    type text into the (CommonUI) input of that name
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
@@ -203,21 +205,36 @@ public static class Program
             Console.WriteLine("! " + error);
     }
 
-    /// <summary>A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object).</summary>
+    /// <summary>
+    /// A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object, else a
+    /// scene object with a collider on the screen).
+    /// </summary>
     public static bool Tap(string name)
     {
         DisplayNode node = UIStage.Instance.FindNode(name);
         if (node != null)
+            return Touch(UIStage.Instance.ScreenPointOf(node));
+        GameObject go = FindUIObject(name);
+        if (go != null && UICamera.Tap(go))
         {
-            UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
-            UnityHost.Step();
-            UnityHost.TouchUp(0);
             UnityHost.Step();
             return true;
         }
-        GameObject go = FindUIObject(name);
-        if (go == null || !UICamera.Tap(go))
+        go = GameObject.Find(name);
+        Camera camera = Camera.main;
+        if (go == null || go.GetComponent<Collider>() == null || camera == null)
             return false;
+        Vector3 p = camera.WorldToScreenPoint(go.transform.position);
+        if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
+            return false;
+        return Touch(new Vector2(p.x, p.y));
+    }
+
+    static bool Touch(Vector2 point)
+    {
+        UnityHost.TouchDown(0, point);
+        UnityHost.Step();
+        UnityHost.TouchUp(0);
         UnityHost.Step();
         return true;
     }

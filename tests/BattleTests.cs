@@ -73,20 +73,11 @@ public class BattleTests : IDisposable
             Program.BuildScene("StateLoading");
             Assert.True(UnityHost.RunUntil(() => State() == "StateLogin" && LoginSession.Instance.ServerList != null, 900), "signed in");
             Assert.True(Program.Tap("btn_jinru"));
-            Assert.True(UnityHost.RunUntil(() => State() == "StateMainLoading" && GameDataManager.Instance.roleData != null, 900), "main loading");
+            Assert.True(UnityHost.RunUntil(() => State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000), "main city");
             ScreenViewLayer.RegViews(new ScreenViewProxy<Preloader>("StatePreloader"));
 
-            // What the main loading's scripts (script.MainLoading through GameSession.initSession) leave behind: the
-            // role proxy and the campaign facet, the campaign's progress, the role with its hero, a loaded session.
-            GameSession session = GameSession.Instance;
-            string error = null;
-            IEnumerator init = session.InitGameSession(tips => error = tips);
-            while (init.MoveNext())
-                UnityHost.Step();
-            Assert.Null(error);
-            session.copy = session.role.ice_facet("copy");
-            session.getBigCopyView();
-            Assert.True(UnityHost.RunUntil(() => GameDataManager.Instance.pveData != null, 100), "campaign loaded");
+            // The main loading (script.MainLoading through GameSession.initSession) has loaded the session and the
+            // campaign's progress; the role fights with one hero.
             PvEData pve = GameDataManager.Instance.pveData;
             RoleData role = GameDataManager.Instance.roleData;
             role.roleView = new RoleView { id = "r1", name = "player1", level = 10, completedGuides = new int[0] };
@@ -96,7 +87,6 @@ public class BattleTests : IDisposable
                 id = "h1", templateId = 1001, name = "关羽", level = 10, star = 3, qColor = 3,
                 properties = new GrowableProperty[] { new GrowableProperty("hp", 1000, 0), new GrowableProperty("power", 100, 0) },
             });
-            typeof(GameSession).GetProperty("state").SetValue(session, GameSession.State.Loaded);
 
             // The stage node (MFUIPvEStageNode) picks the stage; the formation holds the hero in the middle of the front.
             PvEStageConfig config = GameConfigManager.Instance.pveConfig.GetStage(101);

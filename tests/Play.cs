@@ -15,6 +15,8 @@ public sealed class Play : IDisposable
     {
         UnityHost.Reset();
         UnityHost.Configure(Root);
+        // the screen starts empty, as at the program's start (the UI stage outlives the scene)
+        UIStage.Instance.Dispose();
     }
 
     public void Dispose()
@@ -46,12 +48,12 @@ public sealed class Play : IDisposable
         return this;
     }
 
-    /// <summary>From the program's start through login, Enter and the main loading into the main city.</summary>
+    /// <summary>From the program's start through login, Enter and the main loading into the main city (loaded and entered).</summary>
     public Play ToCity()
     {
         ToLogin();
         Tap("btn_jinru");
-        Expect(() => State() == "StateMainMenu", 3000, "reached the main city");
+        Expect(() => State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000, "reached the main city");
         return this;
     }
 

@@ -643,7 +643,40 @@ namespace SLua
 		[MonoPInvokeCallback(typeof(LuaCSFunction))]
 		internal static int reflectIndex(IntPtr l)
 		{
+			return index(l, false);
+		}
+
+		/// <summary>
+		/// __index of a bound type for a name its bindings lack: a public member declared by a base type that no
+		/// binding registered (the engine's MonoBehaviour, Component …, whose SLua bindings are generated from Unity),
+		/// as reflectIndex finds it; else nil.
+		/// </summary>
+		[MonoPInvokeCallback(typeof(LuaCSFunction))]
+		internal static int reflectBaseIndex(IntPtr l)
+		{
+			return index(l, true);
+		}
+
+		static int index(IntPtr l, bool unboundOnly)
+		{
 			object o = checkSelf(l);
+			if (unboundOnly && LuaDLL.lua_type(l, 2) == LuaDLL.LUA_TSTRING)
+			{
+				LuaState s = LuaState.check(l);
+				foreach (MemberInfo m in membersOf(o.GetType(), LuaDLL.lua_tostring(l, 2)))
+				{
+					if (s.isBound(m.DeclaringType))
+					{
+						LuaDLL.lua_pushnil(l);
+						return 1;
+					}
+				}
+			}
+			else if (unboundOnly)
+			{
+				LuaDLL.lua_pushnil(l);
+				return 1;
+			}
 			IList list = o as IList;
 			if (list != null && LuaDLL.lua_type(l, 2) == LuaDLL.LUA_TNUMBER)
 			{

@@ -455,6 +455,12 @@ namespace SLua
 			return objects.TryGetValue(*(int*)ud, out o);
 		}
 
+		/// <summary>Whether a binding registered the type itself.</summary>
+		internal bool isBound(Type t)
+		{
+			return typeMetas.ContainsKey(t);
+		}
+
 		int metaFor(Type t)
 		{
 			int r;
@@ -615,6 +621,12 @@ local operators = { op_Addition = '__add', op_Subtraction = '__sub', op_Multiply
 	op_Modulus = '__mod', op_UnaryNegation = '__unm', op_Equality = '__eq', op_LessThan = '__lt', op_LessThanOrEqual = '__le' }
 
 local gc, tostr = R.gc, R.tostring
+local rindex, rcall, bindex = wrap(R.rindex), wrap(R.rcall), wrap(R.bindex)
+local function reflected(o, k, index)
+	local v, method = index(o, k)
+	if method then return function(self, ...) return rcall(self, k, ...) end end
+	return v
+end
 function R.finish(cls, ctor, bases, key)
 	cls.bases = bases
 	classes[key] = cls
@@ -628,7 +640,7 @@ function R.finish(cls, ctor, bases, key)
 		if v ~= nil then return v end
 		local g = lookup(cls, 'get', k)
 		if g ~= nil then return g(o) end
-		return nil
+		return reflected(o, k, bindex)
 	end
 	function mt.__newindex(o, k, v)
 		local s = lookup(cls, 'set', k)
@@ -652,12 +664,9 @@ function R.finish(cls, ctor, bases, key)
 	return mt
 end
 
-local rindex, rcall = wrap(R.rindex), wrap(R.rcall)
 local dmt = { __name = 'object', __gc = gc, __tostring = tostr, __newindex = wrap(R.rnewindex), __len = wrap(R.rlen) }
 function dmt.__index(o, k)
-	local v, method = rindex(o, k)
-	if method then return function(self, ...) return rcall(self, k, ...) end end
-	return v
+	return reflected(o, k, rindex)
 end
 R.defaultmt = dmt
 
@@ -671,6 +680,7 @@ table.insert(package.searchers, 2, function(name) return load(name) end)
 			setRaw("gc", gcObject);
 			setRaw("tostring", toString);
 			setRaw("rindex", LuaObject.reflectIndex);
+			setRaw("bindex", LuaObject.reflectBaseIndex);
 			setRaw("rnewindex", LuaObject.reflectNewIndex);
 			setRaw("rcall", LuaObject.reflectCall);
 			setRaw("rlen", LuaObject.reflectLength);

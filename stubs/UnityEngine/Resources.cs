@@ -2,8 +2,11 @@
 // order: UnityHost.ResourceProvider; a file <DataPath>/Resources/<path>.<ext> (.txt/.bytes/.json/.xml/.lua/.csv give a
 // TextAsset with the file's bytes, .png/.jpg a Texture2D of the image's size, a .prefab a GameObject whose file
 // lists, one a line, the component class names to put on it); else a blank placeholder of the type asked for
-// (a prefab GameObject when no type is given). Asset bundles hold no assets: what is loaded from one is a blank
-// placeholder of the type asked for; a GameObject carries the components the bundle file lists, as a .prefab does.
+// (a prefab GameObject when no type is given). A line starting with / in a .prefab names a child by its path
+// under the prefab (parents made as needed), then optionally "@ x y z", its local position, and ": " the class
+// names of its components: "/Models/citynew_hero @ -6 20 0 : BoxCollider". Asset bundles hold no assets: what is
+// loaded from one is a blank placeholder of the type asked for; a GameObject carries what the bundle file lists,
+// as a .prefab does.
 // Prefabs are assets: they get no messages until instantiated. Not Unity's code.
 using System;
 using System.Collections.Generic;
@@ -94,7 +97,8 @@ namespace UnityEngine
 			return go;
 		}
 
-		// a prefab carrying the components whose class names the text lists, one a line (# starts a comment)
+		// a prefab carrying the components whose class names the text lists, one a line (# starts a comment), and
+		// the children its lines starting with / describe
 		internal static GameObject NewPrefab(string name, string components, string source)
 		{
 			GameObject go = NewPrefab(name);
@@ -102,9 +106,43 @@ namespace UnityEngine
 			{
 				string n = line.Trim();
 				if (n.Length == 0 || n.StartsWith("#")) continue;
+				if (n.StartsWith("/"))
+				{
+					AddChild(go, n, source);
+					continue;
+				}
 				if (go.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + source);
 			}
 			return go;
+		}
+
+		// "/path/of/child [@ x y z] [: Component …]"
+		static void AddChild(GameObject root, string line, string source)
+		{
+			string[] parts = line.Split(new char[] { ':' }, 2);
+			string[] place = parts[0].Split('@');
+			Transform t = root.transform;
+			foreach (string n in place[0].Trim().Trim('/').Split('/'))
+			{
+				Transform c = t.Find(n);
+				if (c == null)
+				{
+					GameObject child = NewPrefab(n);
+					child.transform.SetParent(t, false);
+					c = child.transform;
+				}
+				t = c;
+			}
+			if (place.Length > 1)
+			{
+				string[] xyz = place[1].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (xyz.Length == 3)
+					t.localPosition = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture),
+						float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture));
+			}
+			if (parts.Length > 1)
+				foreach (string n in parts[1].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+					if (t.gameObject.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + source);
 		}
 
 		// a blank asset of the type asked for, named after the path's last part
