@@ -11,6 +11,8 @@
 //                             root); the setting, when there is one, gives a field or property of it a value (string,
 //                             number, bool or enum; the rest of the line)
 //   Name/ [inactive]          a child object, described by the lines indented under it; "inactive" starts it inactive
+//   /path [@ x y z] [: Class ...]   a child at that path under the prefab (its parents made as needed), at that local
+//                             position, with those components: "/Models/citynew_hero @ -6 20 0 : BoxCollider"
 // When the tree is built, the fields a prefab's references would fill (public or [SerializeField], holding a
 // GameObject, a Component or an array of Components) that are still empty are filled by name: from the nearest object
 // at or below the component's own named like the field (an array from the objects named field[0], field[1], ...): the
@@ -121,6 +123,11 @@ namespace UnityEngine
 				string line = raw.TrimEnd('\r', ' ', '\t');
 				string entry = line.TrimStart(' ', '\t');
 				if (entry.Length == 0 || entry.StartsWith("#")) continue;
+				if (entry.StartsWith("/"))
+				{
+					AddChild(root, entry, source);
+					continue;
+				}
 				int indent = line.Length - entry.Length;
 				while (open[open.Count - 1].Key >= indent) open.RemoveAt(open.Count - 1);
 				GameObject go = open[open.Count - 1].Value;
@@ -215,6 +222,35 @@ namespace UnityEngine
 				foreach (Transform child in t.m_Children) queue.Enqueue(child);
 			}
 			return null;
+		}
+
+		// "/path/of/child [@ x y z] [: Component …]"
+		static void AddChild(GameObject root, string line, string source)
+		{
+			string[] parts = line.Split(new char[] { ':' }, 2);
+			string[] place = parts[0].Split('@');
+			Transform t = root.transform;
+			foreach (string n in place[0].Trim().Trim('/').Split('/'))
+			{
+				Transform c = t.Find(n);
+				if (c == null)
+				{
+					GameObject child = NewPrefab(n);
+					child.transform.SetParent(t, false);
+					c = child.transform;
+				}
+				t = c;
+			}
+			if (place.Length > 1)
+			{
+				string[] xyz = place[1].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (xyz.Length == 3)
+					t.localPosition = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture),
+						float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture));
+			}
+			if (parts.Length > 1)
+				foreach (string n in parts[1].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+					if (t.gameObject.AddComponent(n) == null) Debug.LogWarning("Resources: no component class " + n + " for " + source);
 		}
 
 		// a blank asset of the type asked for, named after the path's last part

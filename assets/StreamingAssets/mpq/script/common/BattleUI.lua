@@ -16,9 +16,10 @@ function IsCanBattleAddSpeed()
 	return roleLevel() >= ADD_SPEED_OPEN_LEVEL
 end
 
--- VIP 0 green, 1-3 blue, 4-6 purple, 7-9 orange, from 10 red
+-- the quality of a VIP level, in the steps of its name's colour (GetVipColor): VIP 0 grey, 1-3 green, 4-6 blue,
+-- 7-9 purple, from 10 orange
 local function vipQuality(vip)
-	return math.min(1 + (vip + 2) // 3, 5)
+	return math.min((vip + 2) // 3, 4)
 end
 
 function GetVIPQualityName(vip)
