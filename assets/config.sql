@@ -18,7 +18,7 @@ INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '', '', '', 2, 3, 5
 INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 CREATE TABLE Stage (ID INTEGER, Name TEXT, ChapterID INTEGER, Type INTEGER, NamePNG TEXT, StagePNG TEXT, StagePNG2 TEXT, Location TEXT, Size TEXT, StageID TEXT, Monster TEXT, NextID INTEGER, Words TEXT, Words2 TEXT, EXP INTEGER, Gold INTEGER, ItemShow TEXT, FortPng TEXT, BattleBuff INTEGER, BattleBuffDo INTEGER, BGM TEXT);
 INSERT INTO Stage VALUES (101, '涿郡', 1, 1, '', 'guanka_101', '', '180,300', '160,100', '101', '1', 102, '', '', 10, 100, '', '', 0, 0, '');
-INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '1,2', 103, '', '', 10, 100, '', '', 0, 0, '');
+INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '1,2', 103, '', '', 10, 100, 'box1;exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (201, '涿郡', 2, 1, '', 'guanka_201', '', '180,300', '160,100', '201', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (301, '涿郡', 3, 1, '', 'guanka_301', '', '180,300', '160,100', '301', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 CREATE TABLE Scene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, Pose1 TEXT, Pose2 TEXT, MaxEnergy INTEGER, Modelscale REAL);
@@ -30,23 +30,6 @@ CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, Q
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
--- Area: Campaign
--- The chapter map (PvEUI): chapter 1's third stage and a second chapter of the first difficulty (stage 103 leads into
--- it), their scenes, the boss monster, the chapters' stories (StageStory: Chapter.Story, Story2).
-INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
-INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '800,280', '200,160', '103', '1,2', 401, '', '', 10, 100, '', '', 0, 0, '');
-INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '1,2', 402, '', '', 12, 120, '', '', 0, 0, '');
-INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, '', '', 0, 0, '');
-INSERT INTO Scene VALUES ('102', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('401', 1, 0, 1, '{1,3};{2,4}', 0, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
-INSERT INTO HeroMonster VALUES (2, 1, '张角', 3, 0, 2, 5, 2002, 0, 0, 0, 0, 400, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-CREATE TABLE StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
-INSERT INTO StageStory VALUES (1, '黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。', '');
-INSERT INTO StageStory VALUES (2, '黄巾已平，然朝中宦官弄权。', '');
-INSERT INTO StageStory VALUES (3, '董卓入京，废帝专权，诸侯起兵讨之。', '');
 -- Area: Main city (the session's first data and the city)
 -- The role's config (RoleData.LoadAllConfig, the HUD): levels (Med1Max is the stamina cap), level limits, ranks
 -- (MonthBattleLevelConfig, icons from WelfareConfig), hero levels, heads and frames (sex 1 is the role's).
@@ -125,3 +108,36 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+-- Area: Campaign
+-- The chapter map (PvEUI): chapter 1's third stage and a second chapter of the first difficulty (stage 103 leads into
+-- it), their scenes, their monsters (units of GameEditor/data/templates.xml), the chapters' stories (StageStory:
+-- Chapter.Story, Story2).
+INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
+INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '800,280', '200,160', '103', '1,2', 401, '', '', 10, 100, 'box1;exp2', '', 0, 0, '');
+INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '4,3', 402, '', '', 12, 120, 'med2;exp1', '', 0, 0, '');
+INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, 'box2;exp2', '', 0, 0, '');
+INSERT INTO Scene VALUES ('102', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('401', 1, 0, 1, '{4,3};{3,4}', 0, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonster VALUES (2, 1, '张角', 3, 0, 2, 5, 2002, 0, 0, 0, 0, 400, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonsterTemplate VALUES (2003, '华雄', '', 1, '', 2003, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (2004, '西凉兵', '', 1, '', 2004, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonster VALUES (3, 1, '华雄', 4, 0, 3, 14, 2003, 0, 0, 0, 0, 3000, 40, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (4, 1, '西凉兵', 2, 0, 2, 12, 2004, 0, 0, 0, 0, 1500, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+CREATE TABLE StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
+INSERT INTO StageStory VALUES (1, '黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。', '');
+INSERT INTO StageStory VALUES (2, '黄巾已平，然朝中宦官弄权。', '');
+INSERT INTO StageStory VALUES (3, '董卓入京，废帝专权，诸侯起兵讨之。', '');
+-- The campaign battle's rules (battle_hp_config, by BattleConfigType: 1 the campaign, 5 a warm-up PK, 6 a challenge
+-- of a stage's top player): HP as given, anger up to 1000, speed-up allowed, duels settled the new way.
+INSERT INTO battle_hp_config VALUES (1, 'PVEDuplicate', 'pve', 1, 1000, 1, 1, 1);
+INSERT INTO battle_hp_config VALUES (5, 'PVPRandom', 'pvp', 1, 1000, 1, 1, 1);
+INSERT INTO battle_hp_config VALUES (6, 'PVPOther', 'pvp', 1, 1000, 1, 1, 1);
+-- Buying a stage's attempts (MFUIPvEStageDetail.BuyChallegeTimes): the price of the n-th purchase of a day
+-- (PvEChallengeConfig.time); how many a VIP level may make is VipConfig.StageNum.
+CREATE TABLE PvEChallengeConfig (time INTEGER, Spendingot INTEGER, Getphysical INTEGER);
+INSERT INTO PvEChallengeConfig VALUES (1, 50, 0);
+INSERT INTO PvEChallengeConfig VALUES (2, 100, 0);
+INSERT INTO PvEChallengeConfig VALUES (3, 200, 0);
