@@ -109,15 +109,17 @@ INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
 -- Area: Campaign
--- The chapter map (PvEUI): chapter 1's third stage and a second chapter of the first difficulty (stage 103 leads into
+-- The chapter map (PvEUI): chapter 1's third and fourth stages and a second chapter of the first difficulty (stage 104 leads into
 -- it), their scenes, their monsters (units of GameEditor/data/templates.xml), the chapters' stories (StageStory:
 -- Chapter.Story, Story2).
 INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
-INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '800,280', '200,160', '103', '1,2', 401, '', '', 10, 100, 'box1;exp2', '', 0, 0, '');
+INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '760,240', '200,160', '103', '5', 104, '', '', 10, 100, 'box1;exp2', '', 0, 0, '');
+INSERT INTO Stage VALUES (104, '下曲阳', 1, 1, '', 'guanka_104', '', '860,420', '160,100', '104', '1,2', 401, '', '', 10, 100, 'exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '4,3', 402, '', '', 12, 120, 'med2;exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, 'box2;exp2', '', 0, 0, '');
 INSERT INTO Scene VALUES ('102', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('103', 1, 0, 1, '{5,3};{5,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('104', 1, 0, 1, '{1,3};{2,4}', 0, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('401', 1, 0, 1, '{4,3};{3,4}', 0, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
@@ -126,6 +128,8 @@ INSERT INTO HeroMonsterTemplate VALUES (2003, '华雄', '', 1, '', 2003, '', 0, 
 INSERT INTO HeroMonsterTemplate VALUES (2004, '西凉兵', '', 1, '', 2004, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (3, 1, '华雄', 4, 0, 3, 14, 2003, 0, 0, 0, 0, 3000, 40, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 INSERT INTO HeroMonster VALUES (4, 1, '西凉兵', 2, 0, 2, 12, 2004, 0, 0, 0, 0, 1500, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonsterTemplate VALUES (2005, '黄巾力士', '', 1, '', 2005, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonster VALUES (5, 1, '黄巾力士', 5, 0, 5, 30, 2005, 0, 0, 0, 0, 30000, 900, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
 INSERT INTO StageStory VALUES (1, '黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。', '');
 INSERT INTO StageStory VALUES (2, '黄巾已平，然朝中宦官弄权。', '');

@@ -8,7 +8,7 @@ local function lines(units)
 	local text = {}
 	for i = 0, units.Count - 1 do
 		local unit = units[i]
-		text[#text + 1] = string.format(LangManager.Get("battle_calc_line"), unit.name, unit.enemyDamage,
+		text[#text + 1] = string.format(LangManager.Get("battle_calc_line"), unit.XUnit.Info.Name, unit.enemyDamage,
 			unit.receiveHealing, unit.killUnitCount)
 	end
 	return table.concat(text, "\n")

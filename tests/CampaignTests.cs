@@ -1,0 +1,224 @@
+// The campaign from the main city: the chapter map of the building citynew_pve (StatePvE), a chapter's star rewards,
+// a stage's detail (StatePvEDetail) with its attempts, stamina, first full-star player and warm-up, the campaign battle
+// (copy:beginChallenge, the Lua StatePreloader, StateBattleTroops and its HUD) to its result and back. The data is the
+// app's own: the campaign's config rows, the copy facet's replies (one for each stage where they differ).
+using System;
+using System.Linq;
+using CommonUI.Editor.UI;
+using CommonUI.Node;
+using CommonUI.UI;
+using MFUI;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CampaignTests
+{
+    static string Text(string name)
+    {
+        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
+        return node == null ? null : node.DisplayText;
+    }
+
+    static bool Shows(string text)
+    {
+        return UIStage.Instance.DumpTree().Contains(text);
+    }
+
+    static bool Active(string name)
+    {
+        GameObject root = GameObject.Find("UI Root");
+        return root != null && root.GetComponentsInChildren<Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
+    }
+
+    static PvEData Pve
+    {
+        get { return GameDataManager.Instance.pveData; }
+    }
+
+    // From the city to the chapter map; a chapter's first opening shows its story and rewards, which "go on" closes.
+    static Play ToMap(Play p)
+    {
+        p.ToCity().Tap("citynew_pve");
+        p.Expect(() => Play.State() == "StatePvE" && UIStage.Instance.FindNode("btn_qianjin") != null, 300, "chapter map");
+        return p.Tap("btn_qianjin").Expect(() => UIStage.Instance.FindNode("btn_qianjin") == null, 60, "rewards closed");
+    }
+
+    static Play ToStage(Play p, string stage)
+    {
+        if (stage.StartsWith("guanka_1"))
+            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+        return p.Tap(stage).Expect(() => Play.State() == "StatePvEDetail" && Text("lbl_cishu02") != "", 300, "stage detail");
+    }
+
+    // Challenges stage 401: its warm-up is turned down first, then the battle loads through the preloader.
+    static Play ToBattle(Play p)
+    {
+        ToStage(ToMap(p), "guanka_401").Tap("btn_xiayiye");
+        p.Expect(() => Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
+        return p.Tap("btn_xiayiye").Expect(() => Play.State() == "StateBattleTroops" && PanelUnitControl.Get() != null
+            && PanelUnitControl.Get().btnMaual.clickCallbacks.Count > 0, 900, "battle");
+    }
+
+    // The map opens on the current stage's chapter with its stages (the next one locked), pages back to the first
+    // chapter, and a difficulty whose first chapter needs an unfinished one stays closed with a toast.
+    [Fact]
+    public void ChapterMapShowsTheChaptersAndTheirStages()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            Assert.Equal("讨伐董卓", Text("lbl_zhang"));
+            Assert.True(Shows("StagePNG/guanka_401.png") && Shows("StagePNG/guanka_402.png"));
+            Assert.Contains("MFUIPvEStageNode (disabled)\n          UECanvas\n            UEImageBox [/xSanguo/icons/guanka/StagePNG/guanka_402.png]", UIStage.Instance.DumpTree());
+            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            Assert.Equal(4, new[] { "101", "102", "103", "104" }.Count(s => Shows("StagePNG/guanka_" + s + ".png")));
+            Assert.Equal("8/10", Text("lbl_xingshujindu"));
+
+            p.Tap("tbn_gaoshou").Expect(() => Shows("需先通关新手难度的讨伐董卓"), 30, "normal locked");
+            Assert.Equal("黄巾之乱", Text("lbl_zhang"));
+        }
+    }
+
+    // Chapter 1's rewards: 8 stars of 10, the first tier claimed, the second claimable (shown first); the third
+    // needs 10 stars and refuses to be claimed.
+    [Fact]
+    public void ChapterStarRewardsShowTheTiers()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Shows("tbn_tgjl02 \"6星奖励\" (selected)"), 60, "second tier");
+            Assert.Equal("（8/10", Text("lbl_xingshu01"));
+            Assert.Equal("黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。", Text("tbx_juqing"));
+            Assert.False(UIStage.Instance.FindNode("btn_lingqu").Disable);
+            p.Tap("tbn_tgjl03").Expect(() => UIStage.Instance.FindNode("btn_lingqu").Disable, 30, "third tier");
+        }
+    }
+
+    // Stage 401's detail: the enemies and drops of its config, the attempts, exp and gold, the stamina against the
+    // level's cap; a stage costing more stamina than the player holds offers to buy stamina.
+    [Fact]
+    public void StageDetailShowsTheStage()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            Assert.Equal("汜水关", Text("lbl_xiaoguanming"));
+            Assert.Equal(2, UIStage.Instance.FindNode("cav_difang").GetChildren().Length);
+            Assert.True(Shows("spicon/med2.png") && Shows("spicon/exp1.png"));
+            Assert.Equal("5/5", Text("lbl_cishu02"));
+            Assert.Equal("12", Text("lbl_jingyan"));
+            Assert.Equal("120", Text("lbl_yinbi"));
+            Assert.Equal("60", Text("lbl_tili"));
+            Assert.Equal("/100", Text("lbl_tili2"));
+
+            p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
+            ToStage(p, "guanka_104").Tap("btn_xiayiye").Expect(() => Shows("军令不足，是否购买军令？"), 30, "stamina");
+        }
+    }
+
+    // Stage 401 fought: the challenge loads the battle through the Lua preloader into StateBattleTroops, the two heroes
+    // of the default formation beat the stage's monsters, the stars are sent and the stage is done: the next stage
+    // is the current one.
+    [Fact]
+    public void ChallengeFightsTheStage()
+    {
+        using (Play p = ToBattle(new Play()))
+        {
+            TroopsPVEBattle battle = Util.BattleMgr.clientTroopsPVE;
+            Assert.Equal(new[] { 1001, 1002 }, battle.OurUnitDimicList.Select(u => u.templateID).OrderBy(t => t));
+            Assert.Equal(new[] { "华雄", "西凉兵" }, battle.EnermyUnitDimicList.Select(u => u.XUnit.Info.Name).OrderBy(n => n));
+            Assert.Equal("汜水关 1/1", GameObject.Find("btnStageName").GetComponentInChildren<UILabel>().text);
+            p.Expect(() => Pve.GetStar(Constants.PvEDifficultyType.SIMPLE, 401) == 3, 1800, "won");
+            Assert.Equal(402, Pve.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID);
+            p.Expect(() => Shows("btn_jieshu2"), 300, "result").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
+        }
+    }
+
+    // The won battle's result: 3 stars, exp and gold, the heroes' exp rows, the drops; the stats list both sides;
+    // "OK" goes back to the map. A lost battle's result offers ways to grow stronger, each opening the hero's detail.
+    [Fact]
+    public void ResultShowsTheBattlesOutcome()
+    {
+        using (Play p = ToBattle(new Play()))
+        {
+            p.Expect(() => Shows("btn_jieshu2"), 1800, "result");
+            Assert.Equal(3, new[] { 4, 5, 6, 7, 8 }.Count(i => UIStage.Instance.FindNode("img_shengli" + i) != null));
+            Assert.Equal("10", Text("tbh_shengli_exp"));
+            Assert.Equal("100", Text("lbl_shengli_gold"));
+            Assert.Equal(2, UIStage.Instance.FindNode("scl_wjtxdi").GetChildren()[0].GetChildren().Length);
+            Assert.True(Shows("tubiao7272") && Shows("spicon/med2.png"));
+            p.Tap("btn_tongji").Expect(() => Shows("tbx_wofang"), 30, "stats");
+            Assert.Contains("关羽  伤害", Text("tbx_wofang"));
+            Assert.Contains("华雄  伤害", Text("tbx_difang"));
+            p.Tap("btn_guanbi").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
+
+            ToStage(p, "guanka_103").Tap("btn_xiayiye");
+            p.Expect(() => Shows("ui_zhandou_baijiesuan"), 1800, "lost");
+            p.Tap("tbn_qianghuazb").Expect(() => Shows("HeroInfoUI"), 60, "hero detail");
+        }
+    }
+
+    // Attempts: a stage with none left offers to buy them at the price of the day's first purchase, and buys them;
+    // a stage whose purchases the VIP level has used up offers the VIP screen instead.
+    [Fact]
+    public void BuyAttemptsAsTheVipLevelAllows()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_101"))
+        {
+            Assert.Equal("0/5", Text("lbl_cishu02"));
+            p.Tap("btn_xiayiye").Expect(() => Shows("今日挑战次数已用完"), 30, "no attempts");
+            p.Tap("btn_goumai").Expect(() => Shows("花费50元宝购买挑战次数？"), 30, "price");
+            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复"), 60, "bought");
+
+            p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
+            p.Tap("guanka_102").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 102");
+            p.Tap("btn_goumai").Expect(() => Shows("VIP等级不足"), 30, "vip too low");
+        }
+    }
+
+    // The stage's first full-star player collects attempts there; another player's record is offered as a challenge.
+    [Fact]
+    public void FirstFullStarPlayerCollectsAttempts()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_103"))
+        {
+            Assert.Equal("刘玄德", Text("lbl_wanjiaming"));
+            Assert.Equal("领取次数", Text("btn_tiaozhanta"));
+            p.Tap("btn_tiaozhanta").Expect(() => Shows("领取了2次挑战次数"), 60, "collected");
+            Assert.Equal("5/3", Text("lbl_cishu02"));
+        }
+    }
+
+    // A stage with a warm-up: the first challenge offers the opponent; fighting runs the PK battle of the default
+    // formation against his (StatePVPBattle), and its win comes back to the stage with the warm-up's reward, after
+    // which the challenge goes to the stage itself.
+    [Fact]
+    public void WarmUpPkComesBeforeTheStage()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            p.Tap("btn_xiayiye").Expect(() => Shows("汜水关前，西凉先锋拦住了去路！"), 60, "warm-up");
+            p.Tap("btn_queding").Expect(() => Play.State() == "StatePVPBattle", 900, "PK battle");
+            Assert.Equal(new[] { "张飞", "黄忠" }, Util.BattleMgr.clientBattle.EnermyUnitDimicList.Select(u => u.XUnit.Info.Name).OrderBy(n => n));
+            p.Expect(() => Play.State() == "StatePvEDetail" && Shows("获得：初级经验丹×2"), 1800, "won");
+            p.Tap("btn_queding").Tap("btn_xiayiye").Expect(() => Play.State() == "StateBattleTroops", 900, "stage battle");
+        }
+    }
+
+    // The battle's controls: auto and speed-up switch, the damage numbers float over the units, and retreating
+    // through the pause dialog gives the challenge up and goes back to the map.
+    [Fact]
+    public void BattleHudControlsTheBattle()
+    {
+        using (Play p = ToBattle(new Play()))
+        {
+            bool auto = Util.BattleMgr.clientBattle.IsAuto;
+            p.Tap(auto ? "btnAuto" : "btnMaual").Expect(() => Active(auto ? "btnMaual" : "btnAuto") && Util.BattleMgr.clientBattle.IsAuto != auto, 10, "auto switched");
+            p.Tap("btnAddSpeedDeactive").Expect(() => Active("btnAddSpeedActive") && Time.timeScale == 2f, 10, "speed");
+            p.Expect(() => GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().Any(l => l.name.StartsWith("tips_") && l.text.StartsWith("-")), 600, "damage shown");
+            p.Tap("btnOurHero").Expect(() => Shows("ui_zhandou_zanting"), 30, "paused");
+            p.Tap("btn_tui").Expect(() => Play.State() == "StatePvE", 120, "retreated");
+            Assert.Equal(0, Pve.GetStar(Constants.PvEDifficultyType.SIMPLE, 401));
+        }
+    }
+}
