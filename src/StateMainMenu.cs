@@ -492,14 +492,11 @@ public class StateMainMenu : ScreenView
                                    LangManager.GetMsg(LangMsgType.FORM_DEFINE, "r_quit_confirm"), 
                                    delegate(bool ok)
                                     {
-                                        // Cleared before the ok branch, so the Close call after
-                                        // Exit acts on a null field.
+                                        // The popup has closed itself (ComfirmPop.OnClick_OK).
                                         this.confirmUI = null; 
                                         if (ok)
                                         {
                                             MFSDKWrapper.Instance.Exit ();
-                                            this.confirmUI.Close();
-                                            this.confirmUI = null;
                                         }
                                         else
                                         {

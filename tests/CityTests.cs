@@ -3,9 +3,11 @@
 // whose HUD (MainUI) shows the role; a building's tap (a touch RegionUIForm's raycast resolves) opens its module.
 using System;
 using System.Linq;
+using com.GardeVan.Protocol;
 using CommonUI.Editor.UI;
 using CommonUI.UI;
 using MFUI;
+using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
@@ -89,6 +91,112 @@ public class CityTests
             Assert.Equal("StateMainMenu", Play.State());
             p.Tap("citynew_zhenfa");
             p.Expect(() => Play.State() == "StateZhenfa", 300, "formation screen");
+        }
+    }
+
+    // The loading screen shows the tips and, when the server sends a ranking's top three (the loginRankList push
+    // ends in RoleData.rankList), their heads, names and values under the ranking's title.
+    [Fact]
+    public void LoadingScreenShowsTipsAndARankingsTopThree()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            p.Tap("btn_jinru");
+            p.Expect(() => Play.State() == "StateMainLoading" && GameDataManager.Instance.roleData != null
+                && GameDataManager.Instance.roleData.showRankList != null, 300, "main loading");
+            Assert.Null(UIStage.Instance.FindNode("cav_top"));
+            GameDataManager.Instance.roleData.rankList(new LoadingRankList
+            {
+                type = LoadingRankType.LoadingRankArean,
+                LoadingRank = new[]
+                {
+                    new LoadingRankSub { roleName = "曹孟德", icon = "head_caocao", vipLevel = 8, showThing = "1" },
+                    new LoadingRankSub { roleName = "孙仲谋", icon = "head_sunquan", vipLevel = 5, showThing = "2" },
+                    new LoadingRankSub { roleName = "刘玄德", icon = "head_liubei", vipLevel = 2, showThing = "3" },
+                },
+            });
+            Assert.NotNull(UIStage.Instance.FindNode("cav_top"));
+            Assert.Equal("竞技场前三名", Text("lbl_biaoti01"));
+            Assert.Equal(new[] { "曹孟德", "孙仲谋", "刘玄德" }, new[] { Text("lbl_ming1"), Text("lbl_ming2"), Text("lbl_ming3") });
+            Assert.Contains("head_sunquan", UIStage.Instance.DumpTree());
+            Assert.Contains(((UETextBoxHtml)UIStage.Instance.FindNode("tbx_tips")).RichTextLayer.GetText(),
+                new[] { "tips_loading_1", "tips_loading_2", "tips_loading_3", "tips_loading_4" }.Select(LangManager.Get));
+            p.Expect(() => Play.State() == "StateMainMenu", 3000, "main city");
+        }
+    }
+
+    // Stamina: the server's view of the day's purchases is confirmed and bought; once the day's purchases are used
+    // up, the game offers the VIP screen instead (a Lua screen: the city stays).
+    [Fact]
+    public void BuyingStaminaConfirmsAndStopsAtTheDaysLimit()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("btn_tianjiatili");
+            p.Expect(() => Shows("是否花费100元宝购买60军令？") && Shows("\"1/2\""), 60, "purchase confirm");
+            p.Tap("btn_queding");
+            p.Expect(() => Shows("购买成功") && !Shows("是否花费"), 60, "bought");
+            p.Tap("btn_tianjiatili");
+            p.Expect(() => Shows("今日军令购买次数已用完"), 60, "day's limit told");
+            p.Tap("btn_queding");
+            Assert.Equal(true, XSanguoLuaEngine.Lua.doString("return DataManager.vip.changeToVip"));
+            Assert.Equal("StateMainMenu", Play.State());
+        }
+    }
+
+    // Back in the city asks whether to quit: cancelling stays, confirming ends the program through the SDK.
+    [Fact]
+    public void BackAsksToQuitAndConfirmingEndsTheProgram()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Program.Back();
+            Assert.True(Shows("确定要退出游戏吗？"));
+            p.Tap("btn_quxiao");
+            Assert.False(Shows("确定要退出游戏吗？"));
+            Assert.False(UnityHost.QuitRequested);
+            Program.Back();
+            p.Tap("btn_queding");
+            Assert.True(UnityHost.QuitRequested);
+        }
+    }
+
+    // The server's red dots show on the buttons registered for them: one sent before the city is held until the
+    // city shows, one sent in the city shows at once.
+    [Fact]
+    public void RedDotsShowOnTheirButtons()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            p.Tap("btn_jinru");
+            p.Expect(() => Play.State() == "StateMainLoading", 300, "main loading");
+            RedDotManager.Instance.UpdateStates(new[] { new MajorUIRedPointNote { menu = MajorMenu.ShopMenu } });
+            p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000, "main city");
+            Assert.NotNull(UIStage.Instance.FindNode("img_shangchengtixing"));
+            Assert.Null(UIStage.Instance.FindNode("img_renwutixing"));
+            RedDotManager.Instance.UpdateStates(new[] { new MajorUIRedPointNote { menu = MajorMenu.TaskMenu } });
+            Assert.NotNull(UIStage.Instance.FindNode("img_renwutixing"));
+        }
+    }
+
+    // The announcements open from the HUD with the server's list; the first is shown, another is chosen.
+    [Fact]
+    public void AnnouncementsOpenWithTheServersList()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("btn_gonggao");
+            p.Expect(() => Shows("开服七日内登录即可领取丰厚奖励"), 60, "first announcement");
+            Assert.Equal("开服七日庆典", Text("lbl_biaoti"));
+            Assert.True(Shows("tbn_gganniu \"系统公告\""));
+            p.Tap("tbn_gganniu");
+            p.Expect(() => Shows("本服将于每周一凌晨进行例行维护"), 60, "second announcement");
+            Assert.Equal("服务器维护公告", Text("lbl_biaoti"));
         }
     }
 }

@@ -15,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using CommonUI.Display;
+using CommonUI.Display.Text;
 using CommonUI.Gemo;
 using CommonUI.Node;
 using CommonUI.UI;
@@ -170,7 +171,7 @@ namespace MFUI
 
 		/// <summary>
 		/// The visible tree as text, one node a line, indented two spaces a level: kind (class name), name, the
-		/// text in quotes when the component shows text, the image in brackets when it shows one, "(selected)" for a
+		/// text in quotes when the component (or a node's own rich text layer) shows text, the image in brackets when it shows one, "(selected)" for a
 		/// selected toggle and "(disabled)" for a node shown greyed out. Hidden or fully transparent nodes and their subtrees are left out; the stage
 		/// layers and scroll containers are not shown as levels of their own.
 		/// </summary>
@@ -206,6 +207,14 @@ namespace MFUI
 				if (!string.IsNullOrEmpty(image)) sb.Append(" [").Append(image).Append(']');
 				UIToggleButton tb = u as UIToggleButton;
 				if (tb != null && tb.IsSelect) sb.Append(" (selected)");
+			}
+			else
+			{
+				// a node drawing a rich text layer of its own (CommonUI.UI.ChatRichTextField)
+				System.Reflection.PropertyInfo p = node.GetType().GetProperty("RichTextLayer");
+				RichTextLayer layer = p == null ? null : p.GetValue(node) as RichTextLayer;
+				string text = layer == null ? null : layer.GetText();
+				if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 			}
 			if (node.Disable) sb.Append(" (disabled)");
 			sb.Append('\n');

@@ -23,7 +23,9 @@
  *       string some text (the rest of the line) | enum <value> <max> | bytes 0a1b (hex)
  *       proxy <category/name> [facet]
  *   A first line "exception <type id>" makes the reply a user exception whose members follow.
- *   Blank lines and lines starting with # are skipped. With no file the reply is empty.
+ *   Blank lines and lines starting with # are skipped. With no file the reply is empty. A file may
+ *   hold several replies separated by lines "---": the session's n-th call of the operation gets
+ *   the n-th, later calls the last (as a server whose answer changes: a count of the day's buys).
  * - Ice_setLogger keeps the logger; messages go to it with level 0 (trace), 1 (warning) or
  *   2 (error). Without a logger, warnings and errors go to stderr.
  */
@@ -73,6 +75,8 @@ typedef struct Call {
 
 enum { SESSION_IDLE, SESSION_CONNECTING, SESSION_CONNECTED, SESSION_DISCONNECTING, SESSION_CLOSED };
 
+typedef struct Count { char *key; int n; struct Count *next; } Count;
+
 typedef struct Session {
     SessionOnConnected onConnected;
     SessionOnConnectFailed onConnectFailed;
@@ -85,6 +89,7 @@ typedef struct Session {
     int state;
     Servant *servants;
     Call *calls, **callsTail;
+    Count *counts;        /* calls answered so far, by reply file */
 } Session;
 
 typedef struct OutStream {
@@ -820,8 +825,26 @@ static int write_reply(Session *s, Call *c, OutStream *o)
     }
     ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
 
-    int ok = 1, values = 0, lineNo = 0;
+    /* which of the file's replies: the n-th call gets the n-th, later calls the last */
+    Count *count = s->counts;
+    while (count && strcmp(count->key, path) != 0)
+        count = count->next;
+    if (!count) {
+        count = calloc(1, sizeof *count);
+        count->key = dupstr(path);
+        count->next = s->counts;
+        s->counts = count;
+    }
+    int sections = 0, section = 0;
     char line[8192];
+    while (fgets(line, sizeof line, f))
+        if (strncmp(line, "---", 3) == 0)
+            sections++;
+    rewind(f);
+    int target = count->n < sections ? count->n : sections;
+    count->n++;
+
+    int ok = 1, values = 0, lineNo = 0;
     while (fgets(line, sizeof line, f)) {
         lineNo++;
         char *l = line;
@@ -830,7 +853,11 @@ static int write_reply(Session *s, Call *c, OutStream *o)
         size_t len = strlen(l);
         while (len > 0 && (l[len - 1] == '\n' || l[len - 1] == '\r'))
             l[--len] = 0;
-        if (!l[0] || l[0] == '#')
+        if (strncmp(l, "---", 3) == 0) {
+            section++;
+            continue;
+        }
+        if (!l[0] || l[0] == '#' || section != target)
             continue;
         char *arg = strchr(l, ' ');
         if (arg)

@@ -4,8 +4,9 @@
 -- once the session is loaded. It also holds the globals the game's forms read from the scripts.
 local MainLoading = {}
 
--- The scripts' data the C# side writes into (RoleSession.Load sets DataManager.extendData).
-DataManager = DataManager or {}
+-- The scripts' data the C# side writes into: RoleSession.Load sets DataManager.extendData; a stamina purchase at the
+-- day's limit sets DataManager.vip.changeToVip before it opens the VIP screen.
+DataManager = DataManager or { vip = {} }
 
 -- The tips of the loading screens (language keys).
 local TIPS = { "tips_loading_1", "tips_loading_2", "tips_loading_3", "tips_loading_4" }
