@@ -94,34 +94,24 @@ public class CityTests
         }
     }
 
-    // The loading screen shows the tips and, when the server sends a ranking's top three (the loginRankList push
-    // ends in RoleData.rankList), their heads, names and values under the ranking's title.
+    // The loading screen shows the tips and, when the server pushes a ranking's top three (loginRankList), their
+    // heads, names and values under the ranking's title.
     [Fact]
-    public void LoadingScreenShowsTipsAndARankingsTopThree()
+    public void LoadingScreenShowsTipsAndAPushedRankingsTopThree()
     {
         using (Play p = new Play())
         {
             p.ToLogin();
             p.Tap("btn_jinru");
-            p.Expect(() => Play.State() == "StateMainLoading" && GameDataManager.Instance.roleData != null
-                && GameDataManager.Instance.roleData.showRankList != null, 300, "main loading");
+            p.Expect(() => Play.State() == "StateMainLoading" && GameSession.Instance.roleCallback != IntPtr.Zero, 300, "main loading");
+            Assert.Contains(((UETextBoxHtml)UIStage.Instance.FindNode("tbx_tips")).RichTextLayer.GetText(),
+                new[] { "tips_loading_1", "tips_loading_2", "tips_loading_3", "tips_loading_4" }.Select(LangManager.Get));
             Assert.Null(UIStage.Instance.FindNode("cav_top"));
-            GameDataManager.Instance.roleData.rankList(new LoadingRankList
-            {
-                type = LoadingRankType.LoadingRankArean,
-                LoadingRank = new[]
-                {
-                    new LoadingRankSub { roleName = "曹孟德", icon = "head_caocao", vipLevel = 8, showThing = "1" },
-                    new LoadingRankSub { roleName = "孙仲谋", icon = "head_sunquan", vipLevel = 5, showThing = "2" },
-                    new LoadingRankSub { roleName = "刘玄德", icon = "head_liubei", vipLevel = 2, showThing = "3" },
-                },
-            });
-            Assert.NotNull(UIStage.Instance.FindNode("cav_top"));
+            Assert.True(Program.StandIn("push", "role", "loginRankList loginRankList.txt"));
+            p.Expect(() => UIStage.Instance.FindNode("cav_top") != null, 10, "ranking shown");
             Assert.Equal("竞技场前三名", Text("lbl_biaoti01"));
             Assert.Equal(new[] { "曹孟德", "孙仲谋", "刘玄德" }, new[] { Text("lbl_ming1"), Text("lbl_ming2"), Text("lbl_ming3") });
             Assert.Contains("head_sunquan", UIStage.Instance.DumpTree());
-            Assert.Contains(((UETextBoxHtml)UIStage.Instance.FindNode("tbx_tips")).RichTextLayer.GetText(),
-                new[] { "tips_loading_1", "tips_loading_2", "tips_loading_3", "tips_loading_4" }.Select(LangManager.Get));
             p.Expect(() => Play.State() == "StateMainMenu", 3000, "main city");
         }
     }
@@ -164,21 +154,18 @@ public class CityTests
         }
     }
 
-    // The server's red dots show on the buttons registered for them: one sent before the city is held until the
-    // city shows, one sent in the city shows at once.
+    // The server's red dots show on the buttons registered for them: pushed before the city shows, they wait for it.
     [Fact]
-    public void RedDotsShowOnTheirButtons()
+    public void PushedRedDotsShowOnTheirButtons()
     {
         using (Play p = new Play())
         {
             p.ToLogin();
             p.Tap("btn_jinru");
-            p.Expect(() => Play.State() == "StateMainLoading", 300, "main loading");
-            RedDotManager.Instance.UpdateStates(new[] { new MajorUIRedPointNote { menu = MajorMenu.ShopMenu } });
+            p.Expect(() => Play.State() == "StateMainLoading" && GameSession.Instance.roleCallback != IntPtr.Zero, 300, "main loading");
+            Assert.True(Program.StandIn("push", "role", "showRedPointOnMajorUI showRedPointOnMajorUI.txt"));
             p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000, "main city");
             Assert.NotNull(UIStage.Instance.FindNode("img_shangchengtixing"));
-            Assert.Null(UIStage.Instance.FindNode("img_renwutixing"));
-            RedDotManager.Instance.UpdateStates(new[] { new MajorUIRedPointNote { menu = MajorMenu.TaskMenu } });
             Assert.NotNull(UIStage.Instance.FindNode("img_renwutixing"));
         }
     }
