@@ -145,3 +145,7 @@ CREATE TABLE PvEChallengeConfig (time INTEGER, Spendingot INTEGER, Getphysical I
 INSERT INTO PvEChallengeConfig VALUES (1, 50, 0);
 INSERT INTO PvEChallengeConfig VALUES (2, 100, 0);
 INSERT INTO PvEChallengeConfig VALUES (3, 200, 0);
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);

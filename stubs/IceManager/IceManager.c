@@ -25,7 +25,9 @@
  *       string some text (the rest of the line) | enum <value> <max> | bytes 0a1b (hex)
  *       proxy <category/name> [facet]
  *   A first line "exception <type id>" makes the reply a user exception whose members follow.
- *   Blank lines and lines starting with # are skipped. With no file the reply is empty.
+ *   Blank lines and lines starting with # are skipped. With no file the reply is empty. A file may
+ *   hold several replies separated by lines "---": the session's n-th call of the operation gets
+ *   the n-th, later calls the last (as a server whose answer changes: a count of the day's buys).
  * - The server's own actions, for its host (the start program, tests), on the latest session:
  *   Server_push(target, operation, values) encodes the values (lines as in a reply file) as the
  *   arguments of a push to the servant the client registered under that name, or under that facet;
@@ -91,6 +93,8 @@ typedef struct Push {
 
 enum { SESSION_IDLE, SESSION_CONNECTING, SESSION_CONNECTED, SESSION_DISCONNECTING, SESSION_CLOSED };
 
+typedef struct Count { char *key; int n; struct Count *next; } Count;
+
 typedef struct Session {
     SessionOnConnected onConnected;
     SessionOnConnectFailed onConnectFailed;
@@ -105,6 +109,7 @@ typedef struct Session {
     Call *calls, **callsTail;
     Push *pushes, **pushesTail;
     int lost;             /* the connection is lost: report it on the next update */
+    Count *counts;        /* calls answered so far, by reply file */
 } Session;
 
 typedef struct OutStream {
@@ -928,6 +933,23 @@ static char *read_file(const char *path)
     return (char *)b.data;
 }
 
+/* The n-th of the text's replies (separated by lines starting with ---), or the last; cut off in place. */
+static char *reply_section(char *text, int n)
+{
+    char *start = text;
+    for (char *l = text; l && *l; l = strchr(l, '\n') ? strchr(l, '\n') + 1 : NULL) {
+        if (strncmp(l, "---", 3) != 0)
+            continue;
+        if (n == 0) {
+            *l = 0;
+            break;
+        }
+        n--;
+        start = strchr(l, '\n') ? strchr(l, '\n') + 1 : l + strlen(l);
+    }
+    return start;
+}
+
 /* Writes the reply for the call into o; returns 0 when it is a user exception, else 1. */
 static int write_reply(Session *s, Call *c, OutStream *o)
 {
@@ -954,7 +976,16 @@ static int write_reply(Session *s, Call *c, OutStream *o)
         return 1;
     }
     ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
-    int ok = write_values(s, text, path, o);
+    Count *count = s->counts;
+    while (count && strcmp(count->key, path) != 0)
+        count = count->next;
+    if (!count) {
+        count = calloc(1, sizeof *count);
+        count->key = dupstr(path);
+        count->next = s->counts;
+        s->counts = count;
+    }
+    int ok = write_values(s, reply_section(text, count->n++), path, o);
     free(text);
     return ok;
 }
