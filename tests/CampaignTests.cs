@@ -116,9 +116,9 @@ public class CampaignTests
         }
     }
 
-    // Stage 401 fought: the challenge loads the battle through the Lua preloader into StateBattleTroops, the two heroes
-    // of the default formation beat the stage's monsters, the stars are sent and the stage is done: the next stage
-    // is the current one.
+    // Stage 401 fought: the challenge loads the battle through the Lua preloader into StateBattleTroops; the two heroes
+    // of the default formation (units of the battle templates, their properties the heroes') meet the scene's monsters
+    // (their HP the monster table's), kill them, the stars are sent and the stage is done: the next stage is current.
     [Fact]
     public void ChallengeFightsTheStage()
     {
@@ -126,10 +126,16 @@ public class CampaignTests
         {
             TroopsPVEBattle battle = Util.BattleMgr.clientTroopsPVE;
             Assert.Equal(new[] { 1001, 1002 }, battle.OurUnitDimicList.Select(u => u.templateID).OrderBy(t => t));
-            Assert.Equal(new[] { "华雄", "西凉兵" }, battle.EnermyUnitDimicList.Select(u => u.XUnit.Info.Name).OrderBy(n => n));
+            Assert.Equal("关羽", battle.OurUnitDimicList.First(u => u.templateID == 1001).XUnit.Info.Name);
+            Assert.Equal(new[] { 3, 4 }, battle.EnermyUnitDimicList.Select(u => u.monsterID).OrderBy(m => m));
+            Assert.Equal(new[] { "华雄:3000", "西凉兵:1500" }, battle.EnermyUnitDimicList.Select(u => u.XUnit.Info.Name + ":" + u.XUnit.MaxHP).OrderBy(n => n));
             Assert.Equal("汜水关 1/1", GameObject.Find("btnStageName").GetComponentInChildren<UILabel>().text);
             p.Expect(() => Pve.GetStar(Constants.PvEDifficultyType.SIMPLE, 401) == 3, 1800, "won");
+            Assert.All(battle.EnermyUnitDimicList, monster => Assert.True(monster.isRealDead));
+            Assert.Equal(2, battle.OurUnitDimicList.Sum(u => u.killUnitCount));
+            Assert.Equal(4500, battle.OurUnitDimicList.Sum(u => u.enemyDamage));
             Assert.Equal(402, Pve.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID);
+            Assert.Equal(4, Pve.GetStageView(Constants.PvEDifficultyType.SIMPLE, 401).smallView.challengeTime);
             p.Expect(() => Shows("btn_jieshu2"), 300, "result").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
         }
     }
@@ -168,7 +174,7 @@ public class CampaignTests
             Assert.Equal("0/5", Text("lbl_cishu02"));
             p.Tap("btn_xiayiye").Expect(() => Shows("今日挑战次数已用完"), 30, "no attempts");
             p.Tap("btn_goumai").Expect(() => Shows("花费50元宝购买挑战次数？"), 30, "price");
-            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复"), 60, "bought");
+            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复") && Text("lbl_cishu02") == "5/5", 60, "bought");
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
             p.Tap("guanka_102").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 102");
