@@ -13,12 +13,12 @@ CREATE TABLE ActiveCode (Channel INTEGER, Addr TEXT);
 -- normal attack); RoleData.heroAdd: the hero (att_AS and skill1..4 likewise).
 CREATE TABLE PvEBuffConfig (ID INTEGER, Name TEXT, note TEXT, Buff INTEGER, Level INTEGER, ImageName TEXT);
 CREATE TABLE Chapter (SceneID INTEGER, SceneName TEXT, Diff INTEGER, IsOpen INTEGER, Through TEXT, KingLV INTEGER, ItemShow1 TEXT, ItemShow2 TEXT, ItemShow3 TEXT, AwardStarLV1 INTEGER, AwardStarLV2 INTEGER, AwardStar1 INTEGER, BackPng TEXT, Story TEXT, Story2 TEXT);
-INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 3, 6, 10, 'zhang_1', '1', '2');
+INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 5, 10, 15, 'zhang_1', '1', '2');
 INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 CREATE TABLE Stage (ID INTEGER, Name TEXT, ChapterID INTEGER, Type INTEGER, NamePNG TEXT, StagePNG TEXT, StagePNG2 TEXT, Location TEXT, Size TEXT, StageID TEXT, Monster TEXT, NextID INTEGER, Words TEXT, Words2 TEXT, EXP INTEGER, Gold INTEGER, ItemShow TEXT, FortPng TEXT, BattleBuff INTEGER, BattleBuffDo INTEGER, BGM TEXT);
 INSERT INTO Stage VALUES (101, '涿郡', 1, 1, '', 'guanka_101', '', '180,300', '160,100', '101', '1', 102, '', '', 10, 100, '', '', 0, 0, '');
-INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '1,2', 103, '', '', 10, 100, 'box1;exp1', '', 0, 0, '');
+INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '5', 103, '', '', 10, 100, 'box1;exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (201, '涿郡', 2, 1, '', 'guanka_201', '', '180,300', '160,100', '201', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (301, '涿郡', 3, 1, '', 'guanka_301', '', '180,300', '160,100', '301', '1', 0, '', '', 10, 100, '', '', 0, 0, '');
 CREATE TABLE Scene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, Pose1 TEXT, Pose2 TEXT, MaxEnergy INTEGER, Modelscale REAL);
@@ -108,18 +108,22 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);
 -- Area: Campaign
 -- The chapter map (PvEUI): chapter 1's third and fourth stages and a second chapter of the first difficulty (stage 104 leads into
 -- it), their scenes, their monsters (units of GameEditor/data/templates.xml), the chapters' stories (StageStory:
--- Chapter.Story, Story2).
+-- Chapter.Story, Story2) and 401's (Words when it is begun, Words2 when it is passed: script.common.Story).
 INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
-INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '760,240', '200,160', '103', '5', 104, '', '', 10, 100, 'box1;exp2', '', 0, 0, '');
-INSERT INTO Stage VALUES (104, '下曲阳', 1, 1, '', 'guanka_104', '', '860,420', '160,100', '104', '1,2', 401, '', '', 10, 100, 'exp1', '', 0, 0, '');
-INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '4,3', 402, '', '', 12, 120, 'med2;exp1', '', 0, 0, '');
+INSERT INTO Stage VALUES (103, '颍川', 1, 2, 'mingzi_103', 'guanka_103', '', '760,240', '200,160', '103', '1,2', 104, '', '', 10, 100, 'box1;exp2', '', 0, 0, '');
+INSERT INTO Stage VALUES (104, '下曲阳', 1, 2, 'mingzi_104', 'guanka_104', '', '860,420', '200,160', '104', '1,2', 401, '', '', 10, 100, 'exp1', '', 0, 0, '');
+INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '4,3', 402, '汜水关下，华雄耀武扬威，连斩数将。', '华雄已斩，诸侯士气大振！', 12, 120, 'med2;exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, 'box2;exp2', '', 0, 0, '');
-INSERT INTO Scene VALUES ('102', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('103', 1, 0, 1, '{5,3};{5,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO Scene VALUES ('104', 1, 0, 1, '{1,3};{2,4}', 0, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('102', 1, 0, 1, '{5,3};{5,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
+INSERT INTO Scene VALUES ('104', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('401', 1, 0, 1, '{4,3};{3,4}', 0, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
@@ -140,12 +144,13 @@ INSERT INTO battle_hp_config VALUES (1, 'PVEDuplicate', 'pve', 1, 1000, 1, 1, 1)
 INSERT INTO battle_hp_config VALUES (5, 'PVPRandom', 'pvp', 1, 1000, 1, 1, 1);
 INSERT INTO battle_hp_config VALUES (6, 'PVPOther', 'pvp', 1, 1000, 1, 1, 1);
 -- Buying a stage's attempts (MFUIPvEStageDetail.BuyChallegeTimes): the price of the n-th purchase of a day
--- (PvEChallengeConfig.time); how many a VIP level may make is VipConfig.StageNum.
+-- (PvEChallengeConfig.time); how many a VIP level may make (VipConfig.StageNum; the table as the Heroes area has it,
+-- whose SkillNum and SkillLimit are the skill points' purchases and cap).
 CREATE TABLE PvEChallengeConfig (time INTEGER, Spendingot INTEGER, Getphysical INTEGER);
 INSERT INTO PvEChallengeConfig VALUES (1, 50, 0);
 INSERT INTO PvEChallengeConfig VALUES (2, 100, 0);
 INSERT INTO PvEChallengeConfig VALUES (3, 200, 0);
--- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
-CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
-INSERT INTO VitBuyConfig VALUES (1, 50, 60);
-INSERT INTO VitBuyConfig VALUES (2, 100, 60);
+INSERT INTO PvEChallengeConfig VALUES (4, 300, 0);
+INSERT INTO PvEChallengeConfig VALUES (5, 400, 0);
+CREATE TABLE VipConfig (VIPLv INTEGER, BuyYB INTEGER, quality INTEGER, StageNum INTEGER, SkillNum INTEGER, SkillLimit INTEGER, Med1Max INTEGER);
+INSERT INTO VipConfig VALUES (0, 0, 0, 1, 1, 10, 100), (1, 100, 1, 2, 2, 20, 120), (2, 500, 2, 3, 3, 30, 150);

@@ -60,35 +60,37 @@ public class CampaignTests
             && PanelUnitControl.Get().btnMaual.clickCallbacks.Count > 0, 900, "battle");
     }
 
-    // The map opens on the current stage's chapter with its stages (the next one locked), pages back to the first
-    // chapter, and a difficulty whose first chapter needs an unfinished one stays closed with a toast.
+    // The map opens on the current stage's chapter with its stages (the next one locked) and the current stage's
+    // opening words (Lua Story), pages back to the first chapter, and a difficulty whose first chapter needs an
+    // unfinished one stays closed with a toast.
     [Fact]
     public void ChapterMapShowsTheChaptersAndTheirStages()
     {
         using (Play p = ToMap(new Play()))
         {
             Assert.Equal("讨伐董卓", Text("lbl_zhang"));
+            Assert.True(Shows("汜水关下，华雄耀武扬威，连斩数将。"));
             Assert.True(Shows("StagePNG/guanka_401.png") && Shows("StagePNG/guanka_402.png"));
             Assert.Contains("MFUIPvEStageNode (disabled)\n          UECanvas\n            UEImageBox [/xSanguo/icons/guanka/StagePNG/guanka_402.png]", UIStage.Instance.DumpTree());
             p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
             Assert.Equal(4, new[] { "101", "102", "103", "104" }.Count(s => Shows("StagePNG/guanka_" + s + ".png")));
-            Assert.Equal("8/10", Text("lbl_xingshujindu"));
+            Assert.Equal("11/15", Text("lbl_xingshujindu"));
 
             p.Tap("tbn_gaoshou").Expect(() => Shows("需先通关新手难度的讨伐董卓"), 30, "normal locked");
             Assert.Equal("黄巾之乱", Text("lbl_zhang"));
         }
     }
 
-    // Chapter 1's rewards: 8 stars of 10, the first tier claimed, the second claimable (shown first); the third
-    // needs 10 stars and refuses to be claimed.
+    // Chapter 1's rewards: 11 stars of 15, the first tier claimed, the second claimable (shown first); the third
+    // needs 15 stars and cannot be claimed.
     [Fact]
     public void ChapterStarRewardsShowTheTiers()
     {
         using (Play p = ToMap(new Play()))
         {
             p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
-            p.Tap("btn_tongguanbaoxiang").Expect(() => Shows("tbn_tgjl02 \"6星奖励\" (selected)"), 60, "second tier");
-            Assert.Equal("（8/10", Text("lbl_xingshu01"));
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Shows("tbn_tgjl02 \"10星奖励\" (selected)"), 60, "second tier");
+            Assert.Equal("（11/15", Text("lbl_xingshu01"));
             Assert.Equal("黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。", Text("tbx_juqing"));
             Assert.False(UIStage.Instance.FindNode("btn_lingqu").Disable);
             p.Tap("tbn_tgjl03").Expect(() => UIStage.Instance.FindNode("btn_lingqu").Disable, 30, "third tier");
@@ -158,7 +160,8 @@ public class CampaignTests
             Assert.Contains("华雄  伤害", Text("tbx_difang"));
             p.Tap("btn_guanbi").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
 
-            ToStage(p, "guanka_103").Tap("btn_xiayiye");
+            ToStage(p, "guanka_102").Tap("btn_goumai").Expect(() => Shows("btn_queding"), 30, "buy");
+            p.Tap("btn_queding").Expect(() => Text("lbl_cishu02") == "3/3" && !Shows("PvEBuyConfirmUI"), 60, "bought").Tap("btn_xiayiye");
             p.Expect(() => Shows("ui_zhandou_baijiesuan"), 1800, "lost");
             p.Tap("tbn_qianghuazb").Expect(() => Shows("HeroInfoUI"), 60, "hero detail");
         }
@@ -169,15 +172,15 @@ public class CampaignTests
     [Fact]
     public void BuyAttemptsAsTheVipLevelAllows()
     {
-        using (Play p = ToStage(ToMap(new Play()), "guanka_101"))
+        using (Play p = ToStage(ToMap(new Play()), "guanka_102"))
         {
-            Assert.Equal("0/5", Text("lbl_cishu02"));
+            Assert.Equal("0/3", Text("lbl_cishu02"));
             p.Tap("btn_xiayiye").Expect(() => Shows("今日挑战次数已用完"), 30, "no attempts");
             p.Tap("btn_goumai").Expect(() => Shows("花费50元宝购买挑战次数？"), 30, "price");
-            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复") && Text("lbl_cishu02") == "5/5", 60, "bought");
+            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复") && Text("lbl_cishu02") == "3/3" && !Shows("PvEBuyConfirmUI"), 60, "bought");
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
-            p.Tap("guanka_102").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 102");
+            p.Tap("guanka_103").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 103");
             p.Tap("btn_goumai").Expect(() => Shows("VIP等级不足"), 30, "vip too low");
         }
     }
@@ -191,7 +194,7 @@ public class CampaignTests
             Assert.Equal("刘玄德", Text("lbl_wanjiaming"));
             Assert.Equal("领取次数", Text("btn_tiaozhanta"));
             p.Tap("btn_tiaozhanta").Expect(() => Shows("领取了2次挑战次数"), 60, "collected");
-            Assert.Equal("5/3", Text("lbl_cishu02"));
+            Assert.Equal("2/3", Text("lbl_cishu02"));
         }
     }
 
