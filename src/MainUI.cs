@@ -400,6 +400,9 @@ internal class MainUI : MFUIFormBase
             UserExtraData GameMes = GameDataManager.Instance.GenerateUserExtraData((int) ExtraDataMethod.RoleNameUpdate);
             MFSDKWrapper.Instance.SubmitExtraData(GameMes);
         }
+        // A role the server has not named yet is created here: its sex and name (PlayerNameUI).
+        if (string.IsNullOrEmpty(GameDataManager.Instance.roleData.roleView.name))
+            new PlayerNameUI().Show();
 
         base.OnInit();
     }

@@ -346,13 +346,15 @@ public class RoleData
     }
 
     /// <summary>
-    /// A numeric role property changed (codes as in Constants.V_*).
+    /// A numeric role property changed (codes as in Constants.V_*); a higher level is shown to the
+    /// player (PlayerLevelUpUI) once the others have heard of it.
     /// </summary>
     public void rolePropertyChange(Property property)
     {
         int value = property.value;
         LuaOnRoleChangeFirst.Invoke(property.code, value);
         DelegatePropertyChange changed = null;
+        PlayerLevelUpUI levelUp = null;
         if (property.code == Constants.V_ITEM_RMBY)
         {
             roleView.yuanbao = value;
@@ -370,6 +372,8 @@ public class RoleData
         }
         else if (property.code == Constants.V_LEVEL)
         {
+            if (value > roleView.level)
+                levelUp = new PlayerLevelUpUI(roleView.level, value);
             roleView.level = (short)value;
             changed = OnRoleLevelChange;
         }
@@ -401,6 +405,8 @@ public class RoleData
         if (changed != null)
             changed();
         LuaOnRoleChange.Invoke(property.code, value);
+        if (levelUp != null)
+            levelUp.Show();
     }
 
     /// <summary>

@@ -9,6 +9,7 @@
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
 //   type <name> <text>    type text into the (CommonUI) input of that name
 //   back                  press the Back key
+//   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", then the
 //                         CommonUI stage, one element a line (kind, name, "text")
@@ -188,12 +189,17 @@ public static class Program
             UnityHost.RunSeconds(seconds);
         else if (cmd == "back")
             Back();
+        else if (cmd == "pause" || cmd == "resume")
+        {
+            UnityHost.Pause(cmd == "pause");
+            UnityHost.Step();
+        }
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit");
         return true;
     }
 
