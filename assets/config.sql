@@ -32,23 +32,24 @@ CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star I
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
 -- Area: Player
 -- PlayerChangeHeadUI / PlayerChangeHeadFrameUI (RoleConfigManager.loadRoleHeadConfig for the role's sex,
--- loadRoleHeadFrameConfig): a head with BornGet 1 every role has, the others and the frames come with the role's extend
--- data (extraHeadImage, extraHeadBorder); head and frame are the images /icons/role/head/<name>.
+-- loadRoleHeadFrameConfig): a head with BornGet 1 every role has, the others and the frames come with the role's
+-- extend data (extraHeadImage, extraHeadBorder); head and frame are the images /icons/role/head/<name>; Depict is
+-- rich text.
 CREATE TABLE head_img (ID TEXT, Headicon TEXT, Depict TEXT, BornGet TEXT, sex INTEGER);
-INSERT INTO head_img VALUES ('1', 'head_nan01', '初始头像', '1', 1);
-INSERT INTO head_img VALUES ('2', 'head_nan02', '初始头像', '1', 1);
-INSERT INTO head_img VALUES ('3', 'head_nan03', 'VIP3可得', '0', 1);
-INSERT INTO head_img VALUES ('11', 'head_nv01', '初始头像', '1', 0);
-INSERT INTO head_img VALUES ('12', 'head_nv02', '初始头像', '1', 0);
-INSERT INTO head_img VALUES ('13', 'head_nv03', 'VIP3可得', '0', 0);
+INSERT INTO head_img VALUES ('1', 'head_nan01', '<font color="ffffff">初始头像</font>', '1', 1);
+INSERT INTO head_img VALUES ('2', 'head_nan02', '<font color="ffffff">初始头像</font>', '1', 1);
+INSERT INTO head_img VALUES ('3', 'head_nan03', '<font color="ffffff">VIP3可得</font>', '0', 1);
+INSERT INTO head_img VALUES ('11', 'head_nv01', '<font color="ffffff">初始头像</font>', '1', 0);
+INSERT INTO head_img VALUES ('12', 'head_nv02', '<font color="ffffff">初始头像</font>', '1', 0);
+INSERT INTO head_img VALUES ('13', 'head_nv03', '<font color="ffffff">VIP3可得</font>', '0', 0);
 CREATE TABLE headframe_img (ID TEXT, HeadBorder TEXT, Depict TEXT);
-INSERT INTO headframe_img VALUES ('1', 'frame_01', '初始头像框');
-INSERT INTO headframe_img VALUES ('2', 'frame_02', '竞技场前十名可得');
-INSERT INTO headframe_img VALUES ('3', 'frame_03', '月度比武冠军可得');
+INSERT INTO headframe_img VALUES ('1', 'frame_01', '<font color="ffffff">初始头像框</font>');
+INSERT INTO headframe_img VALUES ('2', 'frame_02', '<font color="ffffff">竞技场前十名可得</font>');
+INSERT INTO headframe_img VALUES ('3', 'frame_03', '<font color="ffffff">月度比武冠军可得</font>');
 -- PlayerSettingUI (NotifyConfigManager): the notifications the player can switch, fixed-time ones with their times
 -- ("hh:mm,..."; WeekDay "d,..." with Sunday 0 for weekly ones), the others scheduled by the game (Function).
 CREATE TABLE NotifySetting (ID INTEGER, Name TEXT, Function INTEGER, IsOpen INTEGER, WeekDay TEXT, SendTime TEXT, Title TEXT, Content TEXT);
-INSERT INTO NotifySetting VALUES (1, '领取体力', 0, 1, '', '12:00,18:00', '领取体力', '主公，今日的体力可以领取了！');
-INSERT INTO NotifySetting VALUES (2, '商店刷新', 1, 1, '', '09:00,21:00', '商店刷新', '主公，商店的货物已刷新。');
+INSERT INTO NotifySetting VALUES (1, '技能点回满', 2, 1, '', '', '技能点已满', '主公，技能点已经回满。');
+INSERT INTO NotifySetting VALUES (2, '领取体力', 0, 1, '', '12:00,18:00', '领取体力', '主公，今日的体力可以领取了！');
 INSERT INTO NotifySetting VALUES (3, '周末比武', 1, 1, '6,0', '20:00', '周末比武', '主公，周末比武即将开始！');
-INSERT INTO NotifySetting VALUES (4, '技能点回满', 2, 1, '', '', '技能点已满', '主公，技能点已经回满。');
+INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '商店刷新', '主公，商店的货物已刷新。');
