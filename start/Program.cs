@@ -3,24 +3,39 @@
 // objects the game finds by name, adds com_main and runs the frame loop. As the device and the display it reads
 // commands on standard input and prints the screen as the visible UI tree.
 //
-//   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
+//   dotnet run --project start [-- [<run folder>] [<setting>=<value> ...]]
+//                                      (default: the folder "run" beside the program; each setting=value
+//                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
-//   type <name> <text>    type text into the (CommonUI) input of that name
+//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
+//                         uGUI button named so or showing that text)
+//   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
 //   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
-//   print                 print the screen: the current state, the NGUI objects under "UI Root", then the
-//                         CommonUI stage, one element a line (kind, name, "text")
+//   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
+//                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
 //   quit                  end
+// The servers' and the platform SDK's own actions (see StandIn below):
+//   push <servant-or-facet> <operation> [<file>]   the game server pushes operation to the servant the client
+//                         registered under that name or facet, with the file's values (reply-file format; a
+//                         file name is looked up in Persistent/pushes first) as arguments
+//   server refuse [<Ice exception>]   the next connection attempt fails (default Ice::ConnectionRefusedException)
+//   server drop           the connection to the game server is lost
+//   server close <note>   the game server closes the session with a note (a push of close to "game")
+//   server publish <version>   the update server publishes assets of that version (version.json and package)
+//   sdk logout            the player logs out on the SDK's own screen
+//   sdk switch <account>  the player switches to that account on the SDK's own screen
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
 // the frames also run in real time while the program waits for a line. It ends at quit, at the end of the input,
 // or when the game quits. The game's log goes to standard error.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -29,20 +44,30 @@ using CommonUI.UI;
 using LoginServer;
 using MFUI;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
         Console.OutputEncoding = new UTF8Encoding(false);
-        string root = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "run");
-        using (LoginHttpServer login = Install(root))
+        string root = Path.Combine(AppContext.BaseDirectory, "run");
+        Dictionary<string, string> settings = new Dictionary<string, string>();
+        foreach (string arg in args)
         {
-            BuildScene("StateLoading");
+            int eq = arg.IndexOf('=');
+            if (eq > 0)
+                settings[arg.Substring(0, eq)] = arg.Substring(eq + 1);
+            else
+                root = arg;
+        }
+        using (LoginHttpServer login = Install(root, settings))
+        {
+            BuildScene(InitState());
             if (Console.IsInputRedirected)
             {
                 string line;
-                while (!UnityHost.QuitRequested && (line = Console.ReadLine()) != null)
+                while (Running() && (line = Console.ReadLine()) != null)
                 {
                     if (!Command(line))
                         break;
@@ -69,7 +94,7 @@ public static class Program
         });
         reader.IsBackground = true;
         reader.Start();
-        while (!UnityHost.QuitRequested)
+        while (Running())
         {
             string line;
             if (lines.TryTake(out line, TimeSpan.FromSeconds(UnityHost.FrameTime)))
@@ -89,7 +114,7 @@ public static class Program
     /// the login server's data; what the game wrote there before stays), points the engine's paths at it, starts
     /// the login server's stand-in and writes its address and the update folder's into the settings file.
     /// </summary>
-    public static LoginHttpServer Install(string root)
+    public static LoginHttpServer Install(string root, IDictionary<string, string> settingValues = null)
     {
         root = Path.GetFullPath(root);
         CopyTree(Path.Combine(AppContext.BaseDirectory, "assets"), root);
@@ -101,6 +126,9 @@ public static class Program
         doc.Load(settings);
         SetSetting(doc, "LoginUrl", login.BaseUrl);
         SetSetting(doc, "UpdateUrl", new Uri(Path.Combine(root, "update") + "/").AbsoluteUri);
+        if (settingValues != null)
+            foreach (KeyValuePair<string, string> kv in settingValues)
+                SetSetting(doc, kv.Key, kv.Value);
         doc.Save(settings);
         // the settings may have been read already in this process (tests)
         AppConfig.Instance.ParseXml(File.ReadAllText(settings));
@@ -122,6 +150,30 @@ public static class Program
             CopyTree(dir, Path.Combine(to, Path.GetFileName(dir)));
         foreach (string file in Directory.GetFiles(from))
             File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+    }
+
+    /// <summary>The scene's initState: empty where the settings ask for the splash (com_main shows it only then).</summary>
+    public static string InitState()
+    {
+        return AppConfig.Instance.GetInt("OpenCustomSplash", 0) == 1 ? string.Empty : "StateLoading";
+    }
+
+    /// <summary>
+    /// False when the program is to end. After the SDK's Reboot the program starts over: a new scene at the
+    /// loading screen (the run's files stay).
+    /// </summary>
+    static bool Running()
+    {
+        if (UnityHost.QuitRequested && MFSDKWrapper.RebootRequested)
+            Reboot();
+        return !UnityHost.QuitRequested;
+    }
+
+    public static void Reboot()
+    {
+        MFSDKWrapper.RebootRequested = false;
+        UnityHost.Reset();
+        BuildScene(InitState());
     }
 
     /// <summary>
@@ -154,7 +206,11 @@ public static class Program
         systems.SetActive(false);
         BattleMgr battle = systems.AddComponent<BattleMgr>();
         battle.isAuto = false;
+        // the FPS meter and its label, switched on from the debug menu
+        systems.AddComponent<GUIText>();
+        systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
+        BuildDebug();
 
         GameObject loginBg = new GameObject("login_bg");
         loginBg.AddComponent<SpriteRenderer>();
@@ -170,6 +226,92 @@ public static class Program
         com.bg = bg;
         main.SetActive(true);
         return com;
+    }
+
+    /// <summary>
+    /// The debug tools' uGUI object "GameDebug" as its inspector wires it: GameDebug, DebugMenu and XSGDebugMenu on
+    /// it, the button that opens the menu (GameDebug.Open), the menu (GameDebug.debugMenu) with its caption and list,
+    /// the Lua console DebugConsole with its input, buttons, list and detail panel, and, under an inactive holder as
+    /// prefabs are, the templates of a menu item and a log row.
+    /// </summary>
+    static void BuildDebug()
+    {
+        GameObject root = UGUIObject(null, "GameDebug", UnityHost.ScreenWidth, UnityHost.ScreenHeight);
+        root.SetActive(false);
+        GameDebug gameDebug = root.AddComponent<GameDebug>();
+        DebugMenu menu = root.AddComponent<DebugMenu>();
+        root.AddComponent<XSGDebugMenu>();
+        UGUIButton(root, "ButtonDebug", "调试").onClick.AddListener(gameDebug.Open);
+
+        GameObject panel = UGUIObject(root, "DebugMenu", 400, 600);
+        panel.SetActive(false);
+        gameDebug.debugMenu = panel;
+        menu.textCaption = UGUIText(panel, "TextCaption", "");
+        menu.buttonCaption = UGUIButton(panel, "ButtonCaption", "返回");
+        menu.buttonCaption.onClick.AddListener(menu.OnCaptionClick);
+        menu.scrollRect = UGUIScroll(panel, "ScrollMenu", 400);
+
+        GameObject prefabs = UGUIObject(root, "Prefabs", 0, 0);
+        prefabs.SetActive(false);
+        GameObject item = UGUIObject(prefabs, "MenuItem", 400, 40);
+        DebugMenuItem menuItem = item.AddComponent<DebugMenuItem>();
+        menuItem.button = item.AddComponent<Button>();
+        menuItem.text = UGUIText(item, "Text", "");
+        menuItem.imageToggle = UGUIObject(item, "Toggle", 30, 30).AddComponent<Image>();
+        menuItem.imageCheck = UGUIObject(menuItem.imageToggle.gameObject, "Check", 30, 30).AddComponent<Image>();
+        menuItem.arrow = (RectTransform)UGUIObject(item, "Arrow", 20, 20).transform;
+        menu.menuTemplate = item;
+
+        GameObject console = UGUIObject(root, "DebugConsole", 800, 600);
+        console.SetActive(false);
+        menu.debugConsole = console;
+        DebugConsole debugConsole = console.AddComponent<DebugConsole>();
+        debugConsole.input = UGUIObject(console, "InputLua", 600, 40).AddComponent<InputField>();
+        UGUIButton(console, "ButtonExec", "执行").onClick.AddListener(debugConsole.ExecLua);
+        UGUIButton(console, "ButtonClear", "清除").onClick.AddListener(debugConsole.Clear);
+        debugConsole.scrollRect = UGUIScroll(console, "ScrollLog", 800);
+        GameObject detail = UGUIObject(console, "PanelDetail", 800, 400);
+        detail.SetActive(false);
+        debugConsole.panelDetail = (RectTransform)detail.transform;
+        debugConsole.textDetail = UGUIText(detail, "TextDetail", "");
+        UGUIButton(detail, "ButtonCloseDetail", "关闭").onClick.AddListener(() => detail.SetActive(false));
+        GameObject cell = UGUIObject(prefabs, "LogCell", 800, 30);
+        LogCell logCell = cell.AddComponent<LogCell>();
+        logCell.button = cell.AddComponent<Button>();
+        logCell.text = UGUIText(cell, "Text", "");
+        debugConsole.template = cell;
+        root.SetActive(true);
+    }
+
+    static GameObject UGUIObject(GameObject parent, string name, float width, float height)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+            go.transform.SetParent(parent.transform, false);
+        go.AddComponent<RectTransform>().sizeDelta = new Vector2(width, height);
+        return go;
+    }
+
+    static Text UGUIText(GameObject parent, string name, string text)
+    {
+        Text t = UGUIObject(parent, name, 400, 30).AddComponent<Text>();
+        t.text = text;
+        return t;
+    }
+
+    static Button UGUIButton(GameObject parent, string name, string text)
+    {
+        GameObject go = UGUIObject(parent, name, 120, 40);
+        Button b = go.AddComponent<Button>();
+        UGUIText(go, "Text", text);
+        return b;
+    }
+
+    static ScrollRect UGUIScroll(GameObject parent, string name, float width)
+    {
+        ScrollRect scroll = UGUIObject(parent, name, width, 400).AddComponent<ScrollRect>();
+        scroll.content = (RectTransform)UGUIObject(scroll.gameObject, "Content", width, 0).transform;
+        return scroll;
     }
 
     /// <summary>Runs one command line; false when the program is to end.</summary>
@@ -198,8 +340,65 @@ public static class Program
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
+        else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
+            Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
+        return true;
+    }
+
+    /// <summary>
+    /// The servers' and the platform SDK's own actions (push, server, sdk); the frame after it delivers them.
+    /// </summary>
+    public static bool StandIn(string cmd, string what, string rest)
+    {
+        bool done;
+        if (cmd == "push")
+        {
+            string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            string file = a.Length == 2 ? a[1].Trim() : null;
+            if (file != null && !File.Exists(file))
+                file = Path.Combine(UnityHost.PersistentDataPath, "pushes", file);
+            done = a.Length >= 1 && (file == null || File.Exists(file))
+                && IceManager.GameServer.Push(what, a[0], file == null ? "" : File.ReadAllText(file));
+        }
+        else if (cmd == "server" && what == "refuse")
+        {
+            IceManager.GameServer.Refuse(rest);
+            done = true;
+        }
+        else if (cmd == "server" && what == "drop")
+            done = IceManager.GameServer.Drop();
+        else if (cmd == "server" && what == "close")
+            done = IceManager.GameServer.Push("game", "close", "string " + rest);
+        else if (cmd == "server" && what == "publish" && rest.Length > 0)
+            done = Publish(new Uri(AppConfig.Instance.GetString("UpdateUrl")).LocalPath, rest);
+        else if (cmd == "sdk" && what == "logout")
+            done = MFSDKWrapper.Instance.UserLogout();
+        else if (cmd == "sdk" && what == "switch" && rest.Length > 0)
+            done = MFSDKWrapper.Instance.UserSwitchAccount(rest);
+        else
+            return false;
+        UnityHost.Step();
+        return done;
+    }
+
+    /// <summary>
+    /// The update server publishes assets of that version: its version.json names the version and a package
+    /// (a zip that brings the version's version.json) with its size.
+    /// </summary>
+    public static bool Publish(string updateDir, string version)
+    {
+        string package = "assets_" + version + ".zip";
+        string json = "{\"Version\": \"" + version + "\"}";
+        using (FileStream fs = File.Create(Path.Combine(updateDir, package)))
+        using (ZipArchive zip = new ZipArchive(fs, ZipArchiveMode.Create))
+        using (StreamWriter w = new StreamWriter(zip.CreateEntry(AssetsUpdater.VERSION_FILE).Open()))
+            w.Write(json);
+        long size = new FileInfo(Path.Combine(updateDir, package)).Length;
+        File.WriteAllText(Path.Combine(updateDir, AssetsUpdater.VERSION_FILE), "{\"Version\": \"" + version
+            + "\", \"MinAppVersion\": \"" + VersionInfo.version + "\", \"Package\": \"" + package + "\", \"Size\": " + size + "}");
         return true;
     }
 
@@ -222,21 +421,65 @@ public static class Program
             return true;
         }
         GameObject go = FindUIObject(name);
-        if (go == null || !UICamera.Tap(go))
+        if (go != null && UICamera.Tap(go))
+        {
+            UnityHost.Step();
+            return true;
+        }
+        Button button = FindUGUI<Button>(name);
+        if (button == null)
+            return false;
+        // the event system logs what a click's listeners throw, and goes on
+        try
+        {
+            button.onClick.Invoke();
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
+        UnityHost.Step();
+        return true;
+    }
+
+    /// <summary>
+    /// Types text into the visible input of that name (CommonUI, an NGUI UIInput, which takes the focus, or a uGUI
+    /// InputField), as the keyboard does when it closes.
+    /// </summary>
+    public static bool Type(string name, string text)
+    {
+        UITextInput input = UIStage.Instance.FindNode(name) as UITextInput;
+        GameObject go = FindUIObject(name);
+        UIInput nguiInput = go == null ? null : go.GetComponent<UIInput>();
+        InputField field = FindUGUI<InputField>(name);
+        if (input != null)
+            input.SetInputFinish(text);
+        else if (nguiInput != null)
+        {
+            UICamera.selectedObject = go;
+            nguiInput.value = text;
+        }
+        else if (field != null)
+            field.text = text;
+        else
             return false;
         UnityHost.Step();
         return true;
     }
 
-    /// <summary>Types text into the visible input of that name, as the keyboard does when it closes.</summary>
-    public static bool Type(string name, string text)
+    // The visible uGUI element of that kind under "GameDebug" named so, or showing that text (a button's label).
+    static T FindUGUI<T>(string name) where T : Component
     {
-        UITextInput input = UIStage.Instance.FindNode(name) as UITextInput;
-        if (input == null)
-            return false;
-        input.SetInputFinish(text);
-        UnityHost.Step();
-        return true;
+        GameObject root = GameObject.Find("GameDebug");
+        if (root == null)
+            return null;
+        foreach (T c in root.GetComponentsInChildren<T>())
+        {
+            Text label = c.GetComponentInChildren<Text>();
+            if (c.name == name || (label != null && label.text == name))
+                return c;
+        }
+        return null;
     }
 
     public static void Back()
@@ -282,16 +525,24 @@ public static class Program
         if (root != null)
             foreach (Transform c in root.transform)
                 DumpObject(sb, c, 0);
+        GameObject debug = GameObject.Find("GameDebug");
+        if (debug != null)
+            DumpObject(sb, debug.transform, 0);
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's
-    // value); objects that hold only engine parts (the UI camera) are left out.
+    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out.
     static void DumpObject(StringBuilder sb, Transform t, int depth)
     {
         if (!t.gameObject.activeInHierarchy)
             return;
+        Text caption = null;
+        if (t.GetComponent<Button>() != null)
+            foreach (Transform c in t)
+                if ((caption = c.GetComponent<Text>()) != null)
+                    break;
         MonoBehaviour kind = null;
         foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
             if (!(mb is UICamera))
@@ -303,14 +554,20 @@ public static class Program
         {
             sb.Append(' ', depth * 2).Append(kind.GetType().Name).Append(' ').Append(t.name);
             UILabel label = t.GetComponent<UILabel>();
+            Text text = t.GetComponent<Text>();
+            InputField field = t.GetComponent<InputField>();
             UIProgressBar bar = t.GetComponent<UIProgressBar>();
-            if (label != null && !string.IsNullOrEmpty(label.text))
-                sb.Append(" \"").Append(label.text.Replace("\n", "\\n")).Append('"');
+            if (caption != null)
+                text = caption;
+            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text : null;
+            if (!string.IsNullOrEmpty(shown))
+                sb.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
             if (bar != null)
                 sb.Append(string.Format(CultureInfo.InvariantCulture, " {0:0.00}", bar.value));
             sb.Append('\n');
         }
         foreach (Transform c in t)
-            DumpObject(sb, c, kind != null ? depth + 1 : depth);
+            if (caption == null || c != caption.transform)
+                DumpObject(sb, c, kind != null ? depth + 1 : depth);
     }
 }
