@@ -9,7 +9,8 @@
 //
 // Commands, one a line:
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
-//                         uGUI button named so or showing that text)
+//                         uGUI button named so or showing that text, else a scene object with a collider, such as a
+//                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
 //   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
@@ -408,18 +409,15 @@ public static class Program
             Console.WriteLine("! " + error);
     }
 
-    /// <summary>A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object).</summary>
+    /// <summary>
+    /// A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object, else a
+    /// uGUI button, else a scene object with a collider on the screen).
+    /// </summary>
     public static bool Tap(string name)
     {
         DisplayNode node = UIStage.Instance.FindNode(name);
         if (node != null)
-        {
-            UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
-            UnityHost.Step();
-            UnityHost.TouchUp(0);
-            UnityHost.Step();
-            return true;
-        }
+            return Touch(UIStage.Instance.ScreenPointOf(node));
         GameObject go = FindUIObject(name);
         if (go != null && UICamera.Tap(go))
         {
@@ -427,17 +425,35 @@ public static class Program
             return true;
         }
         Button button = FindUGUI<Button>(name);
-        if (button == null)
+        if (button != null)
+        {
+            // the event system logs what a click's listeners throw, and goes on
+            try
+            {
+                button.onClick.Invoke();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+            UnityHost.Step();
+            return true;
+        }
+        go = GameObject.Find(name);
+        Camera camera = Camera.main;
+        if (go == null || go.GetComponent<Collider>() == null || camera == null)
             return false;
-        // the event system logs what a click's listeners throw, and goes on
-        try
-        {
-            button.onClick.Invoke();
-        }
-        catch (Exception e)
-        {
-            Debug.LogException(e);
-        }
+        Vector3 p = camera.WorldToScreenPoint(go.transform.position);
+        if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
+            return false;
+        return Touch(new Vector2(p.x, p.y));
+    }
+
+    static bool Touch(Vector2 point)
+    {
+        UnityHost.TouchDown(0, point);
+        UnityHost.Step();
+        UnityHost.TouchUp(0);
         UnityHost.Step();
         return true;
     }
