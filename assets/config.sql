@@ -30,29 +30,6 @@ CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, Q
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
--- Area: Player
--- PlayerChangeHeadUI / PlayerChangeHeadFrameUI (RoleConfigManager.loadRoleHeadConfig for the role's sex,
--- loadRoleHeadFrameConfig): a head with BornGet 1 every role has, the others and the frames come with the role's
--- extend data (extraHeadImage, extraHeadBorder); head and frame are the images /icons/role/head/<name>; Depict is
--- rich text.
-CREATE TABLE head_img (ID TEXT, Headicon TEXT, Depict TEXT, BornGet TEXT, sex INTEGER);
-INSERT INTO head_img VALUES ('1', 'head_nan01', '<font color="ffffff">初始头像</font>', '1', 1);
-INSERT INTO head_img VALUES ('2', 'head_nan02', '<font color="ffffff">初始头像</font>', '1', 1);
-INSERT INTO head_img VALUES ('3', 'head_nan03', '<font color="ffffff">VIP3可得</font>', '0', 1);
-INSERT INTO head_img VALUES ('11', 'head_nv01', '<font color="ffffff">初始头像</font>', '1', 0);
-INSERT INTO head_img VALUES ('12', 'head_nv02', '<font color="ffffff">初始头像</font>', '1', 0);
-INSERT INTO head_img VALUES ('13', 'head_nv03', '<font color="ffffff">VIP3可得</font>', '0', 0);
-CREATE TABLE headframe_img (ID TEXT, HeadBorder TEXT, Depict TEXT);
-INSERT INTO headframe_img VALUES ('1', 'frame_01', '<font color="ffffff">初始头像框</font>');
-INSERT INTO headframe_img VALUES ('2', 'frame_02', '<font color="ffffff">竞技场前十名可得</font>');
-INSERT INTO headframe_img VALUES ('3', 'frame_03', '<font color="ffffff">月度比武冠军可得</font>');
--- PlayerSettingUI (NotifyConfigManager): the notifications the player can switch, fixed-time ones with their times
--- ("hh:mm,..."; WeekDay "d,..." with Sunday 0 for weekly ones), the others scheduled by the game (Function).
-CREATE TABLE NotifySetting (ID INTEGER, Name TEXT, Function INTEGER, IsOpen INTEGER, WeekDay TEXT, SendTime TEXT, Title TEXT, Content TEXT);
-INSERT INTO NotifySetting VALUES (1, '技能点回满', 2, 1, '', '', '技能点已满', '主公，技能点已经回满。');
-INSERT INTO NotifySetting VALUES (2, '领取体力', 0, 1, '', '12:00,18:00', '领取体力', '主公，今日的体力可以领取了！');
-INSERT INTO NotifySetting VALUES (3, '周末比武', 1, 1, '6,0', '20:00', '周末比武', '主公，周末比武即将开始！');
-INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '商店刷新', '主公，商店的货物已刷新。');
 -- Area: Main city (the session's first data and the city)
 -- The role's config (RoleData.LoadAllConfig, the HUD): levels (Med1Max is the stamina cap), level limits, ranks
 -- (MonthBattleLevelConfig, icons from WelfareConfig), hero levels, heads and frames (sex 1 is the role's).
@@ -63,8 +40,8 @@ INSERT INTO RoleLevelUpConfig VALUES (16, 1600, 32, 32, 105, 0, '16', 105, 1);
 CREATE TABLE LevelOpenDay (MaxLvl INTEGER, LimitLvl INTEGER, AutoMaxLvl INTEGER);
 INSERT INTO LevelOpenDay VALUES (100, 100, 30);
 CREATE TABLE MonthBattleLevelConfig (ID INTEGER, Lv INTEGER, Name TEXT, ItemID1 TEXT, Salary1 INTEGER, ItemID2 TEXT, Salary2 INTEGER, Icon TEXT);
-INSERT INTO MonthBattleLevelConfig VALUES (1, 1, '士卒', 'med1', 10, '', 0, '');
-INSERT INTO MonthBattleLevelConfig VALUES (2, 2, '伍长', 'med1', 20, 'med2', 5, '');
+INSERT INTO MonthBattleLevelConfig VALUES (1, 1, '士卒', 'rmby', 10, '', 0, '');
+INSERT INTO MonthBattleLevelConfig VALUES (2, 2, '伍长', 'rmby', 20, 'med2', 5, '');
 CREATE TABLE WelfareConfig (ID INTEGER, Lv INTEGER, Name TEXT, ItemID1 TEXT, Salary1 INTEGER, ItemID2 TEXT, Salary2 INTEGER, Icon TEXT);
 INSERT INTO WelfareConfig VALUES (1, 1, '士卒', '', 0, '', 0, 'rank_1');
 INSERT INTO WelfareConfig VALUES (2, 2, '伍长', '', 0, '', 0, 'rank_2');
@@ -73,11 +50,11 @@ INSERT INTO heroExp VALUES (10, 600, 0);
 INSERT INTO heroExp VALUES (12, 720, 0);
 INSERT INTO heroExp VALUES (15, 900, 0);
 CREATE TABLE head_img (ID TEXT, Headicon TEXT, Depict TEXT, BornGet TEXT, sex INTEGER);
-INSERT INTO head_img VALUES ('1', 'head_liubei', '刘备', '1', 1);
-INSERT INTO head_img VALUES ('2', 'head_guanyu', '关羽', '0', 1);
+INSERT INTO head_img VALUES ('1', 'head_liubei', '<font color="ffffff">刘备</font>', '1', 1);
+INSERT INTO head_img VALUES ('2', 'head_guanyu', '<font color="ffffff">关羽：VIP3可得</font>', '0', 1);
 CREATE TABLE headframe_img (ID TEXT, HeadBorder TEXT, Depict TEXT);
-INSERT INTO headframe_img VALUES ('1', 'frame_vip2', 'VIP2头像框');
-INSERT INTO headframe_img VALUES ('2', 'frame_vip5', 'VIP5头像框');
+INSERT INTO headframe_img VALUES ('1', 'frame_vip2', '<font color="ffffff">VIP2头像框</font>');
+INSERT INTO headframe_img VALUES ('2', 'frame_vip5', '<font color="ffffff">VIP5头像框</font>');
 -- The heroes: owned 1001 (in the hero table above), 1002, 1003; 1004 and 1005 by their soul shards. Souls a summon
 -- or a star takes (HeroData.getNeedSoulNum: an unowned hero needs the first row of its QColor).
 INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
@@ -131,3 +108,20 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+-- Area: Player
+-- PlayerChangeHeadUI / PlayerChangeHeadFrameUI (the head_img and headframe_img rows above and these): a head with
+-- BornGet 1 every role of its sex has, the others and the frames come with the role's extend data (extraHeadImage,
+-- extraHeadBorder); Depict is rich text. The rank's salary (MonthBattleLevelConfig above): yuanbao (rmby) and an item.
+INSERT INTO head_img VALUES ('3', 'head_zhaoyun', '<font color="ffffff">赵云</font>', '1', 1);
+INSERT INTO head_img VALUES ('11', 'head_sunshangxiang', '<font color="ffffff">孙尚香</font>', '1', 0);
+INSERT INTO head_img VALUES ('12', 'head_daqiao', '<font color="ffffff">大乔</font>', '1', 0);
+INSERT INTO head_img VALUES ('13', 'head_xiaoqiao', '<font color="ffffff">小乔：VIP3可得</font>', '0', 0);
+INSERT INTO headframe_img VALUES ('3', 'frame_champion', '<font color="ffffff">月度比武冠军可得</font>');
+INSERT INTO item VALUES (0, 'rmby', '元宝', 4, 0, '', '', 1, 0, 0, 0, '充值获得的货币。', 'rmby', '', '', '', 0, 1, 0);
+-- PlayerSettingUI (NotifyConfigManager): the notifications the player can switch, fixed-time ones with their times
+-- ("hh:mm,..."; WeekDay "d,..." with Sunday 0 for weekly ones), the others scheduled by the game (Function).
+CREATE TABLE NotifySetting (ID INTEGER, Name TEXT, Function INTEGER, IsOpen INTEGER, WeekDay TEXT, SendTime TEXT, Title TEXT, Content TEXT);
+INSERT INTO NotifySetting VALUES (1, '技能点回满', 2, 1, '', '', '技能点已满', '主公，技能点已经回满。');
+INSERT INTO NotifySetting VALUES (2, '领取体力', 0, 1, '', '12:00,18:00', '领取体力', '主公，今日的体力可以领取了！');
+INSERT INTO NotifySetting VALUES (3, '周末比武', 1, 1, '6,0', '20:00', '周末比武', '主公，周末比武即将开始！');
+INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '商店刷新', '主公，商店的货物已刷新。');

@@ -29,7 +29,7 @@ public class SettingData
             if (instance == null)
             {
                 instance = new SettingData();
-                instance.LoadSettings();
+                instance.LoadSwitches();
             }
             return instance;
         }
@@ -77,7 +77,17 @@ public class SettingData
         }
     }
 
+    /// <summary>
+    /// Reads the settings; the notification switches go onto the config rows NotifyConfigManager
+    /// schedules from, so the config database must be ready (StateLogin).
+    /// </summary>
     public void LoadSettings()
+    {
+        LoadSwitches();
+        GetSettings();
+    }
+
+    void LoadSwitches()
     {
         backgroundSound = PlayerPrefs.GetInt(KEY_BG_SOUND, 1) != 0;
         gameSound = PlayerPrefs.GetInt(KEY_GAME_SOUND, 1) != 0;
