@@ -481,7 +481,12 @@ class RoleSessionCallBackI : ServantCallback
     public void rolePropertyChange(Ice.BasicStream stream, Ice.Current current__)
     {
         var property = stream.readObject<Property>();
-        GameDataManager.Instance.roleData.rolePropertyChange(property);
+        RoleData roleData = GameDataManager.Instance.roleData;
+        // a higher level is shown to the player (PlayerLevelUpUI) once the role has it
+        int level = roleData.roleView.level;
+        roleData.rolePropertyChange(property);
+        if (roleData.roleView.level > level)
+            new PlayerLevelUpUI(level, roleData.roleView.level).Show();
     }
 
 	//String属性改變

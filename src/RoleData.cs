@@ -346,15 +346,13 @@ public class RoleData
     }
 
     /// <summary>
-    /// A numeric role property changed (codes as in Constants.V_*); a higher level is shown to the
-    /// player (PlayerLevelUpUI) once the others have heard of it.
+    /// A numeric role property changed (codes as in Constants.V_*).
     /// </summary>
     public void rolePropertyChange(Property property)
     {
         int value = property.value;
         LuaOnRoleChangeFirst.Invoke(property.code, value);
         DelegatePropertyChange changed = null;
-        PlayerLevelUpUI levelUp = null;
         if (property.code == Constants.V_ITEM_RMBY)
         {
             roleView.yuanbao = value;
@@ -372,8 +370,6 @@ public class RoleData
         }
         else if (property.code == Constants.V_LEVEL)
         {
-            if (value > roleView.level)
-                levelUp = new PlayerLevelUpUI(roleView.level, value);
             roleView.level = (short)value;
             changed = OnRoleLevelChange;
         }
@@ -405,8 +401,6 @@ public class RoleData
         if (changed != null)
             changed();
         LuaOnRoleChange.Invoke(property.code, value);
-        if (levelUp != null)
-            levelUp.Show();
     }
 
     /// <summary>

@@ -26,6 +26,7 @@
 //   server drop           the connection to the game server is lost
 //   server close <note>   the game server closes the session with a note (a push of close to "game")
 //   server publish <version>   the update server publishes assets of that version (version.json and package)
+//   server newrole        the game server holds a role it has not named yet: the next role load has no name
 //   sdk logout            the player logs out on the SDK's own screen
 //   sdk switch <account>  the player switches to that account on the SDK's own screen
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
@@ -345,7 +346,7 @@ public static class Program
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
             Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
-                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -373,6 +374,8 @@ public static class Program
             done = IceManager.GameServer.Drop();
         else if (cmd == "server" && what == "close")
             done = IceManager.GameServer.Push("game", "close", "string " + rest);
+        else if (cmd == "server" && what == "newrole")
+            done = NewRole();
         else if (cmd == "server" && what == "publish" && rest.Length > 0)
             done = Publish(new Uri(AppConfig.Instance.GetString("UpdateUrl")).LocalPath, rest);
         else if (cmd == "sdk" && what == "logout")
@@ -383,6 +386,22 @@ public static class Program
             return false;
         UnityHost.Step();
         return done;
+    }
+
+    /// <summary>
+    /// The game server holds a new role for the account, one it has not named yet: the role's reply
+    /// (getRoleViewList) answers the next load with an empty name, the value after its "# name" line.
+    /// </summary>
+    public static bool NewRole()
+    {
+        string file = Path.Combine(UnityHost.PersistentDataPath, "replies", "getRoleViewList.txt");
+        List<string> lines = new List<string>(File.ReadAllLines(file));
+        int name = lines.FindIndex(l => l.StartsWith("# name"));
+        if (name < 0 || name + 1 >= lines.Count)
+            return false;
+        lines[name + 1] = "string";
+        File.WriteAllLines(file, lines);
+        return true;
     }
 
     /// <summary>

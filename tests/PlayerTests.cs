@@ -3,7 +3,6 @@
 // the settings with their notifications, and the level-up notice. The data is the app's own (the role's replies, the
 // head, frame, rank and notification rows in config.sql, the Lua modules BubbleItemTips and RoleLevelUpUI).
 using System;
-using System.IO;
 using System.Linq;
 using com.GardeVan.Protocol;
 using CommonUI.Editor.UI;
@@ -91,7 +90,7 @@ public class PlayerTests
         }
     }
 
-    // A role the server has not named yet is created in the city: sex, a random name, setSexAndName; the role takes
+    // A role the server has not named yet (server newrole) is created in the city: sex, a random name, setSexAndName; the role takes
     // the name, the sex and the server's head, and the HUD shows them.
     [Fact]
     public void NamelessRoleIsCreatedInTheCity()
@@ -99,8 +98,7 @@ public class PlayerTests
         using (Play p = new Play())
         {
             p.ToLogin();
-            string reply = Path.Combine(p.Root, "Persistent", "replies", "getRoleViewList.txt");
-            File.WriteAllText(reply, File.ReadAllText(reply).Replace("\nstring 刘玄德\n", "\nstring\n"));
+            Assert.True(Program.StandIn("server", "newrole", ""));
             p.Tap("btn_jinru");
             p.Expect(() => Play.State() == "StateMainMenu", 3000, "reached the main city");
             Opened(p, "ui_main_qimingzi");
