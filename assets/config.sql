@@ -125,3 +125,7 @@ INSERT INTO NotifySetting VALUES (1, '技能点回满', 2, 1, '', '', '技能点
 INSERT INTO NotifySetting VALUES (2, '领取体力', 0, 1, '', '12:00,18:00', '领取体力', '主公，今日的体力可以领取了！');
 INSERT INTO NotifySetting VALUES (3, '周末比武', 1, 1, '6,0', '20:00', '周末比武', '主公，周末比武即将开始！');
 INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '商店刷新', '主公，商店的货物已刷新。');
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);
