@@ -82,11 +82,11 @@ public class PlayerTests
             p.Expect(() => Shows("名字不能为空"), 30, "empty name refused");
             Assert.Equal("刘玄德", Role.name);
             p.Tap("btn_suiji");
-            p.Expect(() => Text("ipt_srname") == "赵子龙", 30, "random name");
+            p.Expect(() => Text("ipt_srname") == "马孟起", 30, "random name");
             p.Tap("btn_queding");
-            p.Expect(() => Role.name == "赵子龙", 30, "renamed");
+            p.Expect(() => Role.name == "马孟起", 30, "renamed");
             p.Expect(() => Shows("改名成功") && UIStage.Instance.FindNode("ui_main_gaimingzi") == null, 60, "form closed");
-            Assert.Equal("赵子龙", Text("lbl_name"));
+            Assert.Equal("马孟起", Text("lbl_name"));
         }
     }
 
