@@ -185,7 +185,8 @@ public class CampaignTests
         }
     }
 
-    // The stage's first full-star player collects attempts there; another player's record is offered as a challenge.
+    // The stage's first full-star player collects attempts there; the stage's rewards panel tells what holding it
+    // brings, and the hall of fame shows the player's merit and the stages held (copy:getMyOccupy).
     [Fact]
     public void FirstFullStarPlayerCollectsAttempts()
     {
@@ -195,6 +196,9 @@ public class CampaignTests
             Assert.Equal("领取次数", Text("btn_tiaozhanta"));
             p.Tap("btn_tiaozhanta").Expect(() => Shows("领取了2次挑战次数"), 60, "collected");
             Assert.Equal("2/3", Text("lbl_cishu02"));
+            p.Tap("btn_jiangli").Expect(() => Shows("挑战并击败首位满星玩家，可取而代之。"), 30, "rewards");
+            p.Tap("btn_fanhui").Expect(() => Text("lbl_cishu02") == "2/3", 30, "stage again");
+            p.Tap("btn_mingrentang").Expect(() => Shows("我的功勋：120\\n占领关卡：1"), 60, "hall of fame");
         }
     }
 

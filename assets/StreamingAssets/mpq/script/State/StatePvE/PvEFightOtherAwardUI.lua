@@ -4,7 +4,7 @@
 local PvEFightOtherAwardUI = {}
 
 function PvEFightOtherAwardUI.ShowFromCSharp(canvas)
-	local text = UELabel()
+	local text = CommonUI.Editor.UI.UELabel()
 	text:setSize(canvas.Width - 40, canvas.Height - 40)
 	text.X = 20
 	text.Y = 20
