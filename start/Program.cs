@@ -170,6 +170,7 @@ public static class Program
     {
         MFSDKWrapper.RebootRequested = false;
         UnityHost.Reset();
+        UIStage.Instance.Dispose();
         BuildScene(InitState());
     }
 
