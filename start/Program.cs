@@ -23,6 +23,8 @@
 //   server refuse [<Ice exception>]   the next connection attempt fails (default Ice::ConnectionRefusedException)
 //   server drop           the connection to the game server is lost
 //   server close <note>   the game server closes the session with a note (a push of close to "game")
+//   server answer <facet>.<operation> <file>   the game server answers the next call of that operation with the
+//                         file's values (a reply file; looked up in Persistent/pushes first) instead of its reply file
 //   server publish <version>   the update server publishes assets of that version (version.json and package)
 //   sdk logout            the player logs out on the SDK's own screen
 //   sdk switch <account>  the player switches to that account on the SDK's own screen
@@ -339,7 +341,7 @@ public static class Program
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
             Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit"
-                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish ... | sdk logout|switch ...");
         return true;
     }
 
@@ -349,14 +351,16 @@ public static class Program
     public static bool StandIn(string cmd, string what, string rest)
     {
         bool done;
+        string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string values = a.Length == 2 ? ServerFile(a[1].Trim()) : "";
+        if ((cmd == "push" || what == "answer") && (a.Length == 0 || values == null))
+            return false;
         if (cmd == "push")
+            done = IceManager.GameServer.Push(what, a[0], values);
+        else if (cmd == "server" && what == "answer")
         {
-            string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
-            string file = a.Length == 2 ? a[1].Trim() : null;
-            if (file != null && !File.Exists(file))
-                file = Path.Combine(UnityHost.PersistentDataPath, "pushes", file);
-            done = a.Length >= 1 && (file == null || File.Exists(file))
-                && IceManager.GameServer.Push(what, a[0], file == null ? "" : File.ReadAllText(file));
+            IceManager.GameServer.Answer(a[0], values);
+            done = true;
         }
         else if (cmd == "server" && what == "refuse")
         {
@@ -377,6 +381,13 @@ public static class Program
             return false;
         UnityHost.Step();
         return done;
+    }
+
+    /// <summary>The text of the server's data file: a path, else a name in Persistent/pushes; null when there is none.</summary>
+    static string ServerFile(string name)
+    {
+        string path = File.Exists(name) ? name : Path.Combine(UnityHost.PersistentDataPath, "pushes", name);
+        return File.Exists(path) ? File.ReadAllText(path) : null;
     }
 
     /// <summary>

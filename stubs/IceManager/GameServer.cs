@@ -1,6 +1,7 @@
 // Stand-in for the game server's own side (the server behind the IceManager plug-in, IceManager.c): NOT an API of
 // the plug-in. It is the host API through which the start program and the tests play the server's part on the
-// latest session: pushes to the servants the client registered, a refused connection, a lost connection.
+// latest session: pushes to the servants the client registered, a refused connection, a lost connection, a one-time
+// answer.
 using System.Runtime.InteropServices;
 
 namespace IceManager
@@ -18,6 +19,9 @@ namespace IceManager
 		[DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
 		static extern int Server_drop();
 
+		[DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+		static extern void Server_answer(string name, [MarshalAs(UnmanagedType.LPUTF8Str)] string values);
+
 		/// <summary>
 		/// Pushes operation to the servant registered under target as its facet, else as its name, with the values
 		/// (lines of a reply file) as arguments; the client's next session update dispatches it. False when the
@@ -32,6 +36,15 @@ namespace IceManager
 		public static void Refuse(string exceptionName)
 		{
 			Server_refuse(exceptionName);
+		}
+
+		/// <summary>
+		/// The next call of name ("facet.operation", or "operation" for a proxy without facet) is answered with the
+		/// values (lines of a reply file; "exception &lt;type id&gt;" first makes it a user exception), once.
+		/// </summary>
+		public static void Answer(string name, string values)
+		{
+			Server_answer(name, values);
 		}
 
 		/// <summary>The connection is lost: the session's refresh fails with Ice::ConnectionLostException. False when not connected.</summary>

@@ -30,7 +30,8 @@
  *   the next Session_update dispatches it. Server_refuse(exception) makes the next connection
  *   attempt fail with that Ice exception. Server_drop() loses the connection: the next
  *   Session_update reports a failed session refresh (Ice::ConnectionLostException) and calls still
- *   queued or sent later fail with it.
+ *   queued or sent later fail with it. Server_answer(name, values) answers the next call of
+ *   "<facet>.<operation>" (or "<operation>") with the values instead of its reply file, once.
  * - Ice_setLogger keeps the logger; messages go to it with level 0 (trace), 1 (warning) or
  *   2 (error). Without a logger, warnings and errors go to stderr.
  */
@@ -131,6 +132,9 @@ static IceLogger logger;
 static Session *lastSession;    /* answers calls on proxies that carry no session */
 static intptr_t callSeq;
 static char *refuseNext;        /* the exception the next connection attempt fails with */
+
+typedef struct Answer { char *name, *values; struct Answer *next; } Answer;
+static Answer *answers;         /* one-time answers the host gave, by "<facet>.<operation>" */
 
 /* ---------------------------------------------------------------- helpers */
 
@@ -925,6 +929,18 @@ static int write_reply(Session *s, Call *c, OutStream *o)
 {
     const char *dir = prop_get(s, "IceManager.ReplyDir");
     char path[4096];
+    snprintf(path, sizeof path, "%s%s%s", c->facet, c->facet[0] ? "." : "", c->operation);
+    for (Answer **a = &answers; *a; a = &(*a)->next)
+        if (strcmp((*a)->name, path) == 0) {
+            Answer *once = *a;
+            *a = once->next;
+            ice_log(LOG_TRACE, "%s: the host's answer", c->operation);
+            int ok = write_values(s, once->values, path, o);
+            free(once->name);
+            free(once->values);
+            free(once);
+            return ok;
+        }
     if (!dir || !dir[0]) {
         ice_log(LOG_WARNING, "%s: IceManager.ReplyDir is not set, empty reply", c->operation);
         return 1;
@@ -1218,6 +1234,17 @@ void Server_refuse(const char *exceptionName)
 {
     free(refuseNext);
     refuseNext = dupstr(exceptionName && exceptionName[0] ? exceptionName : "Ice::ConnectionRefusedException");
+}
+
+/* The next call of name ("<facet>.<operation>", or "<operation>") is answered with the values. */
+void Server_answer(const char *name, const char *values)
+{
+    Answer *a = calloc(1, sizeof *a), **end = &answers;
+    a->name = dupstr(name);
+    a->values = dupstr(values);
+    while (*end)
+        end = &(*end)->next;
+    *end = a;
 }
 
 /* The latest session's connection is lost; 0 when it is not connected. */
