@@ -108,3 +108,7 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+
+-- Area: Login extras and pushes
+-- hero level 11 (the heroChange push, assets/Persistent/pushes/hero.txt)
+INSERT INTO heroExp VALUES (11, 660, 0);

@@ -28,8 +28,10 @@ public static class Tools_LoadRes {
 	// 获取资源本地路径
 	public static string GetResLocalPath(ResLocalPathTypeEnum resLocalPathType) {
 		if (resLocalPathType == ResLocalPathTypeEnum.StreamingAssetsPath) {
-			// The trailing slash lets callers append a file name directly.
-			return string.Concat(Application.streamingAssetsPath, "/");
+			// The trailing slash lets callers append a file name directly; where the folder is a path and
+			// not a URL (as it is on Android), WWW reads it as a file:// URL.
+			string path = string.Concat(Application.streamingAssetsPath, "/");
+			return path.Contains("://") ? path : "file://" + path;
 		}
 
 		// Any other value yields an empty string.

@@ -181,8 +181,8 @@ public static class Program
 
     /// <summary>
     /// The scene: the main camera carrying com_main (fields set as the scene sets them, then started), the NGUI
-    /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr,
-    /// and the login background "login_bg".
+    /// root with its camera and the loading screen "ui_loading", the UI effect camera and "Systems" with BattleMgr
+    /// (the login background "login_bg" is the game's own: com_main and StateLogin make it).
     /// </summary>
     public static com_main BuildScene(string initState)
     {
@@ -215,8 +215,6 @@ public static class Program
         systems.SetActive(true);
         BuildDebug();
 
-        GameObject loginBg = new GameObject("login_bg");
-        loginBg.AddComponent<SpriteRenderer>();
 
         GameObject main = new GameObject("Main Camera");
         main.tag = "MainCamera";

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using CommonUI.Editor.UI;
-using CommonUI.Node;
+using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
@@ -17,6 +17,33 @@ public class LoginExtrasTests
     {
         UELabel label = UIStage.Instance.FindNode(name) as UELabel;
         return label == null ? null : label.Text;
+    }
+
+    static bool Shows(string text)
+    {
+        return UIStage.Instance.DumpTree().Contains(text);
+    }
+
+    // A start command as the program runs it; fails when the server or the SDK could not do it.
+    static void Run(string line)
+    {
+        StringWriter output = new StringWriter();
+        TextWriter stdout = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Program.Command(line);
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+        }
+        Assert.True(output.ToString().Length == 0, line + ": " + output);
+    }
+
+    static bool Loaded()
+    {
+        return GameSession.Instance.state == GameSession.State.Loaded;
     }
 
     static string Toast()
@@ -41,24 +68,51 @@ public class LoginExtrasTests
         }
     }
 
-    // On the login screen the SDK's logout empties the form and the login session (Enter then signs in again);
-    // a switch signs in with the new account. The age tip opens the common info popup.
+    // The tapped server of the list (the login server's data holds two) is the one Enter selects and connects to.
     [Fact]
-    public void SdkLogoutAndSwitchOnLoginScreen()
+    public void ServerListSelectsTheServerEnterUses()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin().Tap("cav_qubeijing");
+            p.Expect(() => Shows("cav_fuwuqi1") && Shows("cav_fuwuqi2"), 30, "server list");
+            Assert.Contains("lbl_server \"本地二服\"", UIStage.Instance.DumpTree());
+            UnityHost.RunSeconds(1);
+            p.Tap("cav_fuwuqi2").Expect(() => Text("lbl_server") == "本地二服", 30, "second server chosen");
+            Assert.Equal("02区", Text("lbl_qu"));
+            p.Expect(() => !Shows("cav_fuwuqi2"), 60, "list closed");
+            p.Tap("btn_jinru").Expect(() => Play.State() == "StateMainLoading", 300, "entered");
+            Assert.Equal(2, GameSession.Instance.server.ID);
+        }
+    }
+
+    // The SDK's logout empties the login form and its session (Enter signs in again), a switch signs in with the
+    // new account; on the main loading screen and in the city either goes back to the login screen, which signs in
+    // through the SDK's switch. The age tip opens the common info popup.
+    [Fact]
+    public void SdkLogoutAndSwitchGoBackToLogin()
     {
         using (Play p = new Play())
         {
             p.ToLogin().Tap("yearTips");
             p.Expect(() => UIStage.Instance.FindNode("tbh_ggnr") != null, 10, "age tip");
-            Assert.True(MFSDKWrapper.Instance.UserLogout());
-            UnityHost.Step();
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => UIStage.Instance.FindNode("tbh_ggnr") == null, 30, "age tip closed");
+            Run("sdk logout");
             Assert.Null(LoginSession.Instance.ServerList);
             Assert.True(string.IsNullOrEmpty(Text("lbl_id")));
             Assert.False(MFSDKWrapper.Instance.UserLogout());
-
-            Assert.True(MFSDKWrapper.Instance.UserSwitchAccount("player2"));
+            Run("sdk switch player2");
             p.Expect(() => Text("lbl_id") == "player2" && LoginSession.Instance.ServerList != null, 100, "signed in as player2");
-            Assert.Equal("本地一服", Text("lbl_server"));
+
+            p.Tap("btn_jinru").Expect(() => Play.State() == "StateMainLoading", 300, "main loading");
+            Run("sdk switch player3");
+            p.Expect(() => Play.State() == "StateLogin" && Text("lbl_id") == "player3", 300, "back at login as player3");
+
+            p.Tap("btn_jinru").Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000, "city");
+            Run("sdk logout");
+            p.Expect(() => Play.State() == "StateLogin" && Text("lbl_id") == "player3", 300, "back at login");
+            Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
         }
     }
 
@@ -78,6 +132,81 @@ public class LoginExtrasTests
 
             p.Tap("btn_jinru").Expect(() => LoginSession.Instance.ServerList != null, 100, "signed in again");
             p.Tap("btn_jinru").Expect(() => Play.State() == "StateMainLoading", 300, "connected");
+        }
+    }
+
+    // A lost connection reconnects by itself after 2 s (a new connection run that loads the session again); when
+    // that connection fails the player is asked to reconnect, and does; the server's close shows its note and sends
+    // the player back to the login screen.
+    [Fact]
+    public void LostConnectionReconnectsAndCloseGoesToLogin()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Run("server drop");
+            Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
+            Assert.True(Shows("Loading"));
+            UnityHost.RunSeconds(1.5f);
+            Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
+            p.Expect(Loaded, 600, "loaded again");
+            Assert.Equal("StateMainMenu", Play.State());
+
+            Run("server refuse Ice::ConnectFailedException");
+            Run("server drop");
+            p.Expect(() => Text("lbl_tishilan") == "网络异常", 120, "reconnect prompt");
+            Assert.Contains("连接服务器失败", UIStage.Instance.DumpTree());
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(Loaded, 600, "reconnected");
+            UnityHost.RunSeconds(1);
+
+            Run("server close 你的账号在别处登录");
+            Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
+            Assert.Contains("你的账号在别处登录", UIStage.Instance.DumpTree());
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => Play.State() == "StateLogin", 300, "back at login");
+        }
+    }
+
+    // A user exception in the server's answer: a note is a toast; too little stamina (NotEnoughException, whose only
+    // type is MilitaryOrder) goes on to buying stamina, which asks the server for the buy view.
+    [Fact]
+    public void UserExceptionsShowANoteOrBuyStamina()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Run("server answer copy.getBuyMilitaryOrderView busy.txt");
+            p.Tap("btn_tianjiatili").Expect(() => Toast() != null, 60, "toast");
+            Assert.Equal("服务器繁忙，请稍后再试", Toast());
+            Assert.False(Shows("ComfirmPop") || Shows("VitConfirmUI"));
+
+            Run("server answer copy.getBuyMilitaryOrderView nostamina.txt");
+            p.Tap("btn_tianjiatili").Expect(() => Shows("ComfirmPop") || Shows("VitConfirmUI"), 120, "the buy-stamina path");
+        }
+    }
+
+    // The game server's pushes to the client's servants change what the city shows: gold (rolePropertyChange),
+    // stamina (itemChange), a hero (heroChange) and the default formation's fight power (formationChange).
+    [Fact]
+    public void PushesChangeTheCity()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Assert.Equal("3560", Text("lbl_zhanli02"));
+            Run("push role rolePropertyChange gold.txt");
+            Run("push role itemChange stamina.txt");
+            Run("push role heroChange hero.txt");
+            Run("push formationCallback formationChange formation.txt");
+            Run("push game timeSyncronized time.txt");
+            UnityHost.RunSeconds(1);
+            Assert.Equal("126,000", Text("lbl_jinbi"));
+            Assert.Equal("80", Text("lbl_tili"));
+            Assert.Equal(11, GameDataManager.Instance.roleData.GetHeroByID("h3").heroView.level);
+            Assert.Equal("5060", Text("lbl_zhanli02"));
+            Assert.Equal(3, GameDataManager.Instance.formationData.GetDefaultFormation().PosInfo.Count);
+            Assert.Equal(GameSession.State.Loaded, GameSession.Instance.state);
         }
     }
 
