@@ -13,6 +13,7 @@
 //                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
+//   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
 //                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
@@ -27,6 +28,7 @@
 //   server answer <facet>.<operation> <file>   the game server answers the next call of that operation with the
 //                         file's values (a reply file; looked up in Persistent/pushes first) instead of its reply file
 //   server publish <version>   the update server publishes assets of that version (version.json and package)
+//   server newrole        the game server holds a role it has not named yet: the next role load has no name
 //   sdk logout            the player logs out on the SDK's own screen
 //   sdk switch <account>  the player switches to that account on the SDK's own screen
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
@@ -332,6 +334,11 @@ public static class Program
             UnityHost.RunSeconds(seconds);
         else if (cmd == "back")
             Back();
+        else if (cmd == "pause" || cmd == "resume")
+        {
+            UnityHost.Pause(cmd == "pause");
+            UnityHost.Step();
+        }
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
@@ -339,8 +346,8 @@ public static class Program
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit"
-                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish ... | sdk logout|switch ...");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -370,6 +377,8 @@ public static class Program
             done = IceManager.GameServer.Drop();
         else if (cmd == "server" && what == "close")
             done = IceManager.GameServer.Push("game", "close", "string " + rest);
+        else if (cmd == "server" && what == "newrole")
+            done = NewRole();
         else if (cmd == "server" && what == "publish" && rest.Length > 0)
             done = Publish(new Uri(AppConfig.Instance.GetString("UpdateUrl")).LocalPath, rest);
         else if (cmd == "sdk" && what == "logout")
@@ -387,6 +396,22 @@ public static class Program
     {
         string path = File.Exists(name) ? name : Path.Combine(UnityHost.PersistentDataPath, "pushes", name);
         return File.Exists(path) ? File.ReadAllText(path) : null;
+    }
+
+    /// <summary>
+    /// The game server holds a new role for the account, one it has not named yet: the role's reply
+    /// (getRoleViewList) answers the next load with an empty name, the value after its "# name" line.
+    /// </summary>
+    public static bool NewRole()
+    {
+        string file = Path.Combine(UnityHost.PersistentDataPath, "replies", "getRoleViewList.txt");
+        List<string> lines = new List<string>(File.ReadAllLines(file));
+        int name = lines.FindIndex(l => l.StartsWith("# name"));
+        if (name < 0 || name + 1 >= lines.Count)
+            return false;
+        lines[name + 1] = "string";
+        File.WriteAllLines(file, lines);
+        return true;
     }
 
     /// <summary>
