@@ -182,7 +182,7 @@ public class LoginExtrasTests
             Assert.False(Shows("ComfirmPop") || Shows("VitConfirmUI"));
 
             Run("server answer copy.getBuyMilitaryOrderView nostamina.txt");
-            p.Tap("btn_tianjiatili").Expect(() => Shows("ComfirmPop") || Shows("VitConfirmUI"), 120, "the buy-stamina path");
+            p.Tap("btn_tianjiatili").Expect(() => Shows("VitConfirmUI"), 120, "the buy-stamina offer");
         }
     }
 
