@@ -217,7 +217,6 @@ public static class Program
         systems.SetActive(true);
         BuildDebug();
 
-
         GameObject main = new GameObject("Main Camera");
         main.tag = "MainCamera";
         main.SetActive(false);
