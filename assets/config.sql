@@ -28,5 +28,141 @@ CREATE TABLE HeroMonsterTemplate (MTemID INTEGER, Name TEXT, Nick TEXT, Type INT
 INSERT INTO HeroMonsterTemplate VALUES (2001, '黄巾兵', '', 1, '', 2001, '', 0, '[1,1]', '', '', '', '', '', 1000);
 CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, QLevel INTEGER, Star INTEGER, LV INTEGER, MTemID INTEGER, Enmity INTEGER, IsSolo INTEGER, Valor INTEGER, Sober INTEGER, HP INTEGER, STR INTEGER, INT INTEGER, DEF INTEGER, RES INTEGER, REC INTEGER, Crit INTEGER, CritRes INTEGER, Hit INTEGER, EVD INTEGER, att_AS INTEGER, Buff TEXT, SLv1 INTEGER, SLv2 INTEGER, SLv3 INTEGER, SLv4 INTEGER);
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
-INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
+CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER, Country TEXT, ProfType INTEGER, Depict TEXT, Joke TEXT, Relationship TEXT, ExdRelation TEXT, AwakenLv INTEGER, SoloSkill INTEGER, SoloDesc TEXT, Valor REAL, Sober REAL, HP INTEGER, Power INTEGER, Magic INTEGER, Armor INTEGER, Resist INTEGER, Crit INTEGER, CritRes INTEGER, Hp_rec INTEGER, Star1 TEXT, Star2 TEXT, Star3 TEXT, Star4 TEXT, Star5 TEXT, Star6 TEXT, Star7 TEXT, Star8 TEXT, Star9 TEXT, Star10 TEXT, Star11 TEXT, Star12 TEXT, Star13 TEXT, Star14 TEXT, Star15 TEXT);
+INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 0, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5');
+
+-- Area: Heroes
+-- The hero list, detail and its tabs. hero (above): the heroes 1001-1005 with their growth per star (StarN: hp,
+-- power, intelligence), skills, bonds (Relationship: yuanfen IDs) and country. shengxingpeizhi: per quality, row
+-- Star k holds the soul shards (StarUp) and gold (Spend) to reach star k; a hero is summoned with its Star 1 row.
+INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, '', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8');
+INSERT INTO hero VALUES (1003, '赵云', 1, 0, 1, 1, '', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
+INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 1, 2, '', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '101', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5');
+INSERT INTO hero VALUES (1005, '曹操', 1, 0, 1, 3, '', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '魏', 4, '魏武帝，挟天子以令诸侯。', '宁教我负天下人。', '102', '', 60, 0, '', 0, 0, 800, 70, 90, 20, 20, 10, 10, 5, '10,2,2.5', '12,2.5,3', '14,3,3.5', '16,3.5,4', '18,4,4.5', '20,4.5,5', '22,5,5.5', '24,5.5,6', '26,6,6.5', '28,6.5,7', '30,7,7.5', '32,7.5,8', '34,8,8.5', '36,8.5,9', '38,9,9.5');
+CREATE TABLE shengxingpeizhi (QColor INTEGER, Star INTEGER, IsOpen INTEGER, StarUp INTEGER, Spend INTEGER);
+INSERT INTO shengxingpeizhi VALUES (1, 1, 1, 10, 0), (1, 2, 1, 20, 1000), (1, 3, 1, 30, 2000), (1, 4, 1, 50, 5000), (1, 5, 1, 80, 10000), (1, 6, 1, 100, 20000);
+INSERT INTO shengxingpeizhi VALUES (2, 1, 1, 10, 0), (2, 2, 1, 20, 1000), (2, 3, 1, 30, 2000), (2, 4, 1, 50, 5000), (2, 5, 1, 80, 10000), (2, 6, 1, 100, 20000);
+INSERT INTO shengxingpeizhi VALUES (3, 1, 1, 10, 0), (3, 2, 1, 20, 1000), (3, 3, 1, 30, 2000), (3, 4, 1, 50, 5000), (3, 5, 1, 80, 10000), (3, 6, 1, 100, 20000);
+-- property_compare: the properties' codes, names and order on the attribute tab (ShowType 1: always listed).
+CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
+INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1), (2, '武力', 0, 'power', '武力', 2, 1), (3, '智力', 0, 'magic', '智力', 3, 1), (4, '护甲', 0, 'armor', '护甲', 4, 0), (5, '抗性', 0, 'resist', '抗性', 5, 0), (6, '暴击', 0, 'crit', '暴击', 6, 0), (7, '韧性', 0, 'crit_res', '韧性', 7, 0), (8, '生命回复', 0, 'hp_rec', '生命回复', 8, 0);
+-- item: the heroes' soul shards (ItemTypeID 2, "s" and the hero's ID) and merit (med3), which quality advance costs.
+CREATE TABLE item (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId INTEGER, IsUse INTEGER, Property TEXT, PropValue TEXT, isGroup INTEGER, IsSale INTEGER, Price INTEGER, RMB INTEGER, Desc TEXT, Icon TEXT, Produce TEXT, Joke TEXT, ItemShow TEXT, IsAuction INTEGER, UseLevel INTEGER, VipLevel INTEGER);
+INSERT INTO item VALUES (2, 's1001', '关羽将魂', 3, 0, '', '1001', 1, 0, 0, 0, '用于关羽升星', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (2, 's1002', '张飞将魂', 2, 0, '', '1002', 1, 0, 0, 0, '用于张飞升星', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (2, 's1003', '赵云将魂', 1, 0, '', '1003', 1, 0, 0, 0, '用于赵云升星', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (2, 's1004', '诸葛亮将魂', 1, 0, '', '1004', 1, 0, 0, 0, '集齐可招募诸葛亮', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (2, 's1005', '曹操将魂', 1, 0, '', '1005', 1, 0, 0, 0, '集齐可招募曹操', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (4, 'med3', '军功', 3, 0, '', '', 1, 0, 0, 0, '武将进阶的材料', '', '', '', '', 0, 0, 0);
+-- skill: the heroes' skills (their rows hold the level a skill opens at and the cost of each level in SkillLevelUp,
+-- by the skill's place in the hero's list).
+CREATE TABLE skill (ID INTEGER, Icon TEXT, Name TEXT, InitLvl INTEGER, Desc TEXT, DescEffect TEXT, Lvl INTEGER, DamageTypeX INTEGER, Damage_x INTEGER, Damage_xup REAL, DamageTypeY INTEGER, Damage_y INTEGER, Damage_yup REAL, DamageTypeZ INTEGER, Damage_z INTEGER, Damage_zup REAL, Damage_wup REAL, Uptxt TEXT, AP INTEGER, AM INTEGER, Gold INTEGER);
+INSERT INTO skill VALUES (1101, '', '拖刀斩', 1, '拖刀斩：拖刀反击。', '拖刀反击，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1102, '', '青龙出海', 1, '青龙出海：挥刀横扫。', '挥刀横扫，对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1103, '', '武圣', 1, '武圣：提升自身<x>点武力。。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1201, '', '咆哮', 1, '咆哮：大吼一声。', '大吼一声，对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1202, '', '断喝', 1, '断喝：喝退敌人。', '喝退敌人，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1301, '', '七进七出', 1, '七进七出：冲入敌阵。', '冲入敌阵，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1302, '', '龙胆', 1, '龙胆：提升自身<x>点护甲。。', '提升自身<x>点护甲。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1401, '', '火计', 1, '火计：召唤烈火。', '召唤烈火，对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1402, '', '八阵图', 1, '八阵图：提升我方<x>点抗性。。', '提升我方<x>点抗性。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1501, '', '奸雄', 1, '奸雄：提升自身<x>点智力。。', '提升自身<x>点智力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1502, '', '挟令', 1, '挟令：对敌方全体造成<x>点伤害。。', '对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+-- SkillLevelUp: Lv1 is the level a skill goes to; SpendN/HeroLvN the gold and the hero level for the Nth skill.
+INSERT INTO SkillLevelUp VALUES (1, 100, 1, 150, 6, 200, 11, 300, 21, 500, 41), (2, 200, 2, 300, 7, 400, 12, 600, 22, 1000, 42), (3, 300, 3, 450, 8, 600, 13, 900, 23, 1500, 43), (4, 400, 4, 600, 9, 800, 14, 1200, 24, 2000, 44), (5, 500, 5, 750, 10, 1000, 15, 1500, 25, 2500, 45), (6, 600, 6, 900, 11, 1200, 16, 1800, 26, 3000, 46), (7, 700, 7, 1050, 12, 1400, 17, 2100, 27, 3500, 47), (8, 800, 8, 1200, 13, 1600, 18, 2400, 28, 4000, 48), (9, 900, 9, 1350, 14, 1800, 19, 2700, 29, 4500, 49), (10, 1000, 10, 1500, 15, 2000, 20, 3000, 30, 5000, 50);
+-- SkillBuyConfig: the Nth purchase of skill points (its yuanbao and points); VipConfig: per VIP level the purchases a
+-- day (SkillNum) and the most skill points kept (SkillLimit).
+CREATE TABLE SkillBuyConfig (time INTEGER, Spendingot INTEGER, Getskillnum INTEGER, viplv INTEGER);
+INSERT INTO SkillBuyConfig VALUES (1, 20, 10, 0), (2, 40, 10, 0), (3, 80, 10, 0);
+CREATE TABLE VipConfig (VIPLv INTEGER, BuyYB INTEGER, quality INTEGER, StageNum INTEGER, SkillNum INTEGER, SkillLimit INTEGER, Med1Max INTEGER);
+INSERT INTO VipConfig VALUES (0, 0, 0, 1, 1, 10, 100), (1, 100, 1, 2, 2, 20, 120), (2, 500, 2, 3, 3, 30, 150);
+-- jinjiepeizhi: per hero, quality level QLevel and the properties it adds; jinjiexiaohao: what reaching QLevel costs
+-- (merit med3 as Advanced, gold as Spend) and the hero level it needs; break_props, yuanfen_unlock: the break levels
+-- past the last quality level.
+CREATE TABLE jinjiepeizhi (ID INTEGER, Name TEXT, BorderId INTEGER, ProfType INTEGER, QLevel INTEGER, ColorId INTEGER, PreFix TEXT, IsOpen INTEGER, Advanced INTEGER, Spend INTEGER, RefundGold INTEGER, General_Lv INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+CREATE TABLE jinjiexiaohao (QColor INTEGER, QLevel INTEGER, BorderId INTEGER, Spend INTEGER, Advanced INTEGER, General_Lv INTEGER, Lv TEXT);
+INSERT INTO jinjiexiaohao VALUES (2, 1, 1, 1000, 10, 5, '');
+INSERT INTO jinjiexiaohao VALUES (2, 2, 2, 2000, 20, 10, '');
+INSERT INTO jinjiexiaohao VALUES (3, 3, 3, 3000, 30, 15, '');
+INSERT INTO jinjiexiaohao VALUES (3, 4, 4, 4000, 40, 20, '');
+INSERT INTO jinjiexiaohao VALUES (4, 5, 5, 5000, 50, 25, '');
+INSERT INTO jinjiexiaohao VALUES (4, 6, 6, 6000, 60, 30, '');
+CREATE TABLE break_props (ID INTEGER, Name TEXT, ProfType INTEGER, CLevel INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
+INSERT INTO break_props VALUES (1001, '关羽', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO break_props VALUES (1002, '张飞', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO break_props VALUES (1003, '赵云', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO break_props VALUES (1004, '诸葛亮', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO break_props VALUES (1005, '曹操', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+CREATE TABLE yuanfen_unlock (CLevel INTEGER, RankName TEXT, Spend INTEGER, ReqMed3 INTEGER, ReqTdan INTEGER, ReqLevel INTEGER, UnlockRelation INTEGER);
+INSERT INTO yuanfen_unlock VALUES (1, '一破', 10000, 50, 1, 40, -1);
+-- yuanfen: the bonds; Type 将 (heroes who fight together, Class1-5 their IDs) or 装备 (a weapon, Class1, in four levels
+-- chained by Next); suicong: per hero the attendants' bonus for its two attendant slots and the special partner.
+CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+INSERT INTO yuanfen VALUES (101, '桃园结义', '将', 0, 0, '1001', '1002', '1003', '', '', 0, 2, '生命', 100, 3, '武力', 20, 0);
+INSERT INTO yuanfen VALUES (102, '挟天子', '将', 0, 0, '1005', '1004', '', '', '', 0, 2, '智力', 30, 0, '', 0, 0);
+INSERT INTO yuanfen VALUES (201, '青龙偃月', '装备', 202, 0, 'wu_qinglong1', '', '', '', '', 0, 1, '武力', 30, 0, '', 0, 1);
+INSERT INTO yuanfen VALUES (202, '青龙偃月', '装备', 203, 100, 'wu_qinglong2', '', '', '', '', 0, 1, '武力', 60, 0, '', 0, 2);
+INSERT INTO yuanfen VALUES (203, '青龙偃月', '装备', 204, 200, 'wu_qinglong3', '', '', '', '', 0, 1, '武力', 90, 0, '', 0, 3);
+INSERT INTO yuanfen VALUES (204, '青龙偃月', '装备', 0, 300, 'wu_qinglong4', '', '', '', '', 0, 1, '武力', 120, 0, '', 0, 4);
+CREATE TABLE suicong (HeroId INTEGER, HeroName TEXT, Camp TEXT, Prop1 TEXT, Value1 INTEGER, ParID1 INTEGER, ParName1 TEXT, ParValue1 INTEGER, Prop2 TEXT, Value2 INTEGER, ParID2 INTEGER, ParName2 TEXT, ParValue2 INTEGER, Prop3 TEXT, Value3 INTEGER, ParID3 INTEGER, ParName3 TEXT, ParValue3 INTEGER);
+INSERT INTO suicong VALUES (1001, '关羽', '蜀', '武力', 1000, 1003, '赵云', 2000, '生命', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
+INSERT INTO suicong VALUES (1002, '张飞', '蜀', '生命', 1000, 1003, '赵云', 2000, '武力', 1000, 1001, '关羽', 2000, '', 0, 0, '', 0);
+INSERT INTO suicong VALUES (1003, '赵云', '蜀', '武力', 1000, 1001, '关羽', 2000, '护甲', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
+-- equipment: the gear the heroes wear and change (EquipID 1 head, 2 weapon, 3 clothes), the four levels of 关羽's bond
+-- weapon; their fragments (item, ItemTypeID 1, PropValue the equipment) compose them (pieceCount); strengthen_money:
+-- the gold a strengthen level costs per quality; RoleLevelUpConfig: the strengthen cap at the role's level (StrengMax).
+CREATE TABLE equipment (EquipType TEXT, EquipID INTEGER, ID TEXT, SetID INTEGER, Name TEXT, qColor TEXT, qColorId INTEGER, lv INTEGER, pieceCount INTEGER, isGroup INTEGER, Price INTEGER, RMB INTEGER, MainProp1 TEXT, Value1 INTEGER, MainProp2 TEXT, Value2 INTEGER, SecProp1 TEXT, SecValue1 INTEGER, SecProp2 TEXT, SecValue2 INTEGER, Growup10 REAL, Growup11 REAL, Growup12 REAL, Growup13 REAL, Growup14 REAL, Growup15 REAL, Growup20 REAL, Growup21 REAL, Growup22 REAL, Growup23 REAL, Growup24 REAL, Growup25 REAL, Desc TEXT, Icon TEXT, Produce TEXT, isOpen INTEGER, IsAuction INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
+INSERT INTO equipment VALUES ('头盔', 1, 'tou_1', 0, '铁盔', '蓝', 2, 1, 10, 1, 100, 0, '生命', 200, '', 0, '护甲', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '铁盔', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('头盔', 1, 'tou_2', 0, '虎头盔', '紫', 3, 1, 10, 1, 100, 0, '生命', 300, '', 0, '护甲', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '虎头盔', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, 'wu_1', 0, '铁枪', '蓝', 2, 1, 10, 1, 100, 0, '武力', 30, '', 0, '暴击', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '铁枪', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong1', 0, '青龙偃月刀', '蓝', 2, 1, 10, 1, 100, 0, '武力', 40, '', 0, '暴击', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong2', 0, '青龙偃月刀·紫', '紫', 3, 1, 10, 1, 100, 0, '武力', 60, '', 0, '暴击', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·紫', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong3', 0, '青龙偃月刀·橙', '橙', 4, 1, 20, 1, 100, 0, '武力', 90, '', 0, '暴击', 30, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·橙', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong4', 0, '青龙偃月刀·红', '红', 5, 1, 30, 1, 100, 0, '武力', 120, '', 0, '暴击', 40, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·红', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('衣服', 3, 'yi_1', 0, '皮甲', '绿', 1, 1, 10, 1, 100, 0, '护甲', 30, '', 0, '抗性', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '皮甲', '', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('衣服', 3, 'yi_2', 0, '锁子甲', '蓝', 2, 1, 10, 1, 100, 0, '护甲', 50, '', 0, '抗性', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '锁子甲', '', '', 1, 0, 0, '', '');
+INSERT INTO item VALUES (1, 'c_qinglong1', '青龙偃月刀碎片', 2, 0, '', 'wu_qinglong1', 1, 0, 0, 0, '集齐可合成青龙偃月刀', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (1, 'c_qinglong2', '青龙偃月刀·紫碎片', 3, 0, '', 'wu_qinglong2', 1, 0, 0, 0, '集齐可合成青龙偃月刀·紫', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (1, 'c_qinglong3', '青龙偃月刀·橙碎片', 4, 0, '', 'wu_qinglong3', 1, 0, 0, 0, '集齐可合成青龙偃月刀·橙', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (1, 'c_qinglong4', '青龙偃月刀·红碎片', 5, 0, '', 'wu_qinglong4', 1, 0, 0, 0, '集齐可合成青龙偃月刀·红', '', '', '', '', 0, 0, 0);
+INSERT INTO item VALUES (4, 'tdan', '突破丹', 4, 0, '', '', 1, 0, 0, 0, '武将突破、重置随从的材料', '', '', '', '', 0, 0, 0);
+CREATE TABLE strengthen_money (Lv INTEGER, Money0PerLvl INTEGER, Money1PerLvl INTEGER, Money2PerLvl INTEGER, Money3PerLvl INTEGER, Money4PerLvl INTEGER);
+INSERT INTO strengthen_money VALUES (1, 10, 15, 20, 30, 40), (2, 20, 30, 40, 60, 80), (3, 30, 45, 60, 90, 120), (4, 40, 60, 80, 120, 160), (5, 50, 75, 100, 150, 200), (6, 60, 90, 120, 180, 240), (7, 70, 105, 140, 210, 280), (8, 80, 120, 160, 240, 320), (9, 90, 135, 180, 270, 360), (10, 100, 150, 200, 300, 400);
+INSERT INTO strengthen_money VALUES (11, 110, 165, 220, 330, 440), (12, 120, 180, 240, 360, 480), (13, 130, 195, 260, 390, 520), (14, 140, 210, 280, 420, 560), (15, 150, 225, 300, 450, 600), (16, 160, 240, 320, 480, 640), (17, 170, 255, 340, 510, 680), (18, 180, 270, 360, 540, 720), (19, 190, 285, 380, 570, 760), (20, 200, 300, 400, 600, 800);
+INSERT INTO strengthen_money VALUES (21, 210, 315, 420, 630, 840), (22, 220, 330, 440, 660, 880), (23, 230, 345, 460, 690, 920), (24, 240, 360, 480, 720, 960), (25, 250, 375, 500, 750, 1000), (26, 260, 390, 520, 780, 1040), (27, 270, 405, 540, 810, 1080), (28, 280, 420, 560, 840, 1120), (29, 290, 435, 580, 870, 1160), (30, 300, 450, 600, 900, 1200);
+INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 480, 640, 960, 1280), (33, 330, 495, 660, 990, 1320), (34, 340, 510, 680, 1020, 1360), (35, 350, 525, 700, 1050, 1400), (36, 360, 540, 720, 1080, 1440), (37, 370, 555, 740, 1110, 1480), (38, 380, 570, 760, 1140, 1520), (39, 390, 585, 780, 1170, 1560), (40, 400, 600, 800, 1200, 1600);
+-- GlobalConfig: the hero levels that open the two attendant slots and an attendant's reset; Stage: two elite stages
+-- (Type 2) that drop 曹操's and 关羽's soul shards (ItemShow), the shards' sources.
+INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '30');
+INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
+INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005', '', 0, 0, '');

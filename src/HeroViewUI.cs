@@ -278,6 +278,9 @@ public class HeroViewUI : MFUIFormBase
 			// 计算当前的武将是否已经加载完成
 			if(heroList [hidx].node != null)
 			{
+				// A holder may still hold the cell of the hero that had this index before the list
+				// was sorted again (after a summon).
+				heroScrollNode[hidx].RemoveAllChildren();
 				heroScrollNode[hidx].AddChild(heroList[hidx].node);
 			}
 
@@ -329,6 +332,7 @@ public class HeroViewUI : MFUIFormBase
 			// 计算当前的武将是否已经加载完成
 			if(heroList[hidx].node != null)
 			{
+				heroScrollNode[hidx].RemoveAllChildren();
 				heroScrollNode[hidx].AddChild(heroList[hidx].node);
 			}
 			return heroScrollNode[hidx];

@@ -122,10 +122,13 @@ namespace CommonUI.Node
 			if (dispose) child.Dispose();
 		}
 
+		/// <summary>
+		/// Takes the node off its parent (disposed too when dispose is set); a node that has no parent is left as it
+		/// is, so a cell a scroll pan has already taken off can be shown again.
+		/// </summary>
 		public void RemoveFromParent(bool dispose = false)
 		{
 			if (mParent != null) mParent.RemoveChild(this, dispose);
-			else if (dispose) Dispose();
 		}
 
 		public void RemoveAllChildren(bool dispose = false)

@@ -1,0 +1,2 @@
+-- The boot script (XSanguoLuaEngine.Launch at login): loads the modules that define globals the C# side calls by name.
+require("script.Config.CommonConfig")
