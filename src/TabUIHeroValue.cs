@@ -1108,9 +1108,9 @@ public class TabUIHeroValue : DisplayNode
     private DisplayNode OnChildEnterBounds(int gx, int gy)
     {
         // The relation grid has two columns, so cell (gx, gy) maps to list index gy * 2 + gx; for
-        // example cell (1, 2) is entry 5.
+        // example cell (1, 2) is entry 5. With an odd count the last row's second cell stays empty.
         int index = gy * 2 + gx;
-        return yuanfenScrollNode[index];
+        return index < yuanfenScrollNode.Length ? yuanfenScrollNode[index] : null;
     }
 
     private void AreaPlusImgClick(DisplayNode s)

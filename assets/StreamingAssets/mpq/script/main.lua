@@ -1,2 +1,3 @@
 -- The boot script (XSanguoLuaEngine.Launch at login): loads the modules that define globals the C# side calls by name.
 require("script.Config.CommonConfig")
+require("script.common.BubbleTips")
