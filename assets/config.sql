@@ -30,146 +30,6 @@ CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, Q
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER, Country TEXT, ProfType INTEGER, Depict TEXT, Joke TEXT, Relationship TEXT, ExdRelation TEXT, AwakenLv INTEGER, SoloSkill INTEGER, SoloDesc TEXT, Valor REAL, Sober REAL, HP INTEGER, Power INTEGER, Magic INTEGER, Armor INTEGER, Resist INTEGER, Crit INTEGER, CritRes INTEGER, Hp_rec INTEGER, Star1 TEXT, Star2 TEXT, Star3 TEXT, Star4 TEXT, Star5 TEXT, Star6 TEXT, Star7 TEXT, Star8 TEXT, Star9 TEXT, Star10 TEXT, Star11 TEXT, Star12 TEXT, Star13 TEXT, Star14 TEXT, Star15 TEXT);
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, 'guanyu', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 0, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5');
-
--- Area: Heroes
--- The hero list, detail and its tabs. hero (above): the heroes 1001-1005 with their growth per star (StarN: hp,
--- power, intelligence), skills, bonds (Relationship: yuanfen IDs) and country. shengxingpeizhi: per quality, row
--- Star k holds the soul shards (StarUp) and gold (Spend) to reach star k; a hero is summoned with its Star 1 row.
-INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, 'zhangfei', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101,103', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8');
-INSERT INTO hero VALUES (1003, '赵云', 1, 0, 1, 1, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
-INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 1, 2, 'zhugeliang', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '102,104', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5');
-INSERT INTO hero VALUES (1005, '曹操', 1, 0, 1, 3, 'caocao', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '魏', 4, '魏武帝，挟天子以令诸侯。', '宁教我负天下人。', '104,102', '', 60, 0, '', 0, 0, 800, 70, 90, 20, 20, 10, 10, 5, '10,2,2.5', '12,2.5,3', '14,3,3.5', '16,3.5,4', '18,4,4.5', '20,4.5,5', '22,5,5.5', '24,5.5,6', '26,6,6.5', '28,6.5,7', '30,7,7.5', '32,7.5,8', '34,8,8.5', '36,8.5,9', '38,9,9.5');
-CREATE TABLE shengxingpeizhi (QColor INTEGER, Star INTEGER, IsOpen INTEGER, StarUp INTEGER, Spend INTEGER);
-INSERT INTO shengxingpeizhi VALUES (1, 1, 1, 10, 0), (1, 2, 1, 20, 1000), (1, 3, 1, 30, 2000), (1, 4, 1, 50, 5000), (1, 5, 1, 80, 10000), (1, 6, 1, 100, 20000);
-INSERT INTO shengxingpeizhi VALUES (2, 1, 1, 10, 0), (2, 2, 1, 20, 1000), (2, 3, 1, 30, 2000), (2, 4, 1, 50, 5000), (2, 5, 1, 80, 10000), (2, 6, 1, 100, 20000);
-INSERT INTO shengxingpeizhi VALUES (3, 1, 1, 10, 0), (3, 2, 1, 20, 1000), (3, 3, 1, 30, 2000), (3, 4, 1, 50, 5000), (3, 5, 1, 80, 10000), (3, 6, 1, 100, 20000);
--- property_compare: the properties' codes, names and order on the attribute tab (ShowType 1: always listed).
-CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
-INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1), (2, '武力', 0, 'power', '武力', 2, 1), (3, '智力', 0, 'magic', '智力', 3, 1), (4, '护甲', 0, 'armor', '护甲', 4, 0), (5, '抗性', 0, 'resist', '抗性', 5, 0), (6, '暴击', 0, 'crit', '暴击', 6, 0), (7, '韧性', 0, 'crit_res', '韧性', 7, 0), (8, '生命回复', 0, 'hp_rec', '生命回复', 8, 0);
--- item: the heroes' soul shards (ItemTypeID 2, "s" and the hero's ID) and merit (med3), which quality advance costs.
-CREATE TABLE item (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId INTEGER, IsUse INTEGER, Property TEXT, PropValue TEXT, isGroup INTEGER, IsSale INTEGER, Price INTEGER, RMB INTEGER, Desc TEXT, Icon TEXT, Produce TEXT, Joke TEXT, ItemShow TEXT, IsAuction INTEGER, UseLevel INTEGER, VipLevel INTEGER);
-INSERT INTO item VALUES (2, 's1001', '关羽将魂', 3, 0, '', '1001', 1, 0, 0, 0, '用于关羽升星', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (2, 's1002', '张飞将魂', 2, 0, '', '1002', 1, 0, 0, 0, '用于张飞升星', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (2, 's1003', '赵云将魂', 1, 0, '', '1003', 1, 0, 0, 0, '用于赵云升星', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (2, 's1004', '诸葛亮将魂', 1, 0, '', '1004', 1, 0, 0, 0, '集齐可招募诸葛亮', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (2, 's1005', '曹操将魂', 1, 0, '', '1005', 1, 0, 0, 0, '集齐可招募曹操', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (4, 'med3', '军功', 3, 0, '', '', 1, 0, 0, 0, '武将进阶的材料', '', '', '', '', 0, 0, 0);
--- skill: the heroes' skills (their rows hold the level a skill opens at and the cost of each level in SkillLevelUp,
--- by the skill's place in the hero's list).
-CREATE TABLE skill (ID INTEGER, Icon TEXT, Name TEXT, InitLvl INTEGER, Desc TEXT, DescEffect TEXT, Lvl INTEGER, DamageTypeX INTEGER, Damage_x INTEGER, Damage_xup REAL, DamageTypeY INTEGER, Damage_y INTEGER, Damage_yup REAL, DamageTypeZ INTEGER, Damage_z INTEGER, Damage_zup REAL, Damage_wup REAL, Uptxt TEXT, AP INTEGER, AM INTEGER, Gold INTEGER);
-INSERT INTO skill VALUES (1101, '', '拖刀斩', 1, '拖刀斩：拖刀反击。', '拖刀反击，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1102, '', '青龙出海', 1, '青龙出海：挥刀横扫。', '挥刀横扫，对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1103, '', '武圣', 1, '武圣：提升自身<x>点武力。。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1201, '', '咆哮', 1, '咆哮：大吼一声。', '大吼一声，对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1202, '', '断喝', 1, '断喝：喝退敌人。', '喝退敌人，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1301, '', '七进七出', 1, '七进七出：冲入敌阵。', '冲入敌阵，对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1302, '', '龙胆', 1, '龙胆：提升自身<x>点护甲。。', '提升自身<x>点护甲。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1401, '', '火计', 1, '火计：召唤烈火。', '召唤烈火，对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1402, '', '八阵图', 1, '八阵图：提升我方<x>点抗性。。', '提升我方<x>点抗性。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1501, '', '奸雄', 1, '奸雄：提升自身<x>点智力。。', '提升自身<x>点智力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1502, '', '挟令', 1, '挟令：对敌方全体造成<x>点伤害。。', '对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
--- SkillLevelUp: Lv1 is the level a skill goes to; SpendN/HeroLvN the gold and the hero level for the Nth skill.
-INSERT INTO SkillLevelUp VALUES (1, 100, 1, 150, 6, 200, 11, 300, 21, 500, 41), (2, 200, 2, 300, 7, 400, 12, 600, 22, 1000, 42), (3, 300, 3, 450, 8, 600, 13, 900, 23, 1500, 43), (4, 400, 4, 600, 9, 800, 14, 1200, 24, 2000, 44), (5, 500, 5, 750, 10, 1000, 15, 1500, 25, 2500, 45), (6, 600, 6, 900, 11, 1200, 16, 1800, 26, 3000, 46), (7, 700, 7, 1050, 12, 1400, 17, 2100, 27, 3500, 47), (8, 800, 8, 1200, 13, 1600, 18, 2400, 28, 4000, 48), (9, 900, 9, 1350, 14, 1800, 19, 2700, 29, 4500, 49), (10, 1000, 10, 1500, 15, 2000, 20, 3000, 30, 5000, 50);
--- SkillBuyConfig: the Nth purchase of skill points (its yuanbao and points); VipConfig: per VIP level the purchases a
--- day (SkillNum) and the most skill points kept (SkillLimit).
-CREATE TABLE SkillBuyConfig (time INTEGER, Spendingot INTEGER, Getskillnum INTEGER, viplv INTEGER);
-INSERT INTO SkillBuyConfig VALUES (1, 20, 10, 0), (2, 40, 10, 0), (3, 80, 10, 0);
-CREATE TABLE VipConfig (VIPLv INTEGER, BuyYB INTEGER, quality INTEGER, StageNum INTEGER, SkillNum INTEGER, SkillLimit INTEGER, Med1Max INTEGER);
-INSERT INTO VipConfig VALUES (0, 0, 0, 1, 1, 10, 100), (1, 100, 1, 2, 2, 20, 120), (2, 500, 2, 3, 3, 30, 150);
--- jinjiepeizhi: per hero, quality level QLevel and the properties it adds; jinjiexiaohao: what reaching QLevel costs
--- (merit med3 as Advanced, gold as Spend) and the hero level it needs; break_props, yuanfen_unlock: the break levels
--- past the last quality level.
-CREATE TABLE jinjiepeizhi (ID INTEGER, Name TEXT, BorderId INTEGER, ProfType INTEGER, QLevel INTEGER, ColorId INTEGER, PreFix TEXT, IsOpen INTEGER, Advanced INTEGER, Spend INTEGER, RefundGold INTEGER, General_Lv INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 1, 0, 1, 2, '', 1, 10, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 2, 0, 2, 2, '', 1, 20, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 3, 0, 3, 3, '', 1, 30, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 4, 0, 4, 3, '', 1, 40, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 5, 0, 5, 4, '', 1, 50, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO jinjiepeizhi VALUES (1005, '曹操', 6, 0, 6, 4, '', 1, 60, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
-CREATE TABLE jinjiexiaohao (QColor INTEGER, QLevel INTEGER, BorderId INTEGER, Spend INTEGER, Advanced INTEGER, General_Lv INTEGER, Lv TEXT);
-INSERT INTO jinjiexiaohao VALUES (2, 1, 1, 1000, 10, 5, '');
-INSERT INTO jinjiexiaohao VALUES (2, 2, 2, 2000, 20, 10, '');
-INSERT INTO jinjiexiaohao VALUES (3, 3, 3, 3000, 30, 15, '');
-INSERT INTO jinjiexiaohao VALUES (3, 4, 4, 4000, 40, 20, '');
-INSERT INTO jinjiexiaohao VALUES (4, 5, 5, 5000, 50, 25, '');
-INSERT INTO jinjiexiaohao VALUES (4, 6, 6, 6000, 60, 30, '');
-CREATE TABLE break_props (ID INTEGER, Name TEXT, ProfType INTEGER, CLevel INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
-INSERT INTO break_props VALUES (1001, '关羽', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO break_props VALUES (1002, '张飞', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO break_props VALUES (1003, '赵云', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO break_props VALUES (1004, '诸葛亮', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-INSERT INTO break_props VALUES (1005, '曹操', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-CREATE TABLE yuanfen_unlock (CLevel INTEGER, RankName TEXT, Spend INTEGER, ReqMed3 INTEGER, ReqTdan INTEGER, ReqLevel INTEGER, UnlockRelation INTEGER);
-INSERT INTO yuanfen_unlock VALUES (1, '一破', 10000, 50, 1, 40, -1);
--- yuanfen: the bonds; Type 将 (heroes who fight together, Class1-5 their IDs) or 装备 (a weapon, Class1, in four levels
--- chained by Next); suicong: per hero the attendants' bonus for its two attendant slots and the special partner.
-CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
-INSERT INTO yuanfen VALUES (101, '桃园结义', '将', 0, 0, '1001', '1002', '1003', '', '', 0, 2, '生命', 100, 3, '武力', 20, 0);
-INSERT INTO yuanfen VALUES (102, '三顾茅庐', '将', 0, 0, '1004', '1001', '1002', '', '', 0, 2, '智力', 30, 3, '生命', 50, 0);
-INSERT INTO yuanfen VALUES (103, '五虎上将', '将', 0, 0, '1001', '1002', '1003', '', '', 0, 2, '武力', 20, 3, '护甲', 20, 0);
-INSERT INTO yuanfen VALUES (104, '魏武挥鞭', '将', 0, 0, '1005', '1004', '', '', '', 0, 2, '智力', 30, 0, '', 0, 0);
-INSERT INTO yuanfen VALUES (201, '青龙偃月', '装备', 202, 0, 'wu_qinglong1', '', '', '', '', 0, 1, '武力', 30, 0, '', 0, 1);
-INSERT INTO yuanfen VALUES (202, '青龙偃月', '装备', 203, 100, 'wu_qinglong2', '', '', '', '', 0, 1, '武力', 60, 0, '', 0, 2);
-INSERT INTO yuanfen VALUES (203, '青龙偃月', '装备', 204, 200, 'wu_qinglong3', '', '', '', '', 0, 1, '武力', 90, 0, '', 0, 3);
-INSERT INTO yuanfen VALUES (204, '青龙偃月', '装备', 0, 300, 'wu_qinglong4', '', '', '', '', 0, 1, '武力', 120, 0, '', 0, 4);
-CREATE TABLE suicong (HeroId INTEGER, HeroName TEXT, Camp TEXT, Prop1 TEXT, Value1 INTEGER, ParID1 INTEGER, ParName1 TEXT, ParValue1 INTEGER, Prop2 TEXT, Value2 INTEGER, ParID2 INTEGER, ParName2 TEXT, ParValue2 INTEGER, Prop3 TEXT, Value3 INTEGER, ParID3 INTEGER, ParName3 TEXT, ParValue3 INTEGER);
-INSERT INTO suicong VALUES (1001, '关羽', '蜀', '武力', 1000, 1003, '赵云', 2000, '生命', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
-INSERT INTO suicong VALUES (1002, '张飞', '蜀', '生命', 1000, 1003, '赵云', 2000, '武力', 1000, 1001, '关羽', 2000, '', 0, 0, '', 0);
-INSERT INTO suicong VALUES (1003, '赵云', '蜀', '武力', 1000, 1001, '关羽', 2000, '护甲', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
--- equipment: the gear the heroes wear and change (EquipID 1 head, 2 weapon, 3 clothes), the four levels of 关羽's bond
--- weapon; their fragments (item, ItemTypeID 1, PropValue the equipment) compose them (pieceCount); strengthen_money:
--- the gold a strengthen level costs per quality; RoleLevelUpConfig: the strengthen cap at the role's level (StrengMax).
-CREATE TABLE equipment (EquipType TEXT, EquipID INTEGER, ID TEXT, SetID INTEGER, Name TEXT, qColor TEXT, qColorId INTEGER, lv INTEGER, pieceCount INTEGER, isGroup INTEGER, Price INTEGER, RMB INTEGER, MainProp1 TEXT, Value1 INTEGER, MainProp2 TEXT, Value2 INTEGER, SecProp1 TEXT, SecValue1 INTEGER, SecProp2 TEXT, SecValue2 INTEGER, Growup10 REAL, Growup11 REAL, Growup12 REAL, Growup13 REAL, Growup14 REAL, Growup15 REAL, Growup20 REAL, Growup21 REAL, Growup22 REAL, Growup23 REAL, Growup24 REAL, Growup25 REAL, Desc TEXT, Icon TEXT, Produce TEXT, isOpen INTEGER, IsAuction INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
-INSERT INTO equipment VALUES ('头盔', 1, 'tou_1', 0, '铁盔', '蓝', 2, 1, 10, 1, 100, 0, '生命', 200, '', 0, '护甲', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '铁盔', 'tou_1', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('头盔', 1, 'tou_2', 0, '虎头盔', '紫', 3, 1, 10, 1, 100, 0, '生命', 300, '', 0, '护甲', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '虎头盔', 'tou_2', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, 'wu_1', 0, '铁枪', '蓝', 2, 1, 10, 1, 100, 0, '武力', 30, '', 0, '暴击', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '铁枪', 'wu_1', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong1', 0, '青龙偃月刀', '蓝', 2, 1, 10, 1, 100, 0, '武力', 40, '', 0, '暴击', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀', 'wu_qinglong1', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong2', 0, '青龙偃月刀·紫', '紫', 3, 1, 10, 1, 100, 0, '武力', 60, '', 0, '暴击', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·紫', 'wu_qinglong2', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong3', 0, '青龙偃月刀·橙', '橙', 4, 1, 20, 1, 100, 0, '武力', 90, '', 0, '暴击', 30, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·橙', 'wu_qinglong3', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, 'wu_qinglong4', 0, '青龙偃月刀·红', '红', 5, 1, 30, 1, 100, 0, '武力', 120, '', 0, '暴击', 40, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '青龙偃月刀·红', 'wu_qinglong4', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('衣服', 3, 'yi_1', 0, '皮甲', '绿', 1, 1, 10, 1, 100, 0, '护甲', 30, '', 0, '抗性', 10, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '皮甲', 'yi_1', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('衣服', 3, 'yi_2', 0, '锁子甲', '蓝', 2, 1, 10, 1, 100, 0, '护甲', 50, '', 0, '抗性', 20, '', 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '锁子甲', 'yi_2', '', 1, 0, 0, '', '');
-INSERT INTO item VALUES (1, 'c_qinglong1', '青龙偃月刀碎片', 2, 0, '', 'wu_qinglong1', 1, 0, 0, 0, '集齐可合成青龙偃月刀', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (1, 'c_qinglong2', '青龙偃月刀·紫碎片', 3, 0, '', 'wu_qinglong2', 1, 0, 0, 0, '集齐可合成青龙偃月刀·紫', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (1, 'c_qinglong3', '青龙偃月刀·橙碎片', 4, 0, '', 'wu_qinglong3', 1, 0, 0, 0, '集齐可合成青龙偃月刀·橙', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (1, 'c_qinglong4', '青龙偃月刀·红碎片', 5, 0, '', 'wu_qinglong4', 1, 0, 0, 0, '集齐可合成青龙偃月刀·红', '', '', '', '', 0, 0, 0);
-INSERT INTO item VALUES (4, 'tdan', '突破丹', 4, 0, '', '', 1, 0, 0, 0, '武将突破、重置随从的材料', '', '', '', '', 0, 0, 0);
-CREATE TABLE strengthen_money (Lv INTEGER, Money0PerLvl INTEGER, Money1PerLvl INTEGER, Money2PerLvl INTEGER, Money3PerLvl INTEGER, Money4PerLvl INTEGER);
-INSERT INTO strengthen_money VALUES (1, 10, 15, 20, 30, 40), (2, 20, 30, 40, 60, 80), (3, 30, 45, 60, 90, 120), (4, 40, 60, 80, 120, 160), (5, 50, 75, 100, 150, 200), (6, 60, 90, 120, 180, 240), (7, 70, 105, 140, 210, 280), (8, 80, 120, 160, 240, 320), (9, 90, 135, 180, 270, 360), (10, 100, 150, 200, 300, 400);
-INSERT INTO strengthen_money VALUES (11, 110, 165, 220, 330, 440), (12, 120, 180, 240, 360, 480), (13, 130, 195, 260, 390, 520), (14, 140, 210, 280, 420, 560), (15, 150, 225, 300, 450, 600), (16, 160, 240, 320, 480, 640), (17, 170, 255, 340, 510, 680), (18, 180, 270, 360, 540, 720), (19, 190, 285, 380, 570, 760), (20, 200, 300, 400, 600, 800);
-INSERT INTO strengthen_money VALUES (21, 210, 315, 420, 630, 840), (22, 220, 330, 440, 660, 880), (23, 230, 345, 460, 690, 920), (24, 240, 360, 480, 720, 960), (25, 250, 375, 500, 750, 1000), (26, 260, 390, 520, 780, 1040), (27, 270, 405, 540, 810, 1080), (28, 280, 420, 560, 840, 1120), (29, 290, 435, 580, 870, 1160), (30, 300, 450, 600, 900, 1200);
-INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 480, 640, 960, 1280), (33, 330, 495, 660, 990, 1320), (34, 340, 510, 680, 1020, 1360), (35, 350, 525, 700, 1050, 1400), (36, 360, 540, 720, 1080, 1440), (37, 370, 555, 740, 1110, 1480), (38, 380, 570, 760, 1140, 1520), (39, 390, 585, 780, 1170, 1560), (40, 400, 600, 800, 1200, 1600);
--- GlobalConfig: the hero levels that open the two attendant slots and an attendant's reset; Stage: two elite stages
--- (Type 2) that drop 曹操's and 关羽's soul shards and merit (ItemShow), the shards' and merit's sources.
-INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '30');
-INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
-INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005;med3', '', 0, 0, '');
-CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
-INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
 -- Area: Main city (the session's first data and the city)
 -- The role's config (RoleData.LoadAllConfig, the HUD): levels (Med1Max is the stamina cap), level limits, ranks
 -- (MonthBattleLevelConfig, icons from WelfareConfig), hero levels, heads and frames (sex 1 is the role's).
@@ -197,16 +57,16 @@ INSERT INTO headframe_img VALUES ('1', 'frame_vip2', 'VIP2头像框');
 INSERT INTO headframe_img VALUES ('2', 'frame_vip5', 'VIP5头像框');
 -- The heroes: owned 1001 (in the hero table above), 1002, 1003; 1004 and 1005 by their soul shards. Souls a summon
 -- or a star takes (HeroData.getNeedSoulNum: an unowned hero needs the first row of its QColor).
-INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
-INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
-INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 5, 5, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
-INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
+INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, 'zhangfei', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101,103', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8');
+INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
+INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 5, 5, 'zhugeliang', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '102,104', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5');
+INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, 'huangzhong', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 4, '老当益壮，定军山斩夏侯渊。', '老夫宝刀未老！', '103,104', '', 60, 0, '', 0, 0, 850, 85, 20, 20, 20, 10, 10, 5, '10,2.5,1.5', '12,3,2', '14,3.5,2.5', '16,4,3', '18,4.5,3.5', '20,5,4', '22,5.5,4.5', '24,6,5', '26,6.5,5.5', '28,7,6', '30,7.5,6.5', '32,8,7', '34,8.5,7.5', '36,9,8', '38,9.5,8.5');
 CREATE TABLE shengxingpeizhi (QColor INTEGER, Star INTEGER, IsOpen INTEGER, StarUp INTEGER, Spend INTEGER);
-INSERT INTO shengxingpeizhi VALUES (2, 1, 1, 10, 1000);
-INSERT INTO shengxingpeizhi VALUES (2, 2, 1, 20, 2000);
-INSERT INTO shengxingpeizhi VALUES (3, 3, 1, 40, 5000);
-INSERT INTO shengxingpeizhi VALUES (4, 4, 1, 50, 10000);
-INSERT INTO shengxingpeizhi VALUES (5, 5, 1, 80, 20000);
+INSERT INTO shengxingpeizhi VALUES (5, 1, 1, 80, 2000), (5, 2, 1, 100, 4000), (5, 3, 1, 120, 6000), (5, 4, 1, 150, 8000), (5, 5, 1, 200, 10000), (5, 6, 1, 250, 12000);
+INSERT INTO shengxingpeizhi VALUES (4, 1, 1, 50, 2000), (4, 2, 1, 60, 4000), (4, 3, 1, 80, 6000), (4, 4, 1, 100, 8000), (4, 5, 1, 120, 10000), (4, 6, 1, 150, 12000);
+INSERT INTO shengxingpeizhi VALUES (3, 1, 1, 10, 2000), (3, 2, 1, 20, 4000), (3, 3, 1, 25, 6000), (3, 4, 1, 30, 8000), (3, 5, 1, 50, 10000), (3, 6, 1, 80, 12000);
+INSERT INTO shengxingpeizhi VALUES (2, 1, 1, 10, 2000), (2, 2, 1, 15, 4000), (2, 3, 1, 20, 6000), (2, 4, 1, 25, 8000), (2, 5, 1, 40, 10000), (2, 6, 1, 60, 12000);
+INSERT INTO shengxingpeizhi VALUES (1, 1, 1, 10, 2000), (1, 2, 1, 10, 4000), (1, 3, 1, 15, 6000), (1, 4, 1, 20, 8000), (1, 5, 1, 30, 10000), (1, 6, 1, 50, 12000);
 -- Items (ItemData, PropsConfigManager): props (med1 is the stamina), chests (Property Chest), exp pills (exp_general,
 -- PropValue the exp), equipment chips (type 1, PropValue the equipment), soul shards (type 2, s<hero>, PropValue the hero).
 CREATE TABLE item (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId INTEGER, IsUse INTEGER, Property TEXT, PropValue TEXT, isGroup INTEGER, IsSale INTEGER, Price INTEGER, RMB INTEGER, Desc TEXT, Icon TEXT, Produce TEXT, Joke TEXT, ItemShow TEXT, IsAuction INTEGER, UseLevel INTEGER, VipLevel INTEGER);
@@ -226,13 +86,13 @@ CREATE TABLE gem_property (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId I
 -- Equipment (EquipData, EquipsConfig): EquipID is the slot (EquipType + 1: 1 head, 2 weapon, 3 clothes, 4 shoes,
 -- 5 decoration), qColorId the quality.
 CREATE TABLE equipment (EquipType TEXT, EquipID INTEGER, ID TEXT, SetID INTEGER, Name TEXT, qColor TEXT, qColorId INTEGER, lv INTEGER, pieceCount INTEGER, isGroup INTEGER, Price INTEGER, RMB INTEGER, MainProp1 TEXT, Value1 INTEGER, MainProp2 TEXT, Value2 INTEGER, SecProp1 TEXT, SecValue1 INTEGER, SecProp2 TEXT, SecValue2 INTEGER, Growup10 REAL, Growup11 REAL, Growup12 REAL, Growup13 REAL, Growup14 REAL, Growup15 REAL, Growup20 REAL, Growup21 REAL, Growup22 REAL, Growup23 REAL, Growup24 REAL, Growup25 REAL, Desc TEXT, Icon TEXT, Produce TEXT, isOpen INTEGER, IsAuction INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
-INSERT INTO equipment VALUES ('头盔', 1, '10101', 0, '铁盔', '绿', 2, 1, 10, 0, 500, 0, 'hp', 300, '', 0, '', 0, '', 0, 6, 0, 0, 0, 0, 0, 6, 0, 0, 0, 0, 0, '寻常铁盔。', '10101', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, '20101', 0, '青龙偃月刀', '蓝', 3, 1, 20, 0, 2000, 0, 'power', 60, '', 0, 'crit', 5, '', 0, 1.5, 0, 0, 0, 0, 0, 1.5, 0, 0, 0, 0, 0, '关云长的名刀。', '20101', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, '20102', 0, '铁枪', '绿', 2, 1, 10, 0, 400, 0, 'power', 25, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '寻常铁枪。', '20102', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('武器', 2, '20103', 0, '方天画戟', '紫', 4, 1, 30, 0, 5000, 0, 'power', 90, '', 0, 'crit', 10, '', 0, 2, 0, 0, 0, 0, 0, 2, 0, 0, 0, 0, 0, '天下第一的神兵。', '20103', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('衣服', 3, '30101', 0, '锁子甲', '紫', 4, 1, 30, 0, 3000, 0, 'armor', 45, '', 0, 'resist', 20, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '环环相扣的铠甲。', '30101', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('鞋子', 4, '40101', 0, '战靴', '蓝', 3, 1, 20, 0, 1200, 0, 'hp', 180, '', 0, '', 0, '', 0, 4, 0, 0, 0, 0, 0, 4, 0, 0, 0, 0, 0, '行军用的战靴。', '40101', '', 1, 0, 0, '', '');
-INSERT INTO equipment VALUES ('饰品', 5, '50101', 0, '玉佩', '蓝', 3, 1, 20, 0, 1500, 0, 'resist', 30, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '温润的玉佩。', '50101', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('头盔', 1, '10101', 0, '铁盔', '绿', 2, 1, 10, 0, 500, 0, '生命', 300, '', 0, '', 0, '', 0, 6, 0, 0, 0, 0, 0, 6, 0, 0, 0, 0, 0, '寻常铁盔。', '10101', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, '20101', 0, '青龙偃月刀', '蓝', 3, 1, 20, 0, 2000, 0, '武力', 60, '', 0, '暴击', 5, '', 0, 1.5, 0, 0, 0, 0, 0, 1.5, 0, 0, 0, 0, 0, '关云长的名刀。', '20101', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, '20102', 0, '铁枪', '绿', 2, 1, 10, 0, 400, 0, '武力', 25, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '寻常铁枪。', '20102', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, '20103', 0, '方天画戟', '紫', 4, 1, 30, 0, 5000, 0, '武力', 90, '', 0, '暴击', 10, '', 0, 2, 0, 0, 0, 0, 0, 2, 0, 0, 0, 0, 0, '天下第一的神兵。', '20103', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('衣服', 3, '30101', 0, '锁子甲', '紫', 4, 1, 30, 0, 3000, 0, '护甲', 45, '', 0, '抗性', 20, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '环环相扣的铠甲。', '30101', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('鞋子', 4, '40101', 0, '战靴', '蓝', 3, 1, 20, 0, 1200, 0, '生命', 180, '', 0, '', 0, '', 0, 4, 0, 0, 0, 0, 0, 4, 0, 0, 0, 0, 0, '行军用的战靴。', '40101', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('饰品', 5, '50101', 0, '玉佩', '蓝', 3, 1, 20, 0, 1500, 0, '抗性', 30, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '温润的玉佩。', '50101', '', 1, 0, 0, '', '');
 -- Formation buffs (FormationConfigManager: Code is the item's template).
 CREATE TABLE formation (Type INTEGER, Code TEXT, Name TEXT, qColorId INTEGER, isGroup INTEGER, pieceCount INTEGER, Price INTEGER, RMB INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Desc TEXT, icon TEXT, pieceCtNo TEXT, IsAuction INTEGER, isOpen INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
 INSERT INTO formation VALUES (1, 'zf1', '鱼鳞阵', 3, 0, 0, 1000, 0, 'armor', 1500, 'hp', 1000, '', 0, '', 0, '前排武将防御提升。', 'zf1', '', 0, 1, 0, '', '');
@@ -248,3 +108,79 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+-- Area: Heroes
+-- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
+-- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k
+-- of a quality holds the soul shards (StarUp) and gold (Spend) to reach star k, the first row summons the hero.
+-- property_compare: the properties' codes, names and order on the attribute tab (ShowType 1: always listed).
+CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
+INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1), (2, '武力', 0, 'power', '武力', 2, 1), (3, '智力', 0, 'magic', '智力', 3, 1), (4, '护甲', 0, 'armor', '护甲', 4, 0), (5, '抗性', 0, 'resist', '抗性', 5, 0), (6, '暴击', 0, 'crit', '暴击', 6, 0), (7, '韧性', 0, 'crit_res', '韧性', 7, 0), (8, '生命回复', 0, 'hp_rec', '生命回复', 8, 0);
+-- skill: the heroes' skills; SkillLevelUp: Lv1 the level a skill goes to, SpendN/HeroLvN its gold and the hero level
+-- it needs, for the Nth skill of the hero.
+CREATE TABLE skill (ID INTEGER, Icon TEXT, Name TEXT, InitLvl INTEGER, Desc TEXT, DescEffect TEXT, Lvl INTEGER, DamageTypeX INTEGER, Damage_x INTEGER, Damage_xup REAL, DamageTypeY INTEGER, Damage_y INTEGER, Damage_yup REAL, DamageTypeZ INTEGER, Damage_z INTEGER, Damage_zup REAL, Damage_wup REAL, Uptxt TEXT, AP INTEGER, AM INTEGER, Gold INTEGER);
+INSERT INTO skill VALUES (1101, '', '拖刀斩', 1, '拖刀反击。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1102, '', '青龙出海', 1, '挥刀横扫。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1103, '', '武圣', 1, '武圣之威。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1201, '', '咆哮', 1, '大吼一声。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1202, '', '断喝', 1, '喝退敌人。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1301, '', '七进七出', 1, '冲入敌阵。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1302, '', '龙胆', 1, '一身是胆。', '提升自身<x>点护甲。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1401, '', '火计', 1, '召唤烈火。', '对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1402, '', '八阵图', 1, '布下奇阵。', '提升我方<x>点抗性。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1501, '', '百步穿杨', 1, '张弓远射。', '对后排敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1502, '', '定军山', 1, '老当益壮。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO SkillLevelUp VALUES (1, 100, 1, 150, 6, 200, 11, 300, 21, 500, 41), (2, 200, 2, 300, 7, 400, 12, 600, 22, 1000, 42), (3, 300, 3, 450, 8, 600, 13, 900, 23, 1500, 43), (4, 400, 4, 600, 9, 800, 14, 1200, 24, 2000, 44), (5, 500, 5, 750, 10, 1000, 15, 1500, 25, 2500, 45), (6, 600, 6, 900, 11, 1200, 16, 1800, 26, 3000, 46), (7, 700, 7, 1050, 12, 1400, 17, 2100, 27, 3500, 47), (8, 800, 8, 1200, 13, 1600, 18, 2400, 28, 4000, 48), (9, 900, 9, 1350, 14, 1800, 19, 2700, 29, 4500, 49), (10, 1000, 10, 1500, 15, 2000, 20, 3000, 30, 5000, 50);
+-- SkillBuyConfig: the Nth purchase of skill points (its yuanbao and points); VipConfig: per VIP level the purchases a
+-- day (SkillNum) and the most skill points kept (SkillLimit).
+CREATE TABLE SkillBuyConfig (time INTEGER, Spendingot INTEGER, Getskillnum INTEGER, viplv INTEGER);
+INSERT INTO SkillBuyConfig VALUES (1, 20, 10, 0), (2, 40, 10, 0), (3, 80, 10, 0);
+CREATE TABLE VipConfig (VIPLv INTEGER, BuyYB INTEGER, quality INTEGER, StageNum INTEGER, SkillNum INTEGER, SkillLimit INTEGER, Med1Max INTEGER);
+INSERT INTO VipConfig VALUES (0, 0, 0, 1, 1, 10, 100), (1, 100, 1, 2, 2, 20, 120), (2, 500, 2, 3, 3, 30, 150);
+-- jinjiepeizhi: per hero, quality level QLevel and the properties it adds; jinjiexiaohao: what reaching QLevel costs
+-- (med3 as Advanced, gold as Spend) and the hero level it needs; break_props, yuanfen_unlock: the break levels past
+-- the last quality level.
+CREATE TABLE jinjiepeizhi (ID INTEGER, Name TEXT, BorderId INTEGER, ProfType INTEGER, QLevel INTEGER, ColorId INTEGER, PreFix TEXT, IsOpen INTEGER, Advanced INTEGER, Spend INTEGER, RefundGold INTEGER, General_Lv INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
+INSERT INTO jinjiepeizhi VALUES (1001, '关羽', 1, 0, 1, 2, '', 1, 0, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0), (1001, '关羽', 2, 0, 2, 2, '', 1, 5, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0), (1001, '关羽', 3, 0, 3, 3, '', 1, 10, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0), (1001, '关羽', 4, 0, 4, 3, '', 1, 15, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0), (1001, '关羽', 5, 0, 5, 4, '', 1, 20, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0), (1001, '关羽', 6, 0, 6, 4, '', 1, 25, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1002, '张飞', 1, 0, 1, 2, '', 1, 0, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 2, 0, 2, 2, '', 1, 5, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 3, 0, 3, 3, '', 1, 10, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 4, 0, 4, 3, '', 1, 15, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 5, 0, 5, 4, '', 1, 20, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 6, 0, 6, 4, '', 1, 25, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1003, '赵云', 1, 0, 1, 2, '', 1, 0, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 2, 0, 2, 2, '', 1, 5, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 3, 0, 3, 3, '', 1, 10, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 4, 0, 4, 3, '', 1, 15, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 5, 0, 5, 4, '', 1, 20, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 6, 0, 6, 4, '', 1, 25, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1004, '诸葛亮', 1, 0, 1, 2, '', 1, 0, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 2, 0, 2, 2, '', 1, 5, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 3, 0, 3, 3, '', 1, 10, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 4, 0, 4, 3, '', 1, 15, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 5, 0, 5, 4, '', 1, 20, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 6, 0, 6, 4, '', 1, 25, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+INSERT INTO jinjiepeizhi VALUES (1005, '黄忠', 1, 0, 1, 2, '', 1, 0, 1000, 0, 5, 3, '生命', 100, '武力', 10, '智力', 10, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 2, 0, 2, 2, '', 1, 5, 2000, 0, 10, 3, '生命', 200, '武力', 20, '智力', 20, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 3, 0, 3, 3, '', 1, 10, 3000, 0, 15, 3, '生命', 300, '武力', 30, '智力', 30, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 4, 0, 4, 3, '', 1, 15, 4000, 0, 20, 3, '生命', 400, '武力', 40, '智力', 40, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 5, 0, 5, 4, '', 1, 20, 5000, 0, 25, 3, '生命', 500, '武力', 50, '智力', 50, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 6, 0, 6, 4, '', 1, 25, 6000, 0, 30, 3, '生命', 600, '武力', 60, '智力', 60, '', 0, '', 0, '', 0, '', 0, '', 0);
+CREATE TABLE jinjiexiaohao (QColor INTEGER, QLevel INTEGER, BorderId INTEGER, Spend INTEGER, Advanced INTEGER, General_Lv INTEGER, Lv TEXT);
+INSERT INTO jinjiexiaohao VALUES (2, 1, 1, 1000, 0, 5, ''), (2, 2, 2, 2000, 5, 10, ''), (3, 3, 3, 3000, 10, 15, ''), (3, 4, 4, 4000, 15, 20, ''), (4, 5, 5, 5000, 20, 25, ''), (4, 6, 6, 6000, 25, 30, '');
+CREATE TABLE break_props (ID INTEGER, Name TEXT, ProfType INTEGER, CLevel INTEGER, PropCount INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Prop5 TEXT, Value5 INTEGER, Prop6 TEXT, Value6 INTEGER, Prop7 TEXT, Value7 INTEGER, Prop8 TEXT, Value8 INTEGER);
+INSERT INTO break_props VALUES (1001, '关羽', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0), (1002, '张飞', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0), (1003, '赵云', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0), (1004, '诸葛亮', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0), (1005, '黄忠', 0, 1, 1, '生命', 500, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+CREATE TABLE yuanfen_unlock (CLevel INTEGER, RankName TEXT, Spend INTEGER, ReqMed3 INTEGER, ReqTdan INTEGER, ReqLevel INTEGER, UnlockRelation INTEGER);
+INSERT INTO yuanfen_unlock VALUES (1, '一破', 10000, 50, 1, 40, -1);
+-- yuanfen (above): Type 将 bonds heroes who fight together (Class1-5 their IDs); Type 装备 a piece of gear (Class1),
+-- in four levels chained by Next: 关羽's jade pendant, whose second level is 玉佩. suicong: per hero the bonus of its
+-- two attendant slots and the slots' special partners.
+INSERT INTO yuanfen VALUES (101, '桃园结义', '将', 0, 0, '1001', '1002', '1003', '', '', 0, 2, '生命', 100, 3, '武力', 20, 0);
+INSERT INTO yuanfen VALUES (102, '三顾茅庐', '将', 0, 0, '1004', '1001', '1002', '', '', 0, 2, '智力', 30, 3, '生命', 50, 0);
+INSERT INTO yuanfen VALUES (103, '五虎上将', '将', 0, 0, '1001', '1002', '1003', '1005', '', 0, 2, '武力', 20, 4, '护甲', 40, 0);
+INSERT INTO yuanfen VALUES (104, '定军山', '将', 0, 0, '1005', '1004', '', '', '', 0, 2, '智力', 30, 0, '', 0, 0);
+INSERT INTO yuanfen VALUES (201, '佩玉', '装备', 202, 0, '50100', '', '', '', '', 0, 1, '抗性', 20, 0, '', 0, 1);
+INSERT INTO yuanfen VALUES (202, '佩玉', '装备', 203, 100, '50101', '', '', '', '', 0, 1, '抗性', 40, 0, '', 0, 2);
+INSERT INTO yuanfen VALUES (203, '佩玉', '装备', 204, 200, '50102', '', '', '', '', 0, 1, '抗性', 60, 0, '', 0, 3);
+INSERT INTO yuanfen VALUES (204, '佩玉', '装备', 0, 300, '50103', '', '', '', '', 0, 1, '抗性', 80, 0, '', 0, 4);
+CREATE TABLE suicong (HeroId INTEGER, HeroName TEXT, Camp TEXT, Prop1 TEXT, Value1 INTEGER, ParID1 INTEGER, ParName1 TEXT, ParValue1 INTEGER, Prop2 TEXT, Value2 INTEGER, ParID2 INTEGER, ParName2 TEXT, ParValue2 INTEGER, Prop3 TEXT, Value3 INTEGER, ParID3 INTEGER, ParName3 TEXT, ParValue3 INTEGER);
+INSERT INTO suicong VALUES (1001, '关羽', '蜀', '武力', 1000, 1003, '赵云', 2000, '生命', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
+INSERT INTO suicong VALUES (1002, '张飞', '蜀', '生命', 1000, 1003, '赵云', 2000, '武力', 1000, 1001, '关羽', 2000, '', 0, 0, '', 0);
+INSERT INTO suicong VALUES (1003, '赵云', '蜀', '武力', 1000, 1001, '关羽', 2000, '护甲', 1000, 1002, '张飞', 2000, '', 0, 0, '', 0);
+-- equipment (above): the other levels of the jade pendant and their fragments (item, type 1, PropValue the gear);
+-- strengthen_money: the gold of a strengthen level per quality.
+INSERT INTO equipment VALUES ('饰品', 5, '50100', 0, '残玉', '绿', 2, 1, 10, 0, 1500, 0, '抗性', 20, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '佩在身上的美玉。', '50100', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('饰品', 5, '50102', 0, '玉佩·精', '橙', 4, 1, 30, 0, 1500, 0, '抗性', 50, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '佩在身上的美玉。', '50102', '', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('饰品', 5, '50103', 0, '玉佩·极', '红', 5, 1, 40, 0, 1500, 0, '抗性', 70, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '佩在身上的美玉。', '50103', '', 1, 0, 0, '', '');
+INSERT INTO item VALUES (1, 'c50100', '残玉碎片', 2, 0, '', '50100', 1, 1, 30, 0, '集齐可合成残玉。', 'c50100', '', '', '', 0, 1, 0);
+INSERT INTO item VALUES (1, 'c50102', '玉佩·精碎片', 4, 0, '', '50102', 1, 1, 30, 0, '集齐可合成玉佩·精。', 'c50102', '', '', '', 0, 1, 0);
+INSERT INTO item VALUES (1, 'c50103', '玉佩·极碎片', 5, 0, '', '50103', 1, 1, 30, 0, '集齐可合成玉佩·极。', 'c50103', '', '', '', 0, 1, 0);
+CREATE TABLE strengthen_money (Lv INTEGER, Money0PerLvl INTEGER, Money1PerLvl INTEGER, Money2PerLvl INTEGER, Money3PerLvl INTEGER, Money4PerLvl INTEGER);
+INSERT INTO strengthen_money VALUES (1, 10, 15, 20, 30, 40), (2, 20, 30, 40, 60, 80), (3, 30, 45, 60, 90, 120), (4, 40, 60, 80, 120, 160), (5, 50, 75, 100, 150, 200), (6, 60, 90, 120, 180, 240), (7, 70, 105, 140, 210, 280), (8, 80, 120, 160, 240, 320), (9, 90, 135, 180, 270, 360), (10, 100, 150, 200, 300, 400);
+INSERT INTO strengthen_money VALUES (11, 110, 165, 220, 330, 440), (12, 120, 180, 240, 360, 480), (13, 130, 195, 260, 390, 520), (14, 140, 210, 280, 420, 560), (15, 150, 225, 300, 450, 600), (16, 160, 240, 320, 480, 640), (17, 170, 255, 340, 510, 680), (18, 180, 270, 360, 540, 720), (19, 190, 285, 380, 570, 760), (20, 200, 300, 400, 600, 800);
+INSERT INTO strengthen_money VALUES (21, 210, 315, 420, 630, 840), (22, 220, 330, 440, 660, 880), (23, 230, 345, 460, 690, 920), (24, 240, 360, 480, 720, 960), (25, 250, 375, 500, 750, 1000), (26, 260, 390, 520, 780, 1040), (27, 270, 405, 540, 810, 1080), (28, 280, 420, 560, 840, 1120), (29, 290, 435, 580, 870, 1160), (30, 300, 450, 600, 900, 1200);
+INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 480, 640, 960, 1280), (33, 330, 495, 660, 990, 1320), (34, 340, 510, 680, 1020, 1360), (35, 350, 525, 700, 1050, 1400), (36, 360, 540, 720, 1080, 1440), (37, 370, 555, 740, 1110, 1480), (38, 380, 570, 760, 1140, 1520), (39, 390, 585, 780, 1170, 1560), (40, 400, 600, 800, 1200, 1600);
+-- GlobalConfig: the hero levels that open the two attendant slots and an attendant's reset; Stage: two elite stages
+-- (Type 2) that drop 黄忠's and 关羽's soul shards and med3 (ItemShow), their sources.
+INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '10');
+INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
+INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005;med3', '', 0, 0, '');
