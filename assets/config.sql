@@ -108,10 +108,16 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);
 -- Area: Heroes
 -- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
 -- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k
 -- of a quality holds the soul shards (StarUp) and gold (Spend) to reach star k, the first row summons the hero.
+-- qualitymap: the quality colours' names and colours (names and frames of heroes, gear and items).
+INSERT INTO qualitymap VALUES (0, '白', '#ffffff'), (1, '绿', '#3cff00'), (2, '蓝', '#01deff'), (3, '紫', '#f601ff'), (4, '橙', '#ffbb04'), (5, '红', '#ff0000');
 -- property_compare: the properties' codes, names and order on the attribute tab (ShowType 1: always listed).
 CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
 INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1), (2, '武力', 0, 'power', '武力', 2, 1), (3, '智力', 0, 'magic', '智力', 3, 1), (4, '护甲', 0, 'armor', '护甲', 4, 0), (5, '抗性', 0, 'resist', '抗性', 5, 0), (6, '暴击', 0, 'crit', '暴击', 6, 0), (7, '韧性', 0, 'crit_res', '韧性', 7, 0), (8, '生命回复', 0, 'hp_rec', '生命回复', 8, 0);
