@@ -11,6 +11,8 @@
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
 //                         uGUI button named so or showing that text, else a scene object with a collider, such as a
 //                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
+//   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
+//                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
@@ -333,12 +335,15 @@ public static class Program
             Back();
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "hold" && parts.Length >= 2)
+            Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
+                "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit"
+            Console.WriteLine("? commands: tap <name> | hold <name> [<seconds>] | type <name> <text> | back | wait <seconds> | print | quit"
                 + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
         return true;
     }
@@ -441,6 +446,19 @@ public static class Program
         if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
             return false;
         return Touch(new Vector2(p.x, p.y));
+    }
+
+    /// <summary>A finger kept that long on the visible CommonUI element of that name, then lifted: a long touch.</summary>
+    public static bool Hold(string name, float seconds)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name);
+        if (node == null)
+            return false;
+        UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
+        UnityHost.RunSeconds(seconds);
+        UnityHost.TouchUp(0);
+        UnityHost.Step();
+        return true;
     }
 
     static bool Touch(Vector2 point)
