@@ -65,7 +65,12 @@ public class HeroesTests
 
     static void Push(string file)
     {
-        Assert.True(Program.StandIn("push", "role", "heroChange " + file));
+        Push("heroChange", file);
+    }
+
+    static void Push(string operation, string file)
+    {
+        Assert.True(Program.StandIn("push", "role", operation + " " + file));
         UnityHost.RunSeconds(0.5f);
     }
 
@@ -193,6 +198,39 @@ public class HeroesTests
             Tap(p, "btn_queding");
             p.Expect(() => guanyu.equips[4] == null, 120, "the blade taken off");
             Assert.NotNull(guanyu.equips[3]);
+        }
+    }
+
+    // An orange bond piece (张飞's 丈八蛇矛) composes in its own popup (CompoundYellowEquip): without fragments enough
+    // it refuses; with the fragments the server's push brings, it composes (chip:compoundChip) and tells what it gave;
+    // leaving the hero's detail clears the popup's flags.
+    [Fact]
+    public void OrangeGearComposesFromItsFragments()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "cav_wujiang001");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "张飞", 120, "张飞's detail");
+            Tap(p, "cav_wu");
+            Assert.Equal("丈八蛇矛(0/30)", Texts("lbl_wujiangming").Last());
+            Tap(p, "cav_dianji");
+            Assert.Equal("合成丈八蛇矛", Text("lbl_tishilan"));
+            Assert.True(Shows("丈八蛇矛碎片：0/30"));
+            Tap(p, "btn_queding");
+            Assert.True(Shows("碎片不足，无法合成"));
+            Tap(p, "btn_guanbi");
+            Push("itemChange", "itemChange.c20104.txt");
+            Tap(p, "cav_dianji");
+            Assert.True(Shows("丈八蛇矛碎片：30/30"));
+            Tap(p, "btn_queding");
+            Assert.True(Shows("恭喜获得丈八蛇矛"));
+            // leaving the hero's detail (a touch beside the gear list closes it, 返回 the detail) forgets the popup,
+            // which the hero list would otherwise open again
+            Tap(p, "btn_queding");
+            Tap(p, "btn_fanhui");
+            Tap(p, "btn_fanhui");
+            Assert.False(HeroSoulAcquire.uiFromOrangeCompound || HeroSoulAcquire.uiFromGenghuanOrangeCompound);
         }
     }
 
