@@ -16,6 +16,7 @@ public class BuildingMenu : MonoBehaviour
 
     private Vector3 normalScale;
     private bool pressed;
+    private LookCity city;
 
     void Awake()
     {
@@ -36,10 +37,18 @@ public class BuildingMenu : MonoBehaviour
 
     public void OnCameraMove(LookCity city)
     {
+        this.city = city;
         Transform label = NameLabel;
         Camera cam = Camera.main;
         if (label != null && cam != null)
             label.rotation = cam.transform.rotation;
+    }
+
+    // The camera rig outlives the city: a building leaves its move events when it goes.
+    void OnDestroy()
+    {
+        if (city != null)
+            city.onMove -= OnCameraMove;
     }
 
     public void OnTouchBegin()

@@ -113,6 +113,8 @@ public class LoginExtrasTests
             Run("sdk logout");
             p.Expect(() => Play.State() == "StateLogin" && Text("lbl_id") == "player3", 300, "back at login");
             Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
+            // the city is built again, under the camera rig the first one left
+            p.Tap("btn_jinru").Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 3000, "city again");
         }
     }
 
