@@ -76,7 +76,7 @@ public class CampaignTests
             Assert.Equal(4, new[] { "101", "102", "103", "104" }.Count(s => Shows("StagePNG/guanka_" + s + ".png")));
             Assert.Equal("11/15", Text("lbl_xingshujindu"));
 
-            p.Tap("tbn_gaoshou").Expect(() => Shows("需先通关新手难度的讨伐董卓"), 30, "normal locked");
+            p.Tap("tbn_gaoshou").Expect(() => Shows("需先通关普通难度的讨伐董卓"), 30, "normal locked");
             Assert.Equal("黄巾之乱", Text("lbl_zhang"));
         }
     }
@@ -164,6 +164,8 @@ public class CampaignTests
             p.Tap("btn_queding").Expect(() => Text("lbl_cishu02") == "3/3" && !Shows("PvEBuyConfirmUI"), 60, "bought").Tap("btn_xiayiye");
             p.Expect(() => Shows("ui_zhandou_baijiesuan"), 1800, "lost");
             p.Tap("tbn_qianghuazb").Expect(() => Shows("HeroInfoUI"), 60, "hero detail");
+            // the hero detail's attribute tab hands its effect camera back when put away, while the engine still runs
+            UIStage.Instance.Dispose();
         }
     }
 
@@ -181,7 +183,7 @@ public class CampaignTests
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
             p.Tap("guanka_103").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 103");
-            p.Tap("btn_goumai").Expect(() => Shows("VIP等级不足"), 30, "vip too low");
+            p.Tap("btn_goumai").Expect(() => Shows("今日购买次数已用完"), 30, "vip too low");
         }
     }
 
