@@ -30,3 +30,46 @@ CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, Q
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER);
 INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, '', '[1,1]', '[0,0]', '[0,0]', '[0,0]', '[0,0]', '', '', '', 1000);
+-- Area: Formation
+-- FormationConfigManager: the formation buffs (formation; Prop1..4 name property_compare rows, Value1..4 in hundredths),
+-- their levelling by quality (formation_levelup: the exp to reach each level, the gold per exp point), the level the
+-- support positions open at (formation_poslevel: H_UP 9, H_CENTER 10, H_DOWN 11), the formation breaks
+-- (formation_break), the lord skills (masterskill; Star: the campaign stars that open one); Formation3DManager: the
+-- positions the formation scene shows (HeroPosConfig: F_CENTER and F_DOWN are never slots).
+CREATE TABLE formation (Type INTEGER, Code TEXT, Name TEXT, qColorId INTEGER, isGroup INTEGER, pieceCount INTEGER, Price INTEGER, RMB INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Desc TEXT, icon TEXT, pieceCtNo TEXT, IsAuction INTEGER, isOpen INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
+INSERT INTO formation VALUES (1, 'zf_yulin', '鱼鳞阵', 2, 0, 10, 0, 0, '攻击', 1500, '防御', 1000, '攻击', 800, '生命', 1200, '前军密集如鱼鳞，攻守兼备。', 'zf_yulin', '10', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf_fengshi', '锋矢阵', 1, 0, 10, 0, 0, '攻击', 1000, '攻击', 800, '防御', 600, '生命', 800, '箭头向前，利于突击。', 'zf_fengshi', '10', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf_changshe', '长蛇阵', 1, 0, 10, 0, 0, '生命', 1000, '防御', 800, '攻击', 600, '攻击', 600, '首尾相应，灵活多变。', 'zf_changshe', '10', 0, 1, 0, '', '');
+CREATE TABLE formation_levelup (qColorId INTEGER, PropUpPerLvl INTEGER, Lv1Exp INTEGER, Lv2Exp INTEGER, Lv2Money INTEGER, Lv3Exp INTEGER, Lv3Money INTEGER, Lv4Exp INTEGER, Lv4Money INTEGER, Lv5Exp INTEGER, Lv5Money INTEGER, Lv6Exp INTEGER, Lv6Money INTEGER);
+INSERT INTO formation_levelup VALUES (1, 1, 100, 150, 2, 300, 2, 500, 3, 800, 3, 1200, 4);
+INSERT INTO formation_levelup VALUES (2, 2, 200, 150, 5, 400, 5, 700, 6, 1000, 6, 1500, 8);
+CREATE TABLE formation_poslevel (pos INTEGER, level INTEGER);
+INSERT INTO formation_poslevel VALUES (9, 10);
+INSERT INTO formation_poslevel VALUES (10, 20);
+INSERT INTO formation_poslevel VALUES (11, 30);
+CREATE TABLE formation_break (BrokeLv INTEGER, Direction INTEGER, PositionNum INTEGER, Name TEXT, Discription TEXT, NeedItem TEXT, Gold INTEGER, Relief1 TEXT, Relief2 TEXT, Relief3 TEXT);
+INSERT INTO formation_break VALUES (1, 1, 3, '疾行', '援军有几率提前上阵', '', 10000, '2000,1', '2000,1', '2000,1');
+INSERT INTO formation_break VALUES (1, 2, 3, '埋伏', '援军有几率埋伏敌后', '', 10000, '2000', '2000', '2000');
+INSERT INTO formation_break VALUES (1, 3, 3, '共鸣', '援军上阵时带有怒气', '', 10000, '20', '20', '20');
+CREATE TABLE masterskill (ID INTEGER, Name TEXT, Icon TEXT, Star INTEGER, Desc1 TEXT, Desc2 TEXT, ReqEng INTEGER, StartCD INTEGER, Colddown INTEGER, Sound TEXT);
+INSERT INTO masterskill VALUES (1, '鼓舞', 'zg_guwu', 0, '主公激励全军。', '我方全体攻击提升，持续10秒。', 30, 0, 20000, '');
+INSERT INTO masterskill VALUES (2, '治疗', 'zg_zhiliao', 1, '主公为全军疗伤。', '我方全体回复生命。', 40, 0, 25000, '');
+INSERT INTO masterskill VALUES (3, '火攻', 'zg_huogong', 2, '火烧敌阵。', '对敌方全体造成伤害。', 50, 0, 30000, '');
+INSERT INTO masterskill VALUES (4, '坚守', 'zg_jianshou', 30, '固守阵地。', '我方全体防御提升，持续10秒。', 40, 0, 25000, '');
+CREATE TABLE HeroPosConfig (pos INTEGER, IsShow INTEGER);
+INSERT INTO HeroPosConfig VALUES (0, 1);
+INSERT INTO HeroPosConfig VALUES (1, 0);
+INSERT INTO HeroPosConfig VALUES (2, 0);
+INSERT INTO HeroPosConfig VALUES (3, 1);
+INSERT INTO HeroPosConfig VALUES (4, 1);
+INSERT INTO HeroPosConfig VALUES (5, 1);
+INSERT INTO HeroPosConfig VALUES (6, 1);
+INSERT INTO HeroPosConfig VALUES (7, 1);
+INSERT INTO HeroPosConfig VALUES (8, 1);
+INSERT INTO HeroPosConfig VALUES (9, 1);
+INSERT INTO HeroPosConfig VALUES (10, 1);
+INSERT INTO HeroPosConfig VALUES (11, 1);
+CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
+INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1);
+INSERT INTO property_compare VALUES (2, '攻击', 0, 'power', '攻击', 2, 1);
+INSERT INTO property_compare VALUES (3, '防御', 0, 'armor', '防御', 3, 1);

@@ -8,10 +8,13 @@
 // Commands, one a line:
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
 //   type <name> <text>    type text into the (CommonUI) input of that name
+//   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
+//                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
-//   print                 print the screen: the current state, the NGUI objects under "UI Root", then the
-//                         CommonUI stage, one element a line (kind, name, "text")
+//   print                 print the screen: the current state, the NGUI objects under "UI Root", the 3D formation's
+//                         slots shown with the model standing on each, then the CommonUI stage, one element a line
+//                         (kind, name, "text")
 //   quit                  end
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
 // the frames also run in real time while the program waits for a line. It ends at quit, at the end of the input,
@@ -190,10 +193,12 @@ public static class Program
             Back();
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "drag" && parts.Length == 3)
+            Report(Drag(parts[1], parts[2]), "no visible element or scene object " + parts[1] + " and " + parts[2]);
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | drag <from> <to> | back | wait <seconds> | print | quit");
         return true;
     }
 
@@ -220,6 +225,55 @@ public static class Program
             return false;
         UnityHost.Step();
         return true;
+    }
+
+    /// <summary>
+    /// A finger down on from, moved in ten frames to to and lifted there. Each is a visible CommonUI element or else
+    /// an active scene object (a hero's model, a formation slot "planNN"), pressed where the main camera shows it.
+    /// On an element the finger first rests for a long touch (which starts dragging an element that can be dragged).
+    /// </summary>
+    public static bool Drag(string from, string to)
+    {
+        Vector2 a, b;
+        bool onElement, toElement;
+        if (!PointOf(from, out a, out onElement) || !PointOf(to, out b, out toElement))
+            return false;
+        UnityHost.TouchDown(0, a);
+        UnityHost.Step();
+        if (onElement)
+            UnityHost.RunSeconds(CommonUI.Node.DisplayStage.LONG_TOUCH_TIME + 0.1f);
+        for (int i = 1; i <= 10; i++)
+        {
+            UnityHost.TouchMove(0, Vector2.Lerp(a, b, i / 10f));
+            UnityHost.Step();
+        }
+        UnityHost.TouchUp(0);
+        UnityHost.Step();
+        return true;
+    }
+
+    static bool PointOf(string name, out Vector2 point, out bool onElement)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name);
+        onElement = node != null;
+        point = node != null ? UIStage.Instance.ScreenPointOf(node) : Vector2.zero;
+        if (node != null)
+            return true;
+        GameObject go = FindSceneObject(name);
+        if (go == null || Camera.main == null)
+            return false;
+        Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
+        point = new Vector2(p.x, p.y);
+        return true;
+    }
+
+    // an active scene object by its name, a copy's name without "(Clone)" or a bundle's file name without its folder
+    static GameObject FindSceneObject(string name)
+    {
+        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+            if (go.activeInHierarchy && Path.GetFileNameWithoutExtension(go.name.Replace("(Clone)", "")) == name)
+                return go;
+        return null;
     }
 
     /// <summary>Types text into the visible input of that name, as the keyboard does when it closes.</summary>
@@ -276,8 +330,32 @@ public static class Program
         if (root != null)
             foreach (Transform c in root.transform)
                 DumpObject(sb, c, 0);
+        sb.Append(FormationSlots());
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
+    }
+
+    // The formation scene's slots that are shown (active objects "plan01".."plan12"), each with the model (an object
+    // with an Animation) standing on it, as one line: "3D plan01 guanyu, plan04 -, ...".
+    static string FormationSlots()
+    {
+        StringBuilder sb = new StringBuilder();
+        Animation[] models = UnityEngine.Object.FindObjectsOfType<Animation>();
+        for (int i = 1; i <= 12; i++)
+        {
+            GameObject slot = GameObject.Find("plan" + i.ToString("D2"));
+            if (slot == null)
+                continue;
+            string on = "-";
+            foreach (Animation m in models)
+            {
+                Vector3 d = m.transform.position - slot.transform.position;
+                if (Mathf.Abs(d.x) < 0.5f && Mathf.Abs(d.y) < 0.5f && Mathf.Abs(d.z) < 1f)
+                    on = Path.GetFileNameWithoutExtension(m.gameObject.name.Replace("(Clone)", ""));
+            }
+            sb.Append(sb.Length == 0 ? "3D " : ", ").Append(slot.name).Append(' ').Append(on);
+        }
+        return sb.Length == 0 ? "" : sb.Append('\n').ToString();
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's

@@ -21,8 +21,8 @@
 // field values first, as a scene file would, add it to an inactive GameObject, set the fields, then SetActive(true).
 // Frame loop:
 //   static void Step()                   one frame: time advances by FrameTime; Start for scripts not yet started;
-//                                        FixedUpdate steps; Update; Invoke timers; coroutines; LateUpdate;
-//                                        WaitForEndOfFrame coroutines; queued Destroy; level load; input ages
+//                                        FixedUpdate steps; OnMouseDown/Drag/Up; Update; Invoke timers; coroutines;
+//                                        LateUpdate; WaitForEndOfFrame coroutines; queued Destroy; level load; input ages
 //   static void RunFrames(int frames)    Step() n times (stops early when Application.Quit was called)
 //   static void RunSeconds(float seconds) Step() until that much frame time (unscaled) has passed (or Quit)
 //   static bool RunUntil(Func<bool> condition, int maxFrames)  Step() until condition is true; returns it
@@ -436,6 +436,8 @@ namespace UnityEngine
 				finally { Time.s_InFixedUpdate = false; }
 			}
 
+			SendMouseEvents();
+
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.m_Started && mb.isActiveAndEnabled) CallMessage(mb, "Update", null, false);
 
@@ -479,6 +481,37 @@ namespace UnityEngine
 
 		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused, true); }
 
+		// OnMouseDown goes to the scripts of the collider under the mouse (a ray from the main camera) when button 0
+		// goes down, OnMouseDrag to the same object each frame the button stays down, OnMouseUp when it comes up
+		static GameObject s_MouseTarget;
+
+		static void SendMouseEvents()
+		{
+			GameObject target = s_MouseTarget;
+			string message = null;
+			if (Input.GetMouseButtonDown(0))
+			{
+				Camera cam = Camera.main;
+				RaycastHit hit;
+				target = s_MouseTarget = cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, cam.farClipPlane)
+					? hit.collider.gameObject : null;
+				message = "OnMouseDown";
+			}
+			else if (Input.s_Mouse[0])
+				message = "OnMouseDrag";
+			else if (Input.GetMouseButtonUp(0))
+			{
+				s_MouseTarget = null;
+				message = "OnMouseUp";
+			}
+			if (target == null || message == null || !target.activeInHierarchy) return;
+			foreach (Component c in target.m_Components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb != null && mb.isActiveAndEnabled) CallMessage(mb, message, null, false);
+			}
+		}
+
 		public static void Reset()
 		{
 			foreach (GameObject go in new List<GameObject>(AllGameObjects()))
@@ -488,6 +521,7 @@ namespace UnityEngine
 			s_Invokes.Clear();
 			s_DestroyQueue.Clear();
 			s_LevelLoads.Clear();
+			s_MouseTarget = null;
 			s_LastException = null;
 			s_ExceptionCount = 0;
 			Time.ResetClock();
