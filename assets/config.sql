@@ -95,8 +95,8 @@ INSERT INTO equipment VALUES ('鞋子', 4, '40101', 0, '战靴', '蓝', 3, 1, 20
 INSERT INTO equipment VALUES ('饰品', 5, '50101', 0, '玉佩', '蓝', 3, 1, 20, 0, 1500, 0, 'resist', 30, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '温润的玉佩。', '50101', '', 1, 0, 0, '', '');
 -- Formation buffs (FormationConfigManager: Code is the item's template).
 CREATE TABLE formation (Type INTEGER, Code TEXT, Name TEXT, qColorId INTEGER, isGroup INTEGER, pieceCount INTEGER, Price INTEGER, RMB INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Desc TEXT, icon TEXT, pieceCtNo TEXT, IsAuction INTEGER, isOpen INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
-INSERT INTO formation VALUES (1, 'zf1', '鱼鳞阵', 3, 0, 0, 1000, 0, 'armor', 1500, 'hp', 1000, '', 0, '', 0, '前排武将防御提升。', 'zf1', '', 0, 1, 0, '', '');
-INSERT INTO formation VALUES (2, 'zf2', '锋矢阵', 4, 0, 0, 2000, 0, 'power', 1200, 'crit', 800, '', 0, '', 0, '全体武将攻击提升。', 'zf2', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf1', '鱼鳞阵', 3, 0, 0, 1000, 0, 'armor', 1500, 'hp', 1000, 'armor', 800, 'hp', 600, '前排武将防御提升。', 'zf1', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (2, 'zf2', '锋矢阵', 4, 0, 0, 2000, 0, 'power', 1200, 'crit', 800, 'power', 800, 'crit', 600, '全体武将攻击提升。', 'zf2', '', 0, 1, 0, '', '');
 -- The city's buildings (gongneng: the module citynew_<ID> opens, its screen, whether open and from which level).
 CREATE TABLE gongneng (ID TEXT, name TEXT, isOpen INTEGER, needLevel INTEGER, menuName TEXT, stateName TEXT);
 INSERT INTO gongneng VALUES ('pve', '征战', 1, 1, '征战', 'StatePvE');
@@ -109,17 +109,20 @@ INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
 -- Area: Formation
--- FormationConfigManager: the formation buffs (formation; Prop1..4 name property_compare rows, Value1..4 in hundredths),
--- their levelling by quality (formation_levelup: the exp to reach each level, the gold per exp point), the level the
--- support positions open at (formation_poslevel: H_UP 9, H_CENTER 10, H_DOWN 11), the formation breaks
--- (formation_break), the lord skills (masterskill; Star: the campaign stars that open one); Formation3DManager: the
--- positions the formation scene shows (HeroPosConfig: F_CENTER and F_DOWN are never slots).
-INSERT INTO formation VALUES (1, 'zf_yulin', '鱼鳞阵', 2, 0, 10, 0, 0, '攻击', 1500, '防御', 1000, '攻击', 800, '生命', 1200, '前军密集如鱼鳞，攻守兼备。', 'zf_yulin', '10', 0, 1, 0, '', '');
-INSERT INTO formation VALUES (1, 'zf_fengshi', '锋矢阵', 1, 0, 10, 0, 0, '攻击', 1000, '攻击', 800, '防御', 600, '生命', 800, '箭头向前，利于突击。', 'zf_fengshi', '10', 0, 1, 0, '', '');
-INSERT INTO formation VALUES (1, 'zf_changshe', '长蛇阵', 1, 0, 10, 0, 0, '生命', 1000, '防御', 800, '攻击', 600, '攻击', 600, '首尾相应，灵活多变。', 'zf_changshe', '10', 0, 1, 0, '', '');
+-- FormationConfigManager: the formation buffs (formation: the role's buff items' templates, zf1 and zf2 above, zf3 to
+-- zf5 here; Prop1..4 are property_compare names, Value1..4 in hundredths), their levelling by quality
+-- (formation_levelup: the exp to reach each level, the gold per exp point), the role level the support positions open
+-- at (formation_poslevel: H_UP 9, H_CENTER 10, H_DOWN 11), the formation breaks (formation_break), the lord skills
+-- (masterskill; Star: the campaign stars that open one); Formation3DManager: the positions the formation scene shows
+-- (HeroPosConfig: F_CENTER and F_DOWN are never slots).
+INSERT INTO formation VALUES (1, 'zf3', '长蛇阵', 1, 0, 0, 500, 0, 'hp', 1000, 'armor', 800, 'power', 600, 'power', 600, '首尾相应，灵活多变。', 'zf3', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf4', '雁行阵', 1, 0, 0, 500, 0, 'power', 1000, 'power', 800, 'armor', 600, 'hp', 600, '两翼展开，包抄敌军。', 'zf4', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf5', '鹤翼阵', 1, 0, 0, 500, 0, 'armor', 1000, 'hp', 800, 'power', 600, 'armor', 600, '张开两翼，围歼敌军。', 'zf5', '', 0, 1, 0, '', '');
 CREATE TABLE formation_levelup (qColorId INTEGER, PropUpPerLvl INTEGER, Lv1Exp INTEGER, Lv2Exp INTEGER, Lv2Money INTEGER, Lv3Exp INTEGER, Lv3Money INTEGER, Lv4Exp INTEGER, Lv4Money INTEGER, Lv5Exp INTEGER, Lv5Money INTEGER, Lv6Exp INTEGER, Lv6Money INTEGER);
 INSERT INTO formation_levelup VALUES (1, 1, 100, 150, 2, 300, 2, 500, 3, 800, 3, 1200, 4);
-INSERT INTO formation_levelup VALUES (2, 2, 200, 150, 5, 400, 5, 700, 6, 1000, 6, 1500, 8);
+INSERT INTO formation_levelup VALUES (2, 2, 100, 150, 3, 300, 3, 500, 4, 800, 4, 1200, 5);
+INSERT INTO formation_levelup VALUES (3, 3, 100, 100, 5, 150, 5, 300, 5, 500, 6, 800, 6);
+INSERT INTO formation_levelup VALUES (4, 4, 100, 100, 6, 200, 6, 400, 6, 600, 8, 900, 8);
 CREATE TABLE formation_poslevel (pos INTEGER, level INTEGER);
 INSERT INTO formation_poslevel VALUES (9, 10);
 INSERT INTO formation_poslevel VALUES (10, 20);
@@ -130,7 +133,7 @@ INSERT INTO formation_break VALUES (1, 2, 3, '埋伏', '援军有几率埋伏敌
 INSERT INTO formation_break VALUES (1, 3, 3, '共鸣', '援军上阵时带有怒气', '', 10000, '20', '20', '20');
 CREATE TABLE masterskill (ID INTEGER, Name TEXT, Icon TEXT, Star INTEGER, Desc1 TEXT, Desc2 TEXT, ReqEng INTEGER, StartCD INTEGER, Colddown INTEGER, Sound TEXT);
 INSERT INTO masterskill VALUES (1, '鼓舞', 'zg_guwu', 0, '主公激励全军。', '我方全体攻击提升，持续10秒。', 30, 0, 20000, '');
-INSERT INTO masterskill VALUES (2, '治疗', 'zg_zhiliao', 1, '主公为全军疗伤。', '我方全体回复生命。', 40, 0, 25000, '');
+INSERT INTO masterskill VALUES (2, '治疗', 'zg_zhiliao', 0, '主公为全军疗伤。', '我方全体回复生命。', 40, 0, 25000, '');
 INSERT INTO masterskill VALUES (3, '火攻', 'zg_huogong', 2, '火烧敌阵。', '对敌方全体造成伤害。', 50, 0, 30000, '');
 INSERT INTO masterskill VALUES (4, '坚守', 'zg_jianshou', 30, '固守阵地。', '我方全体防御提升，持续10秒。', 40, 0, 25000, '');
 CREATE TABLE HeroPosConfig (pos INTEGER, IsShow INTEGER);
@@ -147,6 +150,7 @@ INSERT INTO HeroPosConfig VALUES (9, 1);
 INSERT INTO HeroPosConfig VALUES (10, 1);
 INSERT INTO HeroPosConfig VALUES (11, 1);
 CREATE TABLE property_compare (ID INTEGER, Name TEXT, IsPer INTEGER, Eng TEXT, ShowTxt TEXT, Sort INTEGER, ShowType INTEGER);
-INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1);
-INSERT INTO property_compare VALUES (2, '攻击', 0, 'power', '攻击', 2, 1);
-INSERT INTO property_compare VALUES (3, '防御', 0, 'armor', '防御', 3, 1);
+INSERT INTO property_compare VALUES (1, 'hp', 0, 'hp', '生命', 1, 1);
+INSERT INTO property_compare VALUES (2, 'power', 0, 'power', '武力', 2, 1);
+INSERT INTO property_compare VALUES (3, 'armor', 0, 'armor', '防御', 3, 1);
+INSERT INTO property_compare VALUES (4, 'crit', 1, 'crit', '暴击', 4, 1);

@@ -8,9 +8,10 @@
 //                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
-//                         uGUI button named so or showing that text, else a scene object with a collider, such as a
-//                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
+//   tap <name>            touch the visible element of that name (a CommonUI node, else one showing that text, such
+//                         as a row of a list, else an NGUI object, else a uGUI button named so or showing that text,
+//                         else a scene object with a collider, such as a building of the city, citynew_<module>, at
+//                         its point on the screen as the main camera sees it)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
 //                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
@@ -409,12 +410,12 @@ public static class Program
     }
 
     /// <summary>
-    /// A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object, else a
-    /// uGUI button, else a scene object with a collider on the screen).
+    /// A finger down on the visible element of that name and up again (a CommonUI node, else one showing that text,
+    /// else an NGUI object, else a uGUI button, else a scene object with a collider on the screen).
     /// </summary>
     public static bool Tap(string name)
     {
-        DisplayNode node = UIStage.Instance.FindNode(name);
+        DisplayNode node = UIStage.Instance.FindNode(name) ?? FindByText(UIStage.Instance, name);
         if (node != null)
             return Touch(UIStage.Instance.ScreenPointOf(node));
         GameObject go = FindUIObject(name);
@@ -446,6 +447,24 @@ public static class Program
         if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
             return false;
         return Touch(new Vector2(p.x, p.y));
+    }
+
+    // The topmost visible CommonUI element showing that text (the rows of a list share their elements' names).
+    static DisplayNode FindByText(DisplayNode node, string text)
+    {
+        DisplayNode[] children = node.GetChildren();
+        for (int i = children.Length - 1; i >= 0; i--)
+        {
+            DisplayNode c = children[i];
+            if (!c.Visible || c.Alpha <= 0 || c.IsDispose)
+                continue;
+            DisplayNode found = FindByText(c, text);
+            if (found != null)
+                return found;
+            if (c is UICompment && ((UICompment)c).DisplayText == text)
+                return c;
+        }
+        return null;
     }
 
     static bool Touch(Vector2 point)

@@ -21,4 +21,24 @@ function StateMain.RandomTips()
 	return require("script.MainLoading").RandomTip()
 end
 
+-- Entering the city: the formation scene, preloaded at login (StateLogin), goes under its root ConstFormation,
+-- hidden until the formation screen shows it (Formation3DManager.ShowFormation).
+local FORMATION_SCENE = "/res/xSanguo/scene/buzheng.assetBundles"
+local POOL_CONSTANT = 2 -- ObjectPoolType.CONSTANT
+-- the root the scene went under (a new login makes a new root)
+local sceneRoot
+
+function StateMain.OnEnter(state)
+	local root = Util.GetRoot("ConstFormation")
+	if root ~= sceneRoot then
+		sceneRoot = root
+		ObjectPoolMgr.Instance:Load(FORMATION_SCENE, function(error, scene)
+			if error == nil then
+				scene.transform.parent = root.transform
+			end
+		end, POOL_CONSTANT)
+	end
+	Formation3DManager.Instance:HideFormation()
+end
+
 return StateMain
