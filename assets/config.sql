@@ -154,3 +154,7 @@ INSERT INTO property_compare VALUES (1, 'hp', 0, 'hp', '生命', 1, 1);
 INSERT INTO property_compare VALUES (2, 'power', 0, 'power', '武力', 2, 1);
 INSERT INTO property_compare VALUES (3, 'armor', 0, 'armor', '防御', 3, 1);
 INSERT INTO property_compare VALUES (4, 'crit', 1, 'crit', '暴击', 4, 1);
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);
