@@ -12,6 +12,8 @@
 //                         as a row of a list, else an NGUI object, else a uGUI button named so or showing that text,
 //                         else a scene object with a collider, such as a building of the city, citynew_<module>, at
 //                         its point on the screen as the main camera sees it)
+//   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
+//                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
 //                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
@@ -29,6 +31,8 @@
 //   server refuse [<Ice exception>]   the next connection attempt fails (default Ice::ConnectionRefusedException)
 //   server drop           the connection to the game server is lost
 //   server close <note>   the game server closes the session with a note (a push of close to "game")
+//   server answer <facet>.<operation> <file>   the game server answers the next call of that operation with the
+//                         file's values (a reply file; looked up in Persistent/pushes first) instead of its reply file
 //   server publish <version>   the update server publishes assets of that version (version.json and package)
 //   server newrole        the game server holds a role it has not named yet: the next role load has no name
 //   sdk logout            the player logs out on the SDK's own screen
@@ -179,13 +183,14 @@ public static class Program
     {
         MFSDKWrapper.RebootRequested = false;
         UnityHost.Reset();
+        UIStage.Instance.Dispose();
         BuildScene(InitState());
     }
 
     /// <summary>
     /// The scene: the main camera carrying com_main (fields set as the scene sets them, then started), the NGUI
-    /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr,
-    /// and the login background "login_bg".
+    /// root with its camera and the loading screen "ui_loading", the UI effect camera and "Systems" with BattleMgr
+    /// (the login background "login_bg" is the game's own: com_main and StateLogin make it).
     /// </summary>
     public static com_main BuildScene(string initState)
     {
@@ -217,9 +222,6 @@ public static class Program
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
-
-        GameObject loginBg = new GameObject("login_bg");
-        loginBg.AddComponent<SpriteRenderer>();
 
         GameObject main = new GameObject("Main Camera");
         main.tag = "MainCamera";
@@ -344,6 +346,9 @@ public static class Program
         }
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "hold" && parts.Length >= 2)
+            Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
+                "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "drag" && parts.Length == 3)
             Report(Drag(parts[1], parts[2]), "no visible element or scene object " + parts[1] + " and " + parts[2]);
         else if (cmd == "type" && parts.Length >= 2)
@@ -351,8 +356,8 @@ public static class Program
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
-                + " | drag <from> <to> | push <servant> <operation> [<file>] | server refuse|drop|close|publish|newrole ... | sdk logout|switch ...");
+            Console.WriteLine("? commands: tap <name> | hold <name> [<seconds>] | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
+                + " | drag <from> <to> | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -362,14 +367,16 @@ public static class Program
     public static bool StandIn(string cmd, string what, string rest)
     {
         bool done;
+        string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string values = a.Length == 2 ? ServerFile(a[1].Trim()) : "";
+        if ((cmd == "push" || what == "answer") && (a.Length == 0 || values == null))
+            return false;
         if (cmd == "push")
+            done = IceManager.GameServer.Push(what, a[0], values);
+        else if (cmd == "server" && what == "answer")
         {
-            string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
-            string file = a.Length == 2 ? a[1].Trim() : null;
-            if (file != null && !File.Exists(file))
-                file = Path.Combine(UnityHost.PersistentDataPath, "pushes", file);
-            done = a.Length >= 1 && (file == null || File.Exists(file))
-                && IceManager.GameServer.Push(what, a[0], file == null ? "" : File.ReadAllText(file));
+            IceManager.GameServer.Answer(a[0], values);
+            done = true;
         }
         else if (cmd == "server" && what == "refuse")
         {
@@ -392,6 +399,13 @@ public static class Program
             return false;
         UnityHost.Step();
         return done;
+    }
+
+    /// <summary>The text of the server's data file: a path, else a name in Persistent/pushes; null when there is none.</summary>
+    static string ServerFile(string name)
+    {
+        string path = File.Exists(name) ? name : Path.Combine(UnityHost.PersistentDataPath, "pushes", name);
+        return File.Exists(path) ? File.ReadAllText(path) : null;
     }
 
     /// <summary>
@@ -472,6 +486,19 @@ public static class Program
         if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
             return false;
         return Touch(new Vector2(p.x, p.y));
+    }
+
+    /// <summary>A finger kept that long on the visible CommonUI element of that name, then lifted: a long touch.</summary>
+    public static bool Hold(string name, float seconds)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name);
+        if (node == null)
+            return false;
+        UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
+        UnityHost.RunSeconds(seconds);
+        UnityHost.TouchUp(0);
+        UnityHost.Step();
+        return true;
     }
 
     // The topmost visible CommonUI element showing that text (the rows of a list share their elements' names).

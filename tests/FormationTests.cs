@@ -65,7 +65,7 @@ public class FormationTests
             ToFormation(p);
             Assert.Equal("主将：2/5", Text("lbl_zhujunts"));
             Assert.Equal("鱼鳞阵", Text("lbl_baguazhen"));
-            Assert.Equal("前军：防御+18", Text("tbh_qianjun"));
+            Assert.Equal("前军：护甲+18", Text("tbh_qianjun"));
             Assert.True(Shows("赵云"));
             p.Tap("tbn_zhenfa").Expect(() => Shows("鹤翼阵"), 30, "buff tab");
             Assert.Null(Lineup());
