@@ -75,7 +75,7 @@ public class FormationTests
     // Job 44: a hero held in the list and dragged onto a slot joins the lineup; a hero's model dragged onto an empty
     // slot moves there; onto a support slot the role's level (15) has not opened (H_CENTER, 20) it stays, and the
     // slot's lock shows. The server takes each change (setFormationPosition) and the formation keeps it. A touch on a
-    // model opens the hero's brief, whose 详情 opens the hero's info.
+    // model opens the hero's brief, whose 详情 opens the hero's info; back returns to the lineup.
     [Fact]
     public void DraggingPlacesAndMovesHeroesAndALockedSlotRefusesThem()
     {
@@ -98,7 +98,9 @@ public class FormationTests
             Assert.False(Default().PosInfo.ContainsKey(Constants.HeroPositionType.H_CENTER));
 
             p.Tap("plan06").Expect(() => Text("lbl_wujiangming") == "关羽（Lv.15）", 30, "brief");
-            p.Tap("btn_xiangqing").Expect(() => UIStage.Instance.FindNode("btn_xiangqing") == null && Shows("HeroInfoUI"), 60, "hero info");
+            p.Tap("btn_xiangqing").Expect(() => Text("lbl_wujiangshuxing_ming") == "关羽", 60, "hero info");
+            UnityHost.RunSeconds(1);
+            p.Tap("btn_fanhui").Expect(() => Text("lbl_wujiangshuxing_ming") == null && Text("lbl_zhujunts") == "主将：2/5", 60, "back to the lineup");
         }
     }
 
