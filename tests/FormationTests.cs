@@ -231,4 +231,19 @@ public class FormationTests
             Assert.Equal("fm1", confirmed.id);
         }
     }
+
+    // With no formations in the session, the team before a battle asks the game server for them (getFormationList)
+    // and shows what it answers.
+    [Fact]
+    public void WithoutFormationsTheTeamBeforeABattleAsksTheServer()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            GameDataManager.Instance.formationData.FormationList.Clear();
+            ScreenViewMgr.Instance.NavTo("StateBattlePrepare");
+            p.Expect(() => Text("lbl_dianjixuanze") == "鱼鳞阵" && Text("lbl_name8") == "关羽", 300, "formations fetched");
+            Assert.Equal(2, GameDataManager.Instance.formationData.FormationList.Count);
+        }
+    }
 }
