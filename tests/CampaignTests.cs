@@ -220,13 +220,19 @@ public class CampaignTests
         }
     }
 
-    // The battle's controls: auto and speed-up switch, the damage numbers float over the units, and retreating
-    // through the pause dialog gives the challenge up and goes back to the map.
+    // The battle's controls: a hero's portrait launches his big skill when his anger is full, auto and speed-up
+    // switch, the damage numbers float over the units, and retreating through the pause dialog gives the challenge up
+    // and goes back to the map.
     [Fact]
     public void BattleHudControlsTheBattle()
     {
         using (Play p = ToBattle(new Play()))
         {
+            // 关羽's portrait: his anger fills in the fight, a touch launches his big skill (青龙出海) and empties it
+            UnitControl guanyu = PanelUnitControl.Get().formateUnits[0];
+            Assert.False(Util.BattleMgr.clientBattle.IsAuto);
+            p.Expect(() => guanyu.unitDimic != null && guanyu.unitDimic.IsCanLaunchBigSkill, 600, "anger full");
+            p.Tap("btnHead").Expect(() => !guanyu.unitDimic.IsCanLaunchBigSkill && guanyu.unitDimic.MPercent < 1, 10, "big skill");
             bool auto = Util.BattleMgr.clientBattle.IsAuto;
             p.Tap(auto ? "btnAuto" : "btnMaual").Expect(() => Active(auto ? "btnMaual" : "btnAuto") && Util.BattleMgr.clientBattle.IsAuto != auto, 10, "auto switched");
             p.Tap("btnAddSpeedDeactive").Expect(() => Active("btnAddSpeedActive") && Time.timeScale == 2f, 10, "speed");
