@@ -129,3 +129,8 @@ INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '�
 CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
 INSERT INTO VitBuyConfig VALUES (1, 50, 60);
 INSERT INTO VitBuyConfig VALUES (2, 100, 60);
+-- Area: Lua-started services
+-- Hero placement for the guides (GuideHeroPosConfig.QueryConfigs reads the first row): three heroes of the hero
+-- table with their formation positions (HeroPositionType) and the guide's words.
+CREATE TABLE hero_pos (HeroID1 INTEGER, HeroName1 TEXT, Pos1 INTEGER, Words TEXT, HeroID2 INTEGER, HeroName2 TEXT, Pos2 INTEGER, HeroID3 INTEGER, HeroName3 TEXT, Pos3 INTEGER);
+INSERT INTO hero_pos VALUES (1002, '张飞', 4, '主公，把张飞放在前排，让他替大家挡住敌人！', 1001, '关羽', 3, 1004, '诸葛亮', 1);

@@ -53,9 +53,9 @@ public class GridLuaHelper
           System.Object temp = obj;
           // Lua tables enumerate as key/value pairs, so only the values are kept and the keys are
           // dropped.
-          if (temp is DictionaryEntry)
+          if (temp is LuaTable.TablePair)
           {
-              temp = ((DictionaryEntry)temp).Value;
+              temp = ((LuaTable.TablePair)temp).value;
           }
           dataList.Add(temp);
         }

@@ -181,7 +181,7 @@ public static class Program
     /// <summary>
     /// The scene: the main camera carrying com_main (fields set as the scene sets them, then started), the NGUI
     /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr,
-    /// and the login background "login_bg".
+    /// the movie player "MobileMovieTexture" and the login background "login_bg".
     /// </summary>
     public static com_main BuildScene(string initState)
     {
@@ -213,6 +213,13 @@ public static class Program
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
+
+        // the movie player (MovieTextureCtrl, which finds its camera MobileMovieTexture/MovieTextureCamera)
+        GameObject movie = new GameObject("MobileMovieTexture");
+        GameObject movieCamera = new GameObject("MovieTextureCamera");
+        movieCamera.transform.parent = movie.transform;
+        movieCamera.AddComponent<Camera>();
+        movie.AddComponent<MovieTextureCtrl>();
 
         GameObject loginBg = new GameObject("login_bg");
         loginBg.AddComponent<SpriteRenderer>();

@@ -122,6 +122,8 @@ namespace SLua
 			global::Lua_MFUIScaleIcon88.reg(l);
 			global::Lua_MFUIIcon108.reg(l);
 			global::Lua_MFUIItemNumIcon.reg(l);
+			global::Lua_MFUIGridLua.reg(l);
+			global::Lua_MFUIVScrollGridLua.reg(l);
 			global::Lua_MFUIShadowIcon64.reg(l);
 			global::Lua_CommonUI_UI_UICanvas.reg(l);
 			global::Lua_CommonUI_Editor_UI_UECanvas.reg(l);

@@ -3,6 +3,7 @@
 // values; Physics.Raycast tests the ray against the BoxColliders of active objects. Not Unity's code.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -142,22 +143,47 @@ namespace UnityEngine
 		public static uint GetMonoHeapSize() { return (uint)Math.Min(uint.MaxValue, GC.GetGCMemoryInfo().HeapSizeBytes); }
 	}
 
-	// There is no Java VM here: a call is logged and answers the type's default.
+	// There is no Java VM here. A Java class of the platform's own side stands in as the C# class of the same full
+	// name (stubs/SDK: the voice chat, the clipboard), whose public static method of the called name runs; a call to
+	// any other class is logged and answers the type's default.
 	public class AndroidJavaClass : IDisposable
 	{
 		readonly string m_ClassName;
+		readonly Type m_StandIn;
 
-		public AndroidJavaClass(string className) { m_ClassName = className; }
+		public AndroidJavaClass(string className)
+		{
+			m_ClassName = className;
+			m_StandIn = Type.GetType(className);
+		}
 
 		public void CallStatic(string methodName, params object[] args)
 		{
-			Debug.Log("AndroidJavaClass " + m_ClassName + "." + methodName + ": no Java VM in the engine stand-in");
+			Call(methodName, args);
 		}
 
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
 		{
-			CallStatic(methodName, args);
-			return default(ReturnType);
+			object r = Call(methodName, args);
+			return r is ReturnType ? (ReturnType)r : default(ReturnType);
+		}
+
+		object Call(string methodName, object[] args)
+		{
+			MethodInfo m = m_StandIn == null ? null : m_StandIn.GetMethod(methodName, BindingFlags.Public | BindingFlags.Static);
+			if (m == null)
+			{
+				Debug.Log("AndroidJavaClass " + m_ClassName + "." + methodName + ": no Java VM in the engine stand-in");
+				return null;
+			}
+			try
+			{
+				return m.Invoke(null, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException ?? e;
+			}
 		}
 
 		public void Dispose() { }

@@ -8,6 +8,9 @@ local MainLoading = {}
 -- day's limit sets DataManager.vip.changeToVip before it opens the VIP screen.
 DataManager = DataManager or { vip = {} }
 
+-- The global the server's showAchieves push calls (Role.showAchieves).
+require("script.common.ShowAchieveComplete")
+
 -- The tips of the loading screens (language keys).
 local TIPS = { "tips_loading_1", "tips_loading_2", "tips_loading_3", "tips_loading_4" }
 -- Seconds each tip stays.
