@@ -57,7 +57,7 @@ public class LuaServicesTests
                 function welfareCall() return g:Invoke(g:GetFacetProxy(g.role, 'activity'), 'levelWealInfo', g:createOutStream()) end
                 g:luaQueueCall(welfareCall, function(s) welfare = s:readInt() .. ',' .. s:readInt() end, nil, true)
                 g:AddCallbackFacet('chatCallback', function(op, s) facetPush = op .. ':' .. s:readString() end)
-                g:AddCallback(function(op, s) servantPush = op .. ':' .. s:readInt() end, 'luaServant')");
+                g:AddCallback(function(op, s) servantPush = op .. ':' .. s:readString() end, 'luaServant')");
             Until(p, "welfare");
             Assert.Equal("5,20", Global("welfare"));
 
@@ -66,11 +66,11 @@ public class LuaServicesTests
             Until(p, "failed");
             Assert.Equal("服务器繁忙，请稍后再试", Global("failed"));
 
-            Assert.True(Program.StandIn("push", "chatCallback", "newMessage " + Pushed("string 曹孟德：来战！")));
-            Assert.True(Program.StandIn("push", "luaServant", "notice " + Pushed("int 7")));
+            Assert.True(Program.StandIn("push", "chatCallback", "newMessage chatMessage.txt"));
+            Assert.True(Program.StandIn("push", "luaServant", "notice chatMessage.txt"));
             Until(p, "servantPush");
             Assert.Equal("newMessage:曹孟德：来战！", Global("facetPush"));
-            Assert.Equal("notice:7", Global("servantPush"));
+            Assert.Equal("notice:曹孟德：来战！", Global("servantPush"));
         }
     }
 
@@ -78,14 +78,6 @@ public class LuaServicesTests
     {
         MusicMgr.Instance.ToString();
         return GameObject.Find("MusicMgrInstance").GetComponent<AudioSource>();
-    }
-
-    // A push's values in a file of the run's pushes folder; its name for the push command.
-    static string Pushed(string values)
-    {
-        string name = "lua-" + Guid.NewGuid().ToString("N") + ".txt";
-        File.WriteAllText(Path.Combine(UnityHost.PersistentDataPath, "pushes", name), values + "\n");
-        return name;
     }
 
     // A chat link's equipment opens CommonEquipInfoView's card with the server's view of the piece (chat:viewEquip),
