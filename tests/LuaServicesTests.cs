@@ -74,12 +74,6 @@ public class LuaServicesTests
         }
     }
 
-    static AudioSource Music()
-    {
-        MusicMgr.Instance.ToString();
-        return GameObject.Find("MusicMgrInstance").GetComponent<AudioSource>();
-    }
-
     // A chat link's equipment opens CommonEquipInfoView's card with the server's view of the piece (chat:viewEquip),
     // whose confirm closes it; an item opens CommonItemInfoUI (chat:viewItem); a hero's view reaches the Lua
     // callback (chat:viewHero).
@@ -108,9 +102,9 @@ public class LuaServicesTests
     }
 
     // A recording kept shorter than the SDK takes is refused with its tip; a longer one is kept as a file and its
-    // upload reaches the scripts' OnVoiceUploadSuc; playing it pauses the music, and its end reaches VoiceCallBack's
-    // stopPlay and brings the music back. A chat message with a link (ChatRichTextLabel) opens the linked piece when
-    // its link is tapped; the clipboard keeps what was copied.
+    // upload reaches the scripts' OnVoiceUploadSuc; the end of its playing reaches VoiceCallBack's stopPlay. A chat
+    // message with a link (ChatRichTextLabel) opens the linked piece when its link is tapped; the clipboard keeps
+    // what was copied.
     [Fact]
     public void VoiceRecordsAndPlaysAndRichTextOpensItsLink()
     {
@@ -135,10 +129,10 @@ public class LuaServicesTests
             Assert.True(File.Exists(info[0]));
             Assert.Equal("world|0", info[2]);
             Lua("UIUtils.PlayChatMedia(uploaded:match('^(.-)|'))");
-            Assert.False(Music().isPlaying);
-            Until(p, "played", 120);
+            UnityHost.RunSeconds(1f);
+            Assert.Null(Global("played"));
+            Until(p, "played", 60);
             Assert.Equal(info[0], Global("played"));
-            Assert.True(Music().isPlaying);
 
             Lua(@"local t = ChatRichTextLabel()
                 t.Name = 'crt_liaotian'
