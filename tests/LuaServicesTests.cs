@@ -224,8 +224,8 @@ public class LuaServicesTests
 
     // The server's red dots of the events set their canDoActivity flags (the big ones without a badge), which a
     // return to the login screen clears; completed achievements (showAchieves) are told by ShowAchieveComplete's
-    // toasts one after another; the level welfare's answer is GameDataManager's to read through the bridge
-    // (BridgeSendsOperationsAndLuaServantsTakePushes).
+    // toasts one after another. (The level welfare, activity:levelWealInfo, is read through the bridge:
+    // BridgeSendsOperationsAndLuaServantsTakePushes.)
     [Fact]
     public void EventFlagsFollowThePushAndAchievementsAreToasted()
     {
