@@ -7,6 +7,7 @@ using System.Linq;
 using CommonUI.Editor.UI;
 using CommonUI.Node;
 using CommonUI.UI;
+using com.GardeVan.Protocol;
 using MFUI;
 using UnityEngine;
 using Xunit;
@@ -112,6 +113,15 @@ public class CampaignTests
             Assert.Equal("120", Text("lbl_yinbi"));
             Assert.Equal("60", Text("lbl_tili"));
             Assert.Equal("/100", Text("lbl_tili2"));
+
+            // a stage's detail asked for, garbage collected before the answer: the callbacks the game server's side
+            // holds for the call stay alive until it answers
+            SmallCopyViewWithWarmup view = null;
+            PvESession.GetStage(104, v => view = v);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            p.Expect(() => view != null, 30, "stage 104's view");
+            Assert.Equal(999, view.copyView.needMilitaryOrder);
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
             ToStage(p, "guanka_104").Tap("btn_xiayiye").Expect(() => Shows("军令不足，是否购买军令？"), 30, "stamina");

@@ -23,7 +23,7 @@ namespace Ice
             gch.Free();
         }
 		[AOT.MonoPInvokeCallback(typeof(IceDll.InvokeExceptionCallback))]
-        public void _onException(IntPtr exp, IntPtr handle)
+        public static void _onException(IntPtr exp, IntPtr handle)
         {
             GCHandle gch = GCHandle.FromIntPtr(handle);
             AsyncTask t = (AsyncTask)gch.Target;
@@ -35,7 +35,7 @@ namespace Ice
 		/// with a dead handle.
 		/// </summary>
 		[AOT.MonoPInvokeCallback(typeof(IceDll.InvokeSendCallback))]
-        public void _onSend(bool sync, IntPtr handle)
+        public static void _onSend(bool sync, IntPtr handle)
         {
             GCHandle gch = GCHandle.FromIntPtr(handle);
             AsyncTask t = (AsyncTask)gch.Target;
@@ -43,7 +43,8 @@ namespace Ice
         }
         /// <summary>
         /// The GCHandle keeps task reachable while native code holds only its pointer; it is freed
-        /// in the response or exception callback.
+        /// in the response or exception callback. The callbacks are static, so the delegates passed are the ones the
+        /// compiler caches and stay referenced while the native side holds them.
         /// </summary>
         public IntPtr beginInvoke(string operation, OutputStream stream, AsyncTask task)
         {
