@@ -10,6 +10,8 @@
 //                         uGUI button named so or showing that text)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
+//   key <name>            press and release a key (a KeyCode name: BackQuote, UpArrow, DownArrow, F1 …)
+//   touch <fingers>       that many fingers touch the screen together (along its lower edge) and lift
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
 //                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
@@ -160,6 +162,7 @@ public static class Program
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
+        BuildDebugPanel(uiRoot);
 
         GameObject loginBg = new GameObject("login_bg");
         loginBg.AddComponent<SpriteRenderer>();
@@ -199,6 +202,7 @@ public static class Program
         menu.buttonCaption = UGUIButton(panel, "ButtonCaption", "返回");
         menu.buttonCaption.onClick.AddListener(menu.OnCaptionClick);
         menu.scrollRect = UGUIScroll(panel, "ScrollMenu", 400);
+        panel.AddComponent<FpsCounter>();
 
         GameObject prefabs = UGUIObject(root, "Prefabs", 0, 0);
         prefabs.SetActive(false);
@@ -230,6 +234,61 @@ public static class Program
         logCell.text = UGUIText(cell, "Text", "");
         debugConsole.template = cell;
         root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The NGUI console DebugPanel under the NGUI root, as its inspector wires it (isShowDebug on): its panel waits
+    /// above the screen until its tween brings it down, and holds the log list, the command input, the send and
+    /// page buttons, and the FPS and leak meters.
+    /// </summary>
+    static void BuildDebugPanel(GameObject uiRoot)
+    {
+        GameObject root = new GameObject("DebugPanel");
+        root.SetActive(false);
+        root.transform.parent = uiRoot.transform;
+        DebugPanel debugPanel = root.AddComponent<DebugPanel>();
+        debugPanel.isShowDebug = true;
+        GameObject panel = new GameObject("Panel");
+        panel.transform.parent = root.transform;
+        Vector3 hidden = new Vector3(0f, UnityHost.ScreenHeight, 0f);
+        panel.transform.localPosition = hidden;
+        debugPanel.tweenPosPanel = panel.AddComponent<TweenPosition>();
+        debugPanel.tweenPosPanel.from = hidden;
+        debugPanel.tweenPosPanel.to = Vector3.zero;
+        debugPanel.tweenPosPanel.duration = 0.3f;
+        debugPanel.tweenPosPanel.enabled = false;
+        UILabel log = NGUIObject(panel, "txtLog", "").GetComponent<UILabel>();
+        log.height = 6 * log.fontSize;
+        debugPanel.txtLog = log.gameObject.AddComponent<UITextList>();
+        GameObject input = new GameObject("inputCmd");
+        input.transform.SetParent(panel.transform, false);
+        debugPanel.inputCmd = input.AddComponent<NGUIExtraInput>();
+        debugPanel.btnSend = ExtraButton(panel, "btnSend", "发送");
+        debugPanel.btnPre = ExtraButton(panel, "btnPre", "上翻");
+        debugPanel.btnNext = ExtraButton(panel, "btnNext", "下翻");
+        GameObject fps = NGUIObject(panel, "FPSLabel", "");
+        fps.AddComponent<NGUIExtraFPSLabel>().labText = fps.GetComponent<UILabel>();
+        GameObject leaks = NGUIObject(panel, "LeaksLabel", "");
+        leaks.AddComponent<NGUIExtraDetectLeaksLabel>().labText = leaks.GetComponent<UILabel>();
+        root.SetActive(true);
+    }
+
+    static GameObject NGUIObject(GameObject parent, string name, string text)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        go.AddComponent<UILabel>().text = text;
+        return go;
+    }
+
+    static NGUIExtraButton ExtraButton(GameObject parent, string name, string text)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        NGUIExtraButton button = go.AddComponent<NGUIExtraButton>();
+        button.labText = go.AddComponent<UILabel>();
+        button.labText.text = text;
+        return button;
     }
 
     static GameObject UGUIObject(GameObject parent, string name, float width, float height)
@@ -280,12 +339,19 @@ public static class Program
             UnityHost.RunSeconds(seconds);
         else if (cmd == "back")
             Back();
-        else if (cmd == "tap" && parts.Length == 2)
-            Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "key" && parts.Length == 2)
+            Report(Key(parts[1]), "no key " + parts[1]);
+        else if (cmd == "touch" && parts.Length == 2 && int.TryParse(parts[1], out int fingers) && fingers > 0)
+            Touch(fingers);
+        else if (cmd == "tap" && parts.Length >= 2)
+        {
+            string name = parts.Length == 3 ? parts[1] + " " + parts[2] : parts[1];
+            Report(Tap(name), "no visible element " + name + " that takes a touch");
+        }
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | key <name> | touch <fingers> | wait <seconds> | print | quit");
         return true;
     }
 
@@ -369,6 +435,30 @@ public static class Program
         return null;
     }
 
+    /// <summary>A key (a KeyCode name: BackQuote, UpArrow, F1 …) pressed and released.</summary>
+    public static bool Key(string name)
+    {
+        KeyCode key;
+        if (!Enum.TryParse(name, true, out key))
+            return false;
+        UnityHost.SetKey(key, true);
+        UnityHost.Step();
+        UnityHost.SetKey(key, false);
+        UnityHost.Step();
+        return true;
+    }
+
+    /// <summary>Fingers touching the screen together along its lower edge, and lifting.</summary>
+    public static void Touch(int fingers)
+    {
+        for (int i = 0; i < fingers; i++)
+            UnityHost.TouchDown(i, new Vector2(40f * (i + 1), 10f));
+        UnityHost.Step();
+        for (int i = 0; i < fingers; i++)
+            UnityHost.TouchUp(i);
+        UnityHost.Step();
+    }
+
     public static void Back()
     {
         UnityHost.SetKey(KeyCode.Escape, true);
@@ -415,15 +505,21 @@ public static class Program
         GameObject debug = GameObject.Find("GameDebug");
         if (debug != null)
             DumpObject(sb, debug.transform, 0);
+        foreach (GUIText guiText in UnityEngine.Object.FindObjectsOfType<GUIText>())
+            if (guiText.text.Length > 0)
+                sb.Append("GUIText ").Append(guiText.name).Append(" \"").Append(guiText.text).Append("\"\n");
+        foreach (string label in UnityHost.DrawGUI())
+            sb.Append("GUI ").Append(label.Replace("\n", "\\n")).Append('\n');
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's
-    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out.
+    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out, and
+    // so is what is moved off the screen.
     static void DumpObject(StringBuilder sb, Transform t, int depth)
     {
-        if (!t.gameObject.activeInHierarchy)
+        if (!t.gameObject.activeInHierarchy || Mathf.Abs(t.localPosition.x) >= UnityHost.ScreenWidth || Mathf.Abs(t.localPosition.y) >= UnityHost.ScreenHeight)
             return;
         Text caption = null;
         if (t.GetComponent<Button>() != null)
@@ -446,7 +542,9 @@ public static class Program
             UIProgressBar bar = t.GetComponent<UIProgressBar>();
             if (caption != null)
                 text = caption;
-            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text : null;
+            UIInput nguiInput = t.GetComponent<UIInput>();
+            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text
+                : nguiInput != null ? nguiInput.value : null;
             if (!string.IsNullOrEmpty(shown))
                 sb.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
             if (bar != null)

@@ -1,4 +1,5 @@
-// The debug tools in the scene: the debug menu on "GameDebug", the Lua console DebugConsole with its log rows.
+// The debug tools in the scene: the debug menu on "GameDebug", the Lua console DebugConsole with its log rows, the NGUI
+// console DebugPanel and the meters.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -42,6 +43,116 @@ public class DebugToolsTests
             Exec(p, "=debugValue");
             Assert.Equal("42", Rows().Last().message);
             Assert.Equal("StateLogin", Play.State());
+        }
+    }
+
+    static bool Checked(string item)
+    {
+        DebugMenuItem menuItem = GameObject.Find("GameDebug").GetComponentsInChildren<DebugMenuItem>().Single(i => i.text.text == item);
+        return menuItem.imageCheck.gameObject.activeInHierarchy;
+    }
+
+    // The menu's switches: the FPS meter on "Systems" with its label, the game's log (Debuger, through BattleMgr)
+    // and the battle log; each item's tick follows its state.
+    [Fact]
+    public void DebugMenuSwitchesFpsLogAndBattleLog()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            p.Tap("ButtonDebug");
+            GameObject systems = GameObject.Find("Systems");
+            Assert.False(Checked("显示FPS"));
+            p.Tap("显示FPS");
+            Assert.True(systems.GetComponent<FPS>().enabled);
+            Assert.True(Checked("显示FPS"));
+            UnityHost.RunSeconds(1f);
+            Assert.Equal("FPS:30", systems.GetComponent<GUIText>().text);
+            Assert.Contains("FPS \"FPS:30  \"", UnityHost.DrawGUI());
+            p.Tap("显示FPS");
+            Assert.False(systems.GetComponent<FPS>().enabled);
+
+            bool log = Debuger.EnableLog;
+            p.Tap("开启Log");
+            Assert.Equal(!log, Debuger.EnableLog);
+            Assert.Equal(!log, Checked("开启Log"));
+            p.Tap("开启Battle Log");
+            Assert.True(Util.BattleMgr.isShowLog);
+            Assert.True(Checked("开启Battle Log"));
+        }
+    }
+
+    static string ShownLog()
+    {
+        return GameObject.Find("txtLog").GetComponent<UILabel>().text;
+    }
+
+    // BackQuote brings the console down (not while a field has the focus), three fingers put it away; log lines
+    // are numbered and coloured by kind; sent commands come back with Up and Down while the field has the focus.
+    [Fact]
+    public void NguiConsoleTogglesShowsColouredLogsAndRecallsCommands()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            Transform panel = GameObject.Find("DebugPanel").transform.Find("Panel");
+            Assert.True(Program.Key("BackQuote"));
+            UnityHost.RunSeconds(0.5f);
+            Assert.Equal(Vector3.zero, panel.localPosition);
+            Assert.NotNull(GameObject.Find("txtLog"));
+
+            Debug.LogWarning("low on gold");
+            Debug.LogError("no such hero");
+            string shown = ShownLog();
+            Assert.Matches(@"\[00ff00\]\d+ - \[-\]\[ffff00\]low on gold", shown);
+            Assert.Matches(@"\[00ff00\]\d+ - \[-\]\[ff0000\]no such hero", shown);
+
+            UIInput input = GameObject.Find("inputCmd").GetComponent<UIInput>();
+            foreach (string cmd in new[] { "first", "second", "second" })
+            {
+                Program.Type("inputCmd", cmd);
+                p.Tap("btnSend");
+            }
+            Assert.EndsWith("[ffffff]second[-]", ShownLog());
+            Assert.Equal("", input.value);
+            p.Tap("inputCmd");
+            Program.Key("UpArrow");
+            Assert.Equal("second", input.value);
+            Program.Key("UpArrow");
+            Assert.Equal("first", input.value);
+            Program.Key("UpArrow");
+            Assert.Equal("first", input.value);
+            Program.Key("DownArrow");
+            Assert.Equal("second", input.value);
+
+            Program.Key("BackQuote");
+            UnityHost.RunSeconds(0.5f);
+            Assert.Equal(Vector3.zero, panel.localPosition);
+            Program.Touch(3);
+            UnityHost.RunSeconds(0.5f);
+            Assert.Equal(new Vector3(0f, UnityHost.ScreenHeight, 0f), panel.localPosition);
+            Assert.DoesNotContain("txtLog", Program.Screen());
+        }
+    }
+
+    // The meters: the FPS label and the counter show the frame rate of the fixed frame time; the leak label counts
+    // the live objects by kind, most first.
+    [Fact]
+    public void MetersShowFrameRateAndObjectCounts()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            p.Tap("ButtonDebug");
+            Program.Key("BackQuote");
+            UnityHost.RunSeconds(1.5f);
+            Assert.StartsWith("Fps:30.0\nSys Mem: ", GameObject.Find("FPSLabel").GetComponent<UILabel>().text);
+            Assert.Contains(UnityHost.DrawGUI(), l => l.StartsWith("FpsCounter \"FPS : 3"));
+            string[] counts = GameObject.Find("LeaksLabel").GetComponent<UILabel>().text.TrimEnd('\n').Split('\n');
+            Assert.Contains(counts, c => c.StartsWith("UnityEngine.GameObject: "));
+            Assert.Contains(counts, c => c.StartsWith("UILabel: "));
+            int[] numbers = counts.Select(c => int.Parse(c.Substring(c.LastIndexOf(' ') + 1))).ToArray();
+            Assert.Equal(numbers.OrderByDescending(n => n), numbers);
         }
     }
 }

@@ -482,8 +482,15 @@ namespace UnityEngine
 
 	public sealed class GUIText : Behaviour
 	{
+		Material m_Material;
+
 		public string text { get; set; } = "";
-		public Material material { get; set; }
+		// the font's material unless one is set, as in the engine
+		public Material material
+		{
+			get { return m_Material ?? (m_Material = new Material(Shader.Find("GUI/Text Shader"))); }
+			set { m_Material = value; }
+		}
 		public Color color { get; set; } = Color.white;
 		public Font font { get; set; }
 		public int fontSize { get; set; }

@@ -116,11 +116,14 @@ namespace UnityEngine
 		}
 	}
 
-	// immediate-mode GUI: nothing is drawn
+	// immediate-mode GUI: nothing is drawn; while the host draws the GUI (UnityHost.DrawGUI) a label's text is kept
 	public sealed class GUI
 	{
+		internal static System.Collections.Generic.List<string> s_Labels;
+		internal static string s_Owner;
+
 		public static Color color { get; set; } = Color.white;
-		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text) { if (s_Labels != null) s_Labels.Add(s_Owner + " \"" + text + "\""); }
 		public static bool Button(Rect position, string text) { return false; }
 	}
 

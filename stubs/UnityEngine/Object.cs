@@ -106,7 +106,7 @@ namespace UnityEngine
 			foreach (GameObject go in UnityHost.AllGameObjects())
 			{
 				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) { found.Add(go); continue; }
+				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.m_Components)
 				{
 					if (!type.IsInstanceOfType(c)) continue;

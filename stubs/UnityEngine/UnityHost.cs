@@ -28,6 +28,7 @@
 //   static bool RunUntil(Func<bool> condition, int maxFrames)  Step() until condition is true; returns it
 //   static bool QuitRequested { get; }   Application.Quit was called
 //   static void Pause(bool paused)       sends OnApplicationPause(paused) to every active script
+//   static List<string> DrawGUI()        runs OnGUI of every active script; returns the GUI.Label texts drawn
 //   static void Reset()                  for tests: destroys every object, clears coroutines, timers, input,
 //                                        PlayerPrefs cache, log callbacks, time and Quit
 //   static int ExceptionCount { get; }; static Exception LastException { get; }  exceptions the engine caught and
@@ -478,6 +479,24 @@ namespace UnityEngine
 		}
 
 		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused, true); }
+
+		// The immediate-mode GUI as the display draws it: OnGUI of every started, active script; the labels drawn,
+		// one a line (the script's kind, "text").
+		public static List<string> DrawGUI()
+		{
+			GUI.s_Labels = new List<string>();
+			try
+			{
+				foreach (MonoBehaviour mb in Behaviours())
+				{
+					if (!mb.m_Started || !mb.isActiveAndEnabled) continue;
+					GUI.s_Owner = mb.GetType().Name;
+					CallMessage(mb, "OnGUI", null, false);
+				}
+				return GUI.s_Labels;
+			}
+			finally { GUI.s_Labels = null; }
+		}
 
 		public static void Reset()
 		{
