@@ -289,14 +289,14 @@ public class UnityBaseBattle : UnityLocalBattle
         {
             if (isReplayRecorder && replayStream != null)
             {
-                FileStream fs_replay = new FileStream(ProjectSystem.StorageDir + "\\reports/Report_Replay.zip", FileMode.Create, FileAccess.Write);
+                FileStream fs_replay = new FileStream(ProjectSystem.StorageDir + "/reports/Report_Replay.zip", FileMode.Create, FileAccess.Write);
                 this.replayStream.ExtCompressToGZip(fs_replay);
                 fs_replay.Close();
             }
 
             if (isValidateRecorder && validateStream != null)
             {
-                FileStream fs_validate = new FileStream(ProjectSystem.StorageDir + "\\reports/Report_Validate.zip", FileMode.Create, FileAccess.Write);
+                FileStream fs_validate = new FileStream(ProjectSystem.StorageDir + "/reports/Report_Validate.zip", FileMode.Create, FileAccess.Write);
                 this.validateStream.ExtCompressToGZip(fs_validate);
                 fs_validate.Close();
             }

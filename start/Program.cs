@@ -3,7 +3,11 @@
 // objects the game finds by name, adds com_main and runs the frame loop. As the device and the display it reads
 // commands on standard input and prints the screen as the visible UI tree.
 //
-//   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
+//   dotnet run --project start [-- [--runtime] <run folder>]      (default: the folder "run" beside the program)
+//
+// --runtime builds the runtime debug scene: the battle manager stays in the battle editor's runtime mode (isAuto),
+// with the runtime battle's panel and the report validation panel; the stand-in of the report validation service
+// then serves at http://127.0.0.1:18090/ (or a free port, which the log names).
 //
 // Commands, one a line:
 //   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
@@ -30,18 +34,29 @@ using CommonUI.Node;
 using CommonUI.UI;
 using LoginServer;
 using MFUI;
+using ReportServer;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Program
 {
+    /// <summary>The report validation server's port in the runtime debug scene (another, if this one is taken).</summary>
+    public const int ReportPort = 18090;
+
     public static int Main(string[] args)
     {
         Console.OutputEncoding = new UTF8Encoding(false);
+        bool runtime = Array.IndexOf(args, "--runtime") >= 0;
+        args = Array.FindAll(args, a => a != "--runtime");
         string root = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "run");
         using (LoginHttpServer login = Install(root))
+        using (ReportHttpServer reports = runtime ? new ReportHttpServer(ReportPort) : null)
         {
-            BuildScene("StateLoading");
+            // the game's working folder holds the reports folder (PanelGenerateReport reads ./reports/)
+            Directory.SetCurrentDirectory(UnityHost.PersistentDataPath);
+            if (reports != null)
+                Console.Error.WriteLine("report validation server: " + reports.BaseUrl);
+            BuildScene("StateLoading", runtime);
             if (Console.IsInputRedirected)
             {
                 string line;
@@ -132,7 +147,7 @@ public static class Program
     /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr,
     /// and the login background "login_bg".
     /// </summary>
-    public static com_main BuildScene(string initState)
+    public static com_main BuildScene(string initState, bool runtime = false)
     {
         GameObject uiRoot = new GameObject("UI Root");
         uiRoot.AddComponent<UIRoot>();
@@ -152,17 +167,26 @@ public static class Program
         GameObject effectCamera = new GameObject("UiEffectCamera");
         effectCamera.AddComponent<Camera>();
 
-        // the game's own mode, not the battle editor's runtime debug mode (isAuto)
+        // the game's own mode; the runtime debug scene keeps the battle editor's runtime mode (isAuto) on its
+        // scene 1, saving the battles' reports
         GameObject systems = new GameObject("Systems");
         systems.SetActive(false);
         BattleMgr battle = systems.AddComponent<BattleMgr>();
-        battle.isAuto = false;
+        battle.isAuto = runtime;
+        if (runtime)
+        {
+            battle.sceneID = 1;
+            battle.isSaveReport = true;
+        }
         // the FPS meter and its label, switched on from the debug menu
         systems.AddComponent<GUIText>();
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
         BuildDebugPanel(uiRoot);
+        BuildResources();
+        if (runtime)
+            BuildGenerateReport(uiRoot);
 
         GameObject loginBg = new GameObject("login_bg");
         loginBg.AddComponent<SpriteRenderer>();
@@ -260,9 +284,7 @@ public static class Program
         UILabel log = NGUIObject(panel, "txtLog", "").GetComponent<UILabel>();
         log.height = 6 * log.fontSize;
         debugPanel.txtLog = log.gameObject.AddComponent<UITextList>();
-        GameObject input = new GameObject("inputCmd");
-        input.transform.SetParent(panel.transform, false);
-        debugPanel.inputCmd = input.AddComponent<NGUIExtraInput>();
+        debugPanel.inputCmd = NGUIInput(panel, "inputCmd");
         debugPanel.btnSend = ExtraButton(panel, "btnSend", "发送");
         debugPanel.btnPre = ExtraButton(panel, "btnPre", "上翻");
         debugPanel.btnNext = ExtraButton(panel, "btnNext", "下翻");
@@ -273,11 +295,66 @@ public static class Program
         root.SetActive(true);
     }
 
+    /// <summary>
+    /// The prefabs the game loads by name (Resources.Load) for the runtime battle, PanelRuntime and
+    /// PanelRuntimeControl, kept under an inactive holder as assets are.
+    /// </summary>
+    static void BuildResources()
+    {
+        GameObject holder = new GameObject("Resources");
+        holder.SetActive(false);
+        GameObject runtime = NGUIObject(holder, "PanelRuntime", null);
+        PanelRuntime panelRuntime = runtime.AddComponent<PanelRuntime>();
+        panelRuntime.labScene = NGUIObject(runtime, "labScene", "").GetComponent<UILabel>();
+        panelRuntime.inputOur = NGUIInput(runtime, "inputOur");
+        panelRuntime.inputEnemy = NGUIInput(runtime, "inputEnemy");
+        panelRuntime.btnStart = ExtraButton(runtime, "btnStart", "开始战斗");
+        panelRuntime.btnReplay = ExtraButton(runtime, "btnReplay", "回放战报");
+        GameObject control = NGUIObject(holder, "PanelRuntimeControl", null);
+        PanelRuntimeControl panelControl = control.AddComponent<PanelRuntimeControl>();
+        panelControl.btnOurMP = ExtraButton(control, "btnOurMP", "我方回蓝");
+        panelControl.btnEnemyMP = ExtraButton(control, "btnEnemyMP", "敌方回蓝");
+        UnityHost.ResourceProvider = (path, type) =>
+        {
+            Transform prefab = holder ? holder.transform.Find(path) : null;
+            return prefab != null && type.IsAssignableFrom(typeof(GameObject)) ? prefab.gameObject : null;
+        };
+    }
+
+    /// <summary>
+    /// The report validation panel PanelGenerateReport of the runtime debug scene, as its inspector wires it: the
+    /// address, report file and count inputs, the test buttons, the parallel switch and the result label.
+    /// </summary>
+    static void BuildGenerateReport(GameObject uiRoot)
+    {
+        GameObject root = NGUIObject(uiRoot, "PanelGenerateReport", null);
+        root.SetActive(false);
+        PanelGenerateReport panel = root.AddComponent<PanelGenerateReport>();
+        panel.inputIP = NGUIInput(root, "inputIP");
+        panel.inputReportName = NGUIInput(root, "inputReportName");
+        panel.inputCount = NGUIInput(root, "inputCount");
+        panel.btnTest = ExtraButton(root, "btnTest", "验证");
+        panel.btnTestNext = ExtraButton(root, "btnTestNext", "下一个");
+        GameObject toggle = NGUIObject(root, "toggleSynic", "并发");
+        panel.toggleSynic = toggle.AddComponent<UIToggle>();
+        panel.labelError = NGUIObject(root, "labelError", "").GetComponent<UILabel>();
+        root.SetActive(true);
+    }
+
+    static UIInput NGUIInput(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go.AddComponent<NGUIExtraInput>();
+    }
+
+    // An NGUI object with a label showing text (none when text is null).
     static GameObject NGUIObject(GameObject parent, string name, string text)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent.transform, false);
-        go.AddComponent<UILabel>().text = text;
+        if (text != null)
+            go.AddComponent<UILabel>().text = text;
         return go;
     }
 
@@ -549,6 +626,9 @@ public static class Program
                 sb.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
             if (bar != null)
                 sb.Append(string.Format(CultureInfo.InvariantCulture, " {0:0.00}", bar.value));
+            UIToggle toggle = t.GetComponent<UIToggle>();
+            if (toggle != null)
+                sb.Append(toggle.value ? " [x]" : " [ ]");
             sb.Append('\n');
         }
         foreach (Transform c in t)

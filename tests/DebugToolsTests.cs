@@ -1,6 +1,9 @@
 // The debug tools in the scene: the debug menu on "GameDebug", the Lua console DebugConsole with its log rows, the NGUI
-// console DebugPanel and the meters.
+// console DebugPanel and the meters; the runtime debug scene with its runtime battle, the replay of the battle's
+// report and the report validation panel.
+using System.IO;
 using System.Linq;
+using ReportServer;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -153,6 +156,72 @@ public class DebugToolsTests
             Assert.Contains(counts, c => c.StartsWith("UILabel: "));
             int[] numbers = counts.Select(c => int.Parse(c.Substring(c.LastIndexOf(' ') + 1))).ToArray();
             Assert.Equal(numbers.OrderByDescending(n => n), numbers);
+        }
+    }
+
+    static string Label(string name)
+    {
+        return GameObject.Find(name).GetComponent<UILabel>().text;
+    }
+
+    // The runtime debug scene (BattleMgr.isAuto): PanelRuntime names the editor's scene; both sides typed in fight
+    // there (RunTimeBattle, its control panel in place of PanelRuntime) until one side is gone, and the battle's
+    // reports are saved; the replay plays the validation report back in StateBattleReplay and returns to the panel;
+    // PanelGenerateReport posts the saved report to the validation server three times and shows its answer and the
+    // timing.
+    [Fact]
+    public void RuntimeSceneFightsReplaysAndValidatesItsReport()
+    {
+        using (Play p = new Play())
+        using (ReportHttpServer server = new ReportHttpServer(0))
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                p.Login = Program.Install(p.Root);
+                Directory.SetCurrentDirectory(UnityHost.PersistentDataPath);
+                Program.BuildScene("StateLoading", true);
+                p.Expect(() => Play.State() == "StateLogin" && LoginSession.Instance.ServerList != null, 900, "login form signed in");
+                Assert.Equal("1 黄巾之乱", Label("labScene"));
+
+                Program.Type("inputOur", "1001,1001");
+                Program.Type("inputEnemy", "2001");
+                p.Tap("btnStart");
+                RunTimeBattle battle = Util.BattleMgr.clientRunTime;
+                Assert.NotNull(battle);
+                p.Expect(() => GameObject.Find("PanelRuntimeControl") != null, 300, "battle loaded");
+                Assert.Null(GameObject.Find("PanelRuntime"));
+                Assert.Equal(2, battle.OurUnitDimicList.Count);
+                Assert.Equal(1001, battle.OurUnitDimicList[0].XUnit.Info.TemplateID);
+                p.Expect(() => Util.BattleMgr.clientRunTime == null && GameObject.Find("labScene") != null && Label("labScene") != "", 1200, "battle over");
+                Assert.True(battle.EnermyUnitDimicList[0].isRealDead);
+                Assert.True(File.Exists(PanelRuntime.ValidateReportFile));
+
+                p.Tap("btnReplay");
+                Assert.NotNull(Util.BattleMgr.battleRuntimeReplay);
+                p.Expect(() => Play.State() == "StateBattleReplay", 300, "replay shown");
+                p.Expect(() => Util.BattleMgr.battleRuntimeReplay == null && GameObject.Find("labScene") != null && Label("labScene") != "", 1200, "replay over");
+
+                Program.Type("inputIP", server.BaseUrl + "validate");
+                Program.Type("inputReportName", "Report_Validate.zip");
+                Program.Type("inputCount", "3");
+                p.Tap("btnTest");
+                p.Expect(() => Label("labelError").Contains("执行结果"), 300, "validated");
+                string[] lines = Label("labelError").Split('\n');
+                Assert.StartsWith("战报大小:", lines[0]);
+                Assert.Equal("执行结果:True,1 stage(s), " + lines[1].Split(' ')[2] + " events, won", lines[1]);
+                Assert.StartsWith("总时间:", lines[2]);
+
+                p.Tap("toggleSynic");
+                Program.Type("inputReportName", "Report_Replay.zip");
+                p.Tap("btnTest");
+                p.Expect(() => Label("labelError").Contains("执行结果"), 300, "answered");
+                Assert.Contains("执行结果:False,stage records do not end at the stream's end", Label("labelError"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
         }
     }
 }

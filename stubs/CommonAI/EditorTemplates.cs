@@ -72,8 +72,17 @@ namespace CommonAI.Zone.ZoneEditor
 
 		public TemplateManager Templates
 		{
-			get { return templates; }
+			get
+			{
+				if (!loaded)
+					LoadAllTemplates();
+				return templates;
+			}
 		}
+
+		// The engine reads its data from disk at once; here it comes from the game's file systems, which are
+		// mounted some frames after the start: until one holds the file, each use looks again.
+		private bool loaded;
 
 		/// <summary>Reads every template of the data root's templates.xml; without the file there are none.</summary>
 		public void LoadAllTemplates()
@@ -81,6 +90,7 @@ namespace CommonAI.Zone.ZoneEditor
 			byte[] data = MPQ.FileSystem.MPQFileSystem.FindData(dataRoot.TrimEnd('/') + "/" + TemplatesFile);
 			if (data == null)
 				return;
+			loaded = true;
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
 			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
@@ -103,6 +113,8 @@ namespace CommonAI.Zone.ZoneEditor
 		public SceneData LoadScene(int sceneID, bool loadUnits, bool loadRegions)
 		{
 			SceneData scene;
+			if (!loaded)
+				LoadAllTemplates();
 			if (!scenes.TryGetValue(sceneID, out scene))
 				return null;
 			return (SceneData)scene.Clone();

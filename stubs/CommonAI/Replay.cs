@@ -194,7 +194,10 @@ namespace XSangoCommon.Plugin
 		}
 	}
 
-	/// <summary>Records what the server checks a battle with: the zone set-up and the validation events.</summary>
+	/// <summary>
+	/// Records what the server checks a battle with: all the battle's clients see, the validation events among it
+	/// (the client plays it back too: BattleRuntimeReplay shows its formation, units and result).
+	/// </summary>
 	public class XSGValidateRecorder : CommonAI.Zone.Replay.BattleRecorder
 	{
 		public XSGValidateRecorder(TemplateManager templates, int sceneID, string name) : base(templates, sceneID, name)
@@ -203,7 +206,7 @@ namespace XSangoCommon.Plugin
 
 		protected override bool Accept(IMessage msg)
 		{
-			return msg is ZoneInitEvent || msg.GetType().Name.StartsWith("XSGValidate", StringComparison.Ordinal);
+			return true;
 		}
 	}
 }

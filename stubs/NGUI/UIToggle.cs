@@ -1,4 +1,5 @@
-// Stand-in for NGUI's UIToggle (a check box): an on/off value that runs onChange when it changes.
+// Stand-in for NGUI's UIToggle (a check box): an on/off value that runs onChange when it changes; a click
+// switches it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,5 +27,10 @@ public class UIToggle : MonoBehaviour
 			EventDelegate.Execute(onChange);
 			current = before;
 		}
+	}
+
+	void OnClick()
+	{
+		value = !value;
 	}
 }
