@@ -29,7 +29,7 @@ public class DebugToolsTests
     {
         using (Play p = new Play())
         {
-            p.ToLogin();
+            p.ToCity();
             p.Tap("ButtonDebug").Tap("打开控制台");
             Exec(p, "=1+2");
             Assert.Equal("3", Rows().Last().message);
@@ -45,7 +45,7 @@ public class DebugToolsTests
             Exec(p, "debugValue = 6 * 7");
             Exec(p, "=debugValue");
             Assert.Equal("42", Rows().Last().message);
-            Assert.Equal("StateLogin", Play.State());
+            Assert.Equal("StateMainMenu", Play.State());
         }
     }
 
@@ -62,7 +62,7 @@ public class DebugToolsTests
     {
         using (Play p = new Play())
         {
-            p.ToLogin();
+            p.ToCity();
             p.Tap("ButtonDebug");
             GameObject systems = GameObject.Find("Systems");
             Assert.False(Checked("显示FPS"));
@@ -85,6 +85,22 @@ public class DebugToolsTests
         }
     }
 
+    // 断开连接 closes the connection; the next request the player makes (the stamina purchase's view) reconnects,
+    // loads the session again and is answered.
+    [Fact]
+    public void DisconnectThenTheNextRequestReconnects()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("ButtonDebug").Tap("断开连接");
+            Assert.Equal(GameSession.State.Disconnected, GameSession.Instance.state);
+            p.Tap("btn_tianjiatili");
+            p.Expect(() => GameSession.Instance.state == GameSession.State.Loaded, 300, "reconnected");
+            p.Expect(() => MFUI.UIStage.Instance.FindNode("btn_queding") != null, 100, "the request answered");
+        }
+    }
+
     static string ShownLog()
     {
         return GameObject.Find("txtLog").GetComponent<UILabel>().text;
@@ -97,7 +113,7 @@ public class DebugToolsTests
     {
         using (Play p = new Play())
         {
-            p.ToLogin();
+            p.ToCity();
             Transform panel = GameObject.Find("DebugPanel").transform.Find("Panel");
             Assert.True(Program.Key("BackQuote"));
             UnityHost.RunSeconds(0.5f);
@@ -145,7 +161,7 @@ public class DebugToolsTests
     {
         using (Play p = new Play())
         {
-            p.ToLogin();
+            p.ToCity();
             p.Tap("ButtonDebug");
             Program.Key("BackQuote");
             UnityHost.RunSeconds(1.5f);
