@@ -112,3 +112,15 @@ CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEG
 CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
 INSERT INTO VitBuyConfig VALUES (1, 50, 60);
 INSERT INTO VitBuyConfig VALUES (2, 100, 60);
+
+-- Area: Debug tools
+-- The opening story battle (BattleMgr.StoryEnter, from the debug menu's 开篇剧情): the one row of StartSceneConfig,
+-- read while the session loads (openCeremony is then asked for its duels): the battle editor's scene 1, 关羽 and
+-- 张飞 (our lord 关羽) against two 黄巾兵, as monsters of HeroMonster, the words shown as it begins and the story
+-- (StageStory) told when it ends.
+CREATE TABLE StartSceneConfig (BattleID INTEGER, StageID INTEGER, StageName TEXT, MasterSkill TEXT, Monster1 TEXT, MonsterBack1 TEXT, LordID1 INTEGER, Monster2 TEXT, MonsterBack2 TEXT, LordID2 INTEGER, VSTips TEXT, EndTips TEXT, MaxEnergy1 INTEGER, MaxEnergy2 INTEGER);
+INSERT INTO StartSceneConfig VALUES (1, 1, '桃园起兵', '', '{101,3};{102,5}', '', 101, '{1,3};{1,5}', '', 1, '黄巾贼来犯，随关张二将迎敌！', '100', 20, 20);
+INSERT INTO HeroMonsterTemplate VALUES (1001, '关羽', '', 1, '', 1001, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (1002, '张飞', '', 1, '', 1002, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonster VALUES (101, 1, '关羽', 4, 0, 4, 10, 1001, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (102, 1, '张飞', 4, 0, 4, 10, 1002, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
