@@ -211,6 +211,7 @@ public class DebugToolsTests
                 Assert.Equal(1001, battle.OurUnitDimicList[0].XUnit.Info.TemplateID);
                 p.Expect(() => Util.BattleMgr.clientRunTime == null && GameObject.Find("labScene") != null && Label("labScene") != "", 1200, "battle over");
                 Assert.True(battle.EnermyUnitDimicList[0].isRealDead);
+                Assert.True(RuntimeBgMap.Instance.IsValidate && RuntimeBgMap.Instance.Visible);
                 Assert.True(File.Exists(PanelRuntime.ValidateReportFile));
 
                 p.Tap("btnReplay");
