@@ -4,7 +4,7 @@ using CommonUI.Display;
 /// Loads the UI's images by folder and name: LoadImage("/common/", "ui_common_x") is the file
 /// /xSanguo/common/ui_common_x.png below the UI editor's root, kept in its resource maps;
 /// LoadImageDirect reads the file again without keeping it. Art that is missing gives a blank
-/// image.
+/// image; no name (a caller that has no image to show) gives none.
 /// </summary>
 public class LoaderUtils
 {
@@ -17,6 +17,8 @@ public class LoaderUtils
 
     public static Image LoadImage(string dir, string name, string suffix)
     {
+        if (name == null)
+            return null;
         return XSanguoUIEditor.Instance.GetImage(PathOf(dir, name, suffix));
     }
 

@@ -6,7 +6,8 @@
 //   dotnet run --project start [-- <run folder>]      (default: the folder "run" beside the program)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object)
+//   tap <name> [n]        touch the visible element of that name (a CommonUI node, else an NGUI object); with n,
+//                         the n-th CommonUI node of that name in the order print lists them (cells of a grid)
 //   type <name> <text>    type text into the (CommonUI) input of that name
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
@@ -180,6 +181,7 @@ public static class Program
         string[] parts = line.Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
         string cmd = parts[0].ToLowerInvariant();
         float seconds;
+        int n;
         if (cmd == "quit" || cmd == "exit")
             return false;
         else if (cmd == "print" || cmd == "screen")
@@ -190,6 +192,8 @@ public static class Program
             Back();
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "tap" && parts.Length == 3 && int.TryParse(parts[2], out n))
+            Report(Tap(parts[1], n), "no visible element " + parts[1] + " number " + n);
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else
@@ -208,16 +212,26 @@ public static class Program
     {
         DisplayNode node = UIStage.Instance.FindNode(name);
         if (node != null)
-        {
-            UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
-            UnityHost.Step();
-            UnityHost.TouchUp(0);
-            UnityHost.Step();
-            return true;
-        }
+            return Touch(node);
         GameObject go = FindUIObject(name);
         if (go == null || !UICamera.Tap(go))
             return false;
+        UnityHost.Step();
+        return true;
+    }
+
+    /// <summary>A finger down and up on the n-th (from 1) visible CommonUI node of that name, in the order print lists them.</summary>
+    public static bool Tap(string name, int n)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name, n);
+        return node != null && Touch(node);
+    }
+
+    static bool Touch(DisplayNode node)
+    {
+        UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
+        UnityHost.Step();
+        UnityHost.TouchUp(0);
         UnityHost.Step();
         return true;
     }

@@ -8,6 +8,8 @@
 // Host-facing API (for the start program and tests):
 //   string UIStage.Instance.DumpTree()                 the visible tree, one node a line (see DumpTree)
 //   DisplayNode UIStage.Instance.FindNode(string name) the topmost visible node with that name (null when none)
+//   DisplayNode UIStage.Instance.FindNode(string name, int n)  the n-th (from 1) visible node with that name, in the
+//                                                      order DumpTree prints them (null when there are fewer)
 //   Vector2 UIStage.Instance.ScreenPointOf(DisplayNode node)  the node's centre in Unity screen pixels (y up), to
 //                                                      press there with UnityHost.TouchDown/TouchUp
 //   UITextInput.SetInputFinish(string text)            typing into an input (validator, MaxLength, finish event)
@@ -225,6 +227,23 @@ namespace MFUI
 		public DisplayNode FindNode(string name)
 		{
 			return Find(this, name);
+		}
+
+		public DisplayNode FindNode(string name, int n)
+		{
+			List<DisplayNode> found = new List<DisplayNode>();
+			Collect(this, name, found);
+			return n >= 1 && n <= found.Count ? found[n - 1] : null;
+		}
+
+		static void Collect(DisplayNode node, string name, List<DisplayNode> found)
+		{
+			foreach (DisplayNode c in node.GetChildren())
+			{
+				if (!c.Visible || c.Alpha <= 0 || c.IsDispose) continue;
+				if (!IsPlumbing(c) && NameOf(c) == name) found.Add(c);
+				Collect(c, name, found);
+			}
 		}
 
 		static DisplayNode Find(DisplayNode node, string name)
