@@ -9,8 +9,9 @@
 //
 // Commands, one a line:
 //   tap <name> [n]        touch the visible element of that name (a CommonUI node, else an NGUI object, else a
-//                         uGUI button named so or showing that text); with n, the n-th CommonUI node of that name in
-//                         the order print lists them (the cells of a grid)
+//                         uGUI button named so or showing that text, else a scene object with a collider, such as a
+//                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it);
+//                         with n, the n-th CommonUI node of that name in the order print lists them (a grid's cells)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
 //   wait <seconds>        let that much game time pass
@@ -406,12 +407,15 @@ public static class Program
             Console.WriteLine("! " + error);
     }
 
-    /// <summary>A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object).</summary>
+    /// <summary>
+    /// A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object, else a
+    /// uGUI button, else a scene object with a collider on the screen).
+    /// </summary>
     public static bool Tap(string name)
     {
         DisplayNode node = UIStage.Instance.FindNode(name);
         if (node != null)
-            return Touch(node);
+            return Touch(UIStage.Instance.ScreenPointOf(node));
         GameObject go = FindUIObject(name);
         if (go != null && UICamera.Tap(go))
         {
@@ -419,17 +423,35 @@ public static class Program
             return true;
         }
         Button button = FindUGUI<Button>(name);
-        if (button == null)
+        if (button != null)
+        {
+            // the event system logs what a click's listeners throw, and goes on
+            try
+            {
+                button.onClick.Invoke();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+            UnityHost.Step();
+            return true;
+        }
+        go = GameObject.Find(name);
+        Camera camera = Camera.main;
+        if (go == null || go.GetComponent<Collider>() == null || camera == null)
             return false;
-        // the event system logs what a click's listeners throw, and goes on
-        try
-        {
-            button.onClick.Invoke();
-        }
-        catch (Exception e)
-        {
-            Debug.LogException(e);
-        }
+        Vector3 p = camera.WorldToScreenPoint(go.transform.position);
+        if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > UnityEngine.Screen.width || p.y > UnityEngine.Screen.height)
+            return false;
+        return Touch(new Vector2(p.x, p.y));
+    }
+
+    static bool Touch(Vector2 point)
+    {
+        UnityHost.TouchDown(0, point);
+        UnityHost.Step();
+        UnityHost.TouchUp(0);
         UnityHost.Step();
         return true;
     }
@@ -463,16 +485,7 @@ public static class Program
     public static bool Tap(string name, int n)
     {
         DisplayNode node = UIStage.Instance.FindNode(name, n);
-        return node != null && Touch(node);
-    }
-
-    static bool Touch(DisplayNode node)
-    {
-        UnityHost.TouchDown(0, UIStage.Instance.ScreenPointOf(node));
-        UnityHost.Step();
-        UnityHost.TouchUp(0);
-        UnityHost.Step();
-        return true;
+        return node != null && Touch(UIStage.Instance.ScreenPointOf(node));
     }
 
     // The visible uGUI element of that kind under "GameDebug" named so, or showing that text (a button's label).
