@@ -38,11 +38,11 @@ public class CityTests
             RoleData role = GameDataManager.Instance.roleData;
             Assert.Equal(new[] { 1001, 1002, 1003 }, role.heroList.Select(h => h.heroConfig.ID));
             ItemData items = GameDataManager.Instance.itemData;
-            Assert.Equal(12, items.items.Count);
+            Assert.Equal(15, items.items.Count);
             Assert.True(role.GetHeroByID("h1").soul != null && !role.GetHeroByID("h1").isEnoughSoul);
             Assert.Equal(new[] { 1001, 1004, 1005 }, items.souls.Keys.OrderBy(k => k));
             EquipData equips = GameDataManager.Instance.equipData;
-            Assert.Equal(5, equips.items.Count);
+            Assert.Equal(9, equips.items.Count);
             Assert.Equal(new[] { "e2", null, null, null, "e1", null }, role.GetHeroByID("h1").equips.Select(e => e == null ? null : e.equipView.id));
             FormationData formations = GameDataManager.Instance.formationData;
             Assert.Equal(2, formations.FormationList.Count);
