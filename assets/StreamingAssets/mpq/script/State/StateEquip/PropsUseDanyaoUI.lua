@@ -16,8 +16,6 @@ function PropsUseDanyaoUI:Show(hero, props)
 	self.props = props
 	local ui = XSanguoUIEditor.Instance:CreateFromFile(LAYOUT)
 	self.ui = ui
-	self.icon = MFUIIcon88()
-	ui:GetUI("cav_touxiang"):AddChild(self.icon)
 	ui:GetUI("btn_chiyao").OnTouchClick = function(sender) self:Use() end
 	return ui
 end
@@ -25,8 +23,6 @@ end
 function PropsUseDanyaoUI:SetData(hero)
 	self.hero = hero
 	local ui, config, view = self.ui, hero.heroConfig, hero.heroView
-	self.icon:SetImage("/icons/heroicon/", config.icon)
-	self.icon:SetQualityInt(hero.HeroColorInt)
 	local name = ui:GetUI("lbl_wujiangming")
 	name:SetTextColor(GameConfigManager.Instance.qualityMapConfig:GetQualityColorRGBA(hero.HeroColorInt))
 	-- a hero not recruited yet shows its name only and takes no pills
