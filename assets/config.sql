@@ -137,3 +137,7 @@ INSERT INTO equipsuite VALUES (1, '虎威套装', '10102', '20104', '30102', '40
 INSERT INTO item VALUES (4, 'ref', '重铸石', 3, 0, '', '', 1, 1, 20, 0, '重铸装备所需的材料。', 'ref', '熔炼装备,竞技场商店,军团商店', '匠人珍视之石。', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv1', '金锭', 3, 0, '', '', 1, 1, 1000, 0, '可兑换1000金币。', 'glv1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv2', '金砖', 4, 0, '', '', 1, 1, 5000, 0, '可兑换5000金币。', 'glv2', '', '', '', 0, 1, 0);
+-- Stamina purchases of a day (copy.getBuyMilitaryOrderView answers with the row of the next one).
+CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
+INSERT INTO VitBuyConfig VALUES (1, 50, 60);
+INSERT INTO VitBuyConfig VALUES (2, 100, 60);
