@@ -1,9 +1,9 @@
 -- One piece of gear, as EquipViewUI (the equipment list) and TabUIHeroValue (a hero's gear slot) open it:
 --   local o = EquipInfoUI.new(root, hero, equip, pos, form); form:AddChild(EquipInfoUI.Show(o));
 --   EquipInfoUI.smooth(o, firstPanel); ... EquipInfoUI.close(o)
--- root is the screen's root, where the side panels go; hero the hero wearing it (nil from the list); pos its
--- slot (-1 from the list); form is told of a close (equip_closeHandler, where its binding has it) and, for a
--- hero, of a change (equip_heroEquipRefreshHandler). The panel shows the piece and leads on to strengthen, reforge, its set,
+-- root is the screen's root, where the side panels go; hero the hero wearing it (nil from the list); pos its slot
+-- (-1 from the list); form is told of a close (equip_closeHandler, where its binding has it) and, for a hero, of a
+-- change (equip_heroEquipRefreshHandler). The panel shows the piece and leads on to strengthen, reforge, its set,
 -- its detail, the related heroes, star up and smelt.
 local EquipInfoUI = {}
 EquipInfoUI.__index = EquipInfoUI
