@@ -177,7 +177,7 @@ public class EquipmentBagTests
 			p.Tap("btn_xiangqing01").Expect(() => Shows("【虎威刀】的缘分武将"), 60, "the detail");
 			Settle();
 			Assert.Contains("神将关卡、竞技场商店", Text("tbh_laiyuan"));
-			Assert.Contains("lbl_guojia \"蜀国\"", UIStage.Instance.DumpTree());
+			Assert.Contains("lbl_guojia \"蜀\"", UIStage.Instance.DumpTree());
 			p.Tap("btn_yuanfen01").Expect(() => UIStage.Instance.FindNode("btn_guanbi") != null && Shows("EquipRelationDetail"), 60, "the related heroes");
 			p.Tap("btn_guanbi").Expect(() => !Shows("EquipRelationDetail"), 60, "closed");
 		}
