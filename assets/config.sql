@@ -137,6 +137,10 @@ INSERT INTO equipsuite VALUES (1, '虎威套装', '10102', '20104', '30102', '40
 INSERT INTO item VALUES (4, 'ref', '重铸石', 3, 0, '', '', 1, 1, 20, 0, '重铸装备所需的材料。', 'ref', '熔炼装备,竞技场商店,军团商店', '匠人珍视之石。', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv1', '金锭', 3, 0, '', '', 1, 1, 1000, 0, '可兑换1000金币。', 'glv1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv2', '金砖', 4, 0, '', '', 1, 1, 5000, 0, '可兑换5000金币。', 'glv2', '', '', '', 0, 1, 0);
+
+-- Area: Login extras and pushes
+-- hero level 11 (the heroChange push, assets/Persistent/pushes/hero.txt)
+INSERT INTO heroExp VALUES (11, 660, 0);
 -- Area: Player
 -- PlayerChangeHeadUI / PlayerChangeHeadFrameUI (the head_img and headframe_img rows above and these): a head with
 -- BornGet 1 every role of its sex has, the others and the frames come with the role's extend data (extraHeadImage,
