@@ -49,7 +49,7 @@ public class EquipmentBagTests
 	{
 		p.ToCity();
 		p.Tap("citynew_equip");
-		return p.Expect(() => Play.State() == "StateEquip" && GridIcons().Count == 6, 300, "the equipment list");
+		return p.Expect(() => Play.State() == "StateEquip" && GridIcons().Count == 7, 300, "the equipment list");
 	}
 
 	// The bag, with the gold items' exchange offered on opening left unanswered.
@@ -79,8 +79,8 @@ public class EquipmentBagTests
 		using (Play p = new Play())
 		{
 			ToEquipment(p);
-			Assert.Equal(new[] { "10102", "20104", "40101", "60101", "20102", "70101" }, GridIcons());
-			OpenPiece(p, 2, "虎威刀");
+			Assert.Equal(new[] { "60201", "10201", "20201", "40101", "60101", "20102", "70101" }, GridIcons());
+			OpenPiece(p, 3, "虎威刀");
 			Assert.Equal("等级：10", Text("lbl_dengji"));
 			Assert.Equal("★☆☆☆☆", Text("lbl_xingji"));
 			Assert.Equal("战力：320", Text("lbl_zhanli"));
@@ -98,32 +98,36 @@ public class EquipmentBagTests
 		{
 			ToEquipment(p);
 			p.Tap("tbn_fangju").Expect(() => GridIcons().Count == 2, 60, "armour");
-			Assert.Equal(new[] { "10102", "40101" }, GridIcons());
+			Assert.Equal(new[] { "10201", "40101" }, GridIcons());
 			p.Tap("tbn_wuqi").Expect(() => GridIcons().Count == 2 && GridIcons()[1] == "20102", 60, "weapons");
-			Assert.Equal(new[] { "20104", "20102" }, GridIcons());
-			p.Tap("tbn_qiwu").Expect(() => GridIcons().Count == 2 && GridIcons()[0] == "60101", 60, "curios");
-			Assert.Equal(new[] { "60101", "70101" }, GridIcons());
+			Assert.Equal(new[] { "20201", "20102" }, GridIcons());
+			p.Tap("tbn_qiwu").Expect(() => GridIcons().Count == 3, 60, "curios");
+			Assert.Equal(new[] { "60201", "60101", "70101" }, GridIcons());
 		}
 	}
 
-	// Strengthening raises the level (equip:levelup) and the panel follows; automatic strengthening, which the
-	// server refuses for want of gold, shows that once.
+	// Strengthening raises the level (equip:levelup) and the panel follows; no gold buys a red piece's strengthening
+	// (its cost is beyond any), and the server's refusal of its automatic strengthening shows once.
 	[Fact]
-	public void StrengthenRaisesTheLevelAndAutoStrengthenLacksGold()
+	public void StrengthenRaisesTheLevelAndARedPieceLacksGold()
 	{
 		using (Play p = new Play())
 		{
-			OpenPiece(ToEquipment(p), 2, "虎威刀");
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
 			p.Tap("btn_qianghua01").Expect(() => Text("lbl_dengji01") == "10", 60, "the strengthen panel");
 			Settle();
-			Assert.Equal("6,600", Text("lbl_xuyao02"));
+			Assert.Equal("440", Text("lbl_xuyao02"));
 			Assert.Equal("125,000", Text("lbl_yongyou02"));
 			p.Tap("btn_qianghua").Expect(() => Text("lbl_dengji") == "等级：11", 120, "level 11");
 			Assert.Equal("11", Text("lbl_dengji01"));
-			Assert.Equal("7,200", Text("lbl_xuyao02"));
+			Assert.Equal("480", Text("lbl_xuyao02"));
+			OpenPiece(p, 1, "虎符");
+			p.Tap("btn_qianghua01").Expect(() => Text("lbl_dengji01") == "1", 60, "the red piece's strengthen panel");
+			Settle();
+			Assert.Equal("2,147,483,647", Text("lbl_xuyao02"));
 			p.Tap("btn_zidongqianghua").Expect(() => Text("lbl_tishilan") == "金币不足", 120, "not enough gold");
 			Assert.Equal(1, Regex.Matches(UIStage.Instance.DumpTree(), "金币不足").Count);
-			Assert.Equal("等级：11", Text("lbl_dengji"));
+			Assert.Equal("等级：1", Text("lbl_dengji"));
 		}
 	}
 
@@ -134,7 +138,7 @@ public class EquipmentBagTests
 	{
 		using (Play p = new Play())
 		{
-			OpenPiece(ToEquipment(p), 2, "虎威刀");
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
 			p.Tap("btn_chongzhu01").Expect(() => Text("lbl_zhi0101") == "104", 60, "the reforge panel");
 			Settle();
 			Assert.Equal("5", Text("lbl_xuyao02"));
@@ -153,7 +157,7 @@ public class EquipmentBagTests
 	{
 		using (Play p = new Play())
 		{
-			OpenPiece(ToEquipment(p), 2, "虎威刀");
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
 			p.Tap("btn_taozhuang01").Expect(() => Text("lbl_taozhuangming") == "虎威套装", 60, "the set");
 			Settle();
 			string tree = UIStage.Instance.DumpTree();
@@ -173,11 +177,14 @@ public class EquipmentBagTests
 	{
 		using (Play p = new Play())
 		{
-			OpenPiece(ToEquipment(p), 2, "虎威刀");
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
 			p.Tap("btn_xiangqing01").Expect(() => Shows("【虎威刀】的缘分武将"), 60, "the detail");
 			Settle();
 			Assert.Contains("神将关卡、竞技场商店", Text("tbh_laiyuan"));
-			Assert.Contains("lbl_guojia \"蜀\"", UIStage.Instance.DumpTree());
+			string tree = UIStage.Instance.DumpTree();
+			Assert.Contains("lbl_guojia \"蜀\"", tree);
+			Assert.Contains("UELabel \"赵云\"", tree);
+			Assert.Contains("UELabel \"黄忠\"", tree);
 			p.Tap("btn_yuanfen01").Expect(() => UIStage.Instance.FindNode("btn_guanbi") != null && Shows("EquipRelationDetail"), 60, "the related heroes");
 			p.Tap("btn_guanbi").Expect(() => !Shows("EquipRelationDetail"), 60, "closed");
 		}
@@ -190,10 +197,10 @@ public class EquipmentBagTests
 	{
 		using (Play p = new Play())
 		{
-			OpenPiece(ToEquipment(p), 2, "虎威刀");
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
 			p.Tap("btn_shengxing01").Expect(() => Text("lbl_xingji") == "★★☆☆☆" && Shows("升星成功"), 120, "two stars");
 			Assert.Equal("战力：420", Text("lbl_zhanli"));
-			OpenPiece(p, 3, "战靴");
+			OpenPiece(p, 4, "战靴");
 			p.Tap("btn_ronglian01").Expect(() => Shows("重铸石 ×3"), 120, "what smelting gave");
 			Assert.Null(UIStage.Instance.FindNode("lbl_zhuangbeiming"));
 		}
