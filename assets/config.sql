@@ -95,8 +95,8 @@ INSERT INTO equipment VALUES ('鞋子', 4, '40101', 0, '战靴', '蓝', 3, 1, 20
 INSERT INTO equipment VALUES ('饰品', 5, '50101', 0, '玉佩', '蓝', 3, 1, 20, 0, 1500, 0, '抗性', 30, '', 0, '', 0, '', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, '温润的玉佩。', '50101', '', 1, 0, 0, '', '');
 -- Formation buffs (FormationConfigManager: Code is the item's template).
 CREATE TABLE formation (Type INTEGER, Code TEXT, Name TEXT, qColorId INTEGER, isGroup INTEGER, pieceCount INTEGER, Price INTEGER, RMB INTEGER, Prop1 TEXT, Value1 INTEGER, Prop2 TEXT, Value2 INTEGER, Prop3 TEXT, Value3 INTEGER, Prop4 TEXT, Value4 INTEGER, Desc TEXT, icon TEXT, pieceCtNo TEXT, IsAuction INTEGER, isOpen INTEGER, ReqExdItem INTEGER, Item1 TEXT, Item2 TEXT);
-INSERT INTO formation VALUES (1, 'zf1', '鱼鳞阵', 3, 0, 0, 1000, 0, 'armor', 1500, 'hp', 1000, '', 0, '', 0, '前排武将防御提升。', 'zf1', '', 0, 1, 0, '', '');
-INSERT INTO formation VALUES (2, 'zf2', '锋矢阵', 4, 0, 0, 2000, 0, 'power', 1200, 'crit', 800, '', 0, '', 0, '全体武将攻击提升。', 'zf2', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf1', '鱼鳞阵', 3, 0, 0, 1000, 0, '护甲', 1500, '生命', 1000, '护甲', 800, '生命', 600, '前排武将防御提升。', 'zf1', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (2, 'zf2', '锋矢阵', 4, 0, 0, 2000, 0, '武力', 1200, '暴击', 800, '武力', 800, '暴击', 600, '全体武将攻击提升。', 'zf2', '', 0, 1, 0, '', '');
 -- The city's buildings (gongneng: the module citynew_<ID> opens, its screen, whether open and from which level).
 CREATE TABLE gongneng (ID TEXT, name TEXT, isOpen INTEGER, needLevel INTEGER, menuName TEXT, stateName TEXT);
 INSERT INTO gongneng VALUES ('pve', '征战', 1, 1, '征战', 'StatePvE');
@@ -222,6 +222,47 @@ INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 48
 INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '10');
 INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
 INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005;med3;20104', '', 0, 0, '');
+-- Area: Formation
+-- FormationConfigManager: the formation buffs (formation: the role's buff items' templates, zf1 and zf2 above, zf3 to
+-- zf5 here; Prop1..4 are property_compare names, Value1..4 in hundredths), their levelling by quality
+-- (formation_levelup: the exp to reach each level, the gold per exp point), the role level the support positions open
+-- at (formation_poslevel: H_UP 9, H_CENTER 10, H_DOWN 11), the formation breaks (formation_break), the lord skills
+-- (masterskill; Star: the campaign stars that open one); Formation3DManager: the positions the formation scene shows
+-- (HeroPosConfig: F_CENTER and F_DOWN are never slots).
+INSERT INTO formation VALUES (1, 'zf3', '长蛇阵', 1, 0, 0, 500, 0, '生命', 1000, '护甲', 800, '武力', 600, '武力', 600, '首尾相应，灵活多变。', 'zf3', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf4', '雁行阵', 1, 0, 0, 500, 0, '武力', 1000, '武力', 800, '护甲', 600, '生命', 600, '两翼展开，包抄敌军。', 'zf4', '', 0, 1, 0, '', '');
+INSERT INTO formation VALUES (1, 'zf5', '鹤翼阵', 1, 0, 0, 500, 0, '护甲', 1000, '生命', 800, '武力', 600, '护甲', 600, '张开两翼，围歼敌军。', 'zf5', '', 0, 1, 0, '', '');
+CREATE TABLE formation_levelup (qColorId INTEGER, PropUpPerLvl INTEGER, Lv1Exp INTEGER, Lv2Exp INTEGER, Lv2Money INTEGER, Lv3Exp INTEGER, Lv3Money INTEGER, Lv4Exp INTEGER, Lv4Money INTEGER, Lv5Exp INTEGER, Lv5Money INTEGER, Lv6Exp INTEGER, Lv6Money INTEGER);
+INSERT INTO formation_levelup VALUES (1, 1, 100, 150, 2, 300, 2, 500, 3, 800, 3, 1200, 4);
+INSERT INTO formation_levelup VALUES (2, 2, 100, 150, 3, 300, 3, 500, 4, 800, 4, 1200, 5);
+INSERT INTO formation_levelup VALUES (3, 3, 100, 100, 5, 150, 5, 300, 5, 500, 6, 800, 6);
+INSERT INTO formation_levelup VALUES (4, 4, 100, 100, 6, 200, 6, 400, 6, 600, 8, 900, 8);
+CREATE TABLE formation_poslevel (pos INTEGER, level INTEGER);
+INSERT INTO formation_poslevel VALUES (9, 10);
+INSERT INTO formation_poslevel VALUES (10, 20);
+INSERT INTO formation_poslevel VALUES (11, 30);
+CREATE TABLE formation_break (BrokeLv INTEGER, Direction INTEGER, PositionNum INTEGER, Name TEXT, Discription TEXT, NeedItem TEXT, Gold INTEGER, Relief1 TEXT, Relief2 TEXT, Relief3 TEXT);
+INSERT INTO formation_break VALUES (1, 1, 3, '疾行', '援军有几率提前上阵', '', 10000, '2000,1', '2000,1', '2000,1');
+INSERT INTO formation_break VALUES (1, 2, 3, '埋伏', '援军有几率埋伏敌后', '', 10000, '2000', '2000', '2000');
+INSERT INTO formation_break VALUES (1, 3, 3, '共鸣', '援军上阵时带有怒气', '', 10000, '20', '20', '20');
+CREATE TABLE masterskill (ID INTEGER, Name TEXT, Icon TEXT, Star INTEGER, Desc1 TEXT, Desc2 TEXT, ReqEng INTEGER, StartCD INTEGER, Colddown INTEGER, Sound TEXT);
+INSERT INTO masterskill VALUES (1, '鼓舞', 'zg_guwu', 0, '主公激励全军。', '我方全体攻击提升，持续10秒。', 30, 0, 20000, '');
+INSERT INTO masterskill VALUES (2, '治疗', 'zg_zhiliao', 0, '主公为全军疗伤。', '我方全体回复生命。', 40, 0, 25000, '');
+INSERT INTO masterskill VALUES (3, '火攻', 'zg_huogong', 2, '火烧敌阵。', '对敌方全体造成伤害。', 50, 0, 30000, '');
+INSERT INTO masterskill VALUES (4, '坚守', 'zg_jianshou', 30, '固守阵地。', '我方全体防御提升，持续10秒。', 40, 0, 25000, '');
+CREATE TABLE HeroPosConfig (pos INTEGER, IsShow INTEGER);
+INSERT INTO HeroPosConfig VALUES (0, 1);
+INSERT INTO HeroPosConfig VALUES (1, 0);
+INSERT INTO HeroPosConfig VALUES (2, 0);
+INSERT INTO HeroPosConfig VALUES (3, 1);
+INSERT INTO HeroPosConfig VALUES (4, 1);
+INSERT INTO HeroPosConfig VALUES (5, 1);
+INSERT INTO HeroPosConfig VALUES (6, 1);
+INSERT INTO HeroPosConfig VALUES (7, 1);
+INSERT INTO HeroPosConfig VALUES (8, 1);
+INSERT INTO HeroPosConfig VALUES (9, 1);
+INSERT INTO HeroPosConfig VALUES (10, 1);
+INSERT INTO HeroPosConfig VALUES (11, 1);
 -- Area: Equipment and bag
 -- Reforging (EquipChongzhu01: the reforge stones a reforge takes, by quality), star up (shengxing: exp and gold a star
 -- takes, by quality 0-4), smelting (gem: what smelting a piece of a quality gives), the list's tabs (equiptype_compare:
@@ -246,8 +287,9 @@ INSERT INTO equipment VALUES ('宝物', 6, '60201', 0, '虎符', '红', 5, 1, 40
 INSERT INTO equipment VALUES ('坐骑', 7, '70101', 0, '的卢', '绿', 2, 1, 10, 0, 800, 0, '生命', 150, '', 0, '', 0, '', 0, 3, 4, 5, 6, 7, 8, 0, 0, 0, 0, 0, 0, '一匹快马。', '70101', '<font color="ffeeeb9e">宝箱开出</font>', 1, 0, 0, '', '');
 CREATE TABLE equipsuite (ID INTEGER, Name TEXT, EquipId_p1 TEXT, EquipId_p2 TEXT, EquipId_p3 TEXT, EquipId_p4 TEXT, EquipId_p5 TEXT, EquipId_p6 TEXT, Two_part_code1 TEXT, Two_part_value1 REAL, Two_part_code2 TEXT, Two_part_value2 REAL, Three_part_code1 TEXT, Three_part_value1 REAL, Three_part_code2 TEXT, Three_part_value2 REAL, Three_part_code3 TEXT, Three_part_value3 REAL, Four_part_code1 TEXT, Four_part_value1 REAL, Four_part_code2 TEXT, Four_part_value2 REAL, Four_part_code3 TEXT, Four_part_value3 REAL, Four_part_code4 TEXT, Four_part_value4 REAL, Five_part_code1 TEXT, Five_part_value1 REAL, Five_part_code2 TEXT, Five_part_value2 REAL, Five_part_code3 TEXT, Five_part_value3 REAL, Five_part_code4 TEXT, Five_part_value4 REAL, Five_part_code5 TEXT, Five_part_value5 REAL, Six_part_code1 TEXT, Six_part_value1 REAL, Six_part_code2 TEXT, Six_part_value2 REAL, Six_part_code3 TEXT, Six_part_value3 REAL, Six_part_code4 TEXT, Six_part_value4 REAL, Six_part_code5 TEXT, Six_part_value5 REAL, Six_part_code6 TEXT, Six_part_value6 REAL);
 INSERT INTO equipsuite VALUES (1, '虎威套装', '10201', '20201', '30201', '40201', '', '', '生命', 500, '武力', 40, '生命', 800, '护甲', 60, '暴击', 30, '生命', 1200, '武力', 100, '护甲', 100, '暴击', 50, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
--- The tiger blade's bond (yuanfen, Type 装备: the blade at its quality), which 赵云 and 黄忠 (hero, Relationship) hold.
-INSERT INTO yuanfen VALUES (301, '虎威', '装备', 0, 0, '20201', '', '', '', '', 0, 1, '武力', 30, 0, '', 0, 4);
+-- The tiger blade's bond (yuanfen, Type 装备: a gear bond's four levels chained by Next, the blade at its quality in the
+-- last), which 赵云 and 黄忠 (hero, Relationship) hold.
+INSERT INTO yuanfen VALUES (301, '虎威', '装备', 302, 0, '20201', '', '', '', '', 0, 1, '武力', 10, 0, '', 0, 1), (302, '虎威', '装备', 303, 100, '20201', '', '', '', '', 0, 1, '武力', 20, 0, '', 0, 2), (303, '虎威', '装备', 304, 200, '20201', '', '', '', '', 0, 1, '武力', 30, 0, '', 0, 3), (304, '虎威', '装备', 0, 300, '20201', '', '', '', '', 0, 1, '武力', 40, 0, '', 0, 4);
 -- Reforge stones (the reforge's material, what smelting gives; their detail lists where they come from) and the gold
 -- items the bag offers to exchange for gold (Price each).
 INSERT INTO item VALUES (4, 'ref', '重铸石', 3, 0, '', '', 1, 1, 20, 0, '重铸装备所需的材料。', 'ref', '熔炼装备,竞技场商店,军团商店', '匠人珍视之石。', '', 0, 1, 0);

@@ -207,7 +207,7 @@ public class EquipmentBagTests
 	}
 
 	// The bag lists the items but the stamina; on opening it offers its gold items for gold, and confirming sells
-	// them (item:sale).
+	// them (item:sale), which the server's pushes take out of the bag.
 	[Fact]
 	public void BagOffersItsGoldItemsForGold()
 	{
@@ -221,6 +221,10 @@ public class EquipmentBagTests
 			Assert.Equal(14, GridIcons().Count);
 			Assert.DoesNotContain("med1", GridIcons());
 			p.Tap("btn_queding").Expect(() => Shows("兑换成功，获得金币8000"), 120, "exchanged");
+			Command("push role itemChange bag_glv1_sold.txt");
+			Command("push role itemChange bag_glv2_sold.txt");
+			p.Expect(() => GridIcons().Count == 12, 60, "the gold items gone");
+			Assert.DoesNotContain("glv1", GridIcons());
 		}
 	}
 
