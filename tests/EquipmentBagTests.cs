@@ -324,6 +324,7 @@ public class EquipmentBagTests
 			Assert.True(Program.Tap("cav_daojudi", 3));
 			p.Expect(() => Text("lbl_zhenfaming") == "鱼鳞阵", 60, "the buff's info");
 			Assert.Equal("1", Text("lbl_dengji02"));
+			Assert.Equal("前军：护甲+15", Text("tbh_zhenfaxiaoguo01"));
 			Assert.Contains("前排武将防御提升", Text("tbx_jianjie"));
 		}
 	}
