@@ -295,3 +295,8 @@ INSERT INTO yuanfen VALUES (301, '虎威', '装备', 302, 0, '20201', '', '', ''
 INSERT INTO item VALUES (4, 'ref', '重铸石', 3, 0, '', '', 1, 1, 20, 0, '重铸装备所需的材料。', 'ref', '熔炼装备,竞技场商店,军团商店', '匠人珍视之石。', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv1', '金锭', 3, 0, '', '', 1, 1, 1000, 0, '可兑换1000金币。', 'glv1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'glv2', '金砖', 4, 0, '', '', 1, 1, 5000, 0, '可兑换5000金币。', 'glv2', '', '', '', 0, 1, 0);
+-- Area: Lua-started services
+-- Hero placement for the guides (GuideHeroPosConfig.QueryConfigs reads the first row): three heroes of the hero
+-- table with their formation positions (HeroPositionType) and the guide's words.
+CREATE TABLE hero_pos (HeroID1 INTEGER, HeroName1 TEXT, Pos1 INTEGER, Words TEXT, HeroID2 INTEGER, HeroName2 TEXT, Pos2 INTEGER, HeroID3 INTEGER, HeroName3 TEXT, Pos3 INTEGER);
+INSERT INTO hero_pos VALUES (1002, '张飞', 4, '主公，把张飞放在前排，让他替大家挡住敌人！', 1001, '关羽', 3, 1004, '诸葛亮', 1);

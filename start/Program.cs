@@ -190,8 +190,9 @@ public static class Program
 
     /// <summary>
     /// The scene: the main camera carrying com_main (fields set as the scene sets them, then started), the NGUI
-    /// root with its camera and the loading screen "ui_loading", the UI effect camera and "Systems" with BattleMgr
-    /// (the login background "login_bg" is the game's own: com_main and StateLogin make it).
+    /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr and
+    /// the movie player "MobileMovieTexture" (the login background "login_bg" is the game's own: com_main and
+    /// StateLogin make it).
     /// </summary>
     public static com_main BuildScene(string initState)
     {
@@ -223,6 +224,13 @@ public static class Program
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
+
+        // the movie player (MovieTextureCtrl, which finds its camera MobileMovieTexture/MovieTextureCamera)
+        GameObject movie = new GameObject("MobileMovieTexture");
+        GameObject movieCamera = new GameObject("MovieTextureCamera");
+        movieCamera.transform.parent = movie.transform;
+        movieCamera.AddComponent<Camera>();
+        movie.AddComponent<MovieTextureCtrl>();
 
         GameObject main = new GameObject("Main Camera");
         main.tag = "MainCamera";
