@@ -36,6 +36,9 @@ public class BuildingMenu : MonoBehaviour
 
     public void OnCameraMove(LookCity city)
     {
+        // a city destroyed by a battle leaves its buildings on the camera's event; the reloaded city adds its own
+        if (this == null)
+            return;
         Transform label = NameLabel;
         Camera cam = Camera.main;
         if (label != null && cam != null)

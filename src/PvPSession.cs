@@ -92,7 +92,7 @@ public class PvPSession
 
     public static void beginChallenge(string formationID, string roleID, string roleName, string roleHead, int vip, int sex, int level, SLua.LuaFunction callback)
     {
-        AsyncTask task = GameSession.CreateAsyncTask("challenge", 3);
+        AsyncTask task = GameSession.CreateAsyncTask("beginChallenge", 3);
         task.prepare = (stream) =>
         {
             stream.writeString(roleID);
