@@ -4,6 +4,7 @@
 // facets' reply files (their movies are battles recorded by the game's own recorder).
 using System;
 using System.Linq;
+using CommonUI.Editor.UI;
 using MFUI;
 using Xunit;
 
@@ -29,16 +30,23 @@ public class LuaBattlesTests
         p.Tap("执行");
     }
 
+    // The note the game shows (Tip.Toast).
+    static string Toast()
+    {
+        UELabel label = UIStage.Instance.FindNode("lbl_tishiwenzi") as UELabel;
+        return label == null ? null : label.Text;
+    }
+
     static void ExpectShown(Play p, string text, int frames)
     {
-        p.Expect(() => Program.Screen().Contains(text), frames, "shown: " + text);
+        p.Expect(() => Toast() == text, frames, "shown: " + text);
     }
 
     // The battle over, the city again with the result shown.
     static void ExpectResult(Play p, string text, int frames)
     {
         p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning
-            && Program.Screen().Contains(text), frames, "back in the city showing: " + text);
+            && Toast() == text, frames, "back in the city showing: " + text);
     }
 
     // Arena (79): the server fights the challenge (arenaRank:challenge) and the client replays its movie in
@@ -159,6 +167,135 @@ public class LuaBattlesTests
                 + Back + "Tip.Toast(GameDataManager.Instance.roleData:getRankName() .. ' 积分' .. args[0].ladderScore) end, function(reason) Tip.Toast(reason) end)");
             p.Expect(() => Play.State() == "StateBattleReplay", 300, "the ladder's replay plays");
             ExpectResult(p, "伍长 积分1250", 1500);
+        }
+    }
+
+    // Battle report replay (86): a report by its id (arenaRank:getFightMovie) opens BattleReplayDialog with both
+    // sides; 查看战斗 plays it in StateBattleReplay, at its end 再看一次 plays it again and 退出 leaves. No id: a note.
+    [Fact]
+    public void ReportReplayShowsBothSidesPlaysAgainAndLeaves()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, "Util.BattleMgr:BattleReportReplayInit(nil, true, nil)");
+            ExpectShown(p, "战报不存在或正在播放其他战斗", 10);
+
+            Lua(p, "DataManager.pvp = {pvpType = 1}; Util.BattleMgr:BattleReportReplayInit('amv1', true, function(heroes, orig, remain, win) "
+                + Back + "Tip.Toast(win and '战报：胜利' or '战报：失败') end)");
+            p.Expect(() => UIStage.Instance.FindNode("btn_chakan") != null, 300, "the report's dialog");
+            string dialog = Program.Screen();
+            Assert.Contains("\"刘玄德\"", dialog);
+            Assert.Contains("\"孙仲谋\"", dialog);
+            p.Tap("btn_chakan");
+            p.Expect(() => Play.State() == "StateBattleReplay", 300, "the report plays");
+            p.Expect(() => UIStage.Instance.FindNode("btn_zaikan") != null, 1500, "the report's end");
+            p.Tap("btn_zaikan");
+            p.Expect(() => UIStage.Instance.FindNode("btn_zaikan") == null, 10, "played again");
+            p.Expect(() => UIStage.Instance.FindNode("btn_tuichu") != null, 1500, "the report's end again");
+            Assert.Equal("StateBattleReplay", Play.State());
+            p.Tap("btn_tuichu");
+            ExpectResult(p, "战报：胜利", 100);
+        }
+    }
+
+    // Chat sparring (88): the lineup of the role met in chat (chat:beginChallenge) is fought as ChatQiecuoBattle in
+    // StatePVPBattle; chat:endChallenge answers the sparring's record id.
+    [Fact]
+    public void ChatSparringFightsTheRoleAndEndsWithItsRecord()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "GameDataManager.Instance.isFactionBattle = false; ChatSession.beginChallenge(f.id, 'role17', '马寿成', 'head_mateng', 2, 1, 13, function(opp) "
+                + "Util.BattleMgr:ChatQiecuoInit(me, opp, function(remain, win, movie) " + Exit
+                + "ChatSession.endChallenge(opp.roleID, win, remain, function(id) " + Nav + "Tip.Toast('切磋结束 战报' .. id) end) end) end)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the sparring plays");
+            Assert.Equal("切磋", Util.BattleMgr.clientBattle.GetStageName());
+            ExpectResult(p, "切磋结束 战报qc1", 1500);
+        }
+    }
+
+    // Guild war (92): the rival's lineup (faction:getRivalFormation) is fought as a guild battle; a guild war's
+    // report (faction:lookFactionBattleMovieView) replays and ends in the report's dialog.
+    [Fact]
+    public void GuildWarFightsTheRivalAndReplaysItsReport()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "FactionSession.GetRivalFormation('role15', function(opp) GameDataManager.Instance.isFactionBattle = true; "
+                + "Util.BattleMgr:ChatQiecuoInit(me, opp, function(remain, win, movie) GameDataManager.Instance.isFactionBattle = false; "
+                + Back + "Tip.Toast((win == 1 and '帮派战胜利 ' or '帮派战失败 ') .. opp.roleName) end) end)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the guild battle plays");
+            Assert.Equal("帮派战", Util.BattleMgr.clientBattle.GetStageName());
+            ExpectResult(p, "帮派战胜利 刘景升", 1500);
+
+            Lua(p, "DataManager.pvp = {pvpType = 1}; FactionSession.getBattleMovie(1, 0, true, true, function(heroes, orig, remain, win) "
+                + Back + "Tip.Toast(win and '帮派战战报：胜利' or '帮派战战报：失败') end)");
+            p.Expect(() => Play.State() == "StateBattleReplay", 300, "the report plays");
+            p.Expect(() => UIStage.Instance.FindNode("btn_tuichu") != null, 1500, "the report's end");
+            p.Tap("btn_tuichu");
+            ExpectResult(p, "帮派战战报：胜利", 100);
+        }
+    }
+
+    // Pillage (85): the holder's lineup (looked up as a rival's, faction:getRivalFormation) is fought as
+    // PillagePvPBattle in StatePVPBattle.
+    [Fact]
+    public void PillageFightsTheHoldersLineup()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "FactionSession.GetRivalFormation('role15', function(opp) Util.BattleMgr:PillagePvPInit(me, opp, function(remain, win) "
+                + Back + "Tip.Toast(remain > 0 and '洗劫成功' or '洗劫失败') end) end)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the pillage plays");
+            Assert.True(Util.BattleMgr.isPillagePvPBattle);
+            Assert.Equal("洗劫", Util.BattleMgr.clientBattle.GetStageName());
+            ExpectResult(p, "洗劫成功", 1500);
+        }
+    }
+
+    // Tower (69): the server fights a floor (copy:autoChallengeTa) and the client replays it; a floor fought here
+    // takes the guard's lineup from copy:beginChallengeTa, fights it with BattleMgr.BattlePVPCommonInit and ends
+    // with copy:endChallengeTa.
+    [Fact]
+    public void TowerFloorReplaysTheServersFightOrIsFoughtHere()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, "PvESession.AutoChallengeTa(1, function(heroes, orig, remain, win, args) "
+                + Back + "Tip.Toast((win and '过关 守将' or '失败 守将') .. args[0].rivalName) end)");
+            p.Expect(() => Play.State() == "StateBattleReplay", 300, "the floor's replay plays");
+            ExpectResult(p, "过关 守将吕奉先", 1500);
+
+            Lua(p, Me + "PvESession.BeginChallengeTa(1, function(opp) Util.BattleMgr:BattlePVPCommonInit(me, opp, function(remain, win, movie) " + Exit
+                + "PvESession.EndChallengeTa(win, function(flag, movieId) " + Nav + "Tip.Toast((flag == 0 and '通过第1层 ' or '未通过 ') .. movieId) end) end, "
+                + "'千层塔 第1层', 1100001, true, false, false, false, false, false, nil) end)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the floor plays");
+            Assert.Equal("千层塔 第1层", Util.BattleMgr.clientBattle.GetStageName());
+            ExpectResult(p, "通过第1层 tmv1", 1500);
+        }
+    }
+
+    // World boss and common battle (78): BattlePVPCommonInit with a boss unit (the one-unit overload, passed on as an
+    // array and a list) fights it as BattlePVPCommon in StatePVPBattle; with a table of monsters it fights them all.
+    [Fact]
+    public void WorldBossAndMonstersAreFoughtAsCommonBattles()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            const string Unit = "local function unit(id, index, boss) local u = XSanguoUnitDimic(); u.templateID = id; u.index = index; "
+                + "u.force = 1; u.level = 20; u.isBoss = boss; return u end; ";
+            Lua(p, Me + Unit + "Util.BattleMgr:BattlePVPCommonInit(me, unit(3001, 4, true), function(remain, win, movie) "
+                + Back + "Tip.Toast(win == 1 and '击败董卓' or '讨伐失败') end, '世界BOSS', 1100001, true, false, false, false, false, false, nil)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the boss battle plays");
+            BattlePVPCommon battle = Assert.IsType<BattlePVPCommon>(Util.BattleMgr.clientBattle);
+            Assert.Equal(3001, Assert.Single(battle.EnermyUnitDimicList).templateID);
+            ExpectResult(p, "击败董卓", 3000);
+
+            Lua(p, Me + Unit + "Util.BattleMgr:BattlePVPCommonInit(me, {unit(2001, 3, false), unit(2001, 5, false), unit(3001, 4, true)}, "
+                + "function(remain, win, movie) " + Back + "Tip.Toast(win == 1 and '异世界胜利' or '异世界失败') end, '异世界', 1100001, true, false, false, false, false, false, nil)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the monsters' battle plays");
+            Assert.Equal(3, Util.BattleMgr.clientBattle.EnermyUnitDimicList.Count);
+            ExpectResult(p, "异世界胜利", 3000);
         }
     }
 }
