@@ -13,6 +13,7 @@
 //                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   back                  press the Back key
+//   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
 //                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
@@ -24,7 +25,10 @@
 //   server refuse [<Ice exception>]   the next connection attempt fails (default Ice::ConnectionRefusedException)
 //   server drop           the connection to the game server is lost
 //   server close <note>   the game server closes the session with a note (a push of close to "game")
+//   server answer <facet>.<operation> <file>   the game server answers the next call of that operation with the
+//                         file's values (a reply file; looked up in Persistent/pushes first) instead of its reply file
 //   server publish <version>   the update server publishes assets of that version (version.json and package)
+//   server newrole        the game server holds a role it has not named yet: the next role load has no name
 //   sdk logout            the player logs out on the SDK's own screen
 //   sdk switch <account>  the player switches to that account on the SDK's own screen
 // Time passes only in commands (a tap or Back takes two frames) when the input is a file or a pipe; at a terminal
@@ -173,13 +177,14 @@ public static class Program
     {
         MFSDKWrapper.RebootRequested = false;
         UnityHost.Reset();
+        UIStage.Instance.Dispose();
         BuildScene(InitState());
     }
 
     /// <summary>
     /// The scene: the main camera carrying com_main (fields set as the scene sets them, then started), the NGUI
-    /// root with its camera and the loading screen "ui_loading", the UI effect camera, "Systems" with BattleMgr,
-    /// and the login background "login_bg".
+    /// root with its camera and the loading screen "ui_loading", the UI effect camera and "Systems" with BattleMgr
+    /// (the login background "login_bg" is the game's own: com_main and StateLogin make it).
     /// </summary>
     public static com_main BuildScene(string initState)
     {
@@ -211,9 +216,6 @@ public static class Program
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
-
-        GameObject loginBg = new GameObject("login_bg");
-        loginBg.AddComponent<SpriteRenderer>();
 
         GameObject main = new GameObject("Main Camera");
         main.tag = "MainCamera";
@@ -331,6 +333,11 @@ public static class Program
             UnityHost.RunSeconds(seconds);
         else if (cmd == "back")
             Back();
+        else if (cmd == "pause" || cmd == "resume")
+        {
+            UnityHost.Pause(cmd == "pause");
+            UnityHost.Step();
+        }
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "type" && parts.Length >= 2)
@@ -338,8 +345,8 @@ public static class Program
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | wait <seconds> | print | quit"
-                + " | push <servant> <operation> [<file>] | server refuse|drop|close|publish ... | sdk logout|switch ...");
+            Console.WriteLine("? commands: tap <name> | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -349,14 +356,16 @@ public static class Program
     public static bool StandIn(string cmd, string what, string rest)
     {
         bool done;
+        string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string values = a.Length == 2 ? ServerFile(a[1].Trim()) : "";
+        if ((cmd == "push" || what == "answer") && (a.Length == 0 || values == null))
+            return false;
         if (cmd == "push")
+            done = IceManager.GameServer.Push(what, a[0], values);
+        else if (cmd == "server" && what == "answer")
         {
-            string[] a = rest.Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
-            string file = a.Length == 2 ? a[1].Trim() : null;
-            if (file != null && !File.Exists(file))
-                file = Path.Combine(UnityHost.PersistentDataPath, "pushes", file);
-            done = a.Length >= 1 && (file == null || File.Exists(file))
-                && IceManager.GameServer.Push(what, a[0], file == null ? "" : File.ReadAllText(file));
+            IceManager.GameServer.Answer(a[0], values);
+            done = true;
         }
         else if (cmd == "server" && what == "refuse")
         {
@@ -367,6 +376,8 @@ public static class Program
             done = IceManager.GameServer.Drop();
         else if (cmd == "server" && what == "close")
             done = IceManager.GameServer.Push("game", "close", "string " + rest);
+        else if (cmd == "server" && what == "newrole")
+            done = NewRole();
         else if (cmd == "server" && what == "publish" && rest.Length > 0)
             done = Publish(new Uri(AppConfig.Instance.GetString("UpdateUrl")).LocalPath, rest);
         else if (cmd == "sdk" && what == "logout")
@@ -377,6 +388,29 @@ public static class Program
             return false;
         UnityHost.Step();
         return done;
+    }
+
+    /// <summary>The text of the server's data file: a path, else a name in Persistent/pushes; null when there is none.</summary>
+    static string ServerFile(string name)
+    {
+        string path = File.Exists(name) ? name : Path.Combine(UnityHost.PersistentDataPath, "pushes", name);
+        return File.Exists(path) ? File.ReadAllText(path) : null;
+    }
+
+    /// <summary>
+    /// The game server holds a new role for the account, one it has not named yet: the role's reply
+    /// (getRoleViewList) answers the next load with an empty name, the value after its "# name" line.
+    /// </summary>
+    public static bool NewRole()
+    {
+        string file = Path.Combine(UnityHost.PersistentDataPath, "replies", "getRoleViewList.txt");
+        List<string> lines = new List<string>(File.ReadAllLines(file));
+        int name = lines.FindIndex(l => l.StartsWith("# name"));
+        if (name < 0 || name + 1 >= lines.Count)
+            return false;
+        lines[name + 1] = "string";
+        File.WriteAllLines(file, lines);
+        return true;
     }
 
     /// <summary>
