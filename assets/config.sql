@@ -133,3 +133,11 @@ INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '�
 CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
 INSERT INTO VitBuyConfig VALUES (1, 50, 60);
 INSERT INTO VitBuyConfig VALUES (2, 100, 60);
+-- Area: Lua-started battles
+-- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
+-- lord (HeroMonster above; ResID is the battle editor's scene).
+CREATE TABLE TimePvEStage (ID INTEGER, Name TEXT, Diff INTEGER, ReqLvl INTEGER, IsSolo INTEGER, StageID INTEGER, ItemShow TEXT, CD INTEGER);
+INSERT INTO TimePvEStage VALUES (1, '黄巾余党', 0, 10, 0, 1, 'med2', 3600);
+CREATE TABLE TimePvEScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, MonsterYuanjun TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, MaxEnergy INTEGER);
+INSERT INTO TimePvEScene VALUES ('1', 1, 2, 1, '{1,3};{1,5}', '', 0, 0, 0, '', 0);
+INSERT INTO TimePvEScene VALUES ('1', 2, 0, 1, '{1,4}', '', 1, 1, 0, '', 0);

@@ -211,6 +211,9 @@ public static class Program
         systems.SetActive(false);
         BattleMgr battle = systems.AddComponent<BattleMgr>();
         battle.isAuto = false;
+        // a battle loads the resources of all its stages before it starts: loading the next stage's at a stage's win
+        // would pass through the preloading screen, and leaving the battle's screen ends the battle
+        battle.loaderMode = LoaderMode.STAGE_ALL;
         // the FPS meter and its label, switched on from the debug menu
         systems.AddComponent<GUIText>();
         systems.AddComponent<FPS>().enabled = false;

@@ -298,4 +298,22 @@ public class LuaBattlesTests
             ExpectResult(p, "异世界胜利", 3000);
         }
     }
+
+    // Time-limited PvE (70): timeBattle:beginChallenge begins the stage, BattleMgr.TimePvEEnter fights its two scenes
+    // (TimePvEStage, TimePvEScene) in StateTimePVEBattle, exits the battle and calls the screen back, which uploads
+    // the battle (PvESession.UploadTimePvEBattle).
+    [Fact]
+    public void TimeLimitedStageFightsItsScenesAndUploadsTheBattle()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "PvESession.TimePvEChallenge(f.id, 1, function(result) Util.BattleMgr:TimePvEEnter(1, f, nil, result, function(remain, items, itemObjs, stage) "
+                + "PvESession.UploadTimePvEBattle(stage); " + Nav + "Tip.Toast((remain > 0 and '限时挑战成功 ' or '限时挑战失败 ') .. stage.Stage.Name) end) end)");
+            p.Expect(() => Play.State() == "StateTimePVEBattle", 300, "the stage plays");
+            TimePvEBattle battle = Assert.IsType<TimePvEBattle>(Util.BattleMgr.clientBattle);
+            Assert.Equal(2, battle.EnermyUnitDimicList.Count);
+            p.Expect(() => battle.EnermyUnitDimicList.Count == 1 && battle.EnermyUnitDimicList[0].isBoss, 1500, "the lord's scene");
+            ExpectResult(p, "限时挑战成功 黄巾余党", 1500);
+        }
+    }
 }
