@@ -1,4 +1,6 @@
--- The boot script (XSanguoLuaEngine.Launch, at each login): loads the scripts that set up globals and Lua screens.
+-- The boot script (XSanguoLuaEngine.Launch at login): loads the modules that define globals the C# side calls by name.
+require("script.Config.CommonConfig")
+require("script.common.BubbleTips")
 require("script.common.MFUICache")
 require("script.common.Story")
 require("script.common.BattleUI")
