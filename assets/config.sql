@@ -231,3 +231,21 @@ INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 48
 INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '10');
 INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
 INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005;med3;20104', '', 0, 0, '');
+-- The guild copy 黄巾之乱 (MFUIGuildCopyInfo, GuildCopyBattle: copyScene StageID = the copy's id): seven stages, each
+-- with its lord (HeroMonster 31-37 on the 黄巾兵 template) and soldiers, the lord's HP targets (Add, percent left) and
+-- the drops shown (ItemShow).
+INSERT INTO HeroMonster VALUES (31, 1, '程远志', 2, 0, 2, 12, 2001, 0, 0, 0, 0, 700, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (32, 1, '邓茂', 2, 0, 2, 12, 2001, 0, 0, 0, 0, 700, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (33, 1, '韩忠', 2, 0, 2, 13, 2001, 0, 0, 0, 0, 800, 32, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (34, 1, '孙仲', 3, 0, 3, 13, 2001, 0, 0, 0, 0, 800, 32, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (35, 1, '赵弘', 3, 0, 3, 14, 2001, 0, 0, 0, 0, 900, 34, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (36, 1, '张宝', 4, 0, 4, 15, 2001, 0, 0, 0, 0, 1000, 36, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (37, 1, '张梁', 4, 0, 4, 15, 2001, 0, 0, 0, 0, 1100, 38, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+CREATE TABLE copyScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, Pose1 TEXT, Pose2 TEXT, MaxEnergy INTEGER, Modelscale REAL, "Add" TEXT, ItemShow TEXT);
+INSERT INTO copyScene VALUES ('1', 1, 2, 1, '{1,3};{1,5};{31,4}', 1, 31, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 2, 3, 1, '{1,3};{1,5};{32,4}', 1, 32, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 3, 4, 1, '{1,3};{1,5};{33,4}', 1, 33, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 4, 5, 1, '{1,3};{1,5};{34,4}', 1, 34, 0, '', '', '', 0, 1, '50,20', 'med2,box2');
+INSERT INTO copyScene VALUES ('1', 5, 6, 1, '{1,3};{1,5};{35,4}', 1, 35, 0, '', '', '', 0, 1, '50,20', 'med2,box2');
+INSERT INTO copyScene VALUES ('1', 6, 7, 1, '{1,3};{1,5};{36,4}', 1, 36, 0, '', '', '', 0, 1, '50,20', 'med3,box2');
+INSERT INTO copyScene VALUES ('1', 7, 0, 1, '{1,3};{1,5};{37,4}', 1, 37, 0, '', '', '', 0, 1, '50,20', 'med3,box2');

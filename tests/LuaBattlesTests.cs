@@ -316,4 +316,53 @@ public class LuaBattlesTests
             ExpectResult(p, "限时挑战成功 黄巾余党", 1500);
         }
     }
+
+    // North battle (84): the castle's defender (attackCastle:beginAttackCastle) is fought as NorthBattle in
+    // StatePVPBattle under the castle's name; the recorded battle goes up under the castle's movie id.
+    [Fact]
+    public void NorthBattleFightsTheCastlesDefender()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "NorthBattleSession.beginChallenge(1, 'role13', '董仲颖', 'head_dongzhuo', 4, 1, 14, function(opp, movieId) "
+                + "Util.BattleMgr:NorthBattleInit(me, opp, function(remain, win, movie) PvPSession.uploadBattleRecord(movieId, movie); "
+                + Back + "Tip.Toast((win == 1 and '攻下城池 ' or '攻城失败 ') .. opp.roleName) end, 1100001, '北门决战 第1关', 1) end)");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the castle's battle plays");
+            Assert.IsType<NorthBattle>(Util.BattleMgr.clientBattle);
+            Assert.Equal("北门决战 第1关", Util.BattleMgr.clientBattle.GetStageName());
+            ExpectResult(p, "攻下城池 董仲颖", 1500);
+        }
+    }
+
+    // Guild copy (91): Util.showGuildCopyInfo opens MFUIGuildCopyInfo on the copy's seven stages (copyScene) with the
+    // member fighting now (script.common.HeroHead96); 战斗 begins the stage (faction:beginChallenge), GuildCopyBattle
+    // fights its monsters in StatePVPBattle, faction:endChallenge reports them and GuildCopyBattleResultUI shows the
+    // gold of the damage done. With no attempts left the copy says so and sends nothing.
+    [Fact]
+    public void GuildCopyShowsTheCopyFightsItsStageAndShowsTheResult()
+    {
+        const string Copy = "Util.showGuildCopyInfo('1', '黄巾之乱·广宗之战', '', 'fort_1', '0', '90', '0.1', '500', '1500', '1', '35', '{0}', '3', "
+            + "'孙仲谋', 'head_sunquan', '5', '本周无加成')";
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, string.Format(Copy, 0));
+            p.Tap("btn_zhandou");
+            ExpectShown(p, "今日挑战次数已用完", 10);
+            p.Tap("btn_guanbi");
+
+            Lua(p, string.Format(Copy, 2));
+            Assert.Equal("1天1小时", ((UELabel)UIStage.Instance.FindNode("lbl_zi08")).Text);
+            Assert.Equal("孙仲谋", ((UELabel)UIStage.Instance.FindNode("lbl_zi09")).Text);
+            Assert.Equal(7, Enumerable.Range(3, 7).Count(i => ((UECanvas)UIStage.Instance.FindNode("cav_tu0" + i)).NumChildren == 1));
+            Assert.Equal(3, ((UECanvas)UIStage.Instance.FindNode("cav_difang")).GetChildren().OfType<MFUIHeroIcon>().Count());
+            p.Tap("btn_zhandou");
+            p.Expect(() => Play.State() == "StatePVPBattle", 300, "the copy's stage plays");
+            GuildCopyBattle battle = Assert.IsType<GuildCopyBattle>(Util.BattleMgr.clientBattle);
+            Assert.Equal("广宗之战", battle.GetStageName());
+            p.Expect(() => UIStage.Instance.FindNode("btn_jieshu2") != null, 1500, "the copy's result");
+            Assert.Equal("110", ((UELabel)UIStage.Instance.FindNode("lbl_shengli_gold")).Text);
+            p.Tap("btn_jieshu2");
+            p.Expect(() => UIStage.Instance.FindNode("btn_jieshu2") == null, 10, "the result closed");
+        }
+    }
 }
