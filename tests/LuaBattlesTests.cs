@@ -42,6 +42,15 @@ public class LuaBattlesTests
         p.Expect(() => Toast() == text, frames, "shown: " + text);
     }
 
+    // Out of a battle left on its screen (where the screen it goes to is a Lua one) and back to the city.
+    static void Leave(Play p)
+    {
+        Lua(p, Exit);
+        Lua(p, Nav);
+        p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 100, "back in the city");
+        Assert.Null(Util.BattleMgr.clientBattle);
+    }
+
     // The battle over, the city again with the result shown.
     static void ExpectResult(Play p, string text, int frames)
     {
@@ -118,6 +127,7 @@ public class LuaBattlesTests
             Assert.Null(Util.BattleMgr.clientBattle);
             Lua(p, "Util.BattleMgr:PVPInit(me, me, nil)");
             p.Expect(() => Play.State() == "StatePVPBattle", 300, "the next battle plays");
+            Leave(p);
         }
     }
 
@@ -363,6 +373,9 @@ public class LuaBattlesTests
             Assert.Equal("110", ((UELabel)UIStage.Instance.FindNode("lbl_shengli_gold")).Text);
             p.Tap("btn_jieshu2");
             p.Expect(() => UIStage.Instance.FindNode("btn_jieshu2") == null, 10, "the result closed");
+            // the result goes on to the Lua screen StateGuildCopyInfo, which the first commit does not hold
+            Assert.Equal("StatePVPBattle", Play.State());
+            Leave(p);
         }
     }
 }
