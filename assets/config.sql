@@ -133,14 +133,6 @@ INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '�
 CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
 INSERT INTO VitBuyConfig VALUES (1, 50, 60);
 INSERT INTO VitBuyConfig VALUES (2, 100, 60);
--- Area: Lua-started battles
--- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
--- lord (HeroMonster above; ResID is the battle editor's scene).
-CREATE TABLE TimePvEStage (ID INTEGER, Name TEXT, Diff INTEGER, ReqLvl INTEGER, IsSolo INTEGER, StageID INTEGER, ItemShow TEXT, CD INTEGER);
-INSERT INTO TimePvEStage VALUES (1, '黄巾余党', 0, 10, 0, 1, 'med2', 3600);
-CREATE TABLE TimePvEScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, MonsterYuanjun TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, MaxEnergy INTEGER);
-INSERT INTO TimePvEScene VALUES ('1', 1, 2, 1, '{1,3};{1,5}', '', 0, 0, 0, '', 0);
-INSERT INTO TimePvEScene VALUES ('1', 2, 0, 1, '{1,4}', '', 1, 1, 0, '', 0);
 -- Area: Heroes
 -- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
 -- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k
@@ -231,6 +223,14 @@ INSERT INTO strengthen_money VALUES (31, 310, 465, 620, 930, 1240), (32, 320, 48
 INSERT INTO GlobalConfig VALUES ('Attendant.Location.No1', '10'), ('Attendant.Location.No2', '20'), ('Attendant.Spacial.Open', '10');
 INSERT INTO Stage VALUES (103, '黄巾精英', 1, 2, '', '', '', '', '', '103', '1', 0, '', '', 10, 100, 's1005;s1001', '', 0, 0, '');
 INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', '1', 0, '', '', 10, 100, 's1005;med3;20104', '', 0, 0, '');
+-- Area: Lua-started battles
+-- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
+-- lord (HeroMonster above; ResID is the battle editor's scene).
+CREATE TABLE TimePvEStage (ID INTEGER, Name TEXT, Diff INTEGER, ReqLvl INTEGER, IsSolo INTEGER, StageID INTEGER, ItemShow TEXT, CD INTEGER);
+INSERT INTO TimePvEStage VALUES (1, '黄巾余党', 0, 10, 0, 1, 'med2', 3600);
+CREATE TABLE TimePvEScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, MonsterYuanjun TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, MaxEnergy INTEGER);
+INSERT INTO TimePvEScene VALUES ('1', 1, 2, 1, '{1,3};{1,5}', '', 0, 0, 0, '', 0);
+INSERT INTO TimePvEScene VALUES ('1', 2, 0, 1, '{1,4}', '', 1, 1, 0, '', 0);
 -- The guild copy 黄巾之乱 (MFUIGuildCopyInfo, GuildCopyBattle: copyScene StageID = the copy's id): seven stages, each
 -- with its lord (HeroMonster 31-37 on the 黄巾兵 template) and soldiers, the lord's HP targets (Add, percent left) and
 -- the drops shown (ItemShow).

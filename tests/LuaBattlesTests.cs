@@ -59,21 +59,21 @@ public class LuaBattlesTests
     }
 
     // Arena (79): the server fights the challenge (arenaRank:challenge) and the client replays its movie in
-    // StateBattleReplay; the screen shows the new rank. With DataManager.pvp.pvpType 2 (the cross-server tab) the
-    // same call asks crossFight, whose answer holds the cross-server rank.
+    // StateBattleReplay; the screen shows the new rank. With DataManager.pvp.pvpType 2 (the cross-server tab)
+    // challengeForPVP asks crossFight, whose answer holds the cross-server rank.
     [Fact]
     public void ArenaChallengeReplaysTheServersFightAndCrossFightItsOwn()
     {
         using (Play p = ToConsole(new Play()))
         {
-            string challenge = "PvPSession.challenge('role9', GameDataManager.Instance.formationData:GetDefaultFormation().id, function(heroes, orig, remain, win, args) "
-                + Back + "Tip.Toast((win and '胜利' or '失败') .. ' 排名第' .. args[0].result.maxRank .. '名') end)";
-            Lua(p, "DataManager.pvp = {pvpType = 1}; " + challenge);
+            const string Result = "function(heroes, orig, remain, win, args) " + Back
+                + "Tip.Toast((win and '胜利' or '失败') .. ' 排名第' .. args[0].result.maxRank .. '名') end";
+            Lua(p, "DataManager.pvp = {pvpType = 1}; PvPSession.challenge('role9', GameDataManager.Instance.formationData:GetDefaultFormation().id, " + Result + ")");
             p.Expect(() => Play.State() == "StateBattleReplay", 300, "the replay plays");
             Assert.True(Util.BattleMgr.isBattleReportReplay);
             ExpectResult(p, "胜利 排名第2名", 1500);
 
-            Lua(p, "DataManager.pvp.pvpType = 2; " + challenge);
+            Lua(p, "DataManager.pvp.pvpType = 2; PvPSession.challengeForPVP('role9', '', false, " + Result + ")");
             p.Expect(() => Play.State() == "StateBattleReplay", 300, "the cross-server replay plays");
             ExpectResult(p, "胜利 排名第15名", 1500);
         }
