@@ -8,17 +8,21 @@
 //                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else an NGUI object, else a
-//                         uGUI button named so or showing that text, else a scene object with a collider, such as a
-//                         building of the city, citynew_<module>, at its point on the screen as the main camera sees it)
+//   tap <name>            touch the visible element of that name (a CommonUI node, else one showing that text, such
+//                         as a row of a list, else an NGUI object, else a uGUI button named so or showing that text,
+//                         else a scene object with a collider, such as a building of the city, citynew_<module>, at
+//                         its point on the screen as the main camera sees it)
 //   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
 //                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
+//   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
+//                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
 //   back                  press the Back key
 //   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
-//                         objects under "GameDebug", then the CommonUI stage, one element a line (kind, name, "text")
+//                         objects under "GameDebug", the 3D formation's slots shown with the model standing on each,
+//                         then the CommonUI stage, one element a line (kind, name, "text")
 //   quit                  end
 // The servers' and the platform SDK's own actions (see StandIn below):
 //   push <servant-or-facet> <operation> [<file>]   the game server pushes operation to the servant the client
@@ -348,13 +352,15 @@ public static class Program
         else if (cmd == "hold" && parts.Length >= 2)
             Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
                 "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "drag" && parts.Length == 3)
+            Report(Drag(parts[1], parts[2]), "no visible element or scene object " + parts[1] + " and " + parts[2]);
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
             Console.WriteLine("? commands: tap <name> | hold <name> [<seconds>] | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
-                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
+                + " | drag <from> <to> | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -446,12 +452,12 @@ public static class Program
     }
 
     /// <summary>
-    /// A finger down on the visible element of that name and up again (a CommonUI node, else an NGUI object, else a
-    /// uGUI button, else a scene object with a collider on the screen).
+    /// A finger down on the visible element of that name and up again (a CommonUI node, else one showing that text,
+    /// else an NGUI object, else a uGUI button, else a scene object with a collider on the screen).
     /// </summary>
     public static bool Tap(string name)
     {
-        DisplayNode node = UIStage.Instance.FindNode(name);
+        DisplayNode node = UIStage.Instance.FindNode(name) ?? FindByText(UIStage.Instance, name);
         if (node != null)
             return Touch(UIStage.Instance.ScreenPointOf(node));
         GameObject go = FindUIObject(name);
@@ -498,6 +504,24 @@ public static class Program
         return true;
     }
 
+    // The topmost visible CommonUI element showing that text (the rows of a list share their elements' names).
+    static DisplayNode FindByText(DisplayNode node, string text)
+    {
+        DisplayNode[] children = node.GetChildren();
+        for (int i = children.Length - 1; i >= 0; i--)
+        {
+            DisplayNode c = children[i];
+            if (!c.Visible || c.Alpha <= 0 || c.IsDispose)
+                continue;
+            DisplayNode found = FindByText(c, text);
+            if (found != null)
+                return found;
+            if (c is UICompment && ((UICompment)c).DisplayText == text)
+                return c;
+        }
+        return null;
+    }
+
     static bool Touch(Vector2 point)
     {
         UnityHost.TouchDown(0, point);
@@ -530,6 +554,55 @@ public static class Program
             return false;
         UnityHost.Step();
         return true;
+    }
+
+    /// <summary>
+    /// A finger down on from, moved in ten frames to to and lifted there. Each is a visible CommonUI element or else
+    /// an active scene object (a hero's model, a formation slot "planNN"), pressed where the main camera shows it.
+    /// On an element the finger first rests for a long touch (which starts dragging an element that can be dragged).
+    /// </summary>
+    public static bool Drag(string from, string to)
+    {
+        Vector2 a, b;
+        bool onElement, toElement;
+        if (!PointOf(from, out a, out onElement) || !PointOf(to, out b, out toElement))
+            return false;
+        UnityHost.TouchDown(0, a);
+        UnityHost.Step();
+        if (onElement)
+            UnityHost.RunSeconds(CommonUI.Node.DisplayStage.LONG_TOUCH_TIME + 0.1f);
+        for (int i = 1; i <= 10; i++)
+        {
+            UnityHost.TouchMove(0, Vector2.Lerp(a, b, i / 10f));
+            UnityHost.Step();
+        }
+        UnityHost.TouchUp(0);
+        UnityHost.Step();
+        return true;
+    }
+
+    static bool PointOf(string name, out Vector2 point, out bool onElement)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name);
+        onElement = node != null;
+        point = node != null ? UIStage.Instance.ScreenPointOf(node) : Vector2.zero;
+        if (node != null)
+            return true;
+        GameObject go = FindSceneObject(name);
+        if (go == null || Camera.main == null)
+            return false;
+        Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
+        point = new Vector2(p.x, p.y);
+        return true;
+    }
+
+    // an active scene object by its name, a copy's name without "(Clone)" or a bundle's file name without its folder
+    static GameObject FindSceneObject(string name)
+    {
+        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+            if (Path.GetFileNameWithoutExtension(go.name.Replace("(Clone)", "")) == name)
+                return go;
+        return null;
     }
 
     // The visible uGUI element of that kind under "GameDebug" named so, or showing that text (a button's label).
@@ -593,8 +666,32 @@ public static class Program
         GameObject debug = GameObject.Find("GameDebug");
         if (debug != null)
             DumpObject(sb, debug.transform, 0);
+        sb.Append(FormationSlots());
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
+    }
+
+    // The formation scene's slots that are shown (active objects "plan01".."plan12"), each with the model (an object
+    // with an Animation) standing on it, as one line: "3D plan01 guanyu, plan04 -, ...".
+    static string FormationSlots()
+    {
+        StringBuilder sb = new StringBuilder();
+        Animation[] models = UnityEngine.Object.FindObjectsOfType<Animation>();
+        for (int i = 1; i <= 12; i++)
+        {
+            GameObject slot = GameObject.Find("plan" + i.ToString("D2"));
+            if (slot == null)
+                continue;
+            string on = "-";
+            foreach (Animation m in models)
+            {
+                Vector3 d = m.transform.position - slot.transform.position;
+                if (Mathf.Abs(d.x) < 0.5f && Mathf.Abs(d.y) < 0.5f && Mathf.Abs(d.z) < 1f)
+                    on = Path.GetFileNameWithoutExtension(m.gameObject.name.Replace("(Clone)", ""));
+            }
+            sb.Append(sb.Length == 0 ? "3D " : ", ").Append(slot.name).Append(' ').Append(on);
+        }
+        return sb.Length == 0 ? "" : sb.Append('\n').ToString();
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's
