@@ -2,7 +2,6 @@
 // types into the debug console the Lua such a screen would run, calling only the bound C# (the sessions, BattleMgr's
 // *Init, the battle classes); the battle plays in its state and ends in its result. The server's answers are the
 // facets' reply files (their movies are battles recorded by the game's own recorder).
-using System;
 using System.Linq;
 using CommonUI.Editor.UI;
 using MFUI;
