@@ -290,3 +290,8 @@ INSERT INTO HeroPosConfig VALUES (8, 1);
 INSERT INTO HeroPosConfig VALUES (9, 1);
 INSERT INTO HeroPosConfig VALUES (10, 1);
 INSERT INTO HeroPosConfig VALUES (11, 1);
+-- Area: Lua-started services
+-- Hero placement for the guides (GuideHeroPosConfig.QueryConfigs reads the first row): three heroes of the hero
+-- table with their formation positions (HeroPositionType) and the guide's words.
+CREATE TABLE hero_pos (HeroID1 INTEGER, HeroName1 TEXT, Pos1 INTEGER, Words TEXT, HeroID2 INTEGER, HeroName2 TEXT, Pos2 INTEGER, HeroID3 INTEGER, HeroName3 TEXT, Pos3 INTEGER);
+INSERT INTO hero_pos VALUES (1002, '张飞', 4, '主公，把张飞放在前排，让他替大家挡住敌人！', 1001, '关羽', 3, 1004, '诸葛亮', 1);
