@@ -1934,7 +1934,7 @@ public class UnityBaseBattle : UnityLocalBattle
                 {
                     ScreenViewMgr.Instance.Replace("StateMainMenu", null);
                 }
-                else if (ScreenViewMgr.Instance.currentState == "StateTimePvE")
+                else if (ScreenViewMgr.Instance.currentState == "StateTimePVEBattle")
                 {
                     PvESession.FailTimePvEChallenge();
                     ScreenViewMgr.Instance.NavBack();

@@ -29,6 +29,21 @@ public class LuaBattlesTests
         p.Tap("执行");
     }
 
+    // Retreat, as the battle HUD's portrait button does (UnityBaseBattle.OnBtnRetreatClicked), once the battle lets
+    // the player act; the pause dialog's 退出战斗 leaves.
+    static void Retreat(Play p)
+    {
+        p.Expect(() => Util.BattleMgr.clientBattle != null && Util.BattleMgr.clientBattle.isCanControlUI, 300, "the battle begun");
+        Lua(p, "Util.BattleMgr.clientBattle:OnBtnRetreatClicked(nil)");
+        p.Tap("btn_tui");
+    }
+
+    // The game's log as the console shows it, one row a line.
+    static bool Logged(string text)
+    {
+        return UnityEngine.GameObject.Find("GameDebug").GetComponentsInChildren<LogCell>().Any(row => row.message.Contains(text));
+    }
+
     // The note the game shows (Tip.Toast).
     static string Toast()
     {
@@ -310,24 +325,33 @@ public class LuaBattlesTests
 
     // Time-limited PvE (70): timeBattle:beginChallenge begins the stage, BattleMgr.TimePvEEnter fights its two scenes
     // (TimePvEStage, TimePvEScene) in StateTimePVEBattle, exits the battle and calls the screen back, which uploads
-    // the battle (PvESession.UploadTimePvEBattle).
+    // the battle (PvESession.UploadTimePvEBattle); a retreat fails the stage.
     [Fact]
     public void TimeLimitedStageFightsItsScenesAndUploadsTheBattle()
     {
         using (Play p = ToConsole(new Play()))
         {
             Lua(p, Me + "PvESession.TimePvEChallenge(f.id, 1, function(result) Util.BattleMgr:TimePvEEnter(1, f, nil, result, function(remain, items, itemObjs, stage) "
-                + "PvESession.UploadTimePvEBattle(stage); " + Nav + "Tip.Toast((remain > 0 and '限时挑战成功 ' or '限时挑战失败 ') .. stage.Stage.Name) end) end)");
+                + "PvESession.UploadTimePvEBattle(stage); " + Back + "Tip.Toast((remain > 0 and '限时挑战成功 ' or '限时挑战失败 ') .. stage.Stage.Name) end) end)");
             p.Expect(() => Play.State() == "StateTimePVEBattle", 300, "the stage plays");
             TimePvEBattle battle = Assert.IsType<TimePvEBattle>(Util.BattleMgr.clientBattle);
             Assert.Equal(2, battle.EnermyUnitDimicList.Count);
             p.Expect(() => battle.EnermyUnitDimicList.Count == 1 && battle.EnermyUnitDimicList[0].isBoss, 1500, "the lord's scene");
             ExpectResult(p, "限时挑战成功 黄巾余党", 1500);
+
+            // a retreat fails the stage (timeBattle:failChallenge) and goes back
+            Lua(p, Me + "PvESession.TimePvEChallenge(f.id, 1, function(result) Util.BattleMgr:TimePvEEnter(1, f, nil, result, nil) end)");
+            p.Expect(() => Play.State() == "StateTimePVEBattle", 300, "the stage plays again");
+            Retreat(p);
+            p.Expect(() => Logged("failChallenge"), 10, "the stage failed");
+            p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 100, "back in the city");
+            Assert.Null(Util.BattleMgr.clientBattle);
         }
     }
 
     // North battle (84): the castle's defender (attackCastle:beginAttackCastle) is fought as NorthBattle in
-    // StatePVPBattle under the castle's name; the recorded battle goes up under the castle's movie id.
+    // StatePVPBattle under the castle's name; the recorded battle goes up under the castle's movie id. A retreat gives
+    // the castle up.
     [Fact]
     public void NorthBattleFightsTheCastlesDefender()
     {
@@ -340,6 +364,15 @@ public class LuaBattlesTests
             Assert.IsType<NorthBattle>(Util.BattleMgr.clientBattle);
             Assert.Equal("北门决战 第1关", Util.BattleMgr.clientBattle.GetStageName());
             ExpectResult(p, "攻下城池 董仲颖", 1500);
+
+            // a retreat gives the castle up (attackCastle:exitAttackCastle) and goes to the Lua screen StateNorthBattle
+            Lua(p, Me + "NorthBattleSession.beginChallenge(1, 'role13', '董仲颖', 'head_dongzhuo', 4, 1, 14, function(opp, movieId) "
+                + "Util.BattleMgr:NorthBattleInit(me, opp, nil, 1100001, '北门决战 第1关', 1) end)");
+            Retreat(p);
+            p.Expect(() => Logged("exitAttackCastle"), 10, "the castle given up");
+            Assert.Null(Util.BattleMgr.clientBattle);
+            Assert.Equal("StatePVPBattle", Play.State());
+            Leave(p);
         }
     }
 

@@ -23,7 +23,7 @@ namespace Ice
             gch.Free();
         }
 		[AOT.MonoPInvokeCallback(typeof(IceDll.InvokeExceptionCallback))]
-        public void _onException(IntPtr exp, IntPtr handle)
+        public static void _onException(IntPtr exp, IntPtr handle)
         {
             GCHandle gch = GCHandle.FromIntPtr(handle);
             AsyncTask t = (AsyncTask)gch.Target;
@@ -35,7 +35,7 @@ namespace Ice
 		/// with a dead handle.
 		/// </summary>
 		[AOT.MonoPInvokeCallback(typeof(IceDll.InvokeSendCallback))]
-        public void _onSend(bool sync, IntPtr handle)
+        public static void _onSend(bool sync, IntPtr handle)
         {
             GCHandle gch = GCHandle.FromIntPtr(handle);
             AsyncTask t = (AsyncTask)gch.Target;
@@ -48,8 +48,14 @@ namespace Ice
         public IntPtr beginInvoke(string operation, OutputStream stream, AsyncTask task)
         {
             GCHandle gch = GCHandle.Alloc(task);
-            return IceDll.Proxy_beginInvoke(_p, operation, stream._p, _onResponse, _onException, _onSend, GCHandle.ToIntPtr(gch));
+            return IceDll.Proxy_beginInvoke(_p, operation, stream._p, onResponse, onException, onSend, GCHandle.ToIntPtr(gch));
         }
+        // The callbacks native code holds stay referenced (a delegate made for one call can be collected before
+        // its callback comes).
+        static readonly IceDll.InvokeResponseCallback onResponse = _onResponse;
+        static readonly IceDll.InvokeExceptionCallback onException = _onException;
+        static readonly IceDll.InvokeSendCallback onSend = _onSend;
+
         public ObjectPrx ice_facet(string facetname)
         {
             return new ObjectPrx(IceDll.Proxy_iceFacet(_p,facetname));
