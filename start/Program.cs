@@ -8,10 +8,11 @@
 //                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else one showing that text, such
+//   tap <name> [n]        touch the visible element of that name (a CommonUI node, else one showing that text, such
 //                         as a row of a list, else an NGUI object, else a uGUI button named so or showing that text,
 //                         else a scene object with a collider, such as a building of the city, citynew_<module>, at
-//                         its point on the screen as the main camera sees it)
+//                         its point on the screen as the main camera sees it); with n, the n-th CommonUI node of that
+//                         name in the order print lists them (a grid's cells)
 //   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
 //                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
@@ -342,6 +343,7 @@ public static class Program
         string[] parts = line.Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
         string cmd = parts[0].ToLowerInvariant();
         float seconds;
+        int n;
         if (cmd == "quit" || cmd == "exit")
             return false;
         else if (cmd == "print" || cmd == "screen")
@@ -357,6 +359,8 @@ public static class Program
         }
         else if (cmd == "tap" && parts.Length == 2)
             Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "tap" && parts.Length == 3 && int.TryParse(parts[2], out n))
+            Report(Tap(parts[1], n), "no visible element " + parts[1] + " number " + n);
         else if (cmd == "hold" && parts.Length >= 2)
             Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
                 "no visible element " + parts[1] + " that takes a touch");
@@ -562,6 +566,13 @@ public static class Program
             return false;
         UnityHost.Step();
         return true;
+    }
+
+    /// <summary>A finger down and up on the n-th (from 1) visible CommonUI node of that name, in the order print lists them.</summary>
+    public static bool Tap(string name, int n)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name, n);
+        return node != null && Touch(UIStage.Instance.ScreenPointOf(node));
     }
 
     /// <summary>
