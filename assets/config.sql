@@ -144,6 +144,9 @@ INSERT INTO HeroMonsterTemplate VALUES (1001, '关羽', '', 1, '', 1001, '', 0, 
 INSERT INTO HeroMonsterTemplate VALUES (1002, '张飞', '', 1, '', 1002, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (101, 1, '关羽', 4, 0, 4, 10, 1001, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 INSERT INTO HeroMonster VALUES (102, 1, '张飞', 4, 0, 4, 10, 1002, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+-- the story told when it ends (EndTips), with its voice (sound/mv/story_open); StageStory is the campaign's table too
+CREATE TABLE IF NOT EXISTS StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
+INSERT INTO StageStory VALUES (100, '黄巾既退，刘关张三人名动乡里，自此踏上匡扶汉室之路。', 'story_open');
 -- Area: Heroes
 -- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
 -- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k

@@ -101,6 +101,31 @@ public class DebugToolsTests
         }
     }
 
+    // 开篇剧情: the opening story battle of StartSceneConfig's row, whose duels openCeremony answered while the session
+    // loaded (none), is fought in StateStoryPVEBattle (关羽 and 张飞 against two 黄巾兵); when it is won the story of
+    // its EndTips is typed out (StoryTipUI) and the game returns to the main city.
+    [Fact]
+    public void OpeningStoryBattleFightsTellsItsStoryAndReturnsToTheCity()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Assert.Equal("桃园起兵", GameDataManager.Instance.storySceneConfig.StageName);
+            Assert.Empty(GameDataManager.Instance.storyReports);
+            p.Tap("ButtonDebug").Tap("开篇剧情");
+            StoryPvEBattle battle = Util.BattleMgr.clientBattle as StoryPvEBattle;
+            Assert.NotNull(battle);
+            p.Expect(() => Play.State() == "StateStoryPVEBattle", 600, "story battle");
+            Assert.Equal(new[] { 1001, 1002 }, battle.OurUnitDimicList.Select(d => d.templateID).OrderBy(id => id));
+            Assert.Equal(new[] { 2001, 2001 }, battle.EnermyUnitDimicList.Select(d => d.templateID));
+            p.Expect(() => Program.Screen().Contains("UETextBox \"黄巾既退"), 900, "the story told");
+            Assert.All(battle.EnermyUnitDimicList, d => Assert.True(d.isRealDead));
+            p.Expect(() => Play.State() == "StateMainMenu", 600, "back in the city");
+            Assert.Null(GameDataManager.Instance.storyReports);
+            Assert.True(Util.NGUIExtraMan.isEnable);
+        }
+    }
+
     static string ShownLog()
     {
         return GameObject.Find("txtLog").GetComponent<UILabel>().text;

@@ -10,7 +10,33 @@ local function tell(words)
 	end
 end
 
+-- The opening story battle (BattleMgr.StoryEnter loads story 0): as it begins, its words (StartSceneConfig's VSTips)
+-- are told and the first duel openCeremony answered is fought (a duel the battle cannot show goes on at once); the
+-- battle goes on after it, or at once when there is none.
+local function openingStory()
+	local story = {}
+
+	function story.OnEnterStoryScene(tips)
+		tell(tips)
+		local reports = GameDataManager.Instance.storyReports
+		if reports ~= nil and reports.Length > 0 then
+			Util.BattleMgr:LoadBattleSingle(reports[0], true)
+		else
+			Util.BattleMgr:BattleContinue()
+		end
+	end
+
+	function story.On1V1Over(isWin)
+		Util.BattleMgr:BattleContinue()
+	end
+
+	return story
+end
+
 function Story.LoadStory(stageId)
+	if stageId == 0 then
+		return openingStory()
+	end
 	local config = PveConfigManager.Instance:GetStage(stageId)
 	if config == nil then
 		return nil
