@@ -58,9 +58,9 @@ INSERT INTO headframe_img VALUES ('2', 'frame_vip5', '<font color="ffffff">VIP5�
 -- The heroes: owned 1001 (in the hero table above), 1002, 1003; 1004 and 1005 by their soul shards. Souls a summon
 -- or a star takes (HeroData.getNeedSoulNum: an unowned hero needs the first row of its QColor).
 INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, 'zhangfei', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101,103,205', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8');
-INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
+INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103,301', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
 INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 5, 5, 'zhugeliang', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '102,104', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5');
-INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, 'huangzhong', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 4, '老当益壮，定军山斩夏侯渊。', '老夫宝刀未老！', '103,104', '', 60, 0, '', 0, 0, 850, 85, 20, 20, 20, 10, 10, 5, '10,2.5,1.5', '12,3,2', '14,3.5,2.5', '16,4,3', '18,4.5,3.5', '20,5,4', '22,5.5,4.5', '24,6,5', '26,6.5,5.5', '28,7,6', '30,7.5,6.5', '32,8,7', '34,8.5,7.5', '36,9,8', '38,9.5,8.5');
+INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, 'huangzhong', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 4, '老当益壮，定军山斩夏侯渊。', '老夫宝刀未老！', '103,104,301', '', 60, 0, '', 0, 0, 850, 85, 20, 20, 20, 10, 10, 5, '10,2.5,1.5', '12,3,2', '14,3.5,2.5', '16,4,3', '18,4.5,3.5', '20,5,4', '22,5.5,4.5', '24,6,5', '26,6.5,5.5', '28,7,6', '30,7.5,6.5', '32,8,7', '34,8.5,7.5', '36,9,8', '38,9.5,8.5');
 CREATE TABLE shengxingpeizhi (QColor INTEGER, Star INTEGER, IsOpen INTEGER, StarUp INTEGER, Spend INTEGER);
 INSERT INTO shengxingpeizhi VALUES (5, 1, 1, 80, 2000), (5, 2, 1, 100, 4000), (5, 3, 1, 120, 6000), (5, 4, 1, 150, 8000), (5, 5, 1, 200, 10000), (5, 6, 1, 250, 12000);
 INSERT INTO shengxingpeizhi VALUES (4, 1, 1, 50, 2000), (4, 2, 1, 60, 4000), (4, 3, 1, 80, 6000), (4, 4, 1, 100, 8000), (4, 5, 1, 120, 10000), (4, 6, 1, 150, 12000);
@@ -108,7 +108,6 @@ INSERT INTO gongneng VALUES ('pvp', '竞技场', 1, 20, '竞技场', 'StatePvP')
 INSERT INTO gongneng VALUES ('guild', '军团', 0, 25, '军团', 'StateGuild');
 -- Hero bonds (HeroSession.Load reads them).
 CREATE TABLE yuanfen (ID INTEGER, Name TEXT, Type TEXT, Next INTEGER, Cost INTEGER, Class1 TEXT, Class2 TEXT, Class3 TEXT, Class4 TEXT, Class5 TEXT, IsVIP INTEGER, ClassNum1 INTEGER, Prop1 TEXT, Value1 INTEGER, ClassNum2 INTEGER, Prop2 TEXT, Value2 INTEGER, Color INTEGER);
-
 -- Area: Login extras and pushes
 -- hero level 11 (the heroChange push, assets/Persistent/pushes/hero.txt)
 INSERT INTO heroExp VALUES (11, 660, 0);
@@ -133,6 +132,21 @@ INSERT INTO NotifySetting VALUES (4, '商店刷新', 1, 1, '', '09:00,21:00', '�
 CREATE TABLE VitBuyConfig (Times INTEGER, Cost INTEGER, GetMednum INTEGER);
 INSERT INTO VitBuyConfig VALUES (1, 50, 60);
 INSERT INTO VitBuyConfig VALUES (2, 100, 60);
+
+-- Area: Debug tools
+-- The opening story battle (BattleMgr.StoryEnter, from the debug menu's 开篇剧情): the one row of StartSceneConfig,
+-- read while the session loads (openCeremony is then asked for its duels): the battle editor's scene 1, 关羽 and
+-- 张飞 (our lord 关羽) against two 黄巾兵, as monsters of HeroMonster, the words shown as it begins and the story
+-- (StageStory) told when it ends.
+CREATE TABLE StartSceneConfig (BattleID INTEGER, StageID INTEGER, StageName TEXT, MasterSkill TEXT, Monster1 TEXT, MonsterBack1 TEXT, LordID1 INTEGER, Monster2 TEXT, MonsterBack2 TEXT, LordID2 INTEGER, VSTips TEXT, EndTips TEXT, MaxEnergy1 INTEGER, MaxEnergy2 INTEGER);
+INSERT INTO StartSceneConfig VALUES (1, 1, '桃园起兵', '', '{101,3};{102,5}', '', 101, '{1,3};{1,5}', '', 1, '黄巾贼来犯，随关张二将迎敌！', '100', 20, 20);
+INSERT INTO HeroMonsterTemplate VALUES (1001, '关羽', '', 1, '', 1001, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (1002, '张飞', '', 1, '', 1002, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonster VALUES (101, 1, '关羽', 4, 0, 4, 10, 1001, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (102, 1, '张飞', 4, 0, 4, 10, 1002, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+-- the story told when it ends (EndTips), with its voice (sound/mv/story_open); StageStory is the campaign's table too
+CREATE TABLE IF NOT EXISTS StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
+INSERT INTO StageStory VALUES (100, '黄巾既退，刘关张三人名动乡里，自此踏上匡扶汉室之路。', 'story_open');
 -- Area: Heroes
 -- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
 -- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k
@@ -245,7 +259,7 @@ INSERT INTO HeroMonster VALUES (3, 1, '华雄', 4, 0, 3, 14, 2003, 0, 0, 0, 0, 3
 INSERT INTO HeroMonster VALUES (4, 1, '西凉兵', 2, 0, 2, 12, 2004, 0, 0, 0, 0, 1500, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 INSERT INTO HeroMonsterTemplate VALUES (2005, '黄巾力士', '', 1, '', 2005, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (5, 1, '黄巾力士', 5, 0, 5, 30, 2005, 0, 0, 0, 0, 30000, 900, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-CREATE TABLE StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
+CREATE TABLE IF NOT EXISTS StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
 INSERT INTO StageStory VALUES (1, '黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。', '');
 INSERT INTO StageStory VALUES (2, '黄巾已平，然朝中宦官弄权。', '');
 INSERT INTO StageStory VALUES (3, '董卓入京，废帝专权，诸侯起兵讨之。', '');
@@ -262,6 +276,32 @@ INSERT INTO PvEChallengeConfig VALUES (2, 100, 0);
 INSERT INTO PvEChallengeConfig VALUES (3, 200, 0);
 INSERT INTO PvEChallengeConfig VALUES (4, 300, 0);
 INSERT INTO PvEChallengeConfig VALUES (5, 400, 0);
+-- Area: Lua-started battles
+-- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
+-- lord (HeroMonster above; ResID is the battle editor's scene).
+CREATE TABLE TimePvEStage (ID INTEGER, Name TEXT, Diff INTEGER, ReqLvl INTEGER, IsSolo INTEGER, StageID INTEGER, ItemShow TEXT, CD INTEGER);
+INSERT INTO TimePvEStage VALUES (1, '黄巾余党', 0, 10, 0, 1, 'med2', 3600);
+CREATE TABLE TimePvEScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, MonsterYuanjun TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, MaxEnergy INTEGER);
+INSERT INTO TimePvEScene VALUES ('1', 1, 2, 1, '{1,3};{1,5}', '', 0, 0, 0, '', 0);
+INSERT INTO TimePvEScene VALUES ('1', 2, 0, 1, '{1,4}', '', 1, 1, 0, '', 0);
+-- The guild copy 黄巾之乱 (MFUIGuildCopyInfo, GuildCopyBattle: copyScene StageID = the copy's id): seven stages, each
+-- with its lord (HeroMonster 31-37 on the 黄巾兵 template) and soldiers, the lord's HP targets (Add, percent left) and
+-- the drops shown (ItemShow).
+INSERT INTO HeroMonster VALUES (31, 1, '程远志', 2, 0, 2, 12, 2001, 0, 0, 0, 0, 700, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (32, 1, '邓茂', 2, 0, 2, 12, 2001, 0, 0, 0, 0, 700, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (33, 1, '韩忠', 2, 0, 2, 13, 2001, 0, 0, 0, 0, 800, 32, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (34, 1, '孙仲', 3, 0, 3, 13, 2001, 0, 0, 0, 0, 800, 32, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (35, 1, '赵弘', 3, 0, 3, 14, 2001, 0, 0, 0, 0, 900, 34, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (36, 1, '张宝', 4, 0, 4, 15, 2001, 0, 0, 0, 0, 1000, 36, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+INSERT INTO HeroMonster VALUES (37, 1, '张梁', 4, 0, 4, 15, 2001, 0, 0, 0, 0, 1100, 38, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
+CREATE TABLE copyScene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEGER, Monster TEXT, IsBoss INTEGER, LordID INTEGER, IsPK INTEGER, VSTips TEXT, Pose1 TEXT, Pose2 TEXT, MaxEnergy INTEGER, Modelscale REAL, "Add" TEXT, ItemShow TEXT);
+INSERT INTO copyScene VALUES ('1', 1, 2, 1, '{1,3};{1,5};{31,4}', 1, 31, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 2, 3, 1, '{1,3};{1,5};{32,4}', 1, 32, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 3, 4, 1, '{1,3};{1,5};{33,4}', 1, 33, 0, '', '', '', 0, 1, '50,20', 'med2,box1');
+INSERT INTO copyScene VALUES ('1', 4, 5, 1, '{1,3};{1,5};{34,4}', 1, 34, 0, '', '', '', 0, 1, '50,20', 'med2,box2');
+INSERT INTO copyScene VALUES ('1', 5, 6, 1, '{1,3};{1,5};{35,4}', 1, 35, 0, '', '', '', 0, 1, '50,20', 'med2,box2');
+INSERT INTO copyScene VALUES ('1', 6, 7, 1, '{1,3};{1,5};{36,4}', 1, 36, 0, '', '', '', 0, 1, '50,20', 'med3,box2');
+INSERT INTO copyScene VALUES ('1', 7, 0, 1, '{1,3};{1,5};{37,4}', 1, 37, 0, '', '', '', 0, 1, '50,20', 'med3,box2');
 -- Area: Formation
 -- FormationConfigManager: the formation buffs (formation: the role's buff items' templates, zf1 and zf2 above, zf3 to
 -- zf5 here; Prop1..4 are property_compare names, Value1..4 in hundredths), their levelling by quality
@@ -303,6 +343,38 @@ INSERT INTO HeroPosConfig VALUES (8, 1);
 INSERT INTO HeroPosConfig VALUES (9, 1);
 INSERT INTO HeroPosConfig VALUES (10, 1);
 INSERT INTO HeroPosConfig VALUES (11, 1);
+-- Area: Equipment and bag
+-- Reforging (EquipChongzhu01: the reforge stones a reforge takes, by quality), star up (shengxing: exp and gold a star
+-- takes, by quality 0-4), smelting (gem: what smelting a piece of a quality gives), the list's tabs (equiptype_compare:
+-- the slots each tab shows) and the sets; strengthening's gold is the heroes' strengthen_money (above), which has no
+-- column for red gear (quality 5).
+CREATE TABLE rebuild (qColor INTEGER, ItemID TEXT, Num INTEGER, IsAutomatic INTEGER);
+INSERT INTO rebuild VALUES (0, 'ref', 1, 0), (1, 'ref', 1, 0), (2, 'ref', 2, 0), (3, 'ref', 3, 0), (4, 'ref', 5, 0), (5, 'ref', 8, 0);
+CREATE TABLE shengxing (star INTEGER, exp0 INTEGER, money0 INTEGER, exp1 INTEGER, money1 INTEGER, exp2 INTEGER, money2 INTEGER, exp3 INTEGER, money3 INTEGER, exp4 INTEGER, money4 INTEGER);
+INSERT INTO shengxing VALUES (1, 10, 1000, 20, 2000, 30, 3000, 40, 4000, 50, 5000), (2, 20, 2000, 40, 4000, 60, 6000, 80, 8000, 100, 10000), (3, 30, 3000, 60, 6000, 90, 9000, 120, 12000, 150, 15000), (4, 40, 4000, 80, 8000, 120, 12000, 160, 16000, 200, 20000), (5, 50, 5000, 100, 10000, 150, 15000, 200, 20000, 250, 25000);
+CREATE TABLE gem (qColor INTEGER, hole INTEGER, ItemID TEXT, Num INTEGER);
+INSERT INTO gem VALUES (0, 0, 'ref', 1), (1, 0, 'ref', 1), (2, 1, 'ref', 2), (3, 1, 'ref', 3), (4, 2, 'ref', 5), (5, 2, 'ref', 8);
+CREATE TABLE equiptype_compare (ShowTypeID INTEGER, ShowTypeName TEXT, EquipID TEXT);
+INSERT INTO equiptype_compare VALUES (0, '全部', '1,2,3,4,5,6,7'), (1, '防具', '1,3,4'), (2, '武器', '2'), (3, '奇物', '5,6,7');
+-- Equipment: the tiger set (SetID 1, equipsuite 1) of four, a treasure (slot 6), a red treasure (whose strengthening no
+-- gold buys) and a horse (slot 7); Produce is the detail's rich text of where a piece comes from.
+INSERT INTO equipment VALUES ('头盔', 1, '10201', 1, '虎威盔', '紫', 4, 1, 30, 0, 3000, 0, '生命', 500, '', 0, '抗性', 20, '', 0, 8, 12, 16, 20, 24, 28, 0, 0, 0, 0, 0, 0, '虎威套装的头盔。', '10201', '<font color="ffeeeb9e">神将关卡、军团商店</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('武器', 2, '20201', 1, '虎威刀', '紫', 4, 1, 30, 0, 3000, 0, '武力', 80, '暴击', 10, '护甲', 15, '', 0, 2, 3, 4, 5, 6, 7, 0.5, 1, 1.5, 2, 2.5, 3, '虎威套装的大刀。', '20201', '<font color="ffeeeb9e">神将关卡、竞技场商店</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('衣服', 3, '30201', 1, '虎威甲', '紫', 4, 1, 30, 0, 3000, 0, '护甲', 60, '', 0, '生命', 200, '', 0, 1, 2, 3, 4, 5, 6, 0, 0, 0, 0, 0, 0, '虎威套装的铠甲。', '30201', '<font color="ffeeeb9e">神将关卡</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('鞋子', 4, '40201', 1, '虎威靴', '紫', 4, 1, 30, 0, 3000, 0, '生命', 300, '', 0, '抗性', 15, '', 0, 5, 8, 11, 14, 17, 20, 0, 0, 0, 0, 0, 0, '虎威套装的战靴。', '40201', '<font color="ffeeeb9e">神将关卡</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('宝物', 6, '60101', 0, '孙子兵法', '蓝', 3, 1, 20, 0, 2000, 0, '智力', 50, '', 0, '', 0, '', 0, 1, 1.5, 2, 2.5, 3, 3.5, 0, 0, 0, 0, 0, 0, '兵家经典。', '60101', '<font color="ffeeeb9e">宝箱开出</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('宝物', 6, '60201', 0, '虎符', '红', 5, 1, 40, 0, 5000, 0, '智力', 120, '', 0, '', 0, '', 0, 2, 3, 4, 5, 6, 7, 0, 0, 0, 0, 0, 0, '调兵遣将的虎符。', '60201', '<font color="ffeeeb9e">宝箱开出</font>', 1, 0, 0, '', '');
+INSERT INTO equipment VALUES ('坐骑', 7, '70101', 0, '的卢', '绿', 2, 1, 10, 0, 800, 0, '生命', 150, '', 0, '', 0, '', 0, 3, 4, 5, 6, 7, 8, 0, 0, 0, 0, 0, 0, '一匹快马。', '70101', '<font color="ffeeeb9e">宝箱开出</font>', 1, 0, 0, '', '');
+CREATE TABLE equipsuite (ID INTEGER, Name TEXT, EquipId_p1 TEXT, EquipId_p2 TEXT, EquipId_p3 TEXT, EquipId_p4 TEXT, EquipId_p5 TEXT, EquipId_p6 TEXT, Two_part_code1 TEXT, Two_part_value1 REAL, Two_part_code2 TEXT, Two_part_value2 REAL, Three_part_code1 TEXT, Three_part_value1 REAL, Three_part_code2 TEXT, Three_part_value2 REAL, Three_part_code3 TEXT, Three_part_value3 REAL, Four_part_code1 TEXT, Four_part_value1 REAL, Four_part_code2 TEXT, Four_part_value2 REAL, Four_part_code3 TEXT, Four_part_value3 REAL, Four_part_code4 TEXT, Four_part_value4 REAL, Five_part_code1 TEXT, Five_part_value1 REAL, Five_part_code2 TEXT, Five_part_value2 REAL, Five_part_code3 TEXT, Five_part_value3 REAL, Five_part_code4 TEXT, Five_part_value4 REAL, Five_part_code5 TEXT, Five_part_value5 REAL, Six_part_code1 TEXT, Six_part_value1 REAL, Six_part_code2 TEXT, Six_part_value2 REAL, Six_part_code3 TEXT, Six_part_value3 REAL, Six_part_code4 TEXT, Six_part_value4 REAL, Six_part_code5 TEXT, Six_part_value5 REAL, Six_part_code6 TEXT, Six_part_value6 REAL);
+INSERT INTO equipsuite VALUES (1, '虎威套装', '10201', '20201', '30201', '40201', '', '', '生命', 500, '武力', 40, '生命', 800, '护甲', 60, '暴击', 30, '生命', 1200, '武力', 100, '护甲', 100, '暴击', 50, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+-- The tiger blade's bond (yuanfen, Type 装备: a gear bond's four levels chained by Next, the blade at its quality in the
+-- last), which 赵云 and 黄忠 (hero, Relationship) hold.
+INSERT INTO yuanfen VALUES (301, '虎威', '装备', 302, 0, '20201', '', '', '', '', 0, 1, '武力', 10, 0, '', 0, 1), (302, '虎威', '装备', 303, 100, '20201', '', '', '', '', 0, 1, '武力', 20, 0, '', 0, 2), (303, '虎威', '装备', 304, 200, '20201', '', '', '', '', 0, 1, '武力', 30, 0, '', 0, 3), (304, '虎威', '装备', 0, 300, '20201', '', '', '', '', 0, 1, '武力', 40, 0, '', 0, 4);
+-- Reforge stones (the reforge's material, what smelting gives; their detail lists where they come from) and the gold
+-- items the bag offers to exchange for gold (Price each).
+INSERT INTO item VALUES (4, 'ref', '重铸石', 3, 0, '', '', 1, 1, 20, 0, '重铸装备所需的材料。', 'ref', '熔炼装备,竞技场商店,军团商店', '匠人珍视之石。', '', 0, 1, 0);
+INSERT INTO item VALUES (3, 'glv1', '金锭', 3, 0, '', '', 1, 1, 1000, 0, '可兑换1000金币。', 'glv1', '', '', '', 0, 1, 0);
+INSERT INTO item VALUES (3, 'glv2', '金砖', 4, 0, '', '', 1, 1, 5000, 0, '可兑换5000金币。', 'glv2', '', '', '', 0, 1, 0);
 -- Area: Lua-started services
 -- Hero placement for the guides (GuideHeroPosConfig.QueryConfigs reads the first row): three heroes of the hero
 -- table with their formation positions (HeroPositionType) and the guide's words.

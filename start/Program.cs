@@ -3,22 +3,29 @@
 // objects the game finds by name, adds com_main and runs the frame loop. As the device and the display it reads
 // commands on standard input and prints the screen as the visible UI tree.
 //
-//   dotnet run --project start [-- [<run folder>] [<setting>=<value> ...]]
+//   dotnet run --project start [-- [--runtime] [<run folder>] [<setting>=<value> ...]]
 //                                      (default: the folder "run" beside the program; each setting=value
 //                                      is written into the run's settings, e.g. OpenCustomSplash=1)
 //
+// --runtime builds the runtime debug scene: the battle manager stays in the battle editor's runtime mode (isAuto),
+// with the runtime battle's panel and the report validation panel; the stand-in of the report validation service
+// then serves at http://127.0.0.1:18090/ (or a free port, which the log names).
+//
 // Commands, one a line:
-//   tap <name>            touch the visible element of that name (a CommonUI node, else one showing that text, such
+//   tap <name> [n]        touch the visible element of that name (a CommonUI node, else one showing that text, such
 //                         as a row of a list, else one showing the image of that name, such as a stage on the chapter
 //                         map, guanka_<stage>, else an NGUI object, else a uGUI button named so or showing that text,
 //                         else a scene object with a collider, such as a building of the city, citynew_<module>, at
-//                         its point on the screen as the main camera sees it)
+//                         its point on the screen as the main camera sees it); with n, the n-th CommonUI node of that
+//                         name in the order print lists them (a grid's cells)
 //   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
 //                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
 //   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
 //                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
 //   back                  press the Back key
+//   key <name>            press and release a key (a KeyCode name: BackQuote, UpArrow, DownArrow, F1 …)
+//   touch <fingers>       that many fingers touch the screen together (along its lower edge) and lift
 //   pause | resume        the device sends the app to the background / brings it back (OnApplicationPause)
 //   wait <seconds>        let that much game time pass
 //   print                 print the screen: the current state, the NGUI objects under "UI Root", the uGUI
@@ -54,27 +61,39 @@ using CommonUI.Node;
 using CommonUI.UI;
 using LoginServer;
 using MFUI;
+using ReportServer;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Program
 {
+    /// <summary>The report validation server's port in the runtime debug scene (another, if this one is taken).</summary>
+    public const int ReportPort = 18090;
+
     public static int Main(string[] args)
     {
         Console.OutputEncoding = new UTF8Encoding(false);
         string root = Path.Combine(AppContext.BaseDirectory, "run");
         Dictionary<string, string> settings = new Dictionary<string, string>();
+        bool runtime = false;
         foreach (string arg in args)
         {
             int eq = arg.IndexOf('=');
-            if (eq > 0)
+            if (arg == "--runtime")
+                runtime = true;
+            else if (eq > 0)
                 settings[arg.Substring(0, eq)] = arg.Substring(eq + 1);
             else
                 root = arg;
         }
         using (LoginHttpServer login = Install(root, settings))
+        using (ReportHttpServer reports = runtime ? new ReportHttpServer(ReportPort) : null)
         {
-            BuildScene(InitState());
+            // the game's working folder holds the reports folder (PanelGenerateReport reads ./reports/)
+            Directory.SetCurrentDirectory(UnityHost.PersistentDataPath);
+            if (reports != null)
+                Console.Error.WriteLine("report validation server: " + reports.BaseUrl);
+            BuildScene(InitState(), runtime);
             if (Console.IsInputRedirected)
             {
                 string line;
@@ -194,7 +213,7 @@ public static class Program
     /// the movie player "MobileMovieTexture" (the login background "login_bg" is the game's own: com_main and
     /// StateLogin make it).
     /// </summary>
-    public static com_main BuildScene(string initState)
+    public static com_main BuildScene(string initState, bool runtime = false)
     {
         GameObject uiRoot = new GameObject("UI Root");
         uiRoot.AddComponent<UIRoot>();
@@ -214,16 +233,29 @@ public static class Program
         GameObject effectCamera = new GameObject("UiEffectCamera");
         effectCamera.AddComponent<Camera>();
 
-        // the game's own mode, not the battle editor's runtime debug mode (isAuto)
+        // the game's own mode; the runtime debug scene keeps the battle editor's runtime mode (isAuto) on its
+        // scene 1, saving the battles' reports
         GameObject systems = new GameObject("Systems");
         systems.SetActive(false);
         BattleMgr battle = systems.AddComponent<BattleMgr>();
-        battle.isAuto = false;
+        battle.isAuto = runtime;
+        if (runtime)
+        {
+            battle.sceneID = 1;
+            battle.isSaveReport = true;
+        }
+        // a battle loads the resources of all its stages before it starts: loading the next stage's at a stage's win
+        // would pass through the preloading screen, and leaving the battle's screen ends the battle
+        battle.loaderMode = LoaderMode.STAGE_ALL;
         // the FPS meter and its label, switched on from the debug menu
         systems.AddComponent<GUIText>();
         systems.AddComponent<FPS>().enabled = false;
         systems.SetActive(true);
         BuildDebug();
+        BuildDebugPanel(uiRoot);
+        BuildResources();
+        if (runtime)
+            BuildGenerateReport(uiRoot);
 
         // the movie player (MovieTextureCtrl, which finds its camera MobileMovieTexture/MovieTextureCamera)
         GameObject movie = new GameObject("MobileMovieTexture");
@@ -267,6 +299,7 @@ public static class Program
         menu.buttonCaption = UGUIButton(panel, "ButtonCaption", "返回");
         menu.buttonCaption.onClick.AddListener(menu.OnCaptionClick);
         menu.scrollRect = UGUIScroll(panel, "ScrollMenu", 400);
+        panel.AddComponent<FpsCounter>();
 
         GameObject prefabs = UGUIObject(root, "Prefabs", 0, 0);
         prefabs.SetActive(false);
@@ -298,6 +331,114 @@ public static class Program
         logCell.text = UGUIText(cell, "Text", "");
         debugConsole.template = cell;
         root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The NGUI console DebugPanel under the NGUI root, as its inspector wires it (isShowDebug on): its panel waits
+    /// above the screen until its tween brings it down, and holds the log list, the command input, the send and
+    /// page buttons, and the FPS and leak meters.
+    /// </summary>
+    static void BuildDebugPanel(GameObject uiRoot)
+    {
+        GameObject root = new GameObject("DebugPanel");
+        root.SetActive(false);
+        root.transform.parent = uiRoot.transform;
+        DebugPanel debugPanel = root.AddComponent<DebugPanel>();
+        debugPanel.isShowDebug = true;
+        GameObject panel = new GameObject("Panel");
+        panel.transform.parent = root.transform;
+        Vector3 hidden = new Vector3(0f, UnityHost.ScreenHeight, 0f);
+        panel.transform.localPosition = hidden;
+        debugPanel.tweenPosPanel = panel.AddComponent<TweenPosition>();
+        debugPanel.tweenPosPanel.from = hidden;
+        debugPanel.tweenPosPanel.to = Vector3.zero;
+        debugPanel.tweenPosPanel.duration = 0.3f;
+        debugPanel.tweenPosPanel.enabled = false;
+        UILabel log = NGUIObject(panel, "txtLog", "").GetComponent<UILabel>();
+        log.height = 6 * log.fontSize;
+        debugPanel.txtLog = log.gameObject.AddComponent<UITextList>();
+        debugPanel.inputCmd = NGUIInput(panel, "inputCmd");
+        debugPanel.btnSend = ExtraButton(panel, "btnSend", "发送");
+        debugPanel.btnPre = ExtraButton(panel, "btnPre", "上翻");
+        debugPanel.btnNext = ExtraButton(panel, "btnNext", "下翻");
+        GameObject fps = NGUIObject(panel, "FPSLabel", "");
+        fps.AddComponent<NGUIExtraFPSLabel>().labText = fps.GetComponent<UILabel>();
+        GameObject leaks = NGUIObject(panel, "LeaksLabel", "");
+        leaks.AddComponent<NGUIExtraDetectLeaksLabel>().labText = leaks.GetComponent<UILabel>();
+        root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The prefabs the game loads by name (Resources.Load) for the runtime battle, PanelRuntime and
+    /// PanelRuntimeControl, kept under an inactive holder as assets are.
+    /// </summary>
+    static void BuildResources()
+    {
+        GameObject holder = new GameObject("Resources");
+        holder.SetActive(false);
+        GameObject runtime = NGUIObject(holder, "PanelRuntime", null);
+        PanelRuntime panelRuntime = runtime.AddComponent<PanelRuntime>();
+        panelRuntime.labScene = NGUIObject(runtime, "labScene", "").GetComponent<UILabel>();
+        panelRuntime.inputOur = NGUIInput(runtime, "inputOur");
+        panelRuntime.inputEnemy = NGUIInput(runtime, "inputEnemy");
+        panelRuntime.btnStart = ExtraButton(runtime, "btnStart", "开始战斗");
+        panelRuntime.btnReplay = ExtraButton(runtime, "btnReplay", "回放战报");
+        GameObject control = NGUIObject(holder, "PanelRuntimeControl", null);
+        PanelRuntimeControl panelControl = control.AddComponent<PanelRuntimeControl>();
+        panelControl.btnOurMP = ExtraButton(control, "btnOurMP", "我方回蓝");
+        panelControl.btnEnemyMP = ExtraButton(control, "btnEnemyMP", "敌方回蓝");
+        UnityHost.ResourceProvider = (path, type) =>
+        {
+            Transform prefab = holder ? holder.transform.Find(path) : null;
+            return prefab != null && type.IsAssignableFrom(typeof(GameObject)) ? prefab.gameObject : null;
+        };
+    }
+
+    /// <summary>
+    /// The report validation panel PanelGenerateReport of the runtime debug scene, as its inspector wires it: the
+    /// address, report file and count inputs, the test buttons, the parallel switch and the result label.
+    /// </summary>
+    static void BuildGenerateReport(GameObject uiRoot)
+    {
+        GameObject root = NGUIObject(uiRoot, "PanelGenerateReport", null);
+        root.SetActive(false);
+        PanelGenerateReport panel = root.AddComponent<PanelGenerateReport>();
+        panel.inputIP = NGUIInput(root, "inputIP");
+        panel.inputReportName = NGUIInput(root, "inputReportName");
+        panel.inputCount = NGUIInput(root, "inputCount");
+        panel.btnTest = ExtraButton(root, "btnTest", "验证");
+        panel.btnTestNext = ExtraButton(root, "btnTestNext", "下一个");
+        GameObject toggle = NGUIObject(root, "toggleSynic", "并发");
+        panel.toggleSynic = toggle.AddComponent<UIToggle>();
+        panel.labelError = NGUIObject(root, "labelError", "").GetComponent<UILabel>();
+        root.SetActive(true);
+    }
+
+    static UIInput NGUIInput(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go.AddComponent<NGUIExtraInput>();
+    }
+
+    // An NGUI object with a label showing text (none when text is null).
+    static GameObject NGUIObject(GameObject parent, string name, string text)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        if (text != null)
+            go.AddComponent<UILabel>().text = text;
+        return go;
+    }
+
+    static NGUIExtraButton ExtraButton(GameObject parent, string name, string text)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        NGUIExtraButton button = go.AddComponent<NGUIExtraButton>();
+        button.labText = go.AddComponent<UILabel>();
+        button.labText.text = text;
+        return button;
     }
 
     static GameObject UGUIObject(GameObject parent, string name, float width, float height)
@@ -340,6 +481,7 @@ public static class Program
         string[] parts = line.Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
         string cmd = parts[0].ToLowerInvariant();
         float seconds;
+        int n;
         if (cmd == "quit" || cmd == "exit")
             return false;
         else if (cmd == "print" || cmd == "screen")
@@ -353,8 +495,17 @@ public static class Program
             UnityHost.Pause(cmd == "pause");
             UnityHost.Step();
         }
-        else if (cmd == "tap" && parts.Length == 2)
-            Report(Tap(parts[1]), "no visible element " + parts[1] + " that takes a touch");
+        else if (cmd == "key" && parts.Length == 2)
+            Report(Key(parts[1]), "no key " + parts[1]);
+        else if (cmd == "touch" && parts.Length == 2 && int.TryParse(parts[1], out int fingers) && fingers > 0)
+            Touch(fingers);
+        else if (cmd == "tap" && parts.Length == 3 && int.TryParse(parts[2], out n))
+            Report(Tap(parts[1], n), "no visible element " + parts[1] + " number " + n);
+        else if (cmd == "tap" && parts.Length >= 2)
+        {
+            string name = parts.Length == 3 ? parts[1] + " " + parts[2] : parts[1];
+            Report(Tap(name), "no visible element " + name + " that takes a touch");
+        }
         else if (cmd == "hold" && parts.Length >= 2)
             Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
                 "no visible element " + parts[1] + " that takes a touch");
@@ -365,8 +516,9 @@ public static class Program
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
             Report(StandIn(cmd, parts[1], parts.Length == 3 ? parts[2] : ""), "not done: " + line);
         else
-            Console.WriteLine("? commands: tap <name> | hold <name> [<seconds>] | type <name> <text> | back | pause | resume | wait <seconds> | print | quit"
-                + " | drag <from> <to> | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
+            Console.WriteLine("? commands: tap <name> | hold <name> [<seconds>] | type <name> <text> | back | key <name>"
+                + " | touch <fingers> | pause | resume | wait <seconds> | print | quit | drag <from> <to>"
+                + " | push <servant> <operation> [<file>] | server refuse|drop|close|answer|publish|newrole ... | sdk logout|switch ...");
         return true;
     }
 
@@ -583,6 +735,13 @@ public static class Program
         return null;
     }
 
+    /// <summary>A finger down and up on the n-th (from 1) visible CommonUI node of that name, in the order print lists them.</summary>
+    public static bool Tap(string name, int n)
+    {
+        DisplayNode node = UIStage.Instance.FindNode(name, n);
+        return node != null && Touch(UIStage.Instance.ScreenPointOf(node));
+    }
+
     /// <summary>
     /// A finger down on from, moved in ten frames to to and lifted there. Each is a visible CommonUI element or else
     /// an active scene object (a hero's model, a formation slot "planNN"), pressed where the main camera shows it.
@@ -647,6 +806,30 @@ public static class Program
         return null;
     }
 
+    /// <summary>A key (a KeyCode name: BackQuote, UpArrow, F1 …) pressed and released.</summary>
+    public static bool Key(string name)
+    {
+        KeyCode key;
+        if (!Enum.TryParse(name, true, out key))
+            return false;
+        UnityHost.SetKey(key, true);
+        UnityHost.Step();
+        UnityHost.SetKey(key, false);
+        UnityHost.Step();
+        return true;
+    }
+
+    /// <summary>Fingers touching the screen together along its lower edge, and lifting.</summary>
+    public static void Touch(int fingers)
+    {
+        for (int i = 0; i < fingers; i++)
+            UnityHost.TouchDown(i, new Vector2(40f * (i + 1), 10f));
+        UnityHost.Step();
+        for (int i = 0; i < fingers; i++)
+            UnityHost.TouchUp(i);
+        UnityHost.Step();
+    }
+
     public static void Back()
     {
         UnityHost.SetKey(KeyCode.Escape, true);
@@ -693,6 +876,11 @@ public static class Program
         GameObject debug = GameObject.Find("GameDebug");
         if (debug != null)
             DumpObject(sb, debug.transform, 0);
+        foreach (GUIText guiText in UnityEngine.Object.FindObjectsOfType<GUIText>())
+            if (guiText.text.Length > 0)
+                sb.Append("GUIText ").Append(guiText.name).Append(" \"").Append(guiText.text).Append("\"\n");
+        foreach (string label in UnityHost.DrawGUI())
+            sb.Append("GUI ").Append(label.Replace("\n", "\\n")).Append('\n');
         sb.Append(FormationSlots());
         sb.Append(UIStage.Instance.DumpTree());
         return sb.ToString();
@@ -722,10 +910,11 @@ public static class Program
     }
 
     // An active object with a script is a line (its first script's kind, its name, a label's text or a bar's
-    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out.
+    // value; a uGUI button its label's text); objects that hold only engine parts (the UI camera) are left out, and
+    // so is what is moved off the screen.
     static void DumpObject(StringBuilder sb, Transform t, int depth)
     {
-        if (!t.gameObject.activeInHierarchy)
+        if (!t.gameObject.activeInHierarchy || Mathf.Abs(t.localPosition.x) >= UnityHost.ScreenWidth || Mathf.Abs(t.localPosition.y) >= UnityHost.ScreenHeight)
             return;
         Text caption = null;
         if (t.GetComponent<Button>() != null)
@@ -748,11 +937,16 @@ public static class Program
             UIProgressBar bar = t.GetComponent<UIProgressBar>();
             if (caption != null)
                 text = caption;
-            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text : null;
+            UIInput nguiInput = t.GetComponent<UIInput>();
+            string shown = label != null ? label.text : text != null ? text.text : field != null ? field.text
+                : nguiInput != null ? nguiInput.value : null;
             if (!string.IsNullOrEmpty(shown))
                 sb.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
             if (bar != null)
                 sb.Append(string.Format(CultureInfo.InvariantCulture, " {0:0.00}", bar.value));
+            UIToggle toggle = t.GetComponent<UIToggle>();
+            if (toggle != null)
+                sb.Append(toggle.value ? " [x]" : " [ ]");
             sb.Append('\n');
         }
         foreach (Transform c in t)

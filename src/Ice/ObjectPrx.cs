@@ -43,14 +43,19 @@ namespace Ice
         }
         /// <summary>
         /// The GCHandle keeps task reachable while native code holds only its pointer; it is freed
-        /// in the response or exception callback. The callbacks are static, so the delegates passed are the ones the
-        /// compiler caches and stay referenced while the native side holds them.
+        /// in the response or exception callback.
         /// </summary>
         public IntPtr beginInvoke(string operation, OutputStream stream, AsyncTask task)
         {
             GCHandle gch = GCHandle.Alloc(task);
-            return IceDll.Proxy_beginInvoke(_p, operation, stream._p, _onResponse, _onException, _onSend, GCHandle.ToIntPtr(gch));
+            return IceDll.Proxy_beginInvoke(_p, operation, stream._p, onResponse, onException, onSend, GCHandle.ToIntPtr(gch));
         }
+        // The callbacks native code holds stay referenced (a delegate made for one call can be collected before
+        // its callback comes).
+        static readonly IceDll.InvokeResponseCallback onResponse = _onResponse;
+        static readonly IceDll.InvokeExceptionCallback onException = _onException;
+        static readonly IceDll.InvokeSendCallback onSend = _onSend;
+
         public ObjectPrx ice_facet(string facetname)
         {
             return new ObjectPrx(IceDll.Proxy_iceFacet(_p,facetname));
