@@ -29,7 +29,7 @@ INSERT INTO HeroMonsterTemplate VALUES (2001, '黄巾兵', '', 1, '', 2001, '', 
 CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, QLevel INTEGER, Star INTEGER, LV INTEGER, MTemID INTEGER, Enmity INTEGER, IsSolo INTEGER, Valor INTEGER, Sober INTEGER, HP INTEGER, STR INTEGER, INT INTEGER, DEF INTEGER, RES INTEGER, REC INTEGER, Crit INTEGER, CritRes INTEGER, Hit INTEGER, EVD INTEGER, att_AS INTEGER, Buff TEXT, SLv1 INTEGER, SLv2 INTEGER, SLv3 INTEGER, SLv4 INTEGER);
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER, Country TEXT, ProfType INTEGER, Depict TEXT, Joke TEXT, Relationship TEXT, ExdRelation TEXT, AwakenLv INTEGER, SoloSkill INTEGER, SoloDesc TEXT, Valor REAL, Sober REAL, HP INTEGER, Power INTEGER, Magic INTEGER, Armor INTEGER, Resist INTEGER, Crit INTEGER, CritRes INTEGER, Hp_rec INTEGER, Star1 TEXT, Star2 TEXT, Star3 TEXT, Star4 TEXT, Star5 TEXT, Star6 TEXT, Star7 TEXT, Star8 TEXT, Star9 TEXT, Star10 TEXT, Star11 TEXT, Star12 TEXT, Star13 TEXT, Star14 TEXT, Star15 TEXT);
-INSERT INTO hero VALUES (1001, '关羽', 1, 0, 3, 3, 'guanyu', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 0, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5');
+INSERT INTO hero VALUES (1001, '关羽', 1, 1, 3, 3, 'guanyu', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 4, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5');
 -- Area: Main city (the session's first data and the city)
 -- The role's config (RoleData.LoadAllConfig, the HUD): levels (Med1Max is the stamina cap), level limits, ranks
 -- (MonthBattleLevelConfig, icons from WelfareConfig), hero levels, heads and frames (sex 1 is the role's).
@@ -276,6 +276,22 @@ INSERT INTO PvEChallengeConfig VALUES (2, 100, 0);
 INSERT INTO PvEChallengeConfig VALUES (3, 200, 0);
 INSERT INTO PvEChallengeConfig VALUES (4, 300, 0);
 INSERT INTO PvEChallengeConfig VALUES (5, 400, 0);
+-- The duel (OneVsOneLocal): 关羽 is a solo hero (hero.IsSolo) and fights stage 103's 张角 alone when its challenge
+-- carries the duel (copy.beginChallenge.103.txt); each duellist's unit (templates.xml) has its hit key frames and
+-- sounds (SoloAction), 关羽's and 张角's big skills (SoloSkill: hero.SoloSkill, the duel's skills).
+CREATE TABLE SoloAction (ID INTEGER, attack01_key INTEGER, attack02_key INTEGER, attack03_key INTEGER, attack04_key INTEGER, attack05_key INTEGER, attack06_key INTEGER, code TEXT, sound TEXT, sound_attack TEXT);
+INSERT INTO SoloAction VALUES (1001, 300, 350, 400, 300, 350, 500, 'guanyu', 'guanyu', 'guanyu_attack');
+INSERT INTO SoloAction VALUES (1004, 300, 350, 400, 300, 350, 500, 'zhugeliang', 'zhugeliang', 'zhugeliang_attack');
+INSERT INTO SoloAction VALUES (2002, 300, 350, 400, 300, 350, 500, 'zhangjiao', 'zhangjiao', 'zhangjiao_attack');
+CREATE TABLE SoloSkill (ID INTEGER, Name TEXT, Type INTEGER, Des1 TEXT, Des2 TEXT, Icon TEXT, Target TEXT, Prop TEXT, Value INTEGER, Time INTEGER, BuffName TEXT);
+INSERT INTO SoloSkill VALUES (4, '拖刀斩', 1, '单挑时怒气满可发动，伤害提升50%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 5000, 0, '拖刀斩');
+INSERT INTO SoloSkill VALUES (5, '雷公助我', 1, '单挑时怒气满可发动，伤害提升30%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 3000, 0, '雷公助我');
+-- The duellists' words (diingogue, by unit: HeroVoiceLinesConfig): the challenge (words5), the answer (words6), the big
+-- skill (words7), the win (words8), the loss (words9), shot at on the charge (words10).
+CREATE TABLE diingogue (ID INTEGER, Profession TEXT, Name TEXT, words1 TEXT, words2 TEXT, words3 TEXT, words4 TEXT, words5 TEXT, words6 TEXT, words7 TEXT, words8 TEXT, words9 TEXT, words10 TEXT, words11 TEXT, words12 TEXT, words13 TEXT, words14 TEXT, words15 TEXT, words16 TEXT, words17 TEXT, words18 TEXT, words19 TEXT, words20 TEXT, words21 TEXT, voice1 TEXT);
+INSERT INTO diingogue VALUES (1001, '6', '关羽', '', '', '', '', '关某在此，谁敢一战！', '插标卖首之辈，也敢猖狂！', '看我拖刀斩！', '斩将夺旗，易如反掌。', '关某今日失手……', '暗箭伤人，非英雄所为！', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (2002, '1', '张角', '', '', '', '', '苍天已死，黄天当立！', '黄天之下，皆为我兵！', '雷公助我！', '黄天当立，天下大吉！', '黄天……竟也不佑我……', '何方鼠辈放箭！', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (1004, '5', '诸葛亮', '', '', '', '', '亮虽不才，愿领教将军高招。', '将军既来，亮自当奉陪。', '八阵图，起！', '承让了。', '亮，惭愧。', '雕虫小技。', '', '', '', '', '', '', '', '', '', '', '', '');
 -- Area: Lua-started battles
 -- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
 -- lord (HeroMonster above; ResID is the battle editor's scene).

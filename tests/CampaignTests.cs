@@ -252,4 +252,24 @@ public class CampaignTests
             Assert.Equal(0, Pve.GetStar(Constants.PvEDifficultyType.SIMPLE, 401));
         }
     }
+
+    // Stage 103's challenge carries a duel (a SceneDuelView for its first scene): the formation's solo hero 关羽 meets
+    // 张角 alone (PanelSingleTips' "VS", then OneVsOneUI on the duel's arena with the duellists' words); the duel's end
+    // tells its outcome as the report's last HP has it, and the battle goes on from there to its result.
+    [Fact]
+    public void DuelInsideTheBattle()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_103"))
+        {
+            p.Tap("btn_tiaozhanta").Expect(() => Text("lbl_cishu02") == "2/3", 60, "collected").Tap("btn_xiayiye");
+            p.Expect(() => Active("vsEffect"), 900, "VS");
+            p.Expect(() => Active("talkCenter"), 1500, "the duel's end");
+            DuelReportView duel = Util.BattleMgr.GetPvESingleReports()[0].report;
+            Assert.Equal("关羽", duel.first.name);
+            string line = GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().First(l => l.name == "talkCenter_detail").text;
+            Assert.Equal(duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
+            p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
+            p.Expect(() => Shows("btn_jieshu2") || Shows("ui_zhandou_baijiesuan"), 1800, "result");
+        }
+    }
 }

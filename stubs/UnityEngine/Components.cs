@@ -316,6 +316,16 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 		public AnimationCullingType cullingType { get; set; }
 
+		// the clips a prefab lists (Unity keeps them serialized under this name; a copy keeps them): each has its state
+		AnimationClip[] m_Animations;
+
+		void Listed()
+		{
+			if (m_Animations == null) return;
+			foreach (AnimationClip c in m_Animations)
+				if (!m_States.Exists(x => x.name == c.name)) AddState(c, c.name);
+		}
+
 		public bool isPlaying
 		{
 			get { foreach (AnimationState s in m_States) if (s.Running) return true; return false; }
@@ -327,6 +337,7 @@ namespace UnityEngine
 			get
 			{
 				if (name == null) return null;
+				Listed();
 				AnimationState s = m_States.Find(x => x.name == name);
 				if (s == null)
 				{
@@ -412,7 +423,7 @@ namespace UnityEngine
 		public void Stop(string name) { AnimationState s = m_States.Find(x => x.name == name); if (s != null) s.Stop(); }
 		public void Sample() { }
 
-		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
+		public IEnumerator GetEnumerator() { Listed(); return m_States.ToArray().GetEnumerator(); }
 	}
 
 	// ---------------- sound ----------------

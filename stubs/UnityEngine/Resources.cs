@@ -9,7 +9,8 @@
 // PREFAB TEXT: one entry a line; blank lines and lines starting with # are skipped; the indentation (spaces) nests.
 //   ClassName [field=value]   a component on the object the line is indented under (at the left edge: the prefab's
 //                             root); the setting, when there is one, gives a field or property of it a value (string,
-//                             number, bool or enum; the rest of the line)
+//                             number, bool or enum; the rest of the line; an Animation's clips: m_Animations=
+//                             then the clips' names, each a blank one-second clip)
 //   Name/ [inactive]          a child object, described by the lines indented under it; "inactive" starts it inactive
 //   /path [@ x y z] [: Class ...]   a child at that path under the prefab (its parents made as needed), at that local
 //                             position, with those components: "/Models/citynew_hero @ -6 20 0 : BoxCollider"
@@ -165,9 +166,19 @@ namespace UnityEngine
 				Debug.LogWarning("Resources: no member " + member + " in " + c.GetType().Name + " for " + source);
 				return;
 			}
-			object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+			object v = t.IsEnum ? Enum.Parse(t, value) : t == typeof(AnimationClip[]) ? Clips(value)
+				: Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
 			if (f != null) f.SetValue(c, v);
 			else p.SetValue(c, v);
+		}
+
+		// a list of clip names: blank clips of one second
+		static AnimationClip[] Clips(string names)
+		{
+			List<AnimationClip> clips = new List<AnimationClip>();
+			foreach (string n in names.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+				clips.Add(new AnimationClip { name = n });
+			return clips.ToArray();
 		}
 
 		// fills each component's empty object fields from the objects named like them (see PREFAB TEXT)
