@@ -278,7 +278,8 @@ INSERT INTO PvEChallengeConfig VALUES (4, 300, 0);
 INSERT INTO PvEChallengeConfig VALUES (5, 400, 0);
 -- The duel (OneVsOneLocal): 关羽 is a solo hero (hero.IsSolo) and fights stage 103's 张角 alone when its challenge
 -- carries the duel (copy.beginChallenge.103.txt); each duellist's unit (templates.xml) has its hit key frames and
--- sounds (SoloAction), 关羽's and 张角's big skills (SoloSkill: hero.SoloSkill, the duel's skills).
+-- sounds (SoloAction), their big skills (SoloSkill: hero.SoloSkill, the duels' skills). 诸葛亮 is the famous hero a
+-- visit duels (trader.beginChallenge.txt).
 CREATE TABLE SoloAction (ID INTEGER, attack01_key INTEGER, attack02_key INTEGER, attack03_key INTEGER, attack04_key INTEGER, attack05_key INTEGER, attack06_key INTEGER, code TEXT, sound TEXT, sound_attack TEXT);
 INSERT INTO SoloAction VALUES (1001, 300, 350, 400, 300, 350, 500, 'guanyu', 'guanyu', 'guanyu_attack');
 INSERT INTO SoloAction VALUES (1004, 300, 350, 400, 300, 350, 500, 'zhugeliang', 'zhugeliang', 'zhugeliang_attack');
@@ -286,6 +287,7 @@ INSERT INTO SoloAction VALUES (2002, 300, 350, 400, 300, 350, 500, 'zhangjiao', 
 CREATE TABLE SoloSkill (ID INTEGER, Name TEXT, Type INTEGER, Des1 TEXT, Des2 TEXT, Icon TEXT, Target TEXT, Prop TEXT, Value INTEGER, Time INTEGER, BuffName TEXT);
 INSERT INTO SoloSkill VALUES (4, '拖刀斩', 1, '单挑时怒气满可发动，伤害提升50%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 5000, 0, '拖刀斩');
 INSERT INTO SoloSkill VALUES (5, '雷公助我', 1, '单挑时怒气满可发动，伤害提升30%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 3000, 0, '雷公助我');
+INSERT INTO SoloSkill VALUES (6, '八阵图', 1, '单挑时怒气满可发动，伤害提升40%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 4000, 0, '八阵图');
 -- The duellists' words (diingogue, by unit: HeroVoiceLinesConfig): the challenge (words5), the answer (words6), the big
 -- skill (words7), the win (words8), the loss (words9), shot at on the charge (words10).
 CREATE TABLE diingogue (ID INTEGER, Profession TEXT, Name TEXT, words1 TEXT, words2 TEXT, words3 TEXT, words4 TEXT, words5 TEXT, words6 TEXT, words7 TEXT, words8 TEXT, words9 TEXT, words10 TEXT, words11 TEXT, words12 TEXT, words13 TEXT, words14 TEXT, words15 TEXT, words16 TEXT, words17 TEXT, words18 TEXT, words19 TEXT, words20 TEXT, words21 TEXT, voice1 TEXT);

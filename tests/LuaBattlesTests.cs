@@ -410,4 +410,21 @@ public class LuaBattlesTests
             Leave(p);
         }
     }
+
+    // Famous-hero visit duel (95): the visit's duel (trader:beginChallenge: the role's 关羽 against 诸葛亮) is fought on
+    // the duel's arena over the city (OneVsOneLocal, OneVsOneUI); the Lua hears when it shows and, once
+    // trader:endChallenge has answered, that it is over, and the arena is cleared.
+    [Fact]
+    public void FamousHeroVisitEndsInADuel()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, "UIUtils.challenge('1004', function() Tip.Toast('单挑开始') end, function() Tip.Toast('拜访结束') end)");
+            ExpectShown(p, "单挑开始", 600);
+            Assert.Equal("诸葛亮", Util.OneVsOneLocal.GetPlayerByPos(Util.OneVsOneLocal.AiPos).Info.Name);
+            ExpectShown(p, "拜访结束", 3000);
+            Assert.Null(Util.OneVsOneLocal.Ui);
+            Assert.Equal("StateMainMenu", Play.State());
+        }
+    }
 }
