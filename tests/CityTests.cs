@@ -9,6 +9,7 @@ using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class CityTests
@@ -21,11 +22,6 @@ public class CityTests
         if (node is UEGauge)
             return ((UEGauge)node).Text;
         return null;
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
     }
 
     // The session loads the role of getRoleViewList with its heroes, items, equipment and formations, each backed by

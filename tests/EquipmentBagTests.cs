@@ -10,21 +10,11 @@ using CommonUI.Editor.UI;
 using CommonUI.UI;
 using MFUI;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class EquipmentBagTests
 {
-	static string Text(string name)
-	{
-		UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-		return node == null ? null : node.DisplayText;
-	}
-
-	static bool Shows(string text)
-	{
-		return UIStage.Instance.DumpTree().Contains(text);
-	}
-
 	// The pictures of the grid's 72-point icons, in the order shown: the list's or the bag's items.
 	static List<string> GridIcons()
 	{

@@ -12,21 +12,11 @@ using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class FormationTests
 {
-    static string Text(string name)
-    {
-        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-        return node == null ? null : node.DisplayText;
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
-    }
-
     // The formation scene's slots as the start program shows them: "plan04 guanyu, plan05 -, …" (null when hidden).
     static string Lineup()
     {

@@ -10,6 +10,7 @@ using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class HeroesTests
@@ -38,11 +39,6 @@ public class HeroesTests
     static string Text(string name)
     {
         return Texts(name).LastOrDefault();
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
     }
 
     // The screen's forms are put away while the engine's objects are still there: the advance effect of the

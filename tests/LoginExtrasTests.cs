@@ -9,21 +9,11 @@ using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class LoginExtrasTests
 {
-    static string Text(string name)
-    {
-        UELabel label = UIStage.Instance.FindNode(name) as UELabel;
-        return label == null ? null : label.Text;
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
-    }
-
     // A start command as the program runs it; fails when the server or the SDK could not do it.
     static void Run(string line)
     {

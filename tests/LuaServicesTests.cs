@@ -13,6 +13,7 @@ using MFUI;
 using SLua;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class LuaServicesTests
@@ -25,12 +26,6 @@ public class LuaServicesTests
     static object Global(string name)
     {
         return XSanguoLuaEngine.Lua[name];
-    }
-
-    static string Text(string name)
-    {
-        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-        return node == null ? null : node.DisplayText;
     }
 
     static Play Until(Play p, string global, int frames = 60)

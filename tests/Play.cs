@@ -2,6 +2,7 @@
 // the frames, Program.Tap): each area's tests begin here and go on with the taps a player makes.
 using System;
 using System.IO;
+using CommonUI.UI;
 using LoginServer;
 using MFUI;
 using UnityEngine;
@@ -37,6 +38,19 @@ public sealed class Play : IDisposable
     {
         ScreenView view = ScreenViewMgr.Instance.currentView;
         return view == null ? null : view.name;
+    }
+
+    /// <summary>The text the visible element of that name shows, or null.</summary>
+    public static string Text(string name)
+    {
+        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
+        return node == null ? null : node.DisplayText;
+    }
+
+    /// <summary>Whether the visible UI tree holds that text.</summary>
+    public static bool Shows(string text)
+    {
+        return UIStage.Instance.DumpTree().Contains(text);
     }
 
     /// <summary>Installs the app, builds the scene and runs until the login form has signed in.</summary>

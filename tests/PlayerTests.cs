@@ -10,21 +10,11 @@ using CommonUI.UI;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class PlayerTests
 {
-    static string Text(string name)
-    {
-        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-        return node == null ? null : node.DisplayText;
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
-    }
-
     static RoleView Role
     {
         get { return GameDataManager.Instance.roleData.roleView; }

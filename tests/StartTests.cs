@@ -11,6 +11,7 @@ using LoginServer;
 using MFUI;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [Collection("Engine")]
 public class StartTests : IDisposable
@@ -33,18 +34,6 @@ public class StartTests : IDisposable
         catch (IOException)
         {
         }
-    }
-
-    static string State()
-    {
-        ScreenView view = ScreenViewMgr.Instance.currentView;
-        return view == null ? null : view.name;
-    }
-
-    static string Text(string name)
-    {
-        UELabel label = UIStage.Instance.FindNode(name) as UELabel;
-        return label == null ? null : label.Text;
     }
 
     // The first start: the bundled assets are exported, the update server has the same version, the game files
