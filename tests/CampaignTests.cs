@@ -4,9 +4,6 @@
 // app's own: the campaign's config rows, the copy facet's replies (one for each stage where they differ).
 using System;
 using System.Linq;
-using CommonUI.Editor.UI;
-using CommonUI.Node;
-using CommonUI.UI;
 using com.GardeVan.Protocol;
 using MFUI;
 using UnityEngine;
@@ -15,17 +12,6 @@ using Xunit;
 [Collection("Engine")]
 public class CampaignTests
 {
-    static string Text(string name)
-    {
-        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-        return node == null ? null : node.DisplayText;
-    }
-
-    static bool Shows(string text)
-    {
-        return UIStage.Instance.DumpTree().Contains(text);
-    }
-
     static bool Active(string name)
     {
         GameObject root = GameObject.Find("UI Root");
@@ -48,15 +34,15 @@ public class CampaignTests
     static Play ToStage(Play p, string stage)
     {
         if (stage.StartsWith("guanka_1"))
-            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
-        return p.Tap(stage).Expect(() => Play.State() == "StatePvEDetail" && Text("lbl_cishu02") != "", 300, "stage detail");
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+        return p.Tap(stage).Expect(() => Play.State() == "StatePvEDetail" && Play.Text("lbl_cishu02") != "", 300, "stage detail");
     }
 
     // Challenges stage 401: its warm-up is turned down first, then the battle loads through the preloader.
     static Play ToBattle(Play p)
     {
         ToStage(ToMap(p), "guanka_401").Tap("btn_xiayiye");
-        p.Expect(() => Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
+        p.Expect(() => Play.Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
         return p.Tap("btn_xiayiye").Expect(() => Play.State() == "StateBattleTroops" && PanelUnitControl.Get() != null
             && PanelUnitControl.Get().btnMaual.clickCallbacks.Count > 0, 900, "battle");
     }
@@ -69,16 +55,16 @@ public class CampaignTests
     {
         using (Play p = ToMap(new Play()))
         {
-            Assert.Equal("讨伐董卓", Text("lbl_zhang"));
-            Assert.True(Shows("汜水关下，华雄耀武扬威，连斩数将。"));
-            Assert.True(Shows("StagePNG/guanka_401.png") && Shows("StagePNG/guanka_402.png"));
+            Assert.Equal("讨伐董卓", Play.Text("lbl_zhang"));
+            Assert.True(Play.Shows("汜水关下，华雄耀武扬威，连斩数将。"));
+            Assert.True(Play.Shows("StagePNG/guanka_401.png") && Play.Shows("StagePNG/guanka_402.png"));
             Assert.Contains("MFUIPvEStageNode (disabled)\n          UECanvas\n            UEImageBox [/xSanguo/icons/guanka/StagePNG/guanka_402.png]", UIStage.Instance.DumpTree());
-            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
-            Assert.Equal(4, new[] { "101", "102", "103", "104" }.Count(s => Shows("StagePNG/guanka_" + s + ".png")));
-            Assert.Equal("11/15", Text("lbl_xingshujindu"));
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            Assert.Equal(4, new[] { "101", "102", "103", "104" }.Count(s => Play.Shows("StagePNG/guanka_" + s + ".png")));
+            Assert.Equal("11/15", Play.Text("lbl_xingshujindu"));
 
-            p.Tap("tbn_gaoshou").Expect(() => Shows("需先通关普通难度的讨伐董卓"), 30, "normal locked");
-            Assert.Equal("黄巾之乱", Text("lbl_zhang"));
+            p.Tap("tbn_gaoshou").Expect(() => Play.Shows("需先通关普通难度的讨伐董卓"), 30, "normal locked");
+            Assert.Equal("黄巾之乱", Play.Text("lbl_zhang"));
         }
     }
 
@@ -89,10 +75,10 @@ public class CampaignTests
     {
         using (Play p = ToMap(new Play()))
         {
-            p.Tap("btn_shangyiye").Expect(() => Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
-            p.Tap("btn_tongguanbaoxiang").Expect(() => Shows("tbn_tgjl02 \"10星奖励\" (selected)"), 60, "second tier");
-            Assert.Equal("（11/15", Text("lbl_xingshu01"));
-            Assert.Equal("黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。", Text("tbx_juqing"));
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Play.Shows("tbn_tgjl02 \"10星奖励\" (selected)"), 60, "second tier");
+            Assert.Equal("（11/15", Play.Text("lbl_xingshu01"));
+            Assert.Equal("黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。", Play.Text("tbx_juqing"));
             Assert.False(UIStage.Instance.FindNode("btn_lingqu").Disable);
             p.Tap("tbn_tgjl03").Expect(() => UIStage.Instance.FindNode("btn_lingqu").Disable, 30, "third tier");
         }
@@ -105,14 +91,14 @@ public class CampaignTests
     {
         using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
         {
-            Assert.Equal("汜水关", Text("lbl_xiaoguanming"));
+            Assert.Equal("汜水关", Play.Text("lbl_xiaoguanming"));
             Assert.Equal(2, UIStage.Instance.FindNode("cav_difang").GetChildren().Length);
-            Assert.True(Shows("spicon/med2.png") && Shows("spicon/exp1.png"));
-            Assert.Equal("5/5", Text("lbl_cishu02"));
-            Assert.Equal("12", Text("lbl_jingyan"));
-            Assert.Equal("120", Text("lbl_yinbi"));
-            Assert.Equal("60", Text("lbl_tili"));
-            Assert.Equal("/100", Text("lbl_tili2"));
+            Assert.True(Play.Shows("spicon/med2.png") && Play.Shows("spicon/exp1.png"));
+            Assert.Equal("5/5", Play.Text("lbl_cishu02"));
+            Assert.Equal("12", Play.Text("lbl_jingyan"));
+            Assert.Equal("120", Play.Text("lbl_yinbi"));
+            Assert.Equal("60", Play.Text("lbl_tili"));
+            Assert.Equal("/100", Play.Text("lbl_tili2"));
 
             // a stage's detail asked for, garbage collected before the answer: the callbacks the game server's side
             // holds for the call stay alive until it answers
@@ -124,7 +110,7 @@ public class CampaignTests
             Assert.Equal(999, view.copyView.needMilitaryOrder);
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
-            ToStage(p, "guanka_104").Tap("btn_xiayiye").Expect(() => Shows("军令不足，是否购买军令？"), 30, "stamina");
+            ToStage(p, "guanka_104").Tap("btn_xiayiye").Expect(() => Play.Shows("军令不足，是否购买军令？"), 30, "stamina");
         }
     }
 
@@ -148,7 +134,7 @@ public class CampaignTests
             Assert.Equal(4500, battle.OurUnitDimicList.Sum(u => u.enemyDamage));
             Assert.Equal(402, Pve.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID);
             Assert.Equal(4, Pve.GetStageView(Constants.PvEDifficultyType.SIMPLE, 401).smallView.challengeTime);
-            p.Expect(() => Shows("btn_jieshu2"), 300, "result").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
+            p.Expect(() => Play.Shows("btn_jieshu2"), 300, "result").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
         }
     }
 
@@ -159,21 +145,21 @@ public class CampaignTests
     {
         using (Play p = ToBattle(new Play()))
         {
-            p.Expect(() => Shows("btn_jieshu2"), 1800, "result");
+            p.Expect(() => Play.Shows("btn_jieshu2"), 1800, "result");
             Assert.Equal(3, new[] { 4, 5, 6, 7, 8 }.Count(i => UIStage.Instance.FindNode("img_shengli" + i) != null));
-            Assert.Equal("10", Text("tbh_shengli_exp"));
-            Assert.Equal("100", Text("lbl_shengli_gold"));
+            Assert.Equal("10", Play.Text("tbh_shengli_exp"));
+            Assert.Equal("100", Play.Text("lbl_shengli_gold"));
             Assert.Equal(2, UIStage.Instance.FindNode("scl_wjtxdi").GetChildren()[0].GetChildren().Length);
-            Assert.True(Shows("tubiao7272") && Shows("spicon/med2.png"));
-            p.Tap("btn_tongji").Expect(() => Shows("tbx_wofang"), 30, "stats");
-            Assert.Contains("关羽  伤害", Text("tbx_wofang"));
-            Assert.Contains("华雄  伤害", Text("tbx_difang"));
+            Assert.True(Play.Shows("tubiao7272") && Play.Shows("spicon/med2.png"));
+            p.Tap("btn_tongji").Expect(() => Play.Shows("tbx_wofang"), 30, "stats");
+            Assert.Contains("关羽  伤害", Play.Text("tbx_wofang"));
+            Assert.Contains("华雄  伤害", Play.Text("tbx_difang"));
             p.Tap("btn_guanbi").Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
 
-            ToStage(p, "guanka_102").Tap("btn_goumai").Expect(() => Shows("btn_queding"), 30, "buy");
-            p.Tap("btn_queding").Expect(() => Text("lbl_cishu02") == "3/3" && !Shows("PvEBuyConfirmUI"), 60, "bought").Tap("btn_xiayiye");
-            p.Expect(() => Shows("ui_zhandou_baijiesuan"), 1800, "lost");
-            p.Tap("tbn_qianghuazb").Expect(() => Shows("HeroInfoUI"), 60, "hero detail");
+            ToStage(p, "guanka_102").Tap("btn_goumai").Expect(() => Play.Shows("btn_queding"), 30, "buy");
+            p.Tap("btn_queding").Expect(() => Play.Text("lbl_cishu02") == "3/3" && !Play.Shows("PvEBuyConfirmUI"), 60, "bought").Tap("btn_xiayiye");
+            p.Expect(() => Play.Shows("ui_zhandou_baijiesuan"), 1800, "lost");
+            p.Tap("tbn_qianghuazb").Expect(() => Play.Shows("HeroInfoUI"), 60, "hero detail");
             // the hero detail's attribute tab hands its effect camera back when put away, while the engine still runs
             UIStage.Instance.Dispose();
         }
@@ -186,14 +172,14 @@ public class CampaignTests
     {
         using (Play p = ToStage(ToMap(new Play()), "guanka_102"))
         {
-            Assert.Equal("0/3", Text("lbl_cishu02"));
-            p.Tap("btn_xiayiye").Expect(() => Shows("今日挑战次数已用完"), 30, "no attempts");
-            p.Tap("btn_goumai").Expect(() => Shows("花费50元宝购买挑战次数？"), 30, "price");
-            p.Tap("btn_queding").Expect(() => Shows("购买成功，挑战次数已恢复") && Text("lbl_cishu02") == "3/3" && !Shows("PvEBuyConfirmUI"), 60, "bought");
+            Assert.Equal("0/3", Play.Text("lbl_cishu02"));
+            p.Tap("btn_xiayiye").Expect(() => Play.Shows("今日挑战次数已用完"), 30, "no attempts");
+            p.Tap("btn_goumai").Expect(() => Play.Shows("花费50元宝购买挑战次数？"), 30, "price");
+            p.Tap("btn_queding").Expect(() => Play.Shows("购买成功，挑战次数已恢复") && Play.Text("lbl_cishu02") == "3/3" && !Play.Shows("PvEBuyConfirmUI"), 60, "bought");
 
             p.Tap("btn_fanhui").Expect(() => Play.State() == "StatePvE", 60, "map");
-            p.Tap("guanka_103").Expect(() => Text("lbl_cishu02") == "0/3", 300, "stage 103");
-            p.Tap("btn_goumai").Expect(() => Shows("今日购买次数已用完"), 30, "vip too low");
+            p.Tap("guanka_103").Expect(() => Play.Text("lbl_cishu02") == "0/3", 300, "stage 103");
+            p.Tap("btn_goumai").Expect(() => Play.Shows("今日购买次数已用完"), 30, "vip too low");
         }
     }
 
@@ -204,13 +190,13 @@ public class CampaignTests
     {
         using (Play p = ToStage(ToMap(new Play()), "guanka_103"))
         {
-            Assert.Equal("刘玄德", Text("lbl_wanjiaming"));
-            Assert.Equal("领取次数", Text("btn_tiaozhanta"));
-            p.Tap("btn_tiaozhanta").Expect(() => Shows("领取了2次挑战次数"), 60, "collected");
-            Assert.Equal("2/3", Text("lbl_cishu02"));
-            p.Tap("btn_jiangli").Expect(() => Shows("挑战并击败首位满星玩家，可取而代之。"), 30, "rewards");
-            p.Tap("btn_fanhui").Expect(() => Text("lbl_cishu02") == "2/3", 30, "stage again");
-            p.Tap("btn_mingrentang").Expect(() => Shows("我的功勋：120\\n占领关卡：1"), 60, "hall of fame");
+            Assert.Equal("刘玄德", Play.Text("lbl_wanjiaming"));
+            Assert.Equal("领取次数", Play.Text("btn_tiaozhanta"));
+            p.Tap("btn_tiaozhanta").Expect(() => Play.Shows("领取了2次挑战次数"), 60, "collected");
+            Assert.Equal("2/3", Play.Text("lbl_cishu02"));
+            p.Tap("btn_jiangli").Expect(() => Play.Shows("挑战并击败首位满星玩家，可取而代之。"), 30, "rewards");
+            p.Tap("btn_fanhui").Expect(() => Play.Text("lbl_cishu02") == "2/3", 30, "stage again");
+            p.Tap("btn_mingrentang").Expect(() => Play.Shows("我的功勋：120\\n占领关卡：1"), 60, "hall of fame");
         }
     }
 
@@ -222,10 +208,10 @@ public class CampaignTests
     {
         using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
         {
-            p.Tap("btn_xiayiye").Expect(() => Shows("汜水关前，西凉先锋拦住了去路！"), 60, "warm-up");
+            p.Tap("btn_xiayiye").Expect(() => Play.Shows("汜水关前，西凉先锋拦住了去路！"), 60, "warm-up");
             p.Tap("btn_queding").Expect(() => Play.State() == "StatePVPBattle", 900, "PK battle");
             Assert.Equal(new[] { "张飞", "黄忠" }, Util.BattleMgr.clientBattle.EnermyUnitDimicList.Select(u => u.XUnit.Info.Name).OrderBy(n => n));
-            p.Expect(() => Play.State() == "StatePvEDetail" && Shows("获得：初级经验丹×2"), 1800, "won");
+            p.Expect(() => Play.State() == "StatePvEDetail" && Play.Shows("获得：初级经验丹×2"), 1800, "won");
             p.Tap("btn_queding").Tap("btn_xiayiye").Expect(() => Play.State() == "StateBattleTroops", 900, "stage battle");
         }
     }
@@ -247,7 +233,7 @@ public class CampaignTests
             p.Tap(auto ? "btnAuto" : "btnMaual").Expect(() => Active(auto ? "btnMaual" : "btnAuto") && Util.BattleMgr.clientBattle.IsAuto != auto, 10, "auto switched");
             p.Tap("btnAddSpeedDeactive").Expect(() => Active("btnAddSpeedActive") && Time.timeScale == 2f, 10, "speed");
             p.Expect(() => GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().Any(l => l.name.StartsWith("tips_") && l.text.StartsWith("-")), 600, "damage shown");
-            p.Tap("btnOurHero").Expect(() => Shows("ui_zhandou_zanting"), 30, "paused");
+            p.Tap("btnOurHero").Expect(() => Play.Shows("ui_zhandou_zanting"), 30, "paused");
             p.Tap("btn_tui").Expect(() => Play.State() == "StatePvE", 120, "retreated");
             Assert.Equal(0, Pve.GetStar(Constants.PvEDifficultyType.SIMPLE, 401));
         }
@@ -261,7 +247,7 @@ public class CampaignTests
     {
         using (Play p = ToStage(ToMap(new Play()), "guanka_103"))
         {
-            p.Tap("btn_tiaozhanta").Expect(() => Text("lbl_cishu02") == "2/3", 60, "collected").Tap("btn_xiayiye");
+            p.Tap("btn_tiaozhanta").Expect(() => Play.Text("lbl_cishu02") == "2/3", 60, "collected").Tap("btn_xiayiye");
             p.Expect(() => Active("vsEffect"), 900, "VS");
             p.Expect(() => Active("talkCenter"), 1500, "the duel's end");
             DuelReportView duel = Util.BattleMgr.GetPvESingleReports()[0].report;
@@ -269,7 +255,7 @@ public class CampaignTests
             string line = GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().First(l => l.name == "talkCenter_detail").text;
             Assert.Equal(duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
             p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
-            p.Expect(() => Shows("btn_jieshu2") || Shows("ui_zhandou_baijiesuan"), 1800, "result");
+            p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
         }
     }
 }
