@@ -57,6 +57,11 @@ function Story.LoadStory(stageId)
 		story.obj:OnStoryFinish()
 	end
 
+	-- a scene with words (Scene.VSTips) entered for the first time: the battle goes on to the scene's duel, if any
+	function story.OnEnterScene(sceneIndex)
+		Util.BattleMgr:BattleResume()
+	end
+
 	-- a one-to-one duel of the stage is over: the battle goes on
 	function story.On1V1Over(isWin)
 		Util.BattleMgr.clientBattle:BattleContinue()
