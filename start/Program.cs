@@ -416,9 +416,7 @@ public static class Program
 
     static UIInput NGUIInput(GameObject parent, string name)
     {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go.AddComponent<NGUIExtraInput>();
+        return NGUIObject(parent, name, null).AddComponent<NGUIExtraInput>();
     }
 
     // An NGUI object with a label showing text (none when text is null).
@@ -433,11 +431,9 @@ public static class Program
 
     static NGUIExtraButton ExtraButton(GameObject parent, string name, string text)
     {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
+        GameObject go = NGUIObject(parent, name, text);
         NGUIExtraButton button = go.AddComponent<NGUIExtraButton>();
-        button.labText = go.AddComponent<UILabel>();
-        button.labText.text = text;
+        button.labText = go.GetComponent<UILabel>();
         return button;
     }
 
@@ -615,8 +611,11 @@ public static class Program
     /// </summary>
     public static bool Tap(string name)
     {
-        DisplayNode node = UIStage.Instance.FindNode(name) ?? FindByText(UIStage.Instance, name)
-            ?? FindByImage(UIStage.Instance, name);
+        // else one showing that text (the rows of a list share their elements' names), else one showing the image of
+        // that name (its file name without the extension: the elements a form makes without a name, a chapter's stages)
+        DisplayNode node = UIStage.Instance.FindNode(name)
+            ?? UIStage.Instance.FindNode(c => c is UICompment u && u.DisplayText == name)
+            ?? UIStage.Instance.FindNode(c => c is UICompment u && Path.GetFileNameWithoutExtension(u.Layout.Describe()) == name);
         if (node != null)
             return Touch(UIStage.Instance.ScreenPointOf(node));
         GameObject go = FindUIObject(name);
@@ -663,24 +662,6 @@ public static class Program
         return true;
     }
 
-    // The topmost visible CommonUI element showing that text (the rows of a list share their elements' names).
-    static DisplayNode FindByText(DisplayNode node, string text)
-    {
-        DisplayNode[] children = node.GetChildren();
-        for (int i = children.Length - 1; i >= 0; i--)
-        {
-            DisplayNode c = children[i];
-            if (!c.Visible || c.Alpha <= 0 || c.IsDispose)
-                continue;
-            DisplayNode found = FindByText(c, text);
-            if (found != null)
-                return found;
-            if (c is UICompment && ((UICompment)c).DisplayText == text)
-                return c;
-        }
-        return null;
-    }
-
     static bool Touch(Vector2 point)
     {
         UnityHost.TouchDown(0, point);
@@ -713,26 +694,6 @@ public static class Program
             return false;
         UnityHost.Step();
         return true;
-    }
-
-    // The topmost visible CommonUI element showing the image of that name (its file name without the extension), for
-    // the elements a form makes without a name (a stage on the chapter map).
-    static DisplayNode FindByImage(DisplayNode node, string name)
-    {
-        DisplayNode[] children = node.GetChildren();
-        for (int i = children.Length - 1; i >= 0; i--)
-        {
-            DisplayNode c = children[i];
-            if (!c.Visible || c.Alpha <= 0 || c.IsDispose)
-                continue;
-            DisplayNode found = FindByImage(c, name);
-            if (found != null)
-                return found;
-            UICompment u = c as UICompment;
-            if (u != null && Path.GetFileNameWithoutExtension(u.Layout.Describe()) == name)
-                return c;
-        }
-        return null;
     }
 
     /// <summary>A finger down and up on the n-th (from 1) visible CommonUI node of that name, in the order print lists them.</summary>

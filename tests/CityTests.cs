@@ -14,16 +14,6 @@ using static Play;
 [Collection("Engine")]
 public class CityTests
 {
-    static string Text(string name)
-    {
-        UICompment node = UIStage.Instance.FindNode(name) as UICompment;
-        if (node is UELabel)
-            return ((UELabel)node).Text;
-        if (node is UEGauge)
-            return ((UEGauge)node).Text;
-        return null;
-    }
-
     // The session loads the role of getRoleViewList with its heroes, items, equipment and formations, each backed by
     // its config row (a hero, item or equipment without one is dropped), then the city is entered.
     [Fact]

@@ -8,6 +8,7 @@
 // Host-facing API (for the start program and tests):
 //   string UIStage.Instance.DumpTree()                 the visible tree, one node a line (see DumpTree)
 //   DisplayNode UIStage.Instance.FindNode(string name) the topmost visible node with that name (null when none)
+//   DisplayNode UIStage.Instance.FindNode(Func<DisplayNode, bool> match)  the topmost visible node that matches
 //   DisplayNode UIStage.Instance.FindNode(string name, int n)  the n-th (from 1) visible node with that name, in the
 //                                                      order DumpTree prints them (null when there are fewer)
 //   Vector2 UIStage.Instance.ScreenPointOf(DisplayNode node)  the node's centre in Unity screen pixels (y up), to
@@ -235,7 +236,13 @@ namespace MFUI
 		/// <summary>The topmost visible node named name (editor name or node name), or null.</summary>
 		public DisplayNode FindNode(string name)
 		{
-			return Find(this, name);
+			return Find(this, c => !IsPlumbing(c) && NameOf(c) == name);
+		}
+
+		/// <summary>The topmost visible node that matches, or null.</summary>
+		public DisplayNode FindNode(Func<DisplayNode, bool> match)
+		{
+			return Find(this, match);
 		}
 
 		public DisplayNode FindNode(string name, int n)
@@ -255,16 +262,16 @@ namespace MFUI
 			}
 		}
 
-		static DisplayNode Find(DisplayNode node, string name)
+		static DisplayNode Find(DisplayNode node, Func<DisplayNode, bool> match)
 		{
 			DisplayNode[] children = node.GetChildren();
 			for (int i = children.Length - 1; i >= 0; i--)
 			{
 				DisplayNode c = children[i];
 				if (!c.Visible || c.Alpha <= 0 || c.IsDispose) continue;
-				DisplayNode found = Find(c, name);
+				DisplayNode found = Find(c, match);
 				if (found != null) return found;
-				if (!IsPlumbing(c) && NameOf(c) == name) return c;
+				if (match(c)) return c;
 			}
 			return null;
 		}

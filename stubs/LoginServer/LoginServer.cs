@@ -75,12 +75,28 @@ namespace LoginServer
 
 		void Listen()
 		{
+			string baseUrl;
+			mListener = ListenOnLoopback(0, out baseUrl);
+			BaseUrl = baseUrl;
+			mThread = new Thread(Serve) { IsBackground = true, Name = "LoginHttpServer" };
+			mThread.Start();
+		}
+
+		/// <summary>
+		/// Starts an HTTP listener on 127.0.0.1 at port, or at a free port when that one is taken (or 0); baseUrl is
+		/// its address ("http://127.0.0.1:port/"). The report server's stand-in starts the same way.
+		/// </summary>
+		public static HttpListener ListenOnLoopback(int port, out string baseUrl)
+		{
 			for (int attempt = 0; ; attempt++)
 			{
-				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-				probe.Start();
-				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-				probe.Stop();
+				if (port == 0 || attempt > 0)
+				{
+					TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+					probe.Start();
+					port = ((IPEndPoint)probe.LocalEndpoint).Port;
+					probe.Stop();
+				}
 				HttpListener listener = new HttpListener();
 				listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 				try
@@ -89,17 +105,14 @@ namespace LoginServer
 				}
 				catch (HttpListenerException)
 				{
-					// the port was taken between the probe and the start
+					// the port was taken (between the probe and the start)
 					listener.Close();
 					if (attempt < 10) continue;
 					throw;
 				}
-				mListener = listener;
-				BaseUrl = "http://127.0.0.1:" + port + "/";
-				break;
+				baseUrl = "http://127.0.0.1:" + port + "/";
+				return listener;
 			}
-			mThread = new Thread(Serve) { IsBackground = true, Name = "LoginHttpServer" };
-			mThread.Start();
 		}
 
 		void Serve()

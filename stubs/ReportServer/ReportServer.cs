@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using System.Threading;
@@ -27,31 +26,9 @@ namespace ReportServer
 		/// <summary>Serves on 127.0.0.1 at port, or at a free port when that one is taken (or 0).</summary>
 		public ReportHttpServer(int port)
 		{
-			for (int attempt = 0; ; attempt++)
-			{
-				if (port == 0 || attempt > 0)
-				{
-					TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-					probe.Start();
-					port = ((IPEndPoint)probe.LocalEndpoint).Port;
-					probe.Stop();
-				}
-				HttpListener listener = new HttpListener();
-				listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-				try
-				{
-					listener.Start();
-				}
-				catch (HttpListenerException)
-				{
-					listener.Close();
-					if (attempt < 10) continue;
-					throw;
-				}
-				mListener = listener;
-				BaseUrl = "http://127.0.0.1:" + port + "/";
-				break;
-			}
+			string baseUrl;
+			mListener = LoginServer.LoginHttpServer.ListenOnLoopback(port, out baseUrl);
+			BaseUrl = baseUrl;
 			new Thread(Serve) { IsBackground = true, Name = "ReportHttpServer" }.Start();
 		}
 
