@@ -253,7 +253,11 @@ public class CampaignTests
             DuelReportView duel = Util.BattleMgr.GetPvESingleReports()[0].report;
             Assert.Equal("关羽", duel.first.name);
             string line = GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().First(l => l.name == "talkCenter_detail").text;
-            Assert.Equal(duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
+            // the duel's own rolls decide its end: an escape not chased down, else 张角's death or 关羽's defeat
+            OneVsOneLocal local = Util.OneVsOneLocal;
+            Assert.Equal(local.aiEscape && !local.runEscape ? "被张角逃跑了"
+                : local.playerEscape && !local.runEscape ? "你从张角手下逃跑了"
+                : duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
             p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
             p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
         }
