@@ -11,11 +11,12 @@ CREATE TABLE ActiveCode (Channel INTEGER, Addr TEXT);
 -- every difficulty needs a first stage) and their stages; PvEStageData.Load: stage 101's scene, its monsters ("{monster,
 -- slot};...") and their template (Resourc: the unit in GameEditor/data/templates.xml; att_AS "[skill,open level]": the
 -- normal attack); RoleData.heroAdd: the hero (att_AS and skill1..4 likewise).
+-- Chapter.ItemShow1-3: its star tiers' rewards ("[item,count],..."); HeroMonsterTemplate.icon: a monster's icon.
 CREATE TABLE PvEBuffConfig (ID INTEGER, Name TEXT, note TEXT, Buff INTEGER, Level INTEGER, ImageName TEXT);
 CREATE TABLE Chapter (SceneID INTEGER, SceneName TEXT, Diff INTEGER, IsOpen INTEGER, Through TEXT, KingLV INTEGER, ItemShow1 TEXT, ItemShow2 TEXT, ItemShow3 TEXT, AwardStarLV1 INTEGER, AwardStarLV2 INTEGER, AwardStar1 INTEGER, BackPng TEXT, Story TEXT, Story2 TEXT);
-INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 5, 10, 15, 'zhang_1', '1', '2');
-INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
-INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
+INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '[med2,5],[exp1,2]', '[exp2,2],[box1,1]', '[med3,5],[box2,1]', 5, 10, 15, 'zhang_1', '1', '2');
+INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '[med2,2]', '[exp1,2],[box1,1]', '[med3,2],[box2,1]', 2, 3, 5, 'zhang_1', '', '');
+INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '[med2,2]', '[exp1,2],[box1,1]', '[med3,2],[box2,1]', 2, 3, 5, 'zhang_1', '', '');
 CREATE TABLE Stage (ID INTEGER, Name TEXT, ChapterID INTEGER, Type INTEGER, NamePNG TEXT, StagePNG TEXT, StagePNG2 TEXT, Location TEXT, Size TEXT, StageID TEXT, Monster TEXT, NextID INTEGER, Words TEXT, Words2 TEXT, EXP INTEGER, Gold INTEGER, ItemShow TEXT, FortPng TEXT, BattleBuff INTEGER, BattleBuffDo INTEGER, BGM TEXT);
 INSERT INTO Stage VALUES (101, '涿郡', 1, 1, '', 'guanka_101', '', '180,300', '160,100', '101', '1', 102, '', '', 10, 100, '', '', 0, 0, '');
 INSERT INTO Stage VALUES (102, '广宗', 1, 2, 'mingzi_102', 'guanka_102', '', '520,240', '200,160', '102', '5', 103, '', '', 10, 100, 'box1;exp1', '', 0, 0, '');
@@ -25,11 +26,11 @@ CREATE TABLE Scene (StageID TEXT, StageNum INTEGER, NextNum INTEGER, ResID INTEG
 INSERT INTO Scene VALUES ('101', 1, 0, 1, '{1,3};{1,4}', 0, 0, 0, '', '', '', 0, 1);
 CREATE TABLE SceneDialog (ID INTEGER, Dialogue1 TEXT, Dialogue2 TEXT, Dialogue3 TEXT, WinDialogue TEXT, LoseDialogue1 TEXT);
 CREATE TABLE HeroMonsterTemplate (MTemID INTEGER, Name TEXT, Nick TEXT, Type INTEGER, icon TEXT, Resourc INTEGER, Depict TEXT, IsSolo INTEGER, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, SkillOrder TEXT, ActSpace INTEGER);
-INSERT INTO HeroMonsterTemplate VALUES (2001, '黄巾兵', '', 1, '', 2001, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (2001, '黄巾兵', '', 1, 'huangjinbing', 2001, '', 0, '[1,1]', '', '', '', '', '', 1000);
 CREATE TABLE HeroMonster (ID INTEGER, Class INTEGER, Name TEXT, Color INTEGER, QLevel INTEGER, Star INTEGER, LV INTEGER, MTemID INTEGER, Enmity INTEGER, IsSolo INTEGER, Valor INTEGER, Sober INTEGER, HP INTEGER, STR INTEGER, INT INTEGER, DEF INTEGER, RES INTEGER, REC INTEGER, Crit INTEGER, CritRes INTEGER, Hit INTEGER, EVD INTEGER, att_AS INTEGER, Buff TEXT, SLv1 INTEGER, SLv2 INTEGER, SLv3 INTEGER, SLv4 INTEGER);
 INSERT INTO HeroMonster VALUES (1, 1, '黄巾兵', 1, 0, 1, 1, 2001, 0, 0, 0, 0, 200, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER, Country TEXT, ProfType INTEGER, Depict TEXT, Joke TEXT, Relationship TEXT, ExdRelation TEXT, AwakenLv INTEGER, SoloSkill INTEGER, SoloDesc TEXT, Valor REAL, Sober REAL, HP INTEGER, Power INTEGER, Magic INTEGER, Armor INTEGER, Resist INTEGER, Crit INTEGER, CritRes INTEGER, Hp_rec INTEGER, Star1 TEXT, Star2 TEXT, Star3 TEXT, Star4 TEXT, Star5 TEXT, Star6 TEXT, Star7 TEXT, Star8 TEXT, Star9 TEXT, Star10 TEXT, Star11 TEXT, Star12 TEXT, Star13 TEXT, Star14 TEXT, Star15 TEXT);
-INSERT INTO hero VALUES (1001, '关羽', 1, 1, 3, 3, 'guanyu', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 4, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5');
+CREATE TABLE hero (ID INTEGER, Name TEXT, IsOpen INTEGER, IsSolo INTEGER, Star INTEGER, QColor INTEGER, icon TEXT, att_AS TEXT, skill1 TEXT, skill2 TEXT, skill3 TEXT, skill4 TEXT, AwakenSkill TEXT, AwakenIcon TEXT, SkillOrder TEXT, ActSpace INTEGER, Country TEXT, ProfType INTEGER, Depict TEXT, Joke TEXT, Relationship TEXT, ExdRelation TEXT, AwakenLv INTEGER, SoloSkill INTEGER, SoloDesc TEXT, Valor REAL, Sober REAL, HP INTEGER, Power INTEGER, Magic INTEGER, Armor INTEGER, Resist INTEGER, Crit INTEGER, CritRes INTEGER, Hp_rec INTEGER, Star1 TEXT, Star2 TEXT, Star3 TEXT, Star4 TEXT, Star5 TEXT, Star6 TEXT, Star7 TEXT, Star8 TEXT, Star9 TEXT, Star10 TEXT, Star11 TEXT, Star12 TEXT, Star13 TEXT, Star14 TEXT, Star15 TEXT, img TEXT);
+INSERT INTO hero VALUES (1001, '关羽', 1, 1, 3, 3, 'guanyu', '[1,1]', '[1101,1]', '[1102,1]', '[1103,1]', '[0,0]', '', '', '', 1000, '蜀', 6, '武圣，温酒斩华雄，过五关斩六将。', '关某在此！', '201,101', '', 60, 4, '', 0, 0, 1000, 100, 20, 20, 20, 10, 10, 5, '12,2.5,1.5', '14,3,2', '16,3.5,2.5', '18,4,3', '20,4.5,3.5', '22,5,4', '24,5.5,4.5', '26,6,5', '28,6.5,5.5', '30,7,6', '32,7.5,6.5', '34,8,7', '36,8.5,7.5', '38,9,8', '40,9.5,8.5', 'guanyu');
 -- Area: Main city (the session's first data and the city)
 -- The role's config (RoleData.LoadAllConfig, the HUD): levels (Med1Max is the stamina cap), level limits, ranks
 -- (MonthBattleLevelConfig, icons from WelfareConfig), hero levels, heads and frames (sex 1 is the role's).
@@ -57,10 +58,10 @@ INSERT INTO headframe_img VALUES ('1', 'frame_vip2', '<font color="ffffff">VIP2�
 INSERT INTO headframe_img VALUES ('2', 'frame_vip5', '<font color="ffffff">VIP5头像框</font>');
 -- The heroes: owned 1001 (in the hero table above), 1002, 1003; 1004 and 1005 by their soul shards. Souls a summon
 -- or a star takes (HeroData.getNeedSoulNum: an unowned hero needs the first row of its QColor).
-INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, 'zhangfei', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101,103,205', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8');
-INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103,301', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5');
-INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 5, 5, 'zhugeliang', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '102,104', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5');
-INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, 'huangzhong', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 4, '老当益壮，定军山斩夏侯渊。', '老夫宝刀未老！', '103,104,301', '', 60, 0, '', 0, 0, 850, 85, 20, 20, 20, 10, 10, 5, '10,2.5,1.5', '12,3,2', '14,3.5,2.5', '16,4,3', '18,4.5,3.5', '20,5,4', '22,5.5,4.5', '24,6,5', '26,6.5,5.5', '28,7,6', '30,7.5,6.5', '32,8,7', '34,8.5,7.5', '36,9,8', '38,9.5,8.5');
+INSERT INTO hero VALUES (1002, '张飞', 1, 0, 2, 2, 'zhangfei', '[1,1]', '[1201,1]', '[1202,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 1, '燕人张翼德，长坂坡一声断喝。', '燕人张飞在此！', '101,103,205', '', 60, 0, '', 0, 0, 1200, 90, 10, 20, 20, 10, 10, 5, '14,2.5,1', '16,3,1.5', '18,3.5,2', '20,4,2.5', '22,4.5,3', '24,5,3.5', '26,5.5,4', '28,6,4.5', '30,6.5,5', '32,7,5.5', '34,7.5,6', '36,8,6.5', '38,8.5,7', '40,9,7.5', '42,9.5,8', 'zhangfei');
+INSERT INTO hero VALUES (1003, '赵云', 1, 0, 4, 4, 'zhaoyun', '[1,1]', '[1301,1]', '[1302,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 2, '常山赵子龙，一身是胆。', '吾乃常山赵子龙！', '101,103,301', '', 60, 0, '', 0, 0, 900, 95, 30, 20, 20, 10, 10, 5, '11,2.5,1.5', '13,3,2', '15,3.5,2.5', '17,4,3', '19,4.5,3.5', '21,5,4', '23,5.5,4.5', '25,6,5', '27,6.5,5.5', '29,7,6', '31,7.5,6.5', '33,8,7', '35,8.5,7.5', '37,9,8', '39,9.5,8.5', 'zhaoyun');
+INSERT INTO hero VALUES (1004, '诸葛亮', 1, 0, 5, 5, 'zhugeliang', '[1,1]', '[1401,1]', '[1402,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 5, '卧龙先生，运筹帷幄之中。', '鞠躬尽瘁，死而后已。', '102,104', '', 60, 0, '', 0, 0, 700, 40, 120, 20, 20, 10, 10, 5, '9,1.5,3.5', '11,2,4', '13,2.5,4.5', '15,3,5', '17,3.5,5.5', '19,4,6', '21,4.5,6.5', '23,5,7', '25,5.5,7.5', '27,6,8', '29,6.5,8.5', '31,7,9', '33,7.5,9.5', '35,8,10', '37,8.5,10.5', 'zhugeliang');
+INSERT INTO hero VALUES (1005, '黄忠', 1, 0, 3, 4, 'huangzhong', '[1,1]', '[1501,1]', '[1502,1]', '[0,0]', '[0,0]', '', '', '', 1000, '蜀', 4, '老当益壮，定军山斩夏侯渊。', '老夫宝刀未老！', '103,104,301', '', 60, 0, '', 0, 0, 850, 85, 20, 20, 20, 10, 10, 5, '10,2.5,1.5', '12,3,2', '14,3.5,2.5', '16,4,3', '18,4.5,3.5', '20,5,4', '22,5.5,4.5', '24,6,5', '26,6.5,5.5', '28,7,6', '30,7.5,6.5', '32,8,7', '34,8.5,7.5', '36,9,8', '38,9.5,8.5', 'huangzhong');
 CREATE TABLE shengxingpeizhi (QColor INTEGER, Star INTEGER, IsOpen INTEGER, StarUp INTEGER, Spend INTEGER);
 INSERT INTO shengxingpeizhi VALUES (5, 1, 1, 80, 2000), (5, 2, 1, 100, 4000), (5, 3, 1, 120, 6000), (5, 4, 1, 150, 8000), (5, 5, 1, 200, 10000), (5, 6, 1, 250, 12000);
 INSERT INTO shengxingpeizhi VALUES (4, 1, 1, 50, 2000), (4, 2, 1, 60, 4000), (4, 3, 1, 80, 6000), (4, 4, 1, 100, 8000), (4, 5, 1, 120, 10000), (4, 6, 1, 150, 12000);
@@ -140,8 +141,8 @@ INSERT INTO VitBuyConfig VALUES (2, 100, 60);
 -- (StageStory) told when it ends.
 CREATE TABLE StartSceneConfig (BattleID INTEGER, StageID INTEGER, StageName TEXT, MasterSkill TEXT, Monster1 TEXT, MonsterBack1 TEXT, LordID1 INTEGER, Monster2 TEXT, MonsterBack2 TEXT, LordID2 INTEGER, VSTips TEXT, EndTips TEXT, MaxEnergy1 INTEGER, MaxEnergy2 INTEGER);
 INSERT INTO StartSceneConfig VALUES (1, 1, '桃园起兵', '', '{101,3};{102,5}', '', 101, '{1,3};{1,5}', '', 1, '黄巾贼来犯，随关张二将迎敌！', '100', 20, 20);
-INSERT INTO HeroMonsterTemplate VALUES (1001, '关羽', '', 1, '', 1001, '', 0, '[1,1]', '', '', '', '', '', 1000);
-INSERT INTO HeroMonsterTemplate VALUES (1002, '张飞', '', 1, '', 1002, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (1001, '关羽', '', 1, 'guanyu', 1001, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (1002, '张飞', '', 1, 'zhangfei', 1002, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (101, 1, '关羽', 4, 0, 4, 10, 1001, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 INSERT INTO HeroMonster VALUES (102, 1, '张飞', 4, 0, 4, 10, 1002, 0, 0, 0, 0, 1000, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 -- the story told when it ends (EndTips), with its voice (sound/mv/story_open); StageStory is the campaign's table too
@@ -151,6 +152,7 @@ INSERT INTO StageStory VALUES (100, '黄巾既退，刘关张三人名动乡里�
 -- The hero list, detail and its tabs. hero (above, with the columns the hero screens read): growth per star (StarN:
 -- hp, power, intelligence), skills, bonds (Relationship: yuanfen IDs), country; shengxingpeizhi (above): row Star k
 -- of a quality holds the soul shards (StarUp) and gold (Spend) to reach star k, the first row summons the hero.
+-- hero.img: the picture of the hero's card (MFUIHeroCard: /icons/hero/img/<img>.png).
 -- qualitymap: the quality colours' names and colours (names and frames of heroes, gear and items).
 INSERT INTO qualitymap VALUES (0, '白', '#ffffff'), (1, '绿', '#3cff00'), (2, '蓝', '#01deff'), (3, '紫', '#f601ff'), (4, '橙', '#ffbb04'), (5, '红', '#ff0000');
 -- property_compare: the properties' codes, names and order on the attribute tab (ShowType 1: always listed).
@@ -159,17 +161,17 @@ INSERT INTO property_compare VALUES (1, '生命', 0, 'hp', '生命', 1, 1), (2, 
 -- skill: the heroes' skills; SkillLevelUp: Lv1 the level a skill goes to, SpendN/HeroLvN its gold and the hero level
 -- it needs, for the Nth skill of the hero.
 CREATE TABLE skill (ID INTEGER, Icon TEXT, Name TEXT, InitLvl INTEGER, Desc TEXT, DescEffect TEXT, Lvl INTEGER, DamageTypeX INTEGER, Damage_x INTEGER, Damage_xup REAL, DamageTypeY INTEGER, Damage_y INTEGER, Damage_yup REAL, DamageTypeZ INTEGER, Damage_z INTEGER, Damage_zup REAL, Damage_wup REAL, Uptxt TEXT, AP INTEGER, AM INTEGER, Gold INTEGER);
-INSERT INTO skill VALUES (1101, '', '拖刀斩', 1, '拖刀反击。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1102, '', '青龙出海', 1, '挥刀横扫。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1103, '', '武圣', 1, '武圣之威。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1201, '', '咆哮', 1, '大吼一声。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1202, '', '断喝', 1, '喝退敌人。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1301, '', '七进七出', 1, '冲入敌阵。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1302, '', '龙胆', 1, '一身是胆。', '提升自身<x>点护甲。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1401, '', '火计', 1, '召唤烈火。', '对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1402, '', '八阵图', 1, '布下奇阵。', '提升我方<x>点抗性。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1501, '', '百步穿杨', 1, '张弓远射。', '对后排敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
-INSERT INTO skill VALUES (1502, '', '定军山', 1, '老当益壮。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1101, 'skill_1101', '拖刀斩', 1, '拖刀反击。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1102, 'skill_1102', '青龙出海', 1, '挥刀横扫。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1103, 'skill_1103', '武圣', 1, '武圣之威。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1201, 'skill_1201', '咆哮', 1, '大吼一声。', '对周围敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1202, 'skill_1202', '断喝', 1, '喝退敌人。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1301, 'skill_1301', '七进七出', 1, '冲入敌阵。', '对前方敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1302, 'skill_1302', '龙胆', 1, '一身是胆。', '提升自身<x>点护甲。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1401, 'skill_1401', '火计', 1, '召唤烈火。', '对敌方全体造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1402, 'skill_1402', '八阵图', 1, '布下奇阵。', '提升我方<x>点抗性。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1501, 'skill_1501', '百步穿杨', 1, '张弓远射。', '对后排敌人造成<x>点伤害。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
+INSERT INTO skill VALUES (1502, 'skill_1502', '定军山', 1, '老当益壮。', '提升自身<x>点武力。', 1, 0, 100, 20, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0);
 INSERT INTO SkillLevelUp VALUES (1, 100, 1, 150, 6, 200, 11, 300, 21, 500, 41), (2, 200, 2, 300, 7, 400, 12, 600, 22, 1000, 42), (3, 300, 3, 450, 8, 600, 13, 900, 23, 1500, 43), (4, 400, 4, 600, 9, 800, 14, 1200, 24, 2000, 44), (5, 500, 5, 750, 10, 1000, 15, 1500, 25, 2500, 45), (6, 600, 6, 900, 11, 1200, 16, 1800, 26, 3000, 46), (7, 700, 7, 1050, 12, 1400, 17, 2100, 27, 3500, 47), (8, 800, 8, 1200, 13, 1600, 18, 2400, 28, 4000, 48), (9, 900, 9, 1350, 14, 1800, 19, 2700, 29, 4500, 49), (10, 1000, 10, 1500, 15, 2000, 20, 3000, 30, 5000, 50);
 -- SkillBuyConfig: the Nth purchase of skill points (its yuanbao and points); VipConfig: per VIP level the purchases a
 -- day (SkillNum) and the most skill points kept (SkillLimit).
@@ -242,7 +244,7 @@ INSERT INTO Stage VALUES (202, '广宗精英', 2, 2, '', '', '', '', '', '202', 
 -- map and leading on) and a second chapter of the first difficulty (stage 104 leads into it), their scenes, their
 -- monsters (units of GameEditor/data/templates.xml), the chapters' stories (StageStory: Chapter.Story, Story2) and
 -- 401's (Words when it is begun, Words2 when it is passed: script.common.Story).
-INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '', '', '', 2, 3, 5, 'zhang_2', '3', '');
+INSERT INTO Chapter VALUES (4, '讨伐董卓', 0, 1, '', 1, '[med2,5],[exp1,3]', '[exp2,2],[box1,1]', '[med3,8],[box2,1]', 2, 3, 5, 'zhang_2', '3', '');
 INSERT INTO Stage VALUES (104, '下曲阳', 1, 2, 'mingzi_104', 'guanka_104', '', '860,420', '200,160', '104', '1,2', 401, '', '', 10, 100, 'exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (401, '汜水关', 4, 1, '', 'guanka_401', '', '200,320', '160,100', '401', '4,3', 402, '汜水关下，华雄耀武扬威，连斩数将。', '华雄已斩，诸侯士气大振！', 12, 120, 'med2;exp1', '', 0, 0, '');
 INSERT INTO Stage VALUES (402, '虎牢关', 4, 2, 'mingzi_402', 'guanka_402', '', '560,220', '200,160', '402', '1,2', 0, '', '', 15, 150, 'box2;exp2', '', 0, 0, '');
@@ -251,13 +253,22 @@ INSERT INTO Scene VALUES ('103', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0,
 INSERT INTO Scene VALUES ('104', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('401', 1, 0, 1, '{4,3};{3,4}', 0, 0, 0, '', '', '', 0, 1);
 INSERT INTO Scene VALUES ('402', 1, 0, 1, '{1,3};{2,4}', 1, 0, 0, '', '', '', 0, 1);
-INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, '', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
+-- SceneDialog: each stage's words (MFUIPvEStageDetail: Dialogue1 before its first star, Dialogue2 with stars,
+-- Dialogue3 with all; BattleResultUI: WinDialogue and LoseDialogue1, a line each for two heroes of the battle, $P1/$P2
+-- the other's name), lines parted by a line break.
+INSERT INTO SceneDialog VALUES (101, '涿郡贼众不多，正好练兵。', '再扫涿郡，肃清余贼。', '涿郡已无贼踪。', '$N1 贼众已散，$P2，收兵！' || char(10) || '$N2 $P1威风不减当年！', '$N1 贼势太盛，$P2，暂且后撤！' || char(10) || '$N2 $P1莫急，来日再战！');
+INSERT INTO SceneDialog VALUES (102, '广宗乃黄巾巢穴，力士守关，不可轻进。', '广宗力士凶悍，还需小心。', '广宗已平。', '$N1 黄巾力士已破，$P2，随我入城！' || char(10) || '$N2 $P1神勇，末将佩服！', '$N1 黄巾力士力大无穷，$P2，先退！' || char(10) || '$N2 $P1，整军再来！');
+INSERT INTO SceneDialog VALUES (103, '张角妖术惑众，当先斩其首！', '张角尚在，再战一场！', '张角已伏诛。', '$N1 张角已死，$P2，黄巾必散！' || char(10) || '$N2 $P1一刀定乾坤！', '$N1 张角妖术厉害，$P2，先撤！' || char(10) || '$N2 $P1，回营再议！');
+INSERT INTO SceneDialog VALUES (104, '下曲阳贼众据城死守。', '下曲阳尚有余贼。', '下曲阳已复。', '$N1 下曲阳已复，$P2，休整兵马！' || char(10) || '$N2 $P1用兵如神！', '$N1 城坚难下，$P2，暂且退兵！' || char(10) || '$N2 $P1，改日再攻！');
+INSERT INTO SceneDialog VALUES (401, '华雄连斩数将，不可轻敌。', '华雄已是惊弓之鸟。', '汜水关已在我手。', '$N1 华雄已斩，$P2，进兵虎牢！' || char(10) || '$N2 $P1神勇，诸侯无不叹服！', '$N1 华雄好生厉害，$P2，先退！' || char(10) || '$N2 $P1，来日再斩此贼！');
+INSERT INTO SceneDialog VALUES (402, '虎牢关城高兵众，须合力破敌。', '再战虎牢，不可松懈。', '虎牢关已破。', '$N1 虎牢已破，$P2，直取洛阳！' || char(10) || '$N2 $P1英勇，诸侯皆服！', '$N1 虎牢难下，$P2，先撤！' || char(10) || '$N2 $P1，整军再战！');
+INSERT INTO HeroMonsterTemplate VALUES (2002, '张角', '', 1, 'zhangjiao', 2002, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (2, 1, '张角', 3, 0, 2, 5, 2002, 0, 0, 0, 0, 400, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-INSERT INTO HeroMonsterTemplate VALUES (2003, '华雄', '', 1, '', 2003, '', 0, '[1,1]', '', '', '', '', '', 1000);
-INSERT INTO HeroMonsterTemplate VALUES (2004, '西凉兵', '', 1, '', 2004, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (2003, '华雄', '', 1, 'huaxiong', 2003, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (2004, '西凉兵', '', 1, 'xiliangbing', 2004, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (3, 1, '华雄', 4, 0, 3, 14, 2003, 0, 0, 0, 0, 3000, 40, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 INSERT INTO HeroMonster VALUES (4, 1, '西凉兵', 2, 0, 2, 12, 2004, 0, 0, 0, 0, 1500, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
-INSERT INTO HeroMonsterTemplate VALUES (2005, '黄巾力士', '', 1, '', 2005, '', 0, '[1,1]', '', '', '', '', '', 1000);
+INSERT INTO HeroMonsterTemplate VALUES (2005, '黄巾力士', '', 1, 'huangjinlishi', 2005, '', 0, '[1,1]', '', '', '', '', '', 1000);
 INSERT INTO HeroMonster VALUES (5, 1, '黄巾力士', 5, 0, 5, 30, 2005, 0, 0, 0, 0, 30000, 900, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0, 0);
 CREATE TABLE IF NOT EXISTS StageStory (ID INTEGER, Word1 TEXT, Voice1 TEXT);
 INSERT INTO StageStory VALUES (1, '黄巾作乱，天下大乱。刘关张桃园结义，起兵讨贼。', '');
@@ -279,21 +290,25 @@ INSERT INTO PvEChallengeConfig VALUES (5, 400, 0);
 -- The duel (OneVsOneLocal): 关羽 is a solo hero (hero.IsSolo) and fights stage 103's 张角 alone when its challenge
 -- carries the duel (copy.beginChallenge.103.txt); each duellist's unit (templates.xml) has its hit key frames and
 -- sounds (SoloAction), their big skills (SoloSkill: hero.SoloSkill, the duels' skills). 诸葛亮 is the famous hero a
--- visit duels (trader.beginChallenge.txt).
+-- visit duels (trader.beginChallenge.txt), 黄忠 another (trader.beginChallenge.1005.txt).
 CREATE TABLE SoloAction (ID INTEGER, attack01_key INTEGER, attack02_key INTEGER, attack03_key INTEGER, attack04_key INTEGER, attack05_key INTEGER, attack06_key INTEGER, code TEXT, sound TEXT, sound_attack TEXT);
 INSERT INTO SoloAction VALUES (1001, 300, 350, 400, 300, 350, 500, 'guanyu', 'guanyu', 'guanyu_attack');
 INSERT INTO SoloAction VALUES (1004, 300, 350, 400, 300, 350, 500, 'zhugeliang', 'zhugeliang', 'zhugeliang_attack');
 INSERT INTO SoloAction VALUES (2002, 300, 350, 400, 300, 350, 500, 'zhangjiao', 'zhangjiao', 'zhangjiao_attack');
+INSERT INTO SoloAction VALUES (1005, 300, 350, 400, 300, 350, 500, 'huangzhong', 'huangzhong', 'huangzhong_attack');
 CREATE TABLE SoloSkill (ID INTEGER, Name TEXT, Type INTEGER, Des1 TEXT, Des2 TEXT, Icon TEXT, Target TEXT, Prop TEXT, Value INTEGER, Time INTEGER, BuffName TEXT);
 INSERT INTO SoloSkill VALUES (4, '拖刀斩', 1, '单挑时怒气满可发动，伤害提升50%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 5000, 0, '拖刀斩');
 INSERT INTO SoloSkill VALUES (5, '雷公助我', 1, '单挑时怒气满可发动，伤害提升30%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 3000, 0, '雷公助我');
 INSERT INTO SoloSkill VALUES (6, '八阵图', 1, '单挑时怒气满可发动，伤害提升40%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 4000, 0, '八阵图');
+INSERT INTO SoloSkill VALUES (7, '百步穿杨', 1, '单挑时怒气满可发动，伤害提升45%', '', 'UI_dantiao_bisha01', 'enemy', '伤害', 4500, 0, '百步穿杨');
 -- The duellists' words (diingogue, by unit: HeroVoiceLinesConfig): the challenge (words5), the answer (words6), the big
--- skill (words7), the win (words8), the loss (words9), shot at on the charge (words10).
+-- skill (words7), the win (words8), the loss (words9), shot at on the charge (words10); in a battle the big skill
+-- (words1), a rescue (words2), a death on our side (words3) and on the enemy's (words4).
 CREATE TABLE diingogue (ID INTEGER, Profession TEXT, Name TEXT, words1 TEXT, words2 TEXT, words3 TEXT, words4 TEXT, words5 TEXT, words6 TEXT, words7 TEXT, words8 TEXT, words9 TEXT, words10 TEXT, words11 TEXT, words12 TEXT, words13 TEXT, words14 TEXT, words15 TEXT, words16 TEXT, words17 TEXT, words18 TEXT, words19 TEXT, words20 TEXT, words21 TEXT, voice1 TEXT);
-INSERT INTO diingogue VALUES (1001, '6', '关羽', '', '', '', '', '关某在此，谁敢一战！', '插标卖首之辈，也敢猖狂！', '看我拖刀斩！', '斩将夺旗，易如反掌。', '关某今日失手……', '暗箭伤人，非英雄所为！', '', '', '', '', '', '', '', '', '', '', '', '');
-INSERT INTO diingogue VALUES (2002, '1', '张角', '', '', '', '', '苍天已死，黄天当立！', '黄天之下，皆为我兵！', '雷公助我！', '黄天当立，天下大吉！', '黄天……竟也不佑我……', '何方鼠辈放箭！', '', '', '', '', '', '', '', '', '', '', '', '');
-INSERT INTO diingogue VALUES (1004, '5', '诸葛亮', '', '', '', '', '亮虽不才，愿领教将军高招。', '将军既来，亮自当奉陪。', '八阵图，起！', '承让了。', '亮，惭愧。', '雕虫小技。', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (1001, '6', '关羽', '看刀！', '多谢援手！', '关某……去也……', '关某竟败于此……', '关某在此，谁敢一战！', '插标卖首之辈，也敢猖狂！', '看我拖刀斩！', '斩将夺旗，易如反掌。', '关某今日失手……', '暗箭伤人，非英雄所为！', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (2002, '1', '张角', '雷公助我！', '黄天不弃我！', '黄天……', '苍天……已死……', '苍天已死，黄天当立！', '黄天之下，皆为我兵！', '雷公助我！', '黄天当立，天下大吉！', '黄天……竟也不佑我……', '何方鼠辈放箭！', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (1004, '5', '诸葛亮', '八阵图，起！', '多谢将军相救。', '出师未捷……', '天意如此……', '亮虽不才，愿领教将军高招。', '将军既来，亮自当奉陪。', '八阵图，起！', '承让了。', '亮，惭愧。', '雕虫小技。', '', '', '', '', '', '', '', '', '', '', '', '');
+INSERT INTO diingogue VALUES (1005, '4', '黄忠', '百步穿杨！', '老夫尚可一战！', '老夫……去也……', '廉颇老矣……', '老夫宝刀未老，请将军赐教！', '老将军请！', '百步穿杨！', '老夫尚能饭否？', '老夫……老矣……', '区区冷箭，焉能伤我！', '', '', '', '', '', '', '', '', '', '', '', '');
 -- Area: Lua-started battles
 -- The time-limited stage (PvESession.TimePvEChallenge, BattleMgr.TimePvEEnter): its two scenes, the second with the
 -- lord (HeroMonster above; ResID is the battle editor's scene).

@@ -915,12 +915,13 @@ class YuanfenUI : DisplayNode
     }
 
     /// <summary>
-    /// Maps a grid cell to its tile row by row in pairs. For example, gx 1 and gy 2 give index 5.
+    /// Maps a grid cell to its tile row by row in pairs. For example, gx 1 and gy 2 give index 5. With an odd
+    /// count the last row's second cell stays empty.
     /// </summary>
     private DisplayNode OnChildEnterBounds(int gx, int gy)
     {
         int nodeIndex = gy * 2 + gx;
-        return yuanfenScrollNode[nodeIndex];
+        return nodeIndex < yuanfenScrollNode.Length ? yuanfenScrollNode[nodeIndex] : null;
     }
 
     /// <summary>

@@ -260,6 +260,53 @@ public class CampaignTests
                 : duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
             p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
             p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
+            // the result's effects hand their cameras back when put away, while the engine still runs
+            UIStage.Instance.Dispose();
+        }
+    }
+
+    // Chapter 1's reward tiers list the items of its row (Chapter.ItemShow1-3): the 10-star tier's exp pills and
+    // copper chest, the last tier's breakthrough stones and silver chest.
+    [Fact]
+    public void ChapterRewardTiersListTheirItems()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Play.Shows("中级经验丹×2"), 60, "second tier's items");
+            Assert.True(Play.Shows("lbl_jiangli \"铜宝箱\"") && Play.Shows("spicon/box1.png"));
+            p.Tap("tbn_tgjl03").Expect(() => Play.Shows("突破石×5") && Play.Shows("lbl_jiangli \"银宝箱\""), 30, "third tier's items");
+        }
+    }
+
+    // A stage's enemies show their monsters' icons (HeroMonsterTemplate.icon).
+    [Fact]
+    public void StageDetailShowsTheMonstersIcons()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            Assert.True(Play.Shows("spicon/huaxiong.png") && Play.Shows("spicon/xiliangbing.png"));
+        }
+    }
+
+    // Stage 401's words: a hero of the formation speaks the stage's line in its detail (SceneDialog), 关羽 his big
+    // skill's line in the battle (diingogue), and two heroes of the battle the stage's win lines in its result.
+    [Fact]
+    public void StageBattleAndResultSpeakTheirLines()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            Assert.EndsWith("：华雄连斩数将，不可轻敌。", Play.Text("tbh_duihua"));
+            p.Tap("btn_xiayiye").Expect(() => Play.Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
+            p.Tap("btn_xiayiye").Expect(() => Play.State() == "StateBattleTroops" && PanelUnitControl.Get() != null, 900, "battle");
+            UnitControl guanyu = PanelUnitControl.Get().formateUnits[0];
+            p.Expect(() => guanyu.unitDimic != null && guanyu.unitDimic.IsCanLaunchBigSkill, 600, "anger full").Tap("btnHead");
+            p.Expect(() => GameObject.Find("btnLeftTalk").GetComponentInChildren<UILabel>().text == "看刀！", 10, "关羽's line");
+            p.Expect(() => Play.Shows("btn_jieshu2"), 1800, "result");
+            string[] lines = { Play.Text("tbh_duibai1"), Play.Text("tbh_duibai2") };
+            Assert.Contains("：华雄已斩，", lines[0]);
+            Assert.EndsWith("神勇，诸侯无不叹服！", lines[1]);
+            p.Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
         }
     }
 }

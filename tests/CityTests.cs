@@ -172,4 +172,33 @@ public class CityTests
             Assert.Equal("服务器维护公告", Text("lbl_biaoti"));
         }
     }
+
+    // The scrolling banner (MFUISclAnnounce, filled from Lua) carries an announcement across the top of the city.
+    [Fact]
+    public void BannerScrollsAnAnnouncement()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("ButtonDebug").Tap("打开控制台");
+            Assert.True(Program.Type("InputLua", "MFUISclAnnounce.getInstance():Show(UIUtils.FormatHtmlText('<font>曹孟德在竞技场登顶第一！</font>'))"));
+            p.Tap("执行").Expect(() => Text("tbh_zoumadeng") == "曹孟德在竞技场登顶第一！", 10, "the banner");
+        }
+    }
+
+    // The texts of keys the shipped data reaches: the not-enough-yuanbao popup after a purchase the server refuses,
+    // and the server's name the SDK is handed (zone, 区, name).
+    [Fact]
+    public void NotEnoughYuanbaoAndTheServersNameReadAsText()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Assert.True(Program.StandIn("server", "answer", "copy.buyMilitaryOrder noyuanbao.txt"));
+            p.Tap("btn_tianjiatili").Expect(() => Shows("VitConfirmUI"), 60, "stamina offered");
+            p.Tap("btn_queding").Expect(() => Text("lbl_tishilan") == "元宝不足", 60, "not enough yuanbao");
+            Assert.Equal("是否前往充值？", Text("tbx_wenben"));
+            Assert.Equal("01区本地一服", GameDataManager.Instance.GenerateUserExtraData(1).serverName);
+        }
+    }
 }

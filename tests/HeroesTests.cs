@@ -343,4 +343,34 @@ public class HeroesTests
             Assert.Equal("特殊随从：张飞", Text("lbl_teshusuicong1"));
         }
     }
+
+    // A hero's card shows his full picture (hero.img) and his skills' icons (skill.Icon), with no toast of a missing
+    // picture.
+    [Fact]
+    public void HeroCardShowsThePictureAndTheSkillIcons()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "cav_wujiang001");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "张飞", 120, "张飞's detail");
+            Assert.True(Shows("img_tujian [/xSanguo/icons/hero/img/zhangfei.png]"));
+            Assert.True(Shows("skill/icon/skill_1201.png") && Shows("skill/icon/skill_1202.png"));
+            Assert.False(Shows("图片缺失"));
+        }
+    }
+
+    // 张飞's bonds tab lists his three bonds, two a row: the second row's empty cell holds none.
+    [Fact]
+    public void BondsTabListsAnOddNumberOfBonds()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "cav_wujiang001");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "张飞", 120, "张飞's detail");
+            Tap(p, "tbn_yuanfen");
+            Assert.Equal(new[] { "桃园结义", "蛇矛", "五虎上将" }, Texts("lbl_tyjy1"));
+        }
+    }
 }
