@@ -6,7 +6,9 @@ using UnityEngine;
 /// Calls from C# into the game's Lua (XSanguoLuaEngine.Lua). A module is a global table, or else
 /// the table its script returns (require); a class is the table its script returns. Method calls on
 /// a class pass the class table as self (class:method(...)); static calls do not (class.method(...)).
-/// Each call answers the function's first result, or null when the function does not exist.
+/// Each call answers the function's first result, or null when the module holds no such function;
+/// a module that no script holds throws require's error, as the callers that wrap a Lua-only screen in a
+/// try expect.
 /// </summary>
 public class LuaSupport
 {

@@ -21,8 +21,9 @@
 //   hold <name> [<seconds>]   keep a finger on the visible CommonUI element of that name (default 1.5 s), then lift it:
 //                         a long touch
 //   type <name> <text>    type text into the input of that name (CommonUI, NGUI UIInput or uGUI InputField)
-//   drag <from> <to>      a finger down on a visible element or scene object (a hero's model, a formation slot
-//                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch
+//   drag <from> [n] <to>  a finger down on a visible element or scene object (a hero's model, a formation slot
+//                         "planNN"), moved to another and lifted there; on an element it first rests for a long touch;
+//                         with n, from is the n-th CommonUI node of that name in the order print lists them
 //   back                  press the Back key
 //   key <name>            press and release a key (a KeyCode name: BackQuote, UpArrow, DownArrow, F1 …)
 //   touch <fingers>       that many fingers touch the screen together (along its lower edge) and lift
@@ -506,7 +507,13 @@ public static class Program
             Report(Hold(parts[1], parts.Length == 3 && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1.5f),
                 "no visible element " + parts[1] + " that takes a touch");
         else if (cmd == "drag" && parts.Length == 3)
-            Report(Drag(parts[1], parts[2]), "no visible element or scene object " + parts[1] + " and " + parts[2]);
+        {
+            string[] to = parts[2].Split(new char[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (to.Length == 2 && int.TryParse(to[0], out n))
+                Report(Drag(parts[1], to[1], n), "no visible element " + parts[1] + " number " + n + " or " + to[1]);
+            else
+                Report(Drag(parts[1], parts[2]), "no visible element or scene object " + parts[1] + " and " + parts[2]);
+        }
         else if (cmd == "type" && parts.Length >= 2)
             Report(Type(parts[1], parts.Length == 3 ? parts[2] : ""), "no visible input " + parts[1]);
         else if ((cmd == "push" || cmd == "server" || cmd == "sdk") && parts.Length >= 2)
@@ -707,12 +714,13 @@ public static class Program
     /// A finger down on from, moved in ten frames to to and lifted there. Each is a visible CommonUI element or else
     /// an active scene object (a hero's model, a formation slot "planNN"), pressed where the main camera shows it.
     /// On an element the finger first rests for a long touch (which starts dragging an element that can be dragged).
+    /// With n, from is the n-th (from 1) visible CommonUI element of that name, in the order print lists them.
     /// </summary>
-    public static bool Drag(string from, string to)
+    public static bool Drag(string from, string to, int n = 0)
     {
         Vector2 a, b;
         bool onElement, toElement;
-        if (!PointOf(from, out a, out onElement) || !PointOf(to, out b, out toElement))
+        if (!PointOf(from, n, out a, out onElement) || !PointOf(to, 0, out b, out toElement))
             return false;
         UnityHost.TouchDown(0, a);
         UnityHost.Step();
@@ -728,9 +736,9 @@ public static class Program
         return true;
     }
 
-    static bool PointOf(string name, out Vector2 point, out bool onElement)
+    static bool PointOf(string name, int n, out Vector2 point, out bool onElement)
     {
-        DisplayNode node = UIStage.Instance.FindNode(name);
+        DisplayNode node = n > 0 ? UIStage.Instance.FindNode(name, n) : UIStage.Instance.FindNode(name);
         onElement = node != null;
         point = node != null ? UIStage.Instance.ScreenPointOf(node) : Vector2.zero;
         if (node != null)

@@ -262,4 +262,16 @@ public class CampaignTests
             p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
         }
     }
+
+    // A stage ahead of the current one is closed (its node not enabled): a tap on it opens nothing.
+    [Fact]
+    public void AClosedStageAheadOpensNothing()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("guanka_402");
+            UnityHost.RunSeconds(0.5f);
+            Assert.Equal("StatePvE", Play.State());
+        }
+    }
 }

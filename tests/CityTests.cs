@@ -172,4 +172,16 @@ public class CityTests
             Assert.Equal("服务器维护公告", Text("lbl_biaoti"));
         }
     }
+
+    // A tap whose handler throws (the gold "+": its Lua screen GoldExchangeUI is not in the project) loses no later tap.
+    [Fact]
+    public void AfterATapWhoseHandlerThrowsTheNextTapWorks()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity().Tap("btn_tianjiajinbi");
+            UnityHost.RunSeconds(0.1f);
+            p.Tap("btn_zhanzhen").Expect(() => Play.State() == "StateZhenfa", 300, "formation screen");
+        }
+    }
 }

@@ -236,4 +236,22 @@ public class FormationTests
             Assert.Equal(2, GameDataManager.Instance.formationData.FormationList.Count);
         }
     }
+
+    // Job 44: each hero of the list is dragged from its own place, the first and the second too (each item keeps its
+    // own bounds): 关羽, the first, moves to an empty slot; 张飞's model dragged off the slots leaves the lineup for
+    // the list, whose second hero, 赵云, then joins.
+    [Fact]
+    public void TheListsFirstAndSecondHeroesAreDraggedOntoSlots()
+    {
+        using (Play p = new Play())
+        {
+            ToFormation(p);
+            Assert.True(Program.Drag("btn_wujiang", "plan07", 1));
+            p.Expect(() => Lineup() == "plan05 zhangfei, plan07 guanyu", 30, "关羽 placed");
+            Assert.True(Program.Drag("zhangfei", "btn_wujiang"));
+            p.Expect(() => Lineup() == "plan07 guanyu" && UIStage.Instance.FindNode("btn_wujiang", 2) != null, 30, "张飞 back in the list");
+            Assert.True(Program.Drag("btn_wujiang", "plan08", 2));
+            p.Expect(() => Lineup() == "plan07 guanyu, plan08 zhaoyun", 30, "赵云 placed");
+        }
+    }
 }

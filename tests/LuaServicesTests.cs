@@ -407,4 +407,26 @@ public class LuaServicesTests
             Assert.Equal(true, Global("confirmed"));
         }
     }
+
+    // A tap on a cell of an MFUIGridLua (on its image) reaches the cell: the grid selects it (the Lua OnSelect) and
+    // unselects the one chosen before (OnUnSelect).
+    [Fact]
+    public void ATapOnALuaGridsCellSelectsIt()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Lua(@"picked = {}
+                Cells = {CreateItem = function() return MFUIShadowIcon88() end,
+                    ParseData = function(self, cell, id) cell:SetItem(GameDataManager.Instance.itemData:GetItemByTemplateId(id)) end,
+                    OnSelect = function(self, cell, i) picked[#picked + 1] = '+' .. i end,
+                    OnUnSelect = function(self, cell, i) picked[#picked + 1] = '-' .. i end}
+                local cav = CommonUI.Editor.UI.UECanvas()
+                cav:setSize(400, 100)
+                MFUI.UIStage.Instance:UILayerAddChild(cav)
+                MFUIGridLua():InitGridLua(Cells, {'med1', 'med2'}, cav)");
+            p.Tap("med2").Tap("med1");
+            Assert.Equal("+1,-1,+0", Lua("return table.concat(picked, ',')"));
+        }
+    }
 }

@@ -50,10 +50,10 @@ namespace MFUI
 			}
 		}
 
-		/// <summary>Layer nodes (full-screen containers that take no touches themselves).</summary>
+		/// <summary>Layer nodes (full-screen containers that take no touches themselves: they want none).</summary>
 		class Layer : DisplayNode
 		{
-			public Layer(string name) : base(name) { Enable = false; }
+			public Layer(string name) : base(name) { }
 		}
 
 		readonly Layer mHUDLayer = new Layer("HUDLayer");
@@ -64,7 +64,6 @@ namespace MFUI
 
 		public UIStage()
 		{
-			Enable = false;
 			AddChild(mHUDLayer);
 			AddChild(mUILayer);
 			AddChild(mAlertLayer);
@@ -164,9 +163,10 @@ namespace MFUI
 				else pressed = mPressed;
 			}
 			Point2D p = ScreenToStage(pos.x, pos.y);
+			// kept before the touch events: a handler that throws leaves the press state right
+			mPressed = pressed;
 			if (releasedAtOnce) InputPointer(true, p.x, p.y, 0);
 			InputPointer(pressed, p.x, p.y, deltaTime);
-			mPressed = pressed;
 			UpdateStage(deltaTime);
 		}
 

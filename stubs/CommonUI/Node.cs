@@ -58,13 +58,13 @@ namespace CommonUI.Node
 		public virtual Rectangle2D Bounds
 		{
 			get { return mBounds; }
-			set { mBounds = value ?? new Rectangle2D(); }
+			set { mBounds = value == null ? new Rectangle2D() : new Rectangle2D(value); }
 		}
 
 		public float X { get { return mBounds.x; } set { mBounds.x = value; } }
 		public float Y { get { return mBounds.y; } set { mBounds.y = value; } }
-		public float Width { get { return mBounds.width; } }
-		public float Height { get { return mBounds.height; } }
+		public float Width { get { return Bounds.width; } }
+		public float Height { get { return Bounds.height; } }
 
 		public float ScaleX { get; set; }
 		public float ScaleY { get; set; }
@@ -74,7 +74,7 @@ namespace CommonUI.Node
 		/// <summary>Shown greyed out (it still takes touches; Enable decides that).</summary>
 		public bool Disable { get; set; }
 
-		/// <summary>The node itself takes touches.</summary>
+		/// <summary>The node takes touches: one that is not enabled takes none, for itself or its children.</summary>
 		public bool Enable { get; set; }
 
 		/// <summary>Touches are looked for among the children.</summary>
@@ -226,13 +226,13 @@ namespace CommonUI.Node
 		// ---------------- touches ----------------
 
 		/// <summary>
-		/// The node a touch at globalPoint goes to within this subtree, or null: the last child first (the one on
-		/// top); then the node itself when it is enabled, does not pass touches, wants touches (WantsTouches) and
-		/// holds the point; then the node itself when it stops touches here.
+		/// The node a touch at globalPoint goes to within this subtree, or null (always when the node is not enabled):
+		/// the last child first (the one on top); then the node itself when it does not pass touches, wants touches
+		/// (WantsTouches) and holds the point; then the node itself when it stops touches here.
 		/// </summary>
 		protected virtual DisplayNode HitTest(Point2D globalPoint)
 		{
-			if (!Visible || mDisposed) return null;
+			if (!Visible || !Enable || mDisposed) return null;
 			if (EnableChildren)
 			{
 				for (int i = mChildren.Count - 1; i >= 0; i--)
@@ -243,7 +243,7 @@ namespace CommonUI.Node
 				}
 			}
 			if (TouchPassHere) return null;
-			if (Enable && WantsTouches())
+			if (WantsTouches())
 			{
 				Point2D local = GlobalToLocal(globalPoint);
 				if (HitsLocal(local.x, local.y)) return this;

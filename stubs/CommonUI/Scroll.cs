@@ -240,7 +240,7 @@ namespace CommonUI.UI
 		/// <summary>Content outside the viewport cannot be touched.</summary>
 		protected override DisplayNode HitTest(Point2D globalPoint)
 		{
-			if (!Visible) return null;
+			if (!Visible || !Enable) return null;
 			Point2D local = GlobalToLocal(globalPoint);
 			if (local.x < 0 || local.y < 0 || local.x > Width || local.y > Height) return TouchStopHere && !TouchPassHere ? this : null;
 			return base.HitTest(globalPoint);
