@@ -309,4 +309,16 @@ public class CampaignTests
             p.Tap("btn_jieshu2").Expect(() => Play.State() == "StatePvE", 60, "map");
         }
     }
+
+    // A stage ahead of the current one is closed (its node not enabled): a tap on it opens nothing.
+    [Fact]
+    public void AClosedStageAheadOpensNothing()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("guanka_402");
+            UnityHost.RunSeconds(0.5f);
+            Assert.Equal("StatePvE", Play.State());
+        }
+    }
 }
