@@ -13,7 +13,7 @@ CREATE TABLE ActiveCode (Channel INTEGER, Addr TEXT);
 -- normal attack); RoleData.heroAdd: the hero (att_AS and skill1..4 likewise).
 CREATE TABLE PvEBuffConfig (ID INTEGER, Name TEXT, note TEXT, Buff INTEGER, Level INTEGER, ImageName TEXT);
 CREATE TABLE Chapter (SceneID INTEGER, SceneName TEXT, Diff INTEGER, IsOpen INTEGER, Through TEXT, KingLV INTEGER, ItemShow1 TEXT, ItemShow2 TEXT, ItemShow3 TEXT, AwardStarLV1 INTEGER, AwardStarLV2 INTEGER, AwardStar1 INTEGER, BackPng TEXT, Story TEXT, Story2 TEXT);
-INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '', '', 5, 10, 15, 'zhang_1', '1', '2');
+INSERT INTO Chapter VALUES (1, '黄巾之乱', 0, 1, '', 1, '', '[box1,1],[exp1,2]', '', 5, 10, 15, 'zhang_1', '1', '2');
 INSERT INTO Chapter VALUES (2, '黄巾之乱', 1, 1, '4', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 INSERT INTO Chapter VALUES (3, '黄巾之乱', 2, 1, '2', 1, '', '', '', 2, 3, 5, 'zhang_1', '', '');
 CREATE TABLE Stage (ID INTEGER, Name TEXT, ChapterID INTEGER, Type INTEGER, NamePNG TEXT, StagePNG TEXT, StagePNG2 TEXT, Location TEXT, Size TEXT, StageID TEXT, Monster TEXT, NextID INTEGER, Words TEXT, Words2 TEXT, EXP INTEGER, Gold INTEGER, ItemShow TEXT, FortPng TEXT, BattleBuff INTEGER, BattleBuffDo INTEGER, BGM TEXT);
@@ -73,7 +73,7 @@ CREATE TABLE item (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId INTEGER, 
 INSERT INTO item VALUES (3, 'med1', '军令', 2, 0, '', '', 1, 0, 0, 0, '征战消耗的军令。', 'med1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'med2', '扫荡令', 2, 0, '', '', 1, 0, 0, 0, '扫荡关卡时消耗。', 'med2', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'med3', '突破石', 3, 0, '', '', 1, 1, 100, 0, '武将突破的材料。', 'med3', '', '', '', 0, 1, 0);
-INSERT INTO item VALUES (5, 'box1', '铜宝箱', 2, 1, 'Chest', '', 1, 1, 50, 0, '打开可获得金币与道具。', 'box1', '', '', '', 0, 1, 0);
+INSERT INTO item VALUES (5, 'box1', '铜宝箱', 2, 1, 'Chest', '', 1, 1, 50, 0, '打开可获得金币与道具。', 'box1', '', '', '[exp1,2];[med1,10]', 0, 1, 0);
 INSERT INTO item VALUES (6, 'box2', '银宝箱', 3, 1, 'Chest', '', 1, 1, 200, 0, '打开可随机获得一件宝物。', 'box2', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'exp1', '初级经验丹', 2, 1, 'exp_general', '500', 1, 1, 100, 0, '武将服用后获得500经验。', 'exp1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'exp2', '中级经验丹', 3, 1, 'exp_general', '2000', 1, 1, 400, 0, '武将服用后获得2000经验。', 'exp2', '', '', '', 0, 1, 0);

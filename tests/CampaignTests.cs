@@ -260,6 +260,40 @@ public class CampaignTests
                 : duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
             p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
             p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
+            // the result hands its effect camera back when put away, while the engine still runs
+            UIStage.Instance.Dispose();
+        }
+    }
+
+    // A chest among a chapter's rewards (chapter 1's second tier holds 铜宝箱) shows what it holds (the Lua
+    // HeroCardDetailModule.ShowChestInfoUI: its item row's ItemShow).
+    [Fact]
+    public void ChapterRewardChestShowsWhatItHolds()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Play.Shows("lbl_jiangli \"铜宝箱\""), 60, "second tier");
+            Assert.True(Program.Tap("cav_jiangli", 1));
+            p.Expect(() => Play.Text("lbl_tishilan") == "宝箱内容", 30, "the chest's contents");
+            Assert.Equal("初级经验丹×2\n军令×10", Play.Text("tbx_wenben"));
+        }
+    }
+
+    // A win whose challenge captured a hero (the server's answer capture.txt: 黄忠) shows the captive's card (the Lua
+    // HeroCardDetailModule.ShowHeroCaptureUI); closing it shows the battle's result.
+    [Fact]
+    public void CapturedHeroShowsItsCardBeforeTheResult()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            p.Tap("btn_xiayiye").Expect(() => Play.Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
+            Assert.True(Program.StandIn("server", "answer", "copy.beginChallenge capture.txt"));
+            p.Tap("btn_xiayiye").Expect(() => Play.Text("lbl_biaoti") == "俘获武将：黄忠", 2700, "the captive's card");
+            Assert.False(Play.Shows("btn_jieshu2"));
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => Play.Shows("btn_jieshu2"), 60, "result");
+            UIStage.Instance.Dispose();
         }
     }
 }

@@ -343,4 +343,40 @@ public class HeroesTests
             Assert.Equal("特殊随从：张飞", Text("lbl_teshusuicong1"));
         }
     }
+
+    // A summon shows the new hero's card (the Lua script.State.StateRecruit.RecruitRecallResultUI) as the table hero
+    // describes it, before the server's push brings the hero; the confirm closes it.
+    [Fact]
+    public void SummonShowsTheNewHerosCard()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "tbn_weiyong");
+            Tap(p, "cav_wujiang001");
+            Tap(p, "btn_queding");
+            Assert.Equal("诸葛亮", Text("lbl_biaoti"));
+            Assert.Equal("卧龙先生，运筹帷幄之中。", Text("tbx_jianjie"));
+            Assert.NotNull(UIStage.Instance.FindNode("cav_kapian").GetChildren().OfType<MFUIHeroCard>().SingleOrDefault());
+            Tap(p, "btn_queding");
+            Assert.Null(UIStage.Instance.FindNode("cav_kapian"));
+        }
+    }
+
+    // A tap on the card of the hero's detail shows the card's detail (the Lua HeroCardDetailModule.ShowHeroCard), and
+    // so does its 3D button (RecruitRecallResultUI in its state "stateShow").
+    [Fact]
+    public void HeroCardTapShowsTheCardsDetail()
+    {
+        using (Play p = ToGuanyu())
+        using (new StageCleared())
+        {
+            Tap(p, "cav_tujian");
+            Assert.Equal("关羽", Text("lbl_biaoti"));
+            Assert.Equal("武圣，温酒斩华雄，过五关斩六将。", Text("tbx_jianjie"));
+            Tap(p, "btn_queding");
+            Tap(p, "btn_3d");
+            Assert.Equal("关羽", Text("lbl_biaoti"));
+        }
+    }
 }

@@ -224,4 +224,25 @@ public class LoginExtrasTests
             Assert.Null(UIStage.Instance.FindNode("tbx_wenben"));
         }
     }
+
+    // An account whose login reply carries an announcement (its row in the login server's data) sees it after signing
+    // in (the Lua script.State.StateLogin.AnnounceUI); closing it opens the activation popup of an account not yet
+    // active, whose code lets it in.
+    [Fact]
+    public void AnnouncementShowsBeforeActivation()
+    {
+        using (Play p = new Play())
+        {
+            p.Login = Program.Install(p.Root, new Dictionary<string, string> { { "SDKAccount", "newcomer" } });
+            Program.BuildScene("StateLoading");
+            p.Expect(() => Text("tbh_ggnr") != null, 900, "announcement");
+            Assert.Equal("新服开启，欢迎各位主公！\n未激活的账号请先输入激活码。", Text("tbh_ggnr"));
+            Assert.Null(UIStage.Instance.FindNode("ipt_shuru"));
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => UIStage.Instance.FindNode("ipt_shuru") != null, 30, "activation popup");
+            Assert.True(Program.Type("ipt_shuru", "NEW001"));
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => LoginSession.Instance.IsActive, 100, "activated");
+        }
+    }
 }

@@ -17,6 +17,8 @@
 //   {
 //     "announcement": "",                 the login reply's announcement (empty: none is shown)
 //     "activeCodes": [],                  the codes "active" takes; empty: every account is active at once
+//     "accounts": {"<userName>": {"announcement": "...", "activeCode": "..."}}
+//                                         an account's own announcement, and a code without which it is not active
 //     "notices": [{"title": "...", "content": "..."}],
 //     "servers": [{"id": 1, "showId": 1, "name": "...", "ip": "127.0.0.1", "port": 4063, "state": 0,
 //                  "isNew": false}]       sent to the game as they are (state: 0 normal, 1 full, 2 closed, 3 new)
@@ -40,6 +42,7 @@ namespace LoginServer
 		readonly List<string> mActiveCodes = new List<string>();
 		readonly JsonElement mNotices;
 		readonly List<JsonElement> mServers = new List<JsonElement>();
+		readonly Dictionary<string, JsonElement> mAccounts = new Dictionary<string, JsonElement>();
 
 		readonly object mLock = new object();
 		readonly Dictionary<string, string> mSessions = new Dictionary<string, string>();
@@ -66,6 +69,9 @@ namespace LoginServer
 				if (root.TryGetProperty("servers", out e) && e.ValueKind == JsonValueKind.Array)
 					foreach (JsonElement server in e.EnumerateArray())
 						mServers.Add(server.Clone());
+				if (root.TryGetProperty("accounts", out e) && e.ValueKind == JsonValueKind.Object)
+					foreach (JsonProperty account in e.EnumerateObject())
+						mAccounts[account.Name] = account.Value.Clone();
 			}
 			Listen();
 		}
@@ -172,7 +178,7 @@ namespace LoginServer
 			lock (mLock)
 			{
 				mSessions[sessionId] = userName;
-				active = mActiveCodes.Count == 0 || mActivated.Contains(userName);
+				active = mActiveCodes.Count == 0 && AccountField(userName, "activeCode") == null || mActivated.Contains(userName);
 				List<int> last;
 				if (mLastServers.TryGetValue(userName, out last))
 					foreach (int id in last)
@@ -186,7 +192,7 @@ namespace LoginServer
 			{
 				{ "account", userName },
 				{ "sessionId", sessionId },
-				{ "announcement", mAnnouncement },
+				{ "announcement", AccountField(userName, "announcement") ?? mAnnouncement },
 				{ "active", active },
 				{ "serverList", new Dictionary<string, object> { { "lastLogin", lastLogin }, { "totalList", mServers } } },
 			};
@@ -199,7 +205,7 @@ namespace LoginServer
 				string account;
 				if (sessionId == null || !mSessions.TryGetValue(sessionId, out account))
 					return new Dictionary<string, object> { { "errorMsg", "session timed out, sign in again" } };
-				if (code == null || !mActiveCodes.Contains(code))
+				if (code == null || !mActiveCodes.Contains(code) && code != AccountField(account, "activeCode"))
 					return new Dictionary<string, object> { { "errorMsg", "invalid activation code" } };
 				mActivated.Add(account);
 				return new Dictionary<string, object>();
@@ -224,6 +230,13 @@ namespace LoginServer
 				last.Insert(0, id);
 				return new Dictionary<string, object> { { "success", true }, { "token", Guid.NewGuid().ToString("N") } };
 			}
+		}
+
+		/// <summary>A field of the account's row in "accounts", or null.</summary>
+		string AccountField(string account, string field)
+		{
+			JsonElement row, e;
+			return mAccounts.TryGetValue(account, out row) && row.TryGetProperty(field, out e) ? e.GetString() : null;
 		}
 
 		bool FindServer(int id, out JsonElement server)
