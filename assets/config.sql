@@ -74,7 +74,7 @@ CREATE TABLE item (ItemTypeID INTEGER, ItemID TEXT, Name TEXT, ColorId INTEGER, 
 INSERT INTO item VALUES (3, 'med1', '军令', 2, 0, '', '', 1, 0, 0, 0, '征战消耗的军令。', 'med1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'med2', '扫荡令', 2, 0, '', '', 1, 0, 0, 0, '扫荡关卡时消耗。', 'med2', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'med3', '突破石', 3, 0, '', '', 1, 1, 100, 0, '武将突破的材料。', 'med3', '', '', '', 0, 1, 0);
-INSERT INTO item VALUES (5, 'box1', '铜宝箱', 2, 1, 'Chest', '', 1, 1, 50, 0, '打开可获得金币与道具。', 'box1', '', '', '', 0, 1, 0);
+INSERT INTO item VALUES (5, 'box1', '铜宝箱', 2, 1, 'Chest', '', 1, 1, 50, 0, '打开可获得金币与道具。', 'box1', '', '', '[exp1,2];[med1,10]', 0, 1, 0);
 INSERT INTO item VALUES (6, 'box2', '银宝箱', 3, 1, 'Chest', '', 1, 1, 200, 0, '打开可随机获得一件宝物。', 'box2', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'exp1', '初级经验丹', 2, 1, 'exp_general', '500', 1, 1, 100, 0, '武将服用后获得500经验。', 'exp1', '', '', '', 0, 1, 0);
 INSERT INTO item VALUES (3, 'exp2', '中级经验丹', 3, 1, 'exp_general', '2000', 1, 1, 400, 0, '武将服用后获得2000经验。', 'exp2', '', '', '', 0, 1, 0);

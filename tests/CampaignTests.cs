@@ -321,4 +321,36 @@ public class CampaignTests
             Assert.Equal("StatePvE", Play.State());
         }
     }
+
+    // A chest among a chapter's rewards (chapter 1's second tier holds 铜宝箱 after the exp pills) shows what it
+    // holds (the Lua HeroCardDetailModule.ShowChestInfoUI: its item row's ItemShow).
+    [Fact]
+    public void ChapterRewardChestShowsWhatItHolds()
+    {
+        using (Play p = ToMap(new Play()))
+        {
+            p.Tap("btn_shangyiye").Expect(() => Play.Text("lbl_zhang") == "黄巾之乱", 60, "chapter 1");
+            p.Tap("btn_tongguanbaoxiang").Expect(() => Play.Shows("lbl_jiangli \"铜宝箱\""), 60, "second tier");
+            Assert.True(Program.Tap("cav_jiangli", 2));
+            p.Expect(() => Play.Text("lbl_tishilan") == "宝箱内容", 30, "the chest's contents");
+            Assert.Equal("初级经验丹×2\n军令×10", Play.Text("tbx_wenben"));
+        }
+    }
+
+    // A win whose challenge captured a hero (the server's answer capture.txt: 黄忠) shows the captive's card (the Lua
+    // HeroCardDetailModule.ShowHeroCaptureUI); closing it shows the battle's result.
+    [Fact]
+    public void CapturedHeroShowsItsCardBeforeTheResult()
+    {
+        using (Play p = ToStage(ToMap(new Play()), "guanka_401"))
+        {
+            p.Tap("btn_xiayiye").Expect(() => Play.Shows("西凉先锋"), 60, "warm-up offered").Tap("btn_quxiao");
+            Assert.True(Program.StandIn("server", "answer", "copy.beginChallenge capture.txt"));
+            p.Tap("btn_xiayiye").Expect(() => Play.Text("lbl_biaoti") == "俘获武将：黄忠", 2700, "the captive's card");
+            Assert.False(Play.Shows("btn_jieshu2"));
+            UnityHost.RunSeconds(0.5f);
+            p.Tap("btn_queding").Expect(() => Play.Shows("btn_jieshu2"), 60, "result");
+            UIStage.Instance.Dispose();
+        }
+    }
 }
