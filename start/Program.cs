@@ -5,7 +5,9 @@
 //
 //   dotnet run --project start [-- [--runtime] [<run folder>] [<setting>=<value> ...]]
 //                                      (default: the folder "run" beside the program; each setting=value
-//                                      is written into the run's settings, e.g. OpenCustomSplash=1)
+//                                      is written into the run's settings, e.g. OpenCustomSplash=1; the
+//                                      device's network is InternetReachability=<NetworkReachability>,
+//                                      default ReachableViaLocalAreaNetwork)
 //
 // --runtime builds the runtime debug scene: the battle manager stays in the battle editor's runtime mode (isAuto),
 // with the runtime battle's panel and the report validation panel; the stand-in of the report validation service
@@ -159,6 +161,10 @@ public static class Program
         if (settingValues != null)
             foreach (KeyValuePair<string, string> kv in settingValues)
                 SetSetting(doc, kv.Key, kv.Value);
+        // the device's network (mobile data: ReachableViaCarrierDataNetwork)
+        string reachability;
+        UnityHost.InternetReachability = settingValues != null && settingValues.TryGetValue("InternetReachability", out reachability)
+            ? (NetworkReachability)Enum.Parse(typeof(NetworkReachability), reachability) : NetworkReachability.ReachableViaLocalAreaNetwork;
         doc.Save(settings);
         // the settings may have been read already in this process (tests)
         AppConfig.Instance.ParseXml(File.ReadAllText(settings));

@@ -147,8 +147,8 @@ public class CampaignTests
         {
             p.Expect(() => Play.Shows("btn_jieshu2"), 1800, "result");
             Assert.Equal(3, new[] { 4, 5, 6, 7, 8 }.Count(i => UIStage.Instance.FindNode("img_shengli" + i) != null));
-            Assert.Equal("10", Play.Text("tbh_shengli_exp"));
-            Assert.Equal("100", Play.Text("lbl_shengli_gold"));
+            Assert.Equal("12", Play.Text("tbh_shengli_exp"));
+            Assert.Equal("120", Play.Text("lbl_shengli_gold"));
             Assert.Equal(2, UIStage.Instance.FindNode("scl_wjtxdi").GetChildren()[0].GetChildren().Length);
             Assert.True(Play.Shows("tubiao7272") && Play.Shows("spicon/med2.png"));
             p.Tap("btn_tongji").Expect(() => Play.Shows("tbx_wofang"), 30, "stats");
@@ -260,6 +260,31 @@ public class CampaignTests
                 : duel.second.lastHp == 0 ? "张角被斩于马下！" : "不敌张角，败下阵来……", line);
             p.Expect(() => Active("btnMaual") && !Active("talkCenter"), 300, "the battle goes on");
             p.Expect(() => Play.Shows("btn_jieshu2") || Play.Shows("ui_zhandou_baijiesuan"), 1800, "result");
+            // the result's effect hands its effect camera back when put away, while the engine still runs
+            UIStage.Instance.Dispose();
+        }
+    }
+
+    // The challenge answers about the stage asked for: each stage's exp and gold are its config's (401: 12/120, 104:
+    // 10/100), and each challenge's end names its own stage (copy.endChallenge after copy.beginChallenge).
+    [Fact]
+    public void ChallengesAnswerAboutTheirOwnStage()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            foreach (int[] stage in new[] { new[] { 401, 12, 120 }, new[] { 104, 10, 100 } })
+            {
+                CopyChallengeResultView begun = null;
+                EndChallengeResultView ended = null;
+                PvESession.StartChallenge(Constants.PvEDifficultyType.SIMPLE, "fm0", stage[0], v => begun = v);
+                p.Expect(() => begun != null, 60, "challenge begun");
+                Assert.Equal(stage[1], begun.items.Single(i => i.templateId == "exp").num);
+                Assert.Equal(stage[2], begun.items.Single(i => i.templateId == "gold").num);
+                PvESession.StopChallenge(v => ended = v);
+                p.Expect(() => ended != null, 60, "challenge ended");
+                Assert.Equal(stage[0], ended.detail.copyId);
+            }
         }
     }
 }

@@ -172,4 +172,22 @@ public class CityTests
             Assert.Equal("服务器维护公告", Text("lbl_biaoti"));
         }
     }
+
+    // Stamina bought: the view opened and cancelled uses nothing of the day; the purchase's pushes (itemChange,
+    // rolePropertyChange) show on the HUD, and the day's count follows the purchases.
+    [Fact]
+    public void BoughtStaminaShowsOnTheHudAndTheDayCountsPurchases()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("btn_tianjiatili");
+            p.Expect(() => Shows("\"1/2\""), 60, "purchase confirm").Tap("btn_quxiao");
+            p.Expect(() => !Shows("是否花费"), 60, "cancelled").Tap("btn_tianjiatili");
+            p.Expect(() => Shows("\"1/2\""), 60, "purchase confirm again").Tap("btn_queding");
+            p.Expect(() => Text("lbl_tili") == "120" && Text("lbl_yuanbao") == "780", 300, "the HUD after the purchase");
+            p.Tap("btn_tianjiatili");
+            p.Expect(() => Shows("今日军令购买次数已用完"), 60, "day's limit told");
+        }
+    }
 }

@@ -318,4 +318,24 @@ public class EquipmentBagTests
 			Assert.Contains("前排武将防御提升", Text("tbx_jianjie"));
 		}
 	}
+
+	// Strengthen and star up answer about the piece asked for: after 虎威刀's star, 虎威盔 rises to its own level and
+	// star with its own properties (equip:levelup, equip:starUp by the piece's id).
+	[Fact]
+	public void StrengthenAndStarUpAnswerThePieceAskedFor()
+	{
+		using (Play p = new Play())
+		{
+			OpenPiece(ToEquipment(p), 3, "虎威刀");
+			p.Tap("btn_shengxing01").Expect(() => Text("lbl_xingji") == "★★☆☆☆", 120, "虎威刀's two stars");
+			OpenPiece(p, 2, "虎威盔");
+			p.Tap("btn_shengxing01").Expect(() => Text("lbl_xingji") == "★☆☆☆☆", 120, "虎威盔's star");
+			Assert.Equal("虎威盔", Text("lbl_zhuangbeiming"));
+			Assert.Equal("生命：+539", Text("lbl_zhushuxing01"));
+			p.Tap("btn_qianghua01");
+			Settle();
+			p.Tap("btn_qianghua").Expect(() => Text("lbl_dengji") == "等级：4", 120, "虎威盔's level");
+			Assert.Equal("生命：+540", Text("lbl_zhushuxing01"));
+		}
+	}
 }

@@ -236,4 +236,41 @@ public class FormationTests
             Assert.Equal(2, GameDataManager.Instance.formationData.FormationList.Count);
         }
     }
+
+    // Job 44: 下阵 takes a hero off (setFormationPosition with no hero) and 清空 takes them all: the server's formation
+    // after each (its formationChange) empties the slots, and the counts and the power follow.
+    [Fact]
+    public void TakingHeroesOffBringsTheServersFormation()
+    {
+        using (Play p = new Play())
+        {
+            ToFormation(p);
+            p.Tap("plan05").Expect(() => Text("lbl_wujiangming") == "张飞（Lv.12）", 30, "brief");
+            p.Tap("btn_xiazhen").Expect(() => Lineup() == "plan04 guanyu" && Text("lbl_zhujunts") == "主将：1/5"
+                && Text("lbl_wujiangming") == null, 60, "张飞 off");
+            Assert.Equal("1860", Text("lbl_zhandouli02"));
+            p.Tap("btn_qingkong").Expect(() => Shows("确定要清空当前阵容吗？"), 10, "asked").Tap("btn_queding");
+            p.Expect(() => Lineup() == "" && Text("lbl_zhujunts") == "主将：0/5", 60, "cleared");
+        }
+    }
+
+    // Job 46: levelling answers about the buff asked for: 鹤翼阵, fed the other green buffs, rises to its own level 2
+    // (levelUpFormationBuff by the buff's id) beside the formation's 鱼鳞阵.
+    [Fact]
+    public void LevellingAnotherBuffRaisesThatBuff()
+    {
+        using (Play p = new Play())
+        {
+            ToFormation(p);
+            p.Tap("btn_zhenfa").Expect(() => Shows("鹤翼阵"), 30, "buff list");
+            p.Tap("鹤翼阵").Expect(() => Text("lbl_zhenfaming") == "鹤翼阵", 10, "chosen");
+            p.Tap("btn_shengji").Expect(() => Text("tbh_zhenshengji") == "鹤翼阵", 30, "level-up");
+            p.Tap("btn_zidong");
+            UnityHost.RunSeconds(3);
+            p.Tap("btn_shengji").Expect(() => Text("lbl_dangqiandengji02") == "2", 60, "levelled");
+            List<FormationBuffItem> buffs = GameDataManager.Instance.formationData.FormationBuffList;
+            Assert.Equal(50, buffs.Single(b => b.info.id == "f5").info.exp);
+            Assert.Equal(2, buffs.Single(b => b.info.id == "f1").info.level);
+        }
+    }
 }

@@ -343,4 +343,41 @@ public class HeroesTests
             Assert.Equal("特殊随从：张飞", Text("lbl_teshusuicong1"));
         }
     }
+
+    // A summon answers about the hero asked for: 黄忠, his shards brought to 50 by the server, is summoned as himself,
+    // and the server's push after the summon (heroChange) gives the role the hero, whose detail opens at once.
+    [Fact]
+    public void SummonAnswersTheHeroAskedForAndItsPushOpensHim()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Push("itemChange", "itemChange.s1005.txt");
+            Tap(p, "tbn_weiyong");
+            Tap(p, "黄忠");
+            Tap(p, "btn_queding");
+            p.Expect(() => GameDataManager.Instance.roleData.GetHeroByTemplateId(1005) != null, 60, "黄忠 pushed");
+            Assert.Equal("h5", GameDataManager.Instance.roleData.GetHeroByTemplateId(1005).heroView.id);
+            Assert.Null(GameDataManager.Instance.roleData.GetHeroByTemplateId(1004));
+            Tap(p, "黄忠");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "黄忠", 120, "黄忠's detail");
+        }
+    }
+
+    // One-key strengthen answers about the hero asked for: 张飞's armour (e3, level 6) rises, not 关羽's gear.
+    [Fact]
+    public void OneKeyStrengthenRaisesThatHerosGear()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "cav_wujiang001");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "张飞", 120, "张飞's detail");
+            Tap(p, "btn_yijianqiang");
+            Assert.Equal("6", Texts("lbl_tb8888dj02").Last());
+            p.Tap("btn_yjqz");
+            p.Expect(() => Text("btn_yjqz") == "确定", 300, "the strengthen played");
+            Assert.Equal("30", Texts("lbl_tb8888dj02").Last());
+        }
+    }
 }

@@ -224,4 +224,34 @@ public class LoginExtrasTests
             Assert.Null(UIStage.Instance.FindNode("tbx_wenben"));
         }
     }
+
+    // A server in maintenance (state 2 in the login server's data) is refused at select with the reason, which the
+    // game shows; it stays on the login screen.
+    [Fact]
+    public void MaintenanceServerIsRefusedWithTheReason()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            p.Tap("cav_qubeijing").Expect(() => Shows("cav_fuwuqi3"), 30, "server list");
+            p.Tap("cav_fuwuqi3").Expect(() => Text("lbl_server") == "本地三服" && !Shows("cav_fuwuqi3"), 30, "third server chosen");
+            p.Tap("btn_jinru").Expect(() => Toast() == "进入服务器失败：本地三服维护中，请稍后再来", 100, "refused");
+            UnityHost.RunSeconds(1);
+            Assert.Equal("StateLogin", Play.State());
+        }
+    }
+
+    // On mobile data (the start setting InternetReachability) the loading screen asks before downloading newer assets.
+    [Fact]
+    public void MobileDataAsksBeforeDownloading()
+    {
+        using (Play p = new Play())
+        {
+            p.Login = Program.Install(p.Root, new Dictionary<string, string> { { "InternetReachability", "ReachableViaCarrierDataNetwork" } });
+            Assert.True(Program.StandIn("server", "publish", "1.0.1"));
+            Program.BuildScene("StateLoading");
+            p.Expect(() => Program.Screen().Contains("当前使用移动网络，是否下载？"), 100, "asked");
+            p.Tap("btnOk").Expect(() => Play.State() == "StateLogin", 900, "downloaded");
+        }
+    }
 }

@@ -216,4 +216,22 @@ public class PlayerTests
             Assert.Null(UIStage.Instance.FindNode("ui_main_zhugongshengji"));
         }
     }
+
+    // The new role's head answers the sex chosen: a man (setSexAndName with sex 1) gets a man's head.
+    [Fact]
+    public void NewRoleGetsAHeadOfTheChosenSex()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            Assert.True(Program.StandIn("server", "newrole", ""));
+            p.Tap("btn_jinru");
+            p.Expect(() => Play.State() == "StateMainMenu", 3000, "reached the main city");
+            Opened(p, "ui_main_qimingzi");
+            p.Tap("btn_queding");
+            p.Expect(() => Role.name == "赵子龙", 30, "role named");
+            Assert.Equal(1, Role.sex);
+            Assert.Equal("head_zhaoyun", Role.headImg);
+        }
+    }
 }

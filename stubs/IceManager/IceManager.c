@@ -17,17 +17,25 @@
  * - The game server is not rebuilt. Proxy_beginInvoke queues the call; the next Session_update
  *   answers it (sent, then response) with the reply read from the folder the property
  *   IceManager.ReplyDir names (relative to the property file that set it): the file
- *   "<facet>.<operation>.txt", or "<operation>.txt" for a proxy without facet. A call whose
- *   arguments end in an int n (a stage, a chapter) is answered from "<facet>.<operation>.<n>.txt"
- *   instead when there is such a file. Each line holds one typed value that is encoded into the
- *   reply, in order:
+ *   "<facet>.<operation>.txt", or "<operation>.txt" for a proxy without facet. A call is answered
+ *   from "<facet>.<operation>.<key>.txt" instead when there is such a file, the key being the last
+ *   of its arguments that names something (an int, short or byte: a stage, a sex, a slot; or a
+ *   string that is not empty: a hero, a piece, a buff), else its last int; what follows a
+ *   sequence's (or dictionary's) size names nothing. A call that names nothing is keyed by what
+ *   the latest call on its facet answered from a key's file named (copy.endChallenge by the stage
+ *   whose challenge began). Each line holds one typed value that is encoded into the reply, in order:
  *       int 3 | long 5 | short 2 | byte 7 | bool true | float 1.5 | double 2.5 | size 2
  *       string some text (the rest of the line) | enum <value> <max> | bytes 0a1b (hex)
  *       proxy <category/name> [facet]
  *   A first line "exception <type id>" makes the reply a user exception whose members follow.
+ *   A line "push <servant-or-facet> <operation> <file>" names a push the server sends after the
+ *   reply (as Server_push below), its arguments the values of the file (its path relative to the
+ *   reply folder, e.g. ../pushes/heroChange.h4.txt).
  *   Blank lines and lines starting with # are skipped. With no file the reply is empty. A file may
  *   hold several replies separated by lines "---": the session's n-th call of the operation gets
- *   the n-th, later calls the last (as a server whose answer changes: a count of the day's buys).
+ *   the n-th, later calls the last (as a server whose answer changes); with a line
+ *   "count <facet>.<operation>" the n-th goes with n answered calls of that operation instead
+ *   (the day's stamina purchases).
  * - The server's own actions, for its host (the start program, tests), on the latest session:
  *   Server_push(target, operation, values) encodes the values (lines as in a reply file) as the
  *   arguments of a push to the servant the client registered under that name, or under that facet;
@@ -76,7 +84,8 @@ typedef struct Servant {
 
 typedef struct Call {
     char *facet, *operation;
-    int hasLastInt, lastInt;    /* the arguments' last four bytes, read as an int */
+    char *key;                  /* what the arguments name (OutStream's key), or NULL */
+    int hasInt, lastInt;
     InvokeResponseCallback response;
     InvokeExceptionCallback exception;
     InvokeSendCallback sent;
@@ -111,11 +120,15 @@ typedef struct Session {
     Push *pushes, **pushesTail;
     int lost;             /* the connection is lost: report it on the next update */
     Count *counts;        /* calls answered so far, by reply file */
+    Prop *named;          /* by facet: the key its latest reply from a key's file was about */
 } Session;
 
 typedef struct OutStream {
     Buf buf;
     int minor;
+    char key[256];        /* the last int, short, byte or non-empty string written before any sequence */
+    int hasInt, lastInt;  /* the last int written before any sequence */
+    int inSeq;            /* the client wrote a sequence's (or dictionary's) size: its elements name nothing */
     int encaps[MAX_NEST], nencaps;
     int slices[MAX_NEST], nslices;
 } OutStream;
@@ -226,17 +239,17 @@ static Proxy *proxy_new(Session *s, const char *name, const char *category, cons
     return p;
 }
 
-static const char *prop_get(Session *s, const char *key)
+static const char *prop_get(Prop *list, const char *key)
 {
-    for (Prop *p = s->props; p; p = p->next)
+    for (Prop *p = list; p; p = p->next)
         if (strcmp(p->key, key) == 0)
             return p->value;
     return NULL;
 }
 
-static void prop_set(Session *s, const char *key, const char *value)
+static void prop_set(Prop **list, const char *key, const char *value)
 {
-    for (Prop *p = s->props; p; p = p->next)
+    for (Prop *p = *list; p; p = p->next)
         if (strcmp(p->key, key) == 0) {
             free(p->value);
             p->value = dupstr(value);
@@ -245,8 +258,8 @@ static void prop_set(Session *s, const char *key, const char *value)
     Prop *p = calloc(1, sizeof *p);
     p->key = dupstr(key);
     p->value = dupstr(value);
-    p->next = s->props;
-    s->props = p;
+    p->next = *list;
+    *list = p;
 }
 
 static char *trim(char *s)
@@ -308,19 +321,34 @@ void OutStream_writeBool(void *s, int v)
     put_le(&((OutStream *)s)->buf, v ? 1 : 0, 1);
 }
 
+/* An integer argument names something (a stage, a sex, a slot): it keys the reply file. */
+static void out_int_key(OutStream *o, int v)
+{
+    if (!o->inSeq)
+        snprintf(o->key, sizeof o->key, "%d", v);
+}
+
 void OutStream_writeByte(void *s, unsigned char v)
 {
+    out_int_key(s, v);
     put_le(&((OutStream *)s)->buf, v, 1);
 }
 
 void OutStream_writeShort(void *s, int16_t v)
 {
+    out_int_key(s, v);
     put_le(&((OutStream *)s)->buf, (uint16_t)v, 2);
 }
 
 void OutStream_writeInt(void *s, int32_t v)
 {
-    put_le(&((OutStream *)s)->buf, (uint32_t)v, 4);
+    OutStream *o = s;
+    out_int_key(o, v);
+    if (!o->inSeq) {
+        o->hasInt = 1;
+        o->lastInt = v;
+    }
+    put_le(&o->buf, (uint32_t)v, 4);
 }
 
 void OutStream_writeLong(void *s, int64_t v)
@@ -342,9 +370,8 @@ static void out_double(OutStream *o, double v)
     put_le(&o->buf, bits, 8);
 }
 
-void OutStream_writeSize(void *s, int v)
+static void put_size(OutStream *o, int v)
 {
-    OutStream *o = s;
     if (v >= 0 && v < 255) {
         put_le(&o->buf, (uint64_t)v, 1);
     } else {
@@ -353,11 +380,18 @@ void OutStream_writeSize(void *s, int v)
     }
 }
 
+void OutStream_writeSize(void *s, int v)
+{
+    OutStream *o = s;
+    o->inSeq = 1;
+    put_size(o, v);
+}
+
 void OutStream_writeEnum(void *s, int v, int maxValue)
 {
     OutStream *o = s;
     if (o->minor >= 1)
-        OutStream_writeSize(o, v);
+        put_size(o, v);
     else if (maxValue < 127)
         put_le(&o->buf, (uint8_t)v, 1);
     else if (maxValue < 32767)
@@ -371,13 +405,16 @@ void OutStream_writeByteSeq(void *s, const void *v, int length)
     OutStream *o = s;
     if (length < 0)
         length = 0;
-    OutStream_writeSize(o, length);
+    put_size(o, length);
     if (length > 0)
         buf_put(&o->buf, v, length);
 }
 
 void OutStream_writeString(void *s, const char *v)
 {
+    OutStream *o = s;
+    if (!o->inSeq && v && v[0])     /* a string argument names something (a hero, a piece, a buff) */
+        snprintf(o->key, sizeof o->key, "%s", v);
     OutStream_writeByteSeq(s, v, v ? (int)strlen(v) : 0);
 }
 
@@ -812,10 +849,10 @@ void *Proxy_beginInvoke(void *p, const char *operation, void *stream, InvokeResp
     Call *c = calloc(1, sizeof *c);
     c->facet = dupstr(prx ? prx->facet : "");
     c->operation = dupstr(operation);
-    if (args && args->buf.size >= 6 + 4) {     /* after the encapsulation's size and encoding */
-        const unsigned char *d = args->buf.data + args->buf.size - 4;
-        c->hasLastInt = 1;
-        c->lastInt = (int32_t)((uint32_t)d[0] | (uint32_t)d[1] << 8 | (uint32_t)d[2] << 16 | (uint32_t)d[3] << 24);
+    if (args) {
+        c->key = args->key[0] ? dupstr(args->key) : NULL;
+        c->hasInt = args->hasInt;
+        c->lastInt = args->lastInt;
     }
     c->response = cb;
     c->exception = expCb;
@@ -835,6 +872,21 @@ static int hexval(int c)
     if (c >= 'A' && c <= 'F') return c - 'A' + 10;
     return -1;
 }
+
+/* The path of name in the reply folder (IceManager.ReplyDir, relative to the property file that set it); 0 when
+   the folder is not set. */
+static int reply_path(Session *s, const char *name, char *path, size_t size)
+{
+    const char *dir = prop_get(s->props, "IceManager.ReplyDir");
+    if (!dir || !dir[0])
+        return 0;
+    const char *base = dir[0] != '/' && s->replyBase ? s->replyBase : "";
+    snprintf(path, size, "%s%s%s/%s", base, base[0] ? "/" : "", dir, name);
+    return 1;
+}
+
+static char *read_file(const char *path);
+static int queue_push(Session *s, const char *target, const char *operation, const char *values);
 
 /* Encodes the values of a reply file's text into o; returns 0 when it is a user exception, else 1.
    where names the text in messages. */
@@ -905,6 +957,16 @@ static int write_values(Session *s, char *text, const char *where, OutStream *o)
                 facet ? facet : "");
             OutStream_writeProxy(o, p);
             Proxy_destroy(p);
+        } else if (strcmp(l, "push") == 0) {
+            char *target = strtok(arg, " \t"), *operation = strtok(NULL, " \t"), *name = strtok(NULL, " \t");
+            char path[4096];
+            char *args = name && reply_path(s, name, path, sizeof path) ? read_file(path) : NULL;
+            if (!operation || !args || !queue_push(s, target, operation, args))
+                ice_log(LOG_ERROR, "%s:%d: push not sent", where, lineNo);
+            free(args);
+            continue;
+        } else if (strcmp(l, "count") == 0) {
+            continue;                           /* read by write_reply */
         } else if (strcmp(l, "exception") == 0 && values == 0) {
             ok = 0;
             if (o->minor < 1)
@@ -954,44 +1016,9 @@ static char *reply_section(char *text, int n)
     return start;
 }
 
-/* Writes the reply for the call into o; returns 0 when it is a user exception, else 1. */
-static int write_reply(Session *s, Call *c, OutStream *o)
+/* The answered calls counted for the reply file at path. */
+static Count *count_of(Session *s, const char *path)
 {
-    const char *dir = prop_get(s, "IceManager.ReplyDir");
-    char path[4096];
-    snprintf(path, sizeof path, "%s%s%s", c->facet, c->facet[0] ? "." : "", c->operation);
-    for (Answer **a = &answers; *a; a = &(*a)->next)
-        if (strcmp((*a)->name, path) == 0) {
-            Answer *once = *a;
-            *a = once->next;
-            ice_log(LOG_TRACE, "%s: the host's answer", c->operation);
-            int ok = write_values(s, once->values, path, o);
-            free(once->name);
-            free(once->values);
-            free(once);
-            return ok;
-        }
-    if (!dir || !dir[0]) {
-        ice_log(LOG_WARNING, "%s: IceManager.ReplyDir is not set, empty reply", c->operation);
-        return 1;
-    }
-    const char *base = dir[0] != '/' && s->replyBase ? s->replyBase : "";
-    char *text = NULL;
-    if (c->hasLastInt) {
-        snprintf(path, sizeof path, "%s%s%s/%s%s%s.%d.txt", base, base[0] ? "/" : "", dir, c->facet,
-            c->facet[0] ? "." : "", c->operation, c->lastInt);
-        text = read_file(path);
-    }
-    if (!text) {
-        snprintf(path, sizeof path, "%s%s%s/%s%s%s.txt", base, base[0] ? "/" : "", dir, c->facet,
-            c->facet[0] ? "." : "", c->operation);
-        text = read_file(path);
-    }
-    if (!text) {
-        ice_log(LOG_TRACE, "%s: no reply file %s, empty reply", c->operation, path);
-        return 1;
-    }
-    ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
     Count *count = s->counts;
     while (count && strcmp(count->key, path) != 0)
         count = count->next;
@@ -1001,7 +1028,65 @@ static int write_reply(Session *s, Call *c, OutStream *o)
         count->next = s->counts;
         s->counts = count;
     }
-    int ok = write_values(s, reply_section(text, count->n++), path, o);
+    return count;
+}
+
+/* Writes the reply for the call into o; returns 0 when it is a user exception, else 1. */
+static int write_reply(Session *s, Call *c, OutStream *o)
+{
+    char name[1024], file[1100], path[4096], num[16];
+    snprintf(name, sizeof name, "%s%s%s", c->facet, c->facet[0] ? "." : "", c->operation);
+    for (Answer **a = &answers; *a; a = &(*a)->next)
+        if (strcmp((*a)->name, name) == 0) {
+            Answer *once = *a;
+            *a = once->next;
+            ice_log(LOG_TRACE, "%s: the host's answer", c->operation);
+            int ok = write_values(s, once->values, name, o);
+            free(once->name);
+            free(once->values);
+            free(once);
+            return ok;
+        }
+    if (!reply_path(s, "", path, sizeof path)) {
+        ice_log(LOG_WARNING, "%s: IceManager.ReplyDir is not set, empty reply", c->operation);
+        return 1;
+    }
+    /* the keys: what the arguments name, their last int; for a call that names nothing, what the latest reply
+       from a key's file on its facet was about */
+    const char *keys[2] = { c->key, NULL };
+    snprintf(num, sizeof num, "%d", c->lastInt);
+    if (c->hasInt && (!c->key || strcmp(c->key, num) != 0))
+        keys[1] = num;
+    if (!c->key && !c->hasInt)
+        keys[0] = prop_get(s->named, c->facet);
+    char *text = NULL;
+    for (int i = 0; i < 2 && !text; i++)
+        if (keys[i]) {
+            snprintf(file, sizeof file, "%s.%s.txt", name, keys[i]);
+            reply_path(s, file, path, sizeof path);
+            if ((text = read_file(path)) != NULL && (c->key || c->hasInt))
+                prop_set(&s->named, c->facet, keys[i]);
+        }
+    if (!text) {
+        snprintf(file, sizeof file, "%s.txt", name);
+        reply_path(s, file, path, sizeof path);
+        text = read_file(path);
+    }
+    if (!text) {
+        ice_log(LOG_TRACE, "%s: no reply file %s, empty reply", c->operation, path);
+        return 1;
+    }
+    ice_log(LOG_TRACE, "%s: reply from %s", c->operation, path);
+    /* "count <facet>.<operation>": the replies go by that operation's answered calls, not by this one's */
+    Count *by = NULL;
+    for (char *l = text; l && !by; l = strchr(l, '\n') ? strchr(l, '\n') + 1 : NULL)
+        if (strncmp(l, "count ", 6) == 0) {
+            char other[4096];
+            snprintf(file, sizeof file, "%.*s.txt", (int)strcspn(l + 6, " \t\r\n"), l + 6);
+            reply_path(s, file, other, sizeof other);
+            by = count_of(s, other);
+        }
+    int ok = write_values(s, reply_section(text, by ? by->n : count_of(s, path)->n++), path, o);
     free(text);
     return ok;
 }
@@ -1024,6 +1109,7 @@ static void answer(Session *s, Call *c)
 
 static void free_call(Call *c)
 {
+    free(c->key);
     free(c->facet);
     free(c->operation);
     free(c);
@@ -1054,7 +1140,7 @@ void Session_setCallbacks(void *session, SessionOnConnected cbConnected,
 
 void Session_setProperty(void *session, const char *key, const char *value)
 {
-    prop_set(session, key, value);
+    prop_set(&((Session *)session)->props, key, value);
 }
 
 /* Reads "key = value" lines; # starts a comment. */
@@ -1078,7 +1164,7 @@ void Session_loadProperty(void *session, const char *path)
         char *key = trim(line);
         if (!key[0])
             continue;
-        prop_set(s, key, trim(eq + 1));
+        prop_set(&s->props, key, trim(eq + 1));
         if (strcmp(key, "IceManager.ReplyDir") == 0) {
             free(s->replyBase);
             s->replyBase = dupstr(path);
@@ -1095,7 +1181,7 @@ void Session_loadProperty(void *session, const char *path)
 void Session_init(void *session)
 {
     Session *s = session;
-    const char *encoding = prop_get(s, "Ice.Default.EncodingVersion");
+    const char *encoding = prop_get(s->props, "Ice.Default.EncodingVersion");
     s->minor = encoding && strcmp(encoding, "1.1") == 0 ? 1 : 0;
 }
 
@@ -1178,8 +1264,8 @@ void Session_update(void *session)
         return;
     } else if (s->state == SESSION_CONNECTING) {
         char id[512];
-        const char *router = prop_get(s, "Ice.Default.Router");
-        const char *timeout = prop_get(s, "Glacier2.SessionTimeout");
+        const char *router = prop_get(s->props, "Ice.Default.Router");
+        const char *timeout = prop_get(s->props, "Glacier2.SessionTimeout");
         snprintf(id, sizeof id, "%s", router ? router : "Glacier2/router");
         id[strcspn(id, ": \t")] = 0;
         char *slash = strchr(id, '/');
@@ -1247,9 +1333,15 @@ void Session_update(void *session)
 int Server_push(const char *target, const char *operation, const char *values)
 {
     Session *s = lastSession;
-    Servant *v = NULL;
     if (!s || s->state != SESSION_CONNECTED || s->lost)
         return 0;
+    return queue_push(s, target, operation, values);
+}
+
+/* Queues the push on the session; 0 when it holds no such servant. */
+static int queue_push(Session *s, const char *target, const char *operation, const char *values)
+{
+    Servant *v = NULL;
     for (Servant *x = s->servants; x && !v; x = x->next)
         if (strcmp(x->facet, target) == 0)
             v = x;

@@ -11,15 +11,17 @@
 //   POST active         form sessionId, activeCode: {} when the code is one of the data's "activeCodes" (the
 //                       account is then active), else {errorMsg}
 //   POST select         form serverId, sessionId: {success: true, token}; an unknown session answers
-//                       {success: false, token: "timeout"}, an unknown server {success: false, token: <why>}
+//                       {success: false, token: "timeout"}, an unknown server {success: false, token: <why>}, a
+//                       server in maintenance (state 2) {success: false, token: <the data's "maintenance">}
 //
 // Data file (JSON, UTF-8):
 //   {
 //     "announcement": "",                 the login reply's announcement (empty: none is shown)
+//     "maintenance": "",                  why select refuses a server in maintenance
 //     "activeCodes": [],                  the codes "active" takes; empty: every account is active at once
 //     "notices": [{"title": "...", "content": "..."}],
 //     "servers": [{"id": 1, "showId": 1, "name": "...", "ip": "127.0.0.1", "port": 4063, "state": 0,
-//                  "isNew": false}]       sent to the game as they are (state: 0 normal, 1 full, 2 closed, 3 new)
+//                  "isNew": false}]       sent to the game as they are (state: 0 normal, 1 full, 2 maintenance, 3 new)
 //   }
 // Accounts, sessions and the servers each account selected live as long as the server does.
 using System;
@@ -37,6 +39,7 @@ namespace LoginServer
 	public sealed class LoginHttpServer : IDisposable
 	{
 		readonly string mAnnouncement;
+		readonly string mMaintenance;
 		readonly List<string> mActiveCodes = new List<string>();
 		readonly JsonElement mNotices;
 		readonly List<JsonElement> mServers = new List<JsonElement>();
@@ -59,6 +62,7 @@ namespace LoginServer
 				JsonElement root = doc.RootElement;
 				JsonElement e;
 				mAnnouncement = root.TryGetProperty("announcement", out e) && e.ValueKind == JsonValueKind.String ? e.GetString() : "";
+				mMaintenance = root.TryGetProperty("maintenance", out e) && e.ValueKind == JsonValueKind.String ? e.GetString() : "";
 				if (root.TryGetProperty("activeCodes", out e) && e.ValueKind == JsonValueKind.Array)
 					foreach (JsonElement code in e.EnumerateArray())
 						mActiveCodes.Add(code.ToString());
@@ -217,6 +221,9 @@ namespace LoginServer
 				JsonElement server;
 				if (!int.TryParse(serverId, out id) || !FindServer(id, out server))
 					return new Dictionary<string, object> { { "success", false }, { "token", "no server " + serverId } };
+				JsonElement state;
+				if (server.TryGetProperty("state", out state) && state.ToString() == "2")
+					return new Dictionary<string, object> { { "success", false }, { "token", mMaintenance } };
 				List<int> last;
 				if (!mLastServers.TryGetValue(account, out last))
 					mLastServers[account] = last = new List<int>();
