@@ -2,8 +2,9 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The main city's camera rig (the scene object "LookTarget"): the camera keeps its angle and
-/// follows this target at offset, and dragging pans the target sideways within minX..maxX. With
+/// The main city's camera rig (the scene object "LookTarget"): the camera keeps the angle and
+/// projection it had when the city first showed (other screens change them) and follows this
+/// target at offset, and dragging pans the target sideways within minX..maxX. With
 /// UseMFTouch the drag comes from the UI's touches (RegionUIForm), otherwise from the mouse.
 /// onMove is told after every move.
 /// </summary>
@@ -23,6 +24,9 @@ public class LookCity : MonoBehaviour
     private bool started;
     private bool dragging;
     private float lastX;
+    private bool cameraKept;
+    private Quaternion cameraRotation;
+    private bool cameraOrthographic;
 
     void Awake()
     {
@@ -92,6 +96,14 @@ public class LookCity : MonoBehaviour
         Camera cam = Camera.main;
         if (cam != null)
         {
+            if (!cameraKept)
+            {
+                cameraRotation = cam.transform.rotation;
+                cameraOrthographic = cam.orthographic;
+                cameraKept = true;
+            }
+            cam.transform.rotation = cameraRotation;
+            cam.orthographic = cameraOrthographic;
             cam.transform.position = transform.position + offset;
         }
         if (onMove != null)

@@ -406,12 +406,13 @@ public class Util
 
 	/// <summary>
 	/// The destroyed roots stay in RootDic. GetRoot recreates them later because Destroy makes them
-	/// compare null.
+	/// compare null. A root is kept by the name it was made under: ApplyGameObject renames the
+	/// parent it fills, as the main city's root is renamed after its bundle.
 	/// </summary>
 	public static void clearBattle(){
-		foreach (GameObject root in RootDic.Values) { 
-			if(root != null && !root.name.StartsWith ("Const")){
-				ReleaseDestroy(root);
+		foreach (KeyValuePair<string, GameObject> root in RootDic) {
+			if(root.Value != null && !root.Key.StartsWith ("Const")){
+				ReleaseDestroy(root.Value);
 			}
 		}
 	}

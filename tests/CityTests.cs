@@ -172,4 +172,21 @@ public class CityTests
             Assert.Equal("服务器维护公告", Text("lbl_biaoti"));
         }
     }
+
+    // Back from the formation screen (whose 3D formation pitches the camera), the city camera looks at the city as it
+    // first did: its buildings still take a touch.
+    [Fact]
+    public void BuildingsTakeATouchAfterTheFormationScreen()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("btn_zhanzhen");
+            p.Expect(() => Play.State() == "StateZhenfa" && ScreenViewMgr.Instance.currentView.isRunning, 300, "formation screen");
+            p.Tap("btn_fanhui");
+            p.Expect(() => Play.State() == "StateMainMenu" && ScreenViewMgr.Instance.currentView.isRunning, 300, "back in the city");
+            p.Tap("citynew_hero");
+            p.Expect(() => Play.State() == "StateHeroView", 300, "the heroes' screen");
+        }
+    }
 }

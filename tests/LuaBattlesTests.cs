@@ -427,4 +427,44 @@ public class LuaBattlesTests
             Assert.Equal("StateMainMenu", Play.State());
         }
     }
+
+    // The report's way out (86): 退出 in its first dialog ends the replay (BattleExit) and the city stays whole, so
+    // its buildings still open their screens.
+    [Fact]
+    public void LeavingAReportsDialogKeepsTheCity()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, "DataManager.pvp = {pvpType = 1}; Util.BattleMgr:BattleReportReplayInit('amv1', true, function(heroes, orig, remain, win) "
+                + Back + "Tip.Toast(win and '战报：胜利' or '战报：失败') end)");
+            p.Expect(() => UIStage.Instance.FindNode("btn_tuichu") != null, 300, "the report's dialog");
+            p.Tap("btn_tuichu");
+            ExpectResult(p, "战报：胜利", 100);
+            p.Tap("citynew_hero");
+            p.Expect(() => Play.State() == "StateHeroView", 300, "the heroes' screen");
+        }
+    }
+
+    // The replay's statistics (86): at the report's end 数据统计 lists each side's units by name (the replay's units
+    // have lost their battle units by then), 关闭 closes the list and 再看一次 plays the report again.
+    [Fact]
+    public void ReportsStatisticsNameTheUnitsAndTheReportPlaysAgain()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, "DataManager.pvp = {pvpType = 1}; Util.BattleMgr:BattleReportReplayInit('amv1', true, nil)");
+            p.Expect(() => UIStage.Instance.FindNode("btn_chakan") != null, 300, "the report's dialog");
+            p.Tap("btn_chakan");
+            p.Expect(() => UIStage.Instance.FindNode("btn_tongji") != null, 1500, "the report's end");
+            p.Tap("btn_tongji");
+            p.Expect(() => UIStage.Instance.FindNode("tbx_wofang") != null, 10, "the statistics");
+            Assert.StartsWith("关羽  伤害", Play.Text("tbx_wofang"));
+            Assert.StartsWith("诸葛亮  伤害", Play.Text("tbx_difang"));
+            p.Tap("btn_guanbi");
+            p.Tap("btn_zaikan");
+            p.Expect(() => UIStage.Instance.FindNode("btn_zaikan") == null, 10, "played again");
+            Assert.Equal("StateBattleReplay", Play.State());
+            Leave(p);
+        }
+    }
 }
