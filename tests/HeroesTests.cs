@@ -411,7 +411,8 @@ public class HeroesTests
     }
 
     // A summon answers about the hero asked for: 黄忠, his shards brought to 50 by the server, is summoned as himself,
-    // and the server's push after the summon (heroChange) gives the role the hero, whose detail opens at once.
+    // and the server's push after the summon (heroChange) gives the role the hero, whose detail opens once his new
+    // card is closed.
     [Fact]
     public void SummonAnswersTheHeroAskedForAndItsPushOpensHim()
     {
@@ -425,6 +426,7 @@ public class HeroesTests
             p.Expect(() => GameDataManager.Instance.roleData.GetHeroByTemplateId(1005) != null, 60, "黄忠 pushed");
             Assert.Equal("h5", GameDataManager.Instance.roleData.GetHeroByTemplateId(1005).heroView.id);
             Assert.Null(GameDataManager.Instance.roleData.GetHeroByTemplateId(1004));
+            Tap(p, "btn_queding");
             Tap(p, "黄忠");
             p.Expect(() => Text("lbl_wujiangshuxing_ming") == "黄忠", 120, "黄忠's detail");
         }
