@@ -428,15 +428,13 @@ public class LuaBattlesTests
         }
     }
 
-    // A second famous hero: the server answers a visit to 黄忠 (his reply), whose duel has his hit frames (SoloAction),
-    // big skill, words and sounds, and is fought to its end as 诸葛亮's is.
+    // A second famous hero: the server answers a visit to 黄忠 from his reply file, whose duel has his hit frames
+    // (SoloAction), big skill, words and sounds, and is fought to its end as 诸葛亮's is.
     [Fact]
     public void SecondFamousHeroIsVisitedToo()
     {
         using (Play p = ToConsole(new Play()))
         {
-            string reply = System.IO.Path.Combine(UnityEngine.UnityHost.PersistentDataPath, "replies", "trader.beginChallenge.1005.txt");
-            Assert.True(Program.StandIn("server", "answer", "trader.beginChallenge " + reply));
             Lua(p, "UIUtils.challenge('1005', function() Tip.Toast('单挑开始') end, function() Tip.Toast('拜访结束') end)");
             ExpectShown(p, "单挑开始", 600);
             Assert.Equal("黄忠", Util.OneVsOneLocal.GetPlayerByPos(Util.OneVsOneLocal.AiPos).Info.Name);
