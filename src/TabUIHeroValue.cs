@@ -928,10 +928,17 @@ public class TabUIHeroValue : DisplayNode
         //"三国宿命(0/22)"
 
         yuanfenBuffConfig = GameConfigManager.Instance.yuanfenConfig.GetYuanfenByYuanfenIDOriginOrder(hero.heroConfig.YuanfenAll);
-        // Relation cells are built once, from the first hero shown; paging to another hero reuses
-        // this array without resizing it.
-        if (yuanfenScrollNode == null)
+        // Relation cells are built for the hero shown; paging to a hero with another number of
+        // relations disposes them and builds his.
+        if (yuanfenScrollNode == null || yuanfenScrollNode.Length != yuanfenBuffConfig.Count)
         {
+            if (yuanfenScrollNode != null)
+            {
+                foreach (UERoot node in yuanfenScrollNode)
+                {
+                    node.Dispose();
+                }
+            }
             yuanfenScrollNode = new UERoot[yuanfenBuffConfig.Count];
 
             for (int i = 0; i < yuanfenBuffConfig.Count; i++)

@@ -382,8 +382,7 @@ class YuanfenUI : DisplayNode
             HeroSoulAcquire.herodata = hero;
             List<YuanfenBuffConfig> configs = GameConfigManager.Instance.yuanfenConfig.GetYuanfenByYuanfenIDOriginOrder(hero.heroConfig.YuanfenAll);
 
-            // The array is allocated only when it is null, so its length stays the config count of
-            // the first hero shown. Old tiles are disposed before being refilled.
+            // Old tiles are disposed, then the array is sized for the config count of the hero shown.
             if (yuanfenScrollNode == null)
             {
                 yuanfenScrollNode = new UERoot[configs.Count];
@@ -397,6 +396,7 @@ class YuanfenUI : DisplayNode
                     yuanfenScrollNode[j] = null;
                 }
             }
+            Array.Resize(ref yuanfenScrollNode, configs.Count);
 
             // Makes sure at most one guide arrow is started per refresh. It also ends all three
             // nested loops below.

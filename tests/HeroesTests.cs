@@ -374,6 +374,27 @@ public class HeroesTests
         }
     }
 
+    // Paging from 关羽 (two bonds) to 赵云 (three) shows 赵云 as he is, without gear and with his three bonds, in the
+    // detail and in the bonds tab.
+    [Fact]
+    public void PagingToAHeroWithMoreBondsShowsHisGearAndBonds()
+    {
+        using (Play p = ToHeroList())
+        using (new StageCleared())
+        {
+            Tap(p, "关羽");
+            p.Expect(() => Text("lbl_wujiangshuxing_ming") == "关羽", 120, "关羽's detail");
+            Tap(p, "img_shangyige");
+            Assert.Equal("赵云", Text("lbl_wujiangshuxing_ming"));
+            Assert.Empty(Texts("lbl_tb8888dj02"));
+            Assert.Equal(new[] { "桃园结义", "虎威", "五虎上将" }, Texts("lbl_yuanfen"));
+            Tap(p, "img_xiayige");
+            Tap(p, "tbn_yuanfen");
+            Tap(p, "img_shangyige");
+            Assert.Equal(new[] { "桃园结义", "虎威", "五虎上将" }, Texts("lbl_tyjy1"));
+        }
+    }
+
     // A summon shows the new hero's card (the Lua script.State.StateRecruit.RecruitRecallResultUI) as the table hero
     // describes it, before the server's push brings the hero; the confirm closes it.
     [Fact]
