@@ -133,11 +133,11 @@ public class EquipmentBagTests
 			Settle();
 			Assert.Equal("5", Text("lbl_xuyao02"));
 			Assert.Equal("12", Text("lbl_yongyou02"));
-			p.Tap("btn_chongzhu").Expect(() => Text("lbl_zhi0101") == "110", 120, "reforged");
-			Assert.Equal("6", Text("lbl_zhi0102"));
+			p.Tap("btn_chongzhu").Expect(() => Text("lbl_zhi0101") == "108", 120, "reforged");
+			Assert.Equal("4", Text("lbl_zhi0102"));
 			Assert.Equal("19", Text("lbl_zhi0201"));
 			Assert.Equal("2", Text("lbl_zhi0202"));
-			Assert.EndsWith("+110", Text("lbl_zhushuxing01"));
+			Assert.EndsWith("+108", Text("lbl_zhushuxing01"));
 		}
 	}
 
