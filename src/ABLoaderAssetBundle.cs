@@ -56,7 +56,7 @@ public class ABLoaderAssetBundle
             {
                 if (assetBundleMpq == null)
                 {
-                    return ResName + " mpq return null";
+                    return ab != null ? null : ResName + " mpq return null";
                 }
                 if(assetBundleMpq.isDone && assetBundleMpq.assetBundle == null)
                 {
