@@ -86,6 +86,8 @@ public class AnimaterMono : MonoBehaviour
     public void ChangeNormalSpeed(float speed)
     {
         normalSpeed = speed;
+        if (isLock || isFeaturePauseFrame)
+            return;
         ChangeSpeed(normalSpeed);
     }
 
@@ -233,7 +235,8 @@ public class AnimaterMono : MonoBehaviour
         PlayCrossFade(clipName, WrapMode.Once, crossFadeTime, true);
 
         //最后有延迟的 回调里 将其他的武器隐藏
-        base.Invoke("AnimCB", base.animation[clipName].clip.length);
+        AnimationState signalState = animater[clipName];
+        base.Invoke("AnimCB", signalState != null ? signalState.clip.length : 0f);
     }
 
     /// <summary>
@@ -292,11 +295,13 @@ public class AnimaterMono : MonoBehaviour
                     ShowOrHideTail(true);
                     float time = 0;
 
-                    // Trails hide after the summed clip lengths, for example 0.8 + 1.2 = 2.0 s; it
-                    // indexes every clip, so a missing one throws into the catch below.
+                    // Trails hide after the summed clip lengths, for example 0.8 + 1.2 = 2.0 s; a
+                    // missing clip adds nothing.
                     for (int i = 0; i < count; i++)
                     {
-                        time += animater[ActionQueue[i].ActionName].clip.length;
+                        AnimationState queuedState = animater[ActionQueue[i].ActionName];
+                        if (queuedState != null)
+                            time += queuedState.clip.length;
                     }
                     //最后有延迟的 回调里 将武器隐藏
                     base.Invoke("AnimCB", time);
