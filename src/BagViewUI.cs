@@ -180,6 +180,10 @@ public class BagViewUI: MFUIFormBase
                 OnPropsClick(propsData);
             };
         }
+        else
+        {
+            cell.OnTouchClick = null;
+        }
 
         return cell;
     }
@@ -403,7 +407,7 @@ public class BagViewUI: MFUIFormBase
         for (int i = 0, j = GameDataManager.Instance.itemData.items.Count; i < j; i++)
         {
             PropsItemData itemView = GameDataManager.Instance.itemData.items[i];
-            if (itemView.propsConfig.ItemID.StartsWith("glv"))
+            if (itemView != null && itemView.propsConfig != null && itemView.propsConfig.ItemID.StartsWith("glv"))
             {
                 list.Add(itemView);
                 comCount += itemView.propsConfig.Price * itemView.itemView.num;
