@@ -328,6 +328,10 @@ public class BaseEffectMono : MonoBehaviour
     protected void Resume()
     {
         mIsPause = false;
+        if (mDealyTime > 0f && mCurDurationTime <= mDealyTime)
+        {
+            return;
+        }
         if (mParticleSystems != null)
         {
             foreach (ParticleSystem p in mParticleSystems)
