@@ -1421,7 +1421,12 @@ public class BattleMgr : MonoBehaviour
     {
         try
         {
-            if (isEnter || fightMovie == null || fightMovie.Length <= 0)
+            if (isEnter)
+            {
+                Tip.Toast(LangManager.GetMsg(LangMsgType.CustomError, "pvp_tip_78"));
+                return;
+            }
+            if (fightMovie == null || fightMovie.Length <= 0)
             {
                 Tip.Toast(LangManager.GetMsg(LangMsgType.CustomError, "pvp_tip_78"));
 
