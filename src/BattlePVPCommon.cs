@@ -166,8 +166,7 @@ public class BattlePVPCommon : UnityPVPBattle
 
         foreach (XSanguoUnitDimic unitDimic in enemyUnitDimicList)
         {
-            // The first unit marked as boss wins. With no boss, bossUnitDimic stays null, and the
-            // quality and image getters below then dereference null.
+            // The first unit marked as boss wins. With no boss, the first unit in the list stands in.
             if (bossUnitDimic.IsNull() && unitDimic.isBoss)
             {
                 bossUnitDimic = unitDimic;
@@ -181,6 +180,10 @@ public class BattlePVPCommon : UnityPVPBattle
             {
                 enemyRescueUnitDic[unitDimic.index] = unitDimic;
             }
+        }
+        if (bossUnitDimic.IsNull() && enemyUnitDimicList.Count > 0)
+        {
+            bossUnitDimic = enemyUnitDimicList[0];
         }
     }
     
@@ -221,9 +224,8 @@ public class BattlePVPCommon : UnityPVPBattle
             xsgRpt.ourName = our.roleName;
             xsgRpt.enemyName = String.Empty;
             xsgRpt.ourLevel = (short)our.roleLevel;
-            // enemy is not set by the monster-battle InitCommon, so this reads whatever was
-            // assigned before.
-            xsgRpt.enemyLevel = (short)enemy.roleLevel;
+            // enemy is not set by the monster-battle InitCommon, so no enemy role level is reported.
+            xsgRpt.enemyLevel = 0;
             xsgRpt.ourCombatScore = our.roleFightVal;
             xsgRpt.enemyCombatScore = 0;
 
