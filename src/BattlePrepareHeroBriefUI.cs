@@ -77,7 +77,7 @@ public class BattlePrepareHeroBriefUI : MFUIFormBase
         hero.heroView.templateId = hero.heroConfig.ID;
         hero.heroView.name = hero.heroConfig.Name;
         hero.heroView.compositeCombat = 5;
-        hero.heroView.level = 1;
+        hero.heroView.level = level;
         // Needs an entry under key 2 in HeroLvUpExpMap.
         hero.heroView.levelupExp = GameConfigManager.Instance.roleConfig.HeroLvUpExpMap[2].HeroExp;
         hero.heroView.star = (byte)hero.heroConfig.Star;
