@@ -479,10 +479,10 @@ public class BattleReportReplay : UnityBaseBattle
                 Util.BattleMgr.BattleExit();
                 if(callback!=null)
                 {
-                    // Type 1 marks a retreat. Navigation goes back only when a callback exists.
+                    // Type 1 marks a retreat.
                     callback(null,0,1,isWin);
-                    ScreenViewMgr.Instance.NavBack();
                 }
+                ScreenViewMgr.Instance.NavBack();
         },
         ()=>{
             SignalSlot.ExcBattlePauseEvent(false,true);
@@ -538,6 +538,7 @@ public class BattleReportReplay : UnityBaseBattle
     public override void OnOneVsOneOver(SceneDuelView sceneDueView, int resultType, bool resultBool)
     {
         Pause(false);
+        isCanControlUI = true;
         SignalSlot.ExcBattleStart();
         UnitStageStart();
         NGUIExtraPanel<PanelBaseBattle>.Get().Visible = true;
