@@ -90,6 +90,8 @@ public class BattleRuntimeReplay: UnityBaseBattle
         enemyFormteUnitDic.Clear();
         ourUnitDimicList.Clear();
         enemyUnitDimicList.Clear();
+        ourRescueUnitDic.Clear();
+        enemyRescueUnitDic.Clear();
         foreach(XSGFormationUnitInfo reportUnitInfo in evt.ourFormation)
         {
             XSanguoUnitDimic unitDimic = CreateUnitDimic(reportUnitInfo);
