@@ -81,7 +81,7 @@ public class BlurBackground : MonoBehaviour {
     {
         RenderTexture curRT = RenderTexture.active;
 
-        if (material == null)
+        if (material == null && blurShader)
         {
             material = new Material(blurShader);
             material.hideFlags = HideFlags.DontSave;
