@@ -86,9 +86,9 @@ public class MasterSkillIconItem : DisplayNode
     public override DisplayNode Clone()
     {
         MasterSkillIconItem node = new MasterSkillIconItem();
-        // The copy gets the same skill; a clone made before any skill is set passes null to the
-        // setter.
-        node.MasterSkill = mCurrMasterSkill;
+        // The copy gets the same skill; a clone made before any skill is set keeps no skill.
+        if (mCurrMasterSkill != null)
+            node.MasterSkill = mCurrMasterSkill;
 
         return node;
     }
