@@ -158,9 +158,9 @@ namespace CommonUI.Editor.UI
                 {
 
                     // Skips one entry the model does not have. The next entry is not checked, and
-                    // animId can reach animNames.Length here.
+                    // animId wraps back to the start here.
                     if (!UIUtils.ActionExist(heroObject.animation, animNames[animId]))
-                        animId++;
+                        animId = (animId + 1) % animNames.Length;
                     heroObject.animation.CrossFade(animNames[animId]);
                     heroObject.animation.CrossFadeQueued("f_idle");
                     animId++;
