@@ -162,7 +162,15 @@ public class DebugConsole : MonoBehaviour
             // Past 200 entries, the oldest 100 are removed from the list.
             if (mMessageList.Count > 200)
             {
+                for (int i = 0; i < 100; i++)
+                {
+                    Destroy(mMessageList[i].gameObject);
+                }
                 mMessageList.RemoveRange(0, 100);
+                for (int i = 0; i < mMessageList.Count; i++)
+                {
+                    mMessageList[i].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -i * templateSize.y);
+                }
             }
         }
     }
