@@ -87,7 +87,7 @@ public class DebugMenu : MonoBehaviour
             GameObject go = GameObject.Find("GameDebug");
             if (go == null)
             {
-                instance = Resources.Load<DebugMenu>("GameDebug");
+                instance = Instantiate(Resources.Load<DebugMenu>("GameDebug"));
             }
             else
             {
