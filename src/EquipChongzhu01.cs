@@ -319,6 +319,7 @@ public class EquipChongzhu01 : DisplayNode
 		{
 			return;
 		}
+		this.itemData=itemData;
 		if(itemData!=null&&itemData.itemView.num>0)
 		{
 			lbl_yongyou02.Text=StringUtils.FormatMoney(itemData.itemView.num);
