@@ -700,7 +700,8 @@ public class EquipGengHuanList : DisplayNode
                                 cav_dianji.OnTouchClick = delegate(DisplayNode nd)
                                 {
                                     MusicMgr.Instance.PlayUIEffectMusic("ui_anniu");
-                                    heroEquip(node, composeEquip);
+                                    if (null != composeEquip)
+                                        heroEquip(node, composeEquip);
                                 };
                             };
                         }, () =>
@@ -719,7 +720,7 @@ public class EquipGengHuanList : DisplayNode
 							HeroSoulAcquire.uiFromGenghuanRelationEquip = true;
 						}
                 	        HeroSoulAcquire.equip = equip;
-                	        HeroSoulAcquire.herodata = heroData;
+                	        HeroSoulAcquire.herodata = this.heroData;
                        new HeroSoulAcquire(null, equip.equipsConfig.ID, equip.equipsConfig.qColorId >= 2 ? GameConfigManager.Instance.propsConfig.GetPropsTemplateByPropValue(equip.equipsConfig.ID).ItemID : equip.equipsConfig.ID, hasNum, equip.equipsConfig.pieceCount).Show();
 
                     }
@@ -739,7 +740,7 @@ public class EquipGengHuanList : DisplayNode
                     HeroSoulAcquire.uiFromGenghuanRelationEquip = false;
                     HeroSoulAcquire.equip = equip;
                     HeroSoulAcquire.equipOrange = equip;
-                    HeroSoulAcquire.herodata = heroData;
+                    HeroSoulAcquire.herodata = this.heroData;
 
 					MFUIFormBase compondYellowEquip = (MFUIFormBase)LuaSupport.CallLuaClassMethodT("script.State.StatePillage.CompoundYellowEquip", "Show",new object[]{equip,true});
 					compondYellowEquip.eventClose += delegate(MFUIFormBase s) {
