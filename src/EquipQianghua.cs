@@ -272,6 +272,10 @@ public class EquipQianghua : DisplayNode
                 img_lw002.Visible = false;
             }
 
+            if (cav_zbqhwz == null || img_tx == null)
+            {
+                return;
+            }
             // The upgrade button stays disabled until the effect animation finishes, so a second
             // request cannot start in the middle of it.
             btn_qianghua.Enable = false;
@@ -363,6 +367,10 @@ public class EquipQianghua : DisplayNode
                 img_lw002.Visible = false;
             }
 
+            if (cav_zbqhwz == null || img_tx == null)
+            {
+                return;
+            }
             btn_qianghua.Enable = false;
             //强化特效
             img_tx = this.root.GetUI ("img_tx") as UEImageBox;
