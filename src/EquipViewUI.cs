@@ -166,6 +166,10 @@ public class EquipViewUI : MFUIFormBase
 				this.OnEquipClick(equipData);			
 			};
 		}
+		else
+		{
+			cell.OnTouchClick = null;
+		}
 		
 		return cell;
 	}
@@ -400,6 +404,7 @@ public class EquipViewUI : MFUIFormBase
 		{
 			tbn_tab.IsSelect = false;
 		}
+		this.tbn_current = null;
 		this.SetCurrentTab(this.tbn_tabs[0]);
 	}		
 	
