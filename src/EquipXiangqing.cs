@@ -304,9 +304,9 @@ public class EquipXiangqingZhuanshuWujiang: DisplayNode
 			}
 			mUILabel.SetTextColor((uint)data[2]);
 			cav_wujiang.AddChild(mUILabel);
-			// mUIImg keeps its last value between passes, so a later row can add the same marker
-			// again or add null.
-			cav_wujiang.AddChild(mUIImg);
+			// The marker is added only on the row of the equipped hero.
+			if((int)data[1] == (int)EquipBelongType.equiped_hero)
+				cav_wujiang.AddChild(mUIImg);
 		}	
 	}
 }
