@@ -106,7 +106,10 @@ public class Formation3DManager : MonoBehaviour
     public void ShowFormation()
     {
         Util.GetRoot("ConstFormation").SetActive(true);
-        mCoverEffect.SetActive(false);
+        if (mCoverEffect != null)
+        {
+            mCoverEffect.SetActive(false);
+        }
         Util.ChangeCamera(false, true);
         Clickable = true;
         // Slot objects are looked up only once, the first time the screen is shown.
@@ -1017,6 +1020,7 @@ public class FormationCacheManager
                 // Each newly loaded model starts in its idle animation before it is handed to the
                 // callback.
                 unitObj.animation.Play("f_idle", PlayMode.StopSameLayer);
+                cachedHeros[heroTemplateID] = unitObj;
                 if (callback != null)
                 {
                     callback(unitObj);
