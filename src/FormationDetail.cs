@@ -248,7 +248,7 @@ public class FormationDetail
     {
         foreach (GrowableProperty p in hero.heroView.properties)
         {
-            if (key.Equals(p.code))
+            if (p != null && key.Equals(p.code))
             {
                 return p.value;
             }
