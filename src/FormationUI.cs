@@ -87,9 +87,10 @@ using CommonUI.Layout;
                 PvESession.GetChapters(pveInfo =>
                 {
                 GameDataManager.Instance.pveData = pveInfo;
-                lblStarNum.Text = string.Empty + pveInfo.GetTotalStar();
-                // totalStar is not assigned on this path, so InitSkillList compares against its
-                // prior value, initially 0, and only skills with Star <= 0 show as open.
+                totalStar = pveInfo.GetTotalStar();
+                lblStarNum.Text = string.Empty + totalStar;
+                // totalStar is assigned on this path too, so InitSkillList compares against the
+                // fetched star total.
                 InitSkillList();
                 });
             }
