@@ -105,13 +105,18 @@ public class GameDataManager
                     break;
                 }
             }
+            else
+            {
+                data = null;
+                break;
+            }
         }
         return data != null && data.ContainsKey(keySplit.Last());
     }
 
     /// <summary>
-    /// Returns null when the key is absent or when a leaf blocks the path. Segments missing in the
-    /// middle are skipped, in the same way as in HasUserData.
+    /// Returns null when the key is absent or when a leaf blocks the path. A segment missing in the
+    /// middle also gives null, in the same way as in HasUserData.
     /// </summary>
     public object GetUserData(string key)
     {
@@ -133,6 +138,11 @@ public class GameDataManager
                     break;
                 }
             }
+            else
+            {
+                data = null;
+                break;
+            }
         }
         object value = null;
         data?.TryGetValue(keySplit.Last(), out value);
@@ -141,8 +151,7 @@ public class GameDataManager
 
     /// <summary>
     /// A leaf in the middle of the path is replaced by a new branch, and its old value is lost. A
-    /// missing intermediate segment is not created, so a key like "a.b" with no "a" ends up writing
-    /// "b" at the level reached so far.
+    /// missing intermediate segment is created as a new branch.
     /// </summary>
     public void SetUserData(string key, object value)
     {
@@ -169,6 +178,12 @@ public class GameDataManager
                     data[s] = next;
                     data = (Dictionary<string, object>)next;
                 }
+            }
+            else
+            {
+                Dictionary<string, object> branch = new Dictionary<string, object>();
+                data[s] = branch;
+                data = branch;
             }
         }
         if (data.ContainsKey(keySplit.Last()))
