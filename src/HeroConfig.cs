@@ -370,11 +370,11 @@ public class HeroConfig
             config.SkillParsed = new List<SkillConfig>();
             // "[1,101]" splits into "", "1", "101", "", so element 1 is the first number inside
             // the brackets.
-            string[] skill1 = config.skill1.Split(new char[] { ',', '[', ']' });
-            string[] skill2 = config.skill2.Split(new char[] { ',', '[', ']' });
-            string[] skill3 = config.skill3.Split(new char[] { ',', '[', ']' });
-            string[] skill4 = config.skill4.Split(new char[] { ',', '[', ']' });
-            string[] AwakenSkill = config.AwakenSkill.Split(new char[] { ',', '[', ']' });
+            string[] skill1 = (config.skill1 ?? string.Empty).Split(new char[] { ',', '[', ']' });
+            string[] skill2 = (config.skill2 ?? string.Empty).Split(new char[] { ',', '[', ']' });
+            string[] skill3 = (config.skill3 ?? string.Empty).Split(new char[] { ',', '[', ']' });
+            string[] skill4 = (config.skill4 ?? string.Empty).Split(new char[] { ',', '[', ']' });
+            string[] AwakenSkill = (config.AwakenSkill ?? string.Empty).Split(new char[] { ',', '[', ']' });
             int length = 4;
             if (AwakenSkill.Length > 1)
                 length = 5;
@@ -386,12 +386,14 @@ public class HeroConfig
 
             string[] skillId;
             if (length == 4)
-                skillId = new string[] { skill1[1], skill2[1], skill3[1], skill4[1] };
+                skillId = new string[] { SkillToken(skill1), SkillToken(skill2), SkillToken(skill3), SkillToken(skill4) };
             else
-                skillId = new string[] { skill1[1], skill2[1], skill3[1], skill4[1], AwakenSkill.Length > 1 ? AwakenSkill[1] : AwakenSkill[0] };
+                skillId = new string[] { SkillToken(skill1), SkillToken(skill2), SkillToken(skill3), SkillToken(skill4), AwakenSkill.Length > 1 ? AwakenSkill[1] : AwakenSkill[0] };
 
             for (int i = 0; i < skillId.Length; i++)
             {
+                if (string.IsNullOrEmpty(skillId[i]))
+                    continue;
                 SkillConfig skillInfo = GameConfigManager.Instance.skillConfig.GetSkillConfigByID(int.Parse(skillId[i]));
                 if (skillInfo != null)
                 {
@@ -403,6 +405,11 @@ public class HeroConfig
         {
             Debuger.LogError(ex);
         }
+    }
+
+    private static string SkillToken(string[] parts)
+    {
+        return parts.Length > 1 ? parts[1] : null;
     }
 
     public int HP { get; set; }
