@@ -153,10 +153,13 @@ public class HeroConfigManager{
     /// <returns></returns>
     public List<LevelUpConsumeConfig> GetLevelUpConsumeConfigByQLevel(int QLevel)
     {
+        if (consumeConfigs == null)
+        {
+            LoadAllHeroConfig();
+        }
         List<LevelUpConsumeConfig> result;
         bool isSuccess = consumeConfigs.TryGetValue(QLevel, out result);
-        // An unknown quality level gives an empty list. The table must already be loaded, because
-        // consumeConfigs is null before that.
+        // An unknown quality level gives an empty list. The table is loaded on first use.
         if(result == null)
         {
             result = new List<LevelUpConsumeConfig>();
@@ -171,9 +174,13 @@ public class HeroConfigManager{
     /// <returns></returns>
     public List<StarUpConfig> QueryStarUpsByQColor(int QColor)
     {
+        if (startUpConfigs == null)
+        {
+            LoadAllHeroConfig();
+        }
         List<StarUpConfig> result;
         bool isSuccess = startUpConfigs.TryGetValue(QColor, out result);
-        // An unknown QColor gives an empty list; startUpConfigs has no on-demand load either.
+        // An unknown QColor gives an empty list; startUpConfigs is loaded on first use.
         if (result == null)
         {
             result = new List<StarUpConfig>();
