@@ -1208,7 +1208,7 @@ public class HeroInfoUI : MFUIFormBase
 			SuiCongBuffConfig suiCongBySuiCongID = GameConfigManager.Instance.suiCongConfig.GetSuiCongBySuiCongID(this.hero.heroConfig.ID.ToString());
 			foreach (HeroData current in this.heroList)
 			{
-				if ((this.hero.heroView.attendants[0] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[0].attendantId) && this.hero.heroView.attendants[0].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location)) || (this.hero.heroView.attendants[1] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[1].attendantId) && this.hero.heroView.attendants[1].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location2)))
+				if ((this.hero.heroView.attendants != null && this.hero.heroView.attendants.Length > 0 && this.hero.heroView.attendants[0] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[0].attendantId) && this.hero.heroView.attendants[0].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location)) || (this.hero.heroView.attendants != null && this.hero.heroView.attendants.Length > 1 && this.hero.heroView.attendants[1] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[1].attendantId) && this.hero.heroView.attendants[1].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location2)))
 				{
 					if (current.heroView != null && current.heroView.state == HeroState.Default && (current.heroView.attendants == null || (string.IsNullOrEmpty(current.heroView.attendants[0].attendantId) && string.IsNullOrEmpty(current.heroView.attendants[1].attendantId))))
 					{
