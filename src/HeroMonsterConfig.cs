@@ -85,6 +85,7 @@ public class HeroMonsterConfig
         {
 
             Debuger.LogError(string.Format("monster template not found ID:{0} MTempID:{1}", Result.ID, Result.MTemID));
+            return null;
         }
 
         XSanguoUnitDimic temp = Result.GetUnitDimic();
