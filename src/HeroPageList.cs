@@ -128,8 +128,8 @@ public class HeroPageList<T>
   
     /// <summary>
     /// A null list is ignored and does not clear the display. If the current page start runs past
-    /// the new end, it jumps to the last full page: 12 items with a page size of 5 start at 7. That
-    /// start is no longer a multiple of the page size.
+    /// the new end, it jumps to the last page: 12 items with a page size of 5 start at 10. That
+    /// start stays a multiple of the page size.
     /// </summary>
     public void Refresh(List<T> data)
     {
@@ -149,7 +149,7 @@ public class HeroPageList<T>
         }
         if (mCurrPos >= mData.Count)
         {
-            mCurrPos = Math.Max(0,mData.Count - mPageSize);
+            mCurrPos = Math.Max(0, (mData.Count - 1) / mPageSize * mPageSize);
         }
 
         ShowIndex(mCurrPos);
