@@ -279,7 +279,7 @@ public class HeroViewUI : MFUIFormBase
 			if(heroList [hidx].node != null)
 			{
 				// A holder may still hold the cell of the hero that had this index before the list
-				// was sorted again (after a summon).
+				// was built again (after a reload).
 				heroScrollNode[hidx].RemoveAllChildren();
 				heroScrollNode[hidx].AddChild(heroList[hidx].node);
 			}
@@ -629,6 +629,11 @@ public class HeroViewUI : MFUIFormBase
 			if (heroList[i].data.heroConfig.ID == data.heroConfig.ID)
 			{
 				heroList[i].data.heroView = recallHeroview;
+				if (heroList[i].node != null)
+				{
+					heroList[i].node.RemoveFromParent(true);
+					heroList[i].node.Dispose();
+				}
 				heroList[i].node = CreateHeroCell(data);
 				heroScrollNode[i].AddChild(heroList[i].node);
 				break;
@@ -638,6 +643,13 @@ public class HeroViewUI : MFUIFormBase
 
 		if (sortingCount == 0)
 		{
+			foreach (var v in heroList)
+			{
+				if (v.node != null)
+				{
+					v.node.RemoveFromParent(false);
+				}
+			}
 			heroList.Sort(new HeroComparer());
 			RefreshScrolPan();
 		}
@@ -1273,7 +1285,10 @@ public class HeroViewUI : MFUIFormBase
                 continue;
             }
 			
-            node.node = CreateHeroCell(node.data);
+            if (node.node == null)
+            {
+                node.node = CreateHeroCell(node.data);
+            }
         }
 
         yield return null;
