@@ -403,8 +403,16 @@ namespace Ice
         }
         public void writeByteSeq(byte[] v)
         {
-            IntPtr handle = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(v, 0);
-            IceDll.OutStream_writeByteSeq(_p, handle, v.Length);
+            System.Runtime.InteropServices.GCHandle pin = System.Runtime.InteropServices.GCHandle.Alloc(v, System.Runtime.InteropServices.GCHandleType.Pinned);
+            try
+            {
+                IntPtr handle = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(v, 0);
+                IceDll.OutStream_writeByteSeq(_p, handle, v.Length);
+            }
+            finally
+            {
+                pin.Free();
+            }
         }
         public void writeString(string v)
         {
