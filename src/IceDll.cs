@@ -158,7 +158,7 @@ internal class IceDll
     [DllImport(XsgDllName, EntryPoint = "BasicStream_endReadEncaps", CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr BasicStream_endReadEncaps(IntPtr s);
 
-    [DllImport(XsgDllName, EntryPoint = "BasicStream_startReadException")]
+    [DllImport(XsgDllName, EntryPoint = "BasicStream_startReadException", CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr BasicStream_startReadException(IntPtr s, StringBuilder buf, ref int length);
 
     [DllImport(XsgDllName, EntryPoint = "BasicStream_endReadException", CallingConvention = CallingConvention.Cdecl)]
