@@ -275,8 +275,8 @@ public class ItemData {
                     if (d != null && d.propsConfig != null && d.propsConfig.ItemTypeID == (int)PropsType.PROPS_TYPE_SOUL) {
                         int id = 0;
                         if (System.Int32.TryParse(item.templateId.Substring(1), out id)) {
-                            // Add throws if two soul items parse to the same number.
-                            souls.Add(id, d);
+                            // A later soul item that parses to the same number replaces the earlier one.
+                            souls[id] = d;
                         }
                         else {
                             Debuger.Log(LangManager.GetMsg(LangMsgType.Data, "data_14"));
