@@ -57,9 +57,10 @@ public class JinJieContent : MFUIFormBase
             int myGongxun = p == null ? 0 : p.itemView.num;
 
             // The hint for getting more material shows only when the player holds less material
-            // than the next level needs. This reads [0] without checking the list size, so it
-            // relies on a next level existing.
-            if (myGongxun < GameConfigManager.Instance.heroConfig.GetLevelUpConsumeConfigByQLevel(hero.heroView.qualityLevel + 1)[0].Advanced)
+            // than the next level needs. The consume config is only read when a next quality
+            // level exists.
+            if (hero.heroView.qualityLevel < this.levelUpList.Count &&
+                myGongxun < GameConfigManager.Instance.heroConfig.GetLevelUpConsumeConfigByQLevel(hero.heroView.qualityLevel + 1)[0].Advanced)
             {
                 LuaSupport.CallLuaModuleMethod("GuideUtil", "jinjie_huoqu_gongxun", new object[] { root, root });
             }
