@@ -212,6 +212,13 @@ public class LoginHttpAgent {
 				Debug.Log("www.text:"+www.text);
 				var jsonParsed = Json.Deserialize(www.text) as Dictionary<string, object>;
 
+				if(jsonParsed == null){
+					if(callback != null){
+						callback(false, LangManager.GetMsg(LangMsgType.SocketTips, "network_15"));
+					}
+					yield break;
+				}
+
 				object errorMsg = null;
 				jsonParsed.TryGetValue("errorMsg", out errorMsg);
 				
