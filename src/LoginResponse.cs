@@ -221,6 +221,9 @@ public class SelectResponse
 		SelectResponse res = new SelectResponse();
 
 		Dictionary<string,System.Object> dic = tmp as Dictionary<string, object>;
+		if(dic == null){
+			return res;
+		}
 		object suc = null;
 		object token = null;
 
