@@ -82,8 +82,12 @@ public class LoginSession
     /// <returns></returns>
     public ServerInfo GetServer(int id)
     {
-        // ServerList is iterated directly, so SetData must have run since the last Clear. Returns
+        // Returns null when ServerList is not set. Returns
         // the first server with a matching ID.
+        if (this.ServerList == null)
+        {
+            return null;
+        }
         foreach (ServerInfo s in this.ServerList)
         {
             if (s.ID == id)
