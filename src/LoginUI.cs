@@ -480,6 +480,7 @@ public class LoginUI : MFUIFormBase
             // Server numbers below 10 are zero-padded to two digits, e.g. 7 becomes "07".
             mLblServerArea.Text = (mCurrServer.showId < 10 ? "0" + mCurrServer.showId : String.Empty + mCurrServer.showId) + LangManager.GetMsg(LangMsgType.MessageBox, "state_582");
             mLblServerName.Text = mCurrServer.Name;
+            mImgState.Visible = false;
             GetServerStateIcon(mCurrServer.State, mImgState);
         }
     }
