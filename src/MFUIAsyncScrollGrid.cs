@@ -19,6 +19,7 @@ public class MFUIAsyncScrollGrid<T> : MFUICollection<T>
     public FirstChildEnterBoundsHandler OnFirstChildEnterBounds;
     public AllChildEnterBoundsHandler OnAllChildEnterBounds;
     private List<DisplayNode> mTempNodes = new List<DisplayNode>();
+    private Coroutine mCreateRoutine;
     protected int mColNum = 1;
 
     protected Dictionary<int, int> mIndexMap = new Dictionary<int, int>();
@@ -63,6 +64,11 @@ public class MFUIAsyncScrollGrid<T> : MFUICollection<T>
 
     public void UpdateListAsyc()
     {
+        if (mCreateRoutine != null)
+        {
+            UnitySingleton.Instance.StopCoroutine(mCreateRoutine);
+            mCreateRoutine = null;
+        }
         Clear();
 
         int count = Math.Min(mVisiableNum, mDataList.Count);
@@ -77,7 +83,7 @@ public class MFUIAsyncScrollGrid<T> : MFUICollection<T>
         }
 
         InitScollPan(mContainer as UEScrollPan);
-        UnitySingleton.Instance.StartCoroutine(CreateNodes());
+        mCreateRoutine = UnitySingleton.Instance.StartCoroutine(CreateNodes());
     }
     private void InitScollPan(UEScrollPan scrollPan)
     {
