@@ -114,9 +114,9 @@ public class MFUICacheToast: UECanvas {
         mLblCurrMsg.Text = msg;
         // A position of 0,0 means the toast is centered on the screen.
         if(expectedX > 0 || expectedY > 0) {
-            Point2D locPoint = mRoot.GlobalToLocal(new Point2D(expectedX,expectedY));
-            this.X = locPoint.x;
-            this.Y = locPoint.y;
+            Point2D locPoint = this.GlobalToLocal(new Point2D(expectedX,expectedY));
+            this.X = this.X + locPoint.x;
+            this.Y = this.Y + locPoint.y;
         } else {
             this.X = (MFUI.UIStage.SCREEN_WIDTH - mRoot.Width) / 2;
             this.Y = (MFUI.UIStage.SCREEN_HEIGHT - mRoot.Height) / 2;
