@@ -385,7 +385,7 @@ public class MFUIFormBase : CommonUI.UI.UICompment {
     }
 
     public virtual void Hide() {
-        if (eventClose != null)
+        if (eventClose != null && formState <= State.FORM_STATE_STOPED)
             eventClose(this);
         if (formState > State.FORM_STATE_PAUSED)
             OnPause();
