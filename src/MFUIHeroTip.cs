@@ -15,6 +15,7 @@ public class MFUIHeroTip : DisplayNode {
     float mHeight;
     int mCharNumPerLine = 15;
     int mFontSize = 22;
+    UICompment mTarget;
 
     public MFUIHeroTip(string tip = "") : base(string.Empty) {
         Size2D charSize = CalCharsSize(tip);
@@ -80,16 +81,24 @@ public class MFUIHeroTip : DisplayNode {
         this.X = target.X - 20;
         this.Y = target.Y - this.Height - 10;
         // The tip removes and disposes itself when the target's touch ends or leaves.
-        target.OnTouchEnd += (sender) => {
-
-            base.RemoveFromParent(true);
-        };
-        target.OnTouchOut += (sender) => {
-
-            base.RemoveFromParent(true);
-        };
+        DetachTarget();
+        mTarget = target;
+        target.OnTouchEnd += OnTargetTouchRelease;
+        target.OnTouchOut += OnTargetTouchRelease;
         // The target must already have a parent.
         target.Parent.AddChild(this);
+    }
+
+    private void OnTargetTouchRelease(object sender) {
+        DetachTarget();
+        base.RemoveFromParent(true);
+    }
+
+    private void DetachTarget() {
+        if (mTarget == null) return;
+        mTarget.OnTouchEnd -= OnTargetTouchRelease;
+        mTarget.OnTouchOut -= OnTargetTouchRelease;
+        mTarget = null;
     }
 
     /// <summary>
