@@ -69,8 +69,8 @@ public class MFUIIcon108 : MFUIQualityBox
             Image imgLight = LoaderUtils.LoadImage("/common/", "ui_common_zhuangliangxing");
             Image imgDark = LoaderUtils.LoadImage("/common/", "ui_common_zhuanganxing");
             // All five are reset first so a reused icon never keeps lit stars from a previous
-            // item; star 0 is lit even at 0 stars.
-            stars[0].SetImage(imgLight);
+            // item.
+            stars[0].SetImage(imgDark);
             stars[1].SetImage(imgDark);
             stars[2].SetImage(imgDark);
             stars[3].SetImage(imgDark);
@@ -88,6 +88,8 @@ public class MFUIIcon108 : MFUIQualityBox
             if (star > 4)
                 stars[4].SetImage(imgLight);
         }
+        else
+            cav_tb108108xing.Visible = false;
     }
 
     /// <summary>
