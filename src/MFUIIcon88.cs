@@ -150,8 +150,8 @@ public class MFUIIcon88:MFUIQualityBox {
     }
 
     /// <summary>
-    /// Hides the base SetItem, so calls through the base type skip the stars. Non-equipment items,
-    /// or equipment with no equipView, leave the stars as they were.
+    /// Hides the base SetItem, so calls through the base type skip the stars. Non-equipment items
+    /// hide the stars; equipment with no equipView leaves them as they were.
     /// </summary>
     public void SetItem(Item obj)
     {
@@ -165,7 +165,7 @@ public class MFUIIcon88:MFUIQualityBox {
             cav_tb8888xing.Visible = true;
             Image LvImg = LoaderUtils.LoadImage("/common/", "ui_common_zhuangliangxing");
             Image XingImg = LoaderUtils.LoadImage("/common/", "ui_common_zhuanganxing");
-            stars[0].SetImage(LvImg);
+            stars[0].SetImage(XingImg);
             stars[1].SetImage(XingImg);
             stars[2].SetImage(XingImg);
             stars[3].SetImage(XingImg);
@@ -179,6 +179,8 @@ public class MFUIIcon88:MFUIQualityBox {
             if (star > 4) stars[4].SetImage(LvImg);
 
         }
+        else
+            cav_tb8888xing.Visible = false;
     }
 
     public UEImageBox[] GetStars()
