@@ -56,7 +56,7 @@ public class MFUIImageNum {
 
             imgNum.Y = PaddingY;
             parent.AddChild(imgNum);
-            actualRect.width = index * imgWidth + PaddingX;
+            actualRect.width = (index + 1) * imgWidth + PaddingX;
             actualRect.height = imgHeight + PaddingY;
             index++;
         } while (numStr.Length > 0);
