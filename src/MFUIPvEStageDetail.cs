@@ -389,9 +389,13 @@ public class MFUIPvEStageDetail : MFUIFormBase
         {
             tipsList.Add(pair.value.ToString());
         }
+        if (mTipsCoroutine != null)
+            UnitySingleton.Instance.StopCoroutine(mTipsCoroutine);
         // Six is the number of seconds each tip stays on screen before the next one replaces it.
-        UnitySingleton.Instance.StartCoroutine(DoPlayTips(tipsList, 6));
+        mTipsCoroutine = UnitySingleton.Instance.StartCoroutine(DoPlayTips(tipsList, 6));
     }
+
+    private Coroutine mTipsCoroutine;
 
     private IEnumerator DoPlayTips(List<string> tipList, int duration)
     {
@@ -408,7 +412,7 @@ public class MFUIPvEStageDetail : MFUIFormBase
         }
         int tipIndex = 0;
         // Loops for the life of the coroutine, cycling through the shuffled tips and showing one
-        // every duration seconds. It runs on the UnitySingleton, not on this form, so nothing here
+        // every duration seconds. It runs on the UnitySingleton, not on this form, so OnClose
         // stops it when the screen closes. With an empty tip list the first indexing throws.
         while (true)
         {
@@ -947,6 +951,8 @@ public class MFUIPvEStageDetail : MFUIFormBase
         GameDataManager.Instance.roleData.OnRoleLevelChange += UpdateRoleLevel;
         GameDataManager.Instance.itemData.eventGotItem += UpdateClearCount;
         GameDataManager.Instance.itemData.itemChanged += UpdateItemNum;
+        if (mTipsCoroutine == null && !mStageConfig.IsBigStage)
+            PlayTips();
         UpdateRedDot();
 
         // Each guide step applies only on its own configured stage. The inner branches then choose
@@ -999,6 +1005,11 @@ public class MFUIPvEStageDetail : MFUIFormBase
             mAwardHide.vcall(mAwardSelf, true);
             mAwardSelf = null;
             mAwardHide = null;
+        }
+        if (mTipsCoroutine != null)
+        {
+            UnitySingleton.Instance.StopCoroutine(mTipsCoroutine);
+            mTipsCoroutine = null;
         }
         base.OnClose();
         GameDataManager.Instance.itemData.eventGotItem -= UpdateClearCount;
