@@ -79,7 +79,9 @@ public abstract class MFUIQualityBox : UICompment {
 
     public bool ShowShadow {
         set {
-            mImgShadow.Visible = value;
+            if (mImgShadow != null) {
+                mImgShadow.Visible = value;
+            }
         }
     }
 
