@@ -102,9 +102,11 @@ public class MFUIStars : DisplayNode{
 
         // Builds a new array each call but adds to the same container, so calling ShowLight or
         // ShowAll twice leaves earlier stars in place.
-        imgStars = new UEImageBox[mCurrStarCount];
+        // Moon and sun tiers wrap every five, e.g. 7 draws 2 icons and 15 draws 5.
+        int lightCount = mCurrStarCount > 5 ? (mCurrStarCount - 1) % 5 + 1 : mCurrStarCount;
+        imgStars = new UEImageBox[lightCount];
 
-        for(int i = 0; i < mCurrStarCount; ++i) {
+        for(int i = 0; i < lightCount; ++i) {
 
             UEImageBox starImg = new UEImageBox();
             starImg.SetImage(mImgStarLight);
