@@ -12,6 +12,8 @@ using UnityEngine;
 /// </summary>
 public class MainFormationUI : MFUIFormBase
 {
+    private GameObject heroModel;
+
     public MainFormationUI()
     {
 
@@ -48,8 +50,7 @@ public class MainFormationUI : MFUIFormBase
             };
 
         UEToggleButton cnbs_button = root.GetUI("tbn_buzhen") as UEToggleButton;
-        // Each touch on the toggle loads another random hero, so repeated touches can stack
-        // several models under the same parent.
+        // Each touch on the toggle loads another random hero, replacing the model shown before.
         cnbs_button.OnTouchBegin = delegate(DisplayNode node)
         {
             loadHero();
@@ -83,6 +84,11 @@ public class MainFormationUI : MFUIFormBase
                         // Pools that cannot be cloned are skipped without any message.
                         if (!objectPoolData.IsCanClone) return;
                         GameObject target = objectPoolData.ApplyGameObject(parent);
+                        if (heroModel != null && heroModel != target)
+                        {
+                            GameObject.Destroy(heroModel);
+                        }
+                        heroModel = target;
                         target.transform.position = new Vector3(55f, -2f, 58f);
                         target.transform.localScale = new Vector3(1f, 1f, 1f);
                         target.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
