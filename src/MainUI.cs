@@ -972,7 +972,8 @@ internal class MainUI : MFUIFormBase
         // method, so no later guide is checked.
         if (GuideUtil.need_guide("GUIDE_INDEX_EQUIP_FULL") || GuideUtil.need_guide("GUIDE_INDEX_EQUIP_STRENGTH"))
         {
-            if (GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE).ID >
+            if (GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE) != null &&
+                GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE).ID >
                     GuideUtil.GetGuideConstantsInt("stage_2")
                     &&
                   GuideUtil.HasEquip(null))
