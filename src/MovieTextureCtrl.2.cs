@@ -37,16 +37,16 @@ public class MovieTextureCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// The duration is turned into a string and handed to the timer as its key; when it fires, Stop
+    /// A timer keyed by the session name is started for the duration; when it fires, Stop
     /// runs.
     /// </summary>
     public static void Play(string url, bool isLoopBool, float Duartion = 0)
     {
         CommonTimerMgr.GetInstance().RemoveCommonTimer("CommonVideoSession");
         CommonTimerMgr.GetInstance()
-                      .PopCommonTimer(Duartion.ToString(), (value) => {
+                      .PopCommonTimer("CommonVideoSession", (value) => {
                                                              Stop(); },
-                                      1);
+                                      Duartion);
     }
 
     /// <summary>
