@@ -43,6 +43,8 @@ public class NGUIExtraCursor : MonoBehaviour
 	{
 		setup(atlas, spriteName);
 		setup(mainTexture);
+		sprIcon.atlas = atlas;
+		sprIcon.spriteName = spriteName;
 	}
 
 	public void setup(UIAtlas atlas, string spriteName, object userData = null, bool isDragAndDrop = true, EmptyDropCallback emptyDropCB = null)
