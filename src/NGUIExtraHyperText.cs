@@ -251,10 +251,18 @@ public class NGUIExtraHyperText : MonoBehaviour {
                     // Skips the four characters "[[c#" to read the six hex digits; for "ff8000"
                     // this gives r=255, g=128, b=0, which becomes (1, 0.502, 0).
                     string cs = s.Substring(4, 6);               //get the code of color
-                    float r = Convert.ToInt32(cs.Substring(0, 2), 16);
-                    float g = Convert.ToInt32(cs.Substring(2, 2), 16);
-                    float b = Convert.ToInt32(cs.Substring(4, 2), 16);
-                    hyperText.fontColor = new Color(r / 255f, g / 255f, b / 255f);       //analyse the code of color
+                    try
+                    {
+                        float r = Convert.ToInt32(cs.Substring(0, 2), 16);
+                        float g = Convert.ToInt32(cs.Substring(2, 2), 16);
+                        float b = Convert.ToInt32(cs.Substring(4, 2), 16);
+                        hyperText.fontColor = new Color(r / 255f, g / 255f, b / 255f);       //analyse the code of color
+                    }
+                    catch (FormatException e)
+                    {
+                        Debuger.LogError("Bulid change color from \"" + cs + "\" failed. Exception: " + e);
+                        continue;
+                    }
                     normalTextList.Add(hyperText);
                 }
                 else
@@ -332,7 +340,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
                 }
 
                 //Display text
-                string displayText = null;
+                string displayText = string.Empty;
                 Match displayTxtMatch = displayTxtRgx.Match(originText);
                 if (displayTxtMatch.Success)
                 {
@@ -562,8 +570,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
     {
         PendingText pendingLabelText = PendingText.build(text, PendingText.PendingOperation.APPEND);
         pendingList.Add(pendingLabelText);
-        // Appended text is only queued here; nothing is laid out until CreateHyperLabel runs
-        // again.
+        // Appended text is queued here and the whole text is laid out again below.
         int maxPendingCount = maxLineNum * 3;
         if (pendingList.Count > maxPendingCount)
         {
@@ -571,6 +578,14 @@ public class NGUIExtraHyperText : MonoBehaviour {
             // entries are dropped, including the INIT at index 0 once the list overflows.
             pendingList = pendingList.GetRange(pendingList.Count - maxPendingCount, maxPendingCount);
         }
+
+        foreach (Transform child in tr)
+        {
+            Destroy(child.gameObject);
+        }
+        totalHeight = 0;
+
+        CreateHyperLabel();
     }
 
     //This function can split one string using different way, if the last string has gap between the border and it, then the next one word will act as the last string to adapt to the remaining width.Except this, just split it at the position (remainingWidth - string's width) is 0.
@@ -764,6 +779,15 @@ public class NGUIExtraHyperText : MonoBehaviour {
                             curLine++;
                             textCount++;
                         }
+                        else if (curWidth > 0f)
+                        {
+                            curWidth = 0;
+                            curLine++;
+                            if (width > remainingWidth)
+                            {
+                                continue;
+                            }
+                        }
 
                         string latterTxt = splitText[1];
                         HyperText htl = hyperText.clone();
@@ -777,7 +801,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
                         htl.height = height2;
 
                         //if word is still too long,test it
-                        if (htl.x + htl.width > remainingWidth)
+                        if (htl.x + htl.width > remainingWidth && frontText != null)
                         {
                             text = latterTxt;
                             continue;
@@ -842,6 +866,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
 
         float positionY = -positon.y;
         int curLine = 0;
+        Color currentColor = fontColor;
 
         // Number of oldest lines that are cut off so only maxLineNum lines remain, for example 35
         // lines with a limit of 30 gives 5.
@@ -859,7 +884,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
                     // keeps the colour that was active before it.
                     if (item.fontColor != new Color(0f, 0f, 0f, 1f))
                     {
-                        fontColor = item.fontColor;
+                        currentColor = item.fontColor;
                     }
                 }
 
@@ -935,7 +960,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
                     // colour for the following parts and draws nothing.
                     if ((hyperText.displayText == null || hyperText.displayText == string.Empty) && (hyperText.fontColor != new Color(0f, 0f, 0f, 1f)))
                     {
-                        fontColor = hyperText.fontColor;
+                        currentColor = hyperText.fontColor;
                         continue;
                     }
 
@@ -953,7 +978,7 @@ public class NGUIExtraHyperText : MonoBehaviour {
                     label.text = hyperText.displayText;
                     if (hyperText.fontColor == new Color(0f, 0f, 0f, 1f))
                     {
-                        label.color = fontColor;
+                        label.color = currentColor;
                     }
                     else
                     {
