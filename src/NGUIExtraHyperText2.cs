@@ -373,10 +373,20 @@ public class NGUIExtraHyperText2 : MonoBehaviour
 
                     // The remainder still overflows a fresh line, so the loop splits it again from
                     // positionX 0.
-                    if (subsequentHyperText.x + subsequentHyperText.width > lineWidth)
+                    if (subsequentHyperText.x + subsequentHyperText.width > lineWidth
+                        && (preText != null || positionX > 0))
                     {
-                        showText = subsequentText;
-                        continue;
+                        if (preText == null)
+                        {
+                            positionX = 0;
+                            lineIndex += 1;
+                            subsequentHyperText.x = 0;
+                        }
+                        if (subsequentHyperText.width > lineWidth)
+                        {
+                            showText = subsequentText;
+                            continue;
+                        }
                     }
 
                     subsequentHyperText.lineIndex = lineIndex;
@@ -428,6 +438,7 @@ public class NGUIExtraHyperText2 : MonoBehaviour
         float spaceY = 0f;
         float startY = -positon.y;
         int tempLineIndex = 0;
+        Color currentColor = fontColor;
         // Number of oldest lines to drop so that at most maxLineNum are shown.
         int overTopLineSize = lineList.Count - maxLineNum > 0 ? lineList.Count - maxLineNum : 0;
 
@@ -436,13 +447,13 @@ public class NGUIExtraHyperText2 : MonoBehaviour
             float deviationHeight = 0f;
             for (int i = 0; i < overTopLineSize; i++)
             {
-                // A colour change inside a dropped line still sets the running fontColor, so the
+                // A colour change inside a dropped line still sets the running colour, so the
                 // text that remains keeps its colour.
                 foreach (HyperText hyperText in lineList[i].TextParts)
                 {
                     if (hyperText.fontColor != new Color(0f, 0f, 0f, 1))
                     {
-                        fontColor = hyperText.fontColor;
+                        currentColor = hyperText.fontColor;
                     }
                 }
                 deviationHeight += lineList[i].maxHeight;
@@ -451,8 +462,12 @@ public class NGUIExtraHyperText2 : MonoBehaviour
             lineList = lineList.GetRange(overTopLineSize, maxLineNum);
         }
 
-        // Only the UISprite and UILabel components are destroyed. The old GameObjects, colliders
-        // and controls stay as children.
+        // The old child GameObjects are destroyed along with their UISprite and UILabel
+        // components, colliders and controls.
+        foreach (Transform tran in trans)
+        {
+            Destroy(tran.gameObject);
+        }
         Component[] objs = trans.GetComponentsInChildren(typeof(UISprite));
         if (objs != null)
         {
@@ -531,7 +546,7 @@ public class NGUIExtraHyperText2 : MonoBehaviour
                 if ((hyperText.displayText == null || hyperText.displayText == String.Empty)
                     && hyperText.fontColor != new Color(0f, 0f, 0f, 1))
                 {
-                    fontColor = hyperText.fontColor;
+                    currentColor = hyperText.fontColor;
                     continue;
                 }
 
@@ -550,7 +565,7 @@ public class NGUIExtraHyperText2 : MonoBehaviour
                 // chosen for text.
                 if (hyperText.fontColor == new Color(0f, 0f, 0f, 1))
                 {
-                    label.color = fontColor;
+                    label.color = currentColor;
                 }
                 else
                 {
@@ -668,10 +683,18 @@ public class NGUIExtraHyperText2 : MonoBehaviour
                     // Skips the four-character "[[c#" prefix and reads six hex digits. Example:
                     // "ff8000" gives (1, 0.502, 0).
                     String tempColor = subChgColorText.Substring(4, 6);
-                    float fontR = Convert.ToInt32(tempColor.Substring(0, 2), 16);
-                    float fontG = Convert.ToInt32(tempColor.Substring(2, 2), 16);
-                    float fontB = Convert.ToInt32(tempColor.Substring(4, 2), 16);
-                    hyperText.fontColor = new Color(fontR / 255, fontG / 255, fontB / 255);
+                    try
+                    {
+                        float fontR = Convert.ToInt32(tempColor.Substring(0, 2), 16);
+                        float fontG = Convert.ToInt32(tempColor.Substring(2, 2), 16);
+                        float fontB = Convert.ToInt32(tempColor.Substring(4, 2), 16);
+                        hyperText.fontColor = new Color(fontR / 255, fontG / 255, fontB / 255);
+                    }
+                    catch (FormatException e)
+                    {
+                        Debuger.LogError("Bulid change color from \"" + tempColor + "\" failed. Exception: " + e);
+                        continue;
+                    }
                     tempList.Add(hyperText);
                     continue;
                 }
@@ -734,13 +757,13 @@ public class NGUIExtraHyperText2 : MonoBehaviour
                     fontColor = fontColorMatch.Groups[1].Value;
                 }
 
-                String text = null;
+                String text = String.Empty;
                 Match match = DISPLAY_TXT_RGX.Match(originText);
                 if (match.Success)
                 {
                     text = match.Groups[1].Value;
                 }
-                // Throws if the span has no display text, because text is still null here.
+                // A span with no display text yields no parts, because text is still empty here.
                 String[] textList = Regex.Split(text, "\r\n");
                 for (int i = 0; i < textList.Length; i++)
                 {
