@@ -174,8 +174,8 @@ public class NGUIExtraHyperTextControl : MonoBehaviour
             }
             else
             {
-                // On release the sprite stays the active image, not the normal one.
-                sprite.spriteName = spriteActiveImage;
+                // On release the sprite returns to the normal image.
+                sprite.spriteName = spriteNormalImage;
                 sprite.MakePixelPerfect();
             }
         }
