@@ -40,7 +40,8 @@ public class NGUIExtraSystemBroadcastBoard : NGUIExtraSubWidget
             msg = text;
 
             string textTemp;
-            // Wraps using whatever NGUIText settings are current.
+            // Wraps using this label's NGUIText settings.
+            labText.UpdateNGUIText();
             NGUIText.WrapText(text, out textTemp);
 
             labText.text = textTemp;
