@@ -310,6 +310,10 @@ public class ObjectPoolData
         }
 
         var agentVirtualObj = ApplyGameObject(parent.transform.position, Quaternion.identity);
+        if (agentVirtualObj.IsNull())
+        {
+            return null;
+        }
         agentVirtualObj.name = resName;
         if(isChangeParentName)
         {
