@@ -468,9 +468,11 @@ public class OneVsOneLocal : MonoBehaviour
             if (count > 15) break;
             CalAtt(GetPlayerByPos(PlayerPos), GetPlayerByPos(AiPos));
             count++;
+            if (playerEscape || aiEscape) return;
             if (IsAnyDead()) return;
             CalAtt(GetPlayerByPos(AiPos), GetPlayerByPos(PlayerPos));
             count++;
+            if (playerEscape || aiEscape) return;
         }
 
     }
@@ -1893,10 +1895,10 @@ public class OneVsOneLocal : MonoBehaviour
             // The challenger always strikes first in each round of the generated report.
             SerCalAtt(GetPlayerByPos(soloReport.defy_pos), GetOppPlayer(soloReport.defy_pos), soloReport);
             act_count++;
-            if (soloReport.runEscape) break;
+            if (soloReport.runEscape || playerEscape || aiEscape) break;
             if (IsAnyDead()) return;
             SerCalAtt(GetOppPlayer(soloReport.defy_pos), GetPlayerByPos(soloReport.defy_pos), soloReport);
-            if (soloReport.runEscape) break;
+            if (soloReport.runEscape || playerEscape || aiEscape) break;
             if (IsAnyDead()) return;
             act_count++;
         }
