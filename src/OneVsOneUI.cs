@@ -695,6 +695,11 @@ public class OneVsOneUI : NGUIExtraPanel<OneVsOneUI>
         {
             btnEffectBig.SetActive(false);
         }
+
+        if(Util.OneVsOneLocal.RecordingRec && !Util.OneVsOneLocal.SoloReport.controlOrder.ContainsKey(battle_time))
+        {
+            Util.OneVsOneLocal.SoloReport.controlOrder.Add(battle_time, 4);
+        }
     }
 
     public void onBtnBigSkill(NGUIExtraControl sender)
