@@ -207,8 +207,8 @@ public class PanelBaseBattle : NGUIExtraPanel<PanelBaseBattle>
 		}
 		battleTimeCD -= Time.deltaTime;
 		// The guard ensures it was positive a moment before, so this branch runs on the first
-		// frame that drops below zero.
-		if (battleTimeCD < 0) {
+		// frame that reaches zero or below.
+		if (battleTimeCD <= 0) {
 			btnTimeCD.labText.text = "0:00";
 			// Clearing isBattleStart stops further ticks, so CountDownOver is not called again.
 			isBattleStart = false;
