@@ -25,6 +25,7 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 	private string prefix;
 	private int index;
 	private bool isSynic;
+	private int dealIndex;
 
 	private float startTime;
 	private float dealAllTime = 0;
@@ -105,6 +106,7 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 			startTime = Time.realtimeSinceStartup;
 			// Resets every statistic so that results from an earlier run do not carry over.
 			dealAllTime = minDealTime = maxDealTime = averageDealTime = totalTime = 0;
+			dealIndex = 0;
 
 			generateReportIP = inputIP.value;
 			// Report files are read from a "reports" folder relative to the working directory.
@@ -139,14 +141,14 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 							}
 						}
 
-						// The final summary parses only the last response and expects "result" and
-						// "reason" keys in its JSON.
+						// The final summary parses only the last response and shows the "result" and
+						// "reason" keys of its JSON, when present.
 						if(index >= count) {
 							dealAllTime = Time.realtimeSinceStartup - startTime;
 							averageDealTime = totalTime / count; 
 							var ss = Json.Deserialize(result);
 							var dddd = ss as Dictionary<string, object>;
-							var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, dddd["result"] + "," + dddd["reason"]);
+							var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, DescribeResult(result));
 							labelError.text += ddd;
 						}
 					}));
@@ -161,12 +163,12 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 	}
 
 	/// <summary>
-	/// Sequential mode: this reuses the index field, which is also the report-name suffix, as its
+	/// Sequential mode: this uses the dealIndex field, separate from the report-name suffix, as its
 	/// completion counter.
 	/// </summary>
 	private void AsynicDeal(float dealTime, string result) {
-		index++;
-		if(index == 1) {
+		dealIndex++;
+		if(dealIndex == 1) {
 			totalTime = minDealTime = maxDealTime = averageDealTime = dealTime;
 		} else {
 			totalTime += dealTime;
@@ -174,19 +176,29 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 			maxDealTime = maxDealTime.Max(dealTime);
 		}
 		
-		if(index < count) {
+		if(dealIndex < count) {
 			StartCoroutine(ReportValidate(AsynicDeal));
 		} else {
 			dealAllTime = Time.realtimeSinceStartup - startTime;
 			averageDealTime = totalTime / count;
 			var ss = Json.Deserialize(result);
 			var dddd = ss as Dictionary<string, object>;
-			var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, dddd["result"] + "," + dddd["reason"]);
+			var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, DescribeResult(result));
 			labelError.text += ddd;
 			Debuger.LogError(dealAllTime);
 		}
 	}
 	
+	private static string DescribeResult(string result) {
+		var dddd = Json.Deserialize(result) as Dictionary<string, object>;
+		object res = null, reason = null;
+		if(dddd != null) {
+			dddd.TryGetValue("result", out res);
+			dddd.TryGetValue("reason", out reason);
+		}
+		return res + "," + reason;
+	}
+
 	/// <summary>
 	/// Times one POST of reportBytes to the URL typed in the IP field and passes the elapsed
 	/// seconds and response text to the callback.
