@@ -145,20 +145,33 @@ public class PlayerAni {
 		{//暂时不上小R2
 			attackActionType = ACTION_TYPE.ACTION_F_ATTACK01;
 		}
-		if(!heroActionDic.ContainsKey(SoloUtil.GetActionName(attackActionType)))
+		if(!heroActionDic.ContainsKey(SoloUtil.GetActionName(attackActionType)) && HasSecAction(heroId))
 		{
 			// Keeps redrawing until the hero has a matching clip. If none of the candidates is in
-			// HeroActionDic, the recursion never ends and overflows the stack.
+			// HeroActionDic, the drawn type is returned as is.
 			return GetSecActionType(heroId);
 		}
 		return attackActionType;
 	}
 	
+	private bool HasSecAction(int heroId)
+	{
+		for (int i = 14; i < 18; i++)
+		{
+			ACTION_TYPE t = (ACTION_TYPE)i;
+			if (heroId == 4205 && t == ACTION_TYPE.ACTION_F_ATTACK02)
+				continue;
+			if (heroActionDic.ContainsKey(SoloUtil.GetActionName(t)))
+				return true;
+		}
+		return false;
+	}
+	
 	public ACTION_TYPE GetPActionType(bool bigSkill)
 	{
 		// This picks action values 1 to 5. A hero with any big-attack clips always uses ATTACK06
-		// for a big skill; otherwise it redraws until it finds an owned clip, which has the same
-		// unbounded recursion as GetSecActionType.
+		// for a big skill; otherwise it redraws until it finds an owned clip, which recurses
+		// without bound if the hero owns none of them.
 		ACTION_TYPE attackActionType = (ACTION_TYPE)UnityEngine.Random.Range(1, 6);
 		if(bigSkill)
 		{
