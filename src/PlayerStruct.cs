@@ -102,6 +102,7 @@ public class PlayerStruct
     this.info = info;
     this.Id = info.getIdentity();
 
+    this.secKill = false;
     this.sneakOpp = false;
     this.sneakedByOpp = false;
     this.hasGuildDef = false;
