@@ -175,9 +175,8 @@ class PropsInfoUI : DisplayNode
 		tbx_shuoming.Text = (props.propsConfig.Desc == null) ? string.Empty : props.propsConfig.Desc;
 		tbx_jianjie.Text = (props.propsConfig.Joke == null) ? string.Empty : props.propsConfig.Joke;
 
-		// Only an exact empty string hides the expiry area; a null extendsProperty goes on to the
-		// Lua parse.
-		if (props.itemView.extendsProperty == string.Empty) {
+		// A null or empty string hides the expiry area; anything else goes on to the Lua parse.
+		if (string.IsNullOrEmpty(props.itemView.extendsProperty)) {
 			cav_youxiaoqi.Visible = false;
 		}
 		else 
@@ -195,12 +194,17 @@ class PropsInfoUI : DisplayNode
 				"else " +
 				"f = load(\"return \" .. s, \"extendsProperty\", \"t\", env) " +
 				"end " +
-				"DataManager.extendData = f and f() or nil " +
+				"local ok, r = false, nil " +
+				"if f then ok, r = pcall(f) end " +
+				"DataManager.extendData = ok and r or nil " +
 				"return DataManager.extendData " +
 				"end") as SLua.LuaFunction;
-			// The result is null when the string does not compile, and the index calls below would
-			// then throw.
+			// The result is null when the string does not compile or evaluate to a table; the expiry
+			// area is then hidden, as it is when either key is missing.
 			LuaTable table = parseExtend.call(props.itemView.extendsProperty) as SLua.LuaTable;
+			if (table == null || table["limitTime"] == null || table["limitType"] == null) {
+				cav_youxiaoqi.Visible = false;
+			} else {
 			cav_youxiaoqi.Visible = true;
 			tttte.RichTextLayer.SetAnchor (RichTextAnchor.taCENTER);
 			
@@ -235,6 +239,7 @@ class PropsInfoUI : DisplayNode
 						UIUtils.FormatHtmlText (LangManager.GetMsg(LangMsgType.state, "state_useLife_20")));
 				}
 
+			}
 			}
 		}
 
