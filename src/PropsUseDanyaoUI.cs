@@ -322,7 +322,7 @@ class PropsUseDanyaoUI : MFUIFormBase
     /// <summary>
     /// Owned heroes come before unowned ones, except that an unowned hero with enough souls comes
     /// first. Owned heroes are then ordered by state, then higher star, colour and level. Unowned
-    /// heroes go by soul count. Ties fall to the higher config ID.
+    /// heroes with enough souls lead the other unowned ones, then go by soul count. Ties fall to the higher config ID.
     /// </summary>
     class HeroComparer : IComparer<HeroData>
     {
@@ -378,6 +378,10 @@ class PropsUseDanyaoUI : MFUIFormBase
             }
             if ((x.heroView == null && y.heroView == null))
             {
+                bool xEnough = x.soul != null && x.soul.itemView != null && x.isEnoughSoul;
+                bool yEnough = y.soul != null && y.soul.itemView != null && y.isEnoughSoul;
+                if (xEnough != yEnough)
+                    return xEnough ? -1 : 1;
                 if (x.soul != null && y.soul == null)
                     return -1;
                 else if (x.soul == null && y.soul != null)
