@@ -169,7 +169,7 @@ public class RoleSession
             }
 
             GameDataManager.Instance.roleLoginedTime = UnityEngine.Time.realtimeSinceStartup;
-            string lastRoleId = UnityEngine.PlayerPrefs.GetString("LastRole", roleData.roleView.id);
+            string lastRoleId = UnityEngine.PlayerPrefs.GetString("LastRole", string.Empty);
             if (lastRoleId != roleData.roleView.id)
             {
                 UnityEngine.PlayerPrefs.SetString("LastRole", roleData.roleView.id);
