@@ -56,6 +56,7 @@ public class Scene_Effect : MonoBehaviour
     private float sceneMoveSpeed = -4.0f;
 
 	private bool groundMove = false;
+    private float groundPosY = 0f;
     private bool bigSkillMove = false;
     private bool beZoom = false;
 
@@ -98,9 +99,10 @@ public class Scene_Effect : MonoBehaviour
         ftf_cam.fieldOfView = Util.getCameraFOV(ftf_cam.fieldOfView);
         m_ftf_DefaultFOV = ftf_cam.fieldOfView;
 
-        // The ground is lowered by 0.05 on every call, so repeated Init or Refresh calls keep
-        // sinking it.
-        ground.transform.position = new Vector3(sceneStartPosX, ground.transform.position.y - 0.05f, sceneStartPosZ);
+        // The ground is lowered by 0.05 on every call, so repeated Init calls keep sinking it.
+        // RefreshState reuses the height recorded here.
+        groundPosY = ground.transform.position.y - 0.05f;
+        ground.transform.position = new Vector3(sceneStartPosX, groundPosY, sceneStartPosZ);
         ground.gameObject.SetActive(false);
         beZoom = false;
         groundMove = false;
@@ -126,7 +128,7 @@ public class Scene_Effect : MonoBehaviour
 
         show_Scene.gameObject.SetActive(true);
 
-        ground.transform.position = new Vector3(sceneStartPosX, ground.transform.position.y - 0.05f, sceneStartPosZ);
+        ground.transform.position = new Vector3(sceneStartPosX, groundPosY, sceneStartPosZ);
         ground.gameObject.SetActive(false);
         beZoom = false;
         groundMove = false;
