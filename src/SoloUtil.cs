@@ -65,7 +65,7 @@ public class SoloUtil
     {
         foreach (DuelSkillTemplateView duel in soloSkills)
         {
-            if (duel.id == skillId)
+            if ((duel != null) && (duel.id == skillId))
             {
                 return true;
             }
@@ -77,7 +77,7 @@ public class SoloUtil
     {
         foreach (DuelSkillTemplateView duel in soloSkills)
         {
-            if (duel.id == skillId)
+            if ((duel != null) && (duel.id == skillId))
             {
                 return duel;
             }
