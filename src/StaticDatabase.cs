@@ -137,7 +137,7 @@ internal class StaticDatabase
 		StaticDatabase db = StaticDatabase.Instance;
 		if (!db.isReady) {
 			UnityEngine.Debug.Log("db not ready");
-			return -1;
+			return 0;
 		}
 		// Lua argument 1 is the SQL text.
 		string query = LuaDLL.lua_tostring(L, 1);
