@@ -102,8 +102,7 @@ public static class StringExtensions
     public static int ParseToInt(this string resName)
     {
         int num = int.MinValue;
-        int.TryParse(resName, out num);
-        if (num == int.MinValue)
+        if (!int.TryParse(resName, out num))
         {
             Debuger.LogError("转换数据格式错误 value=" + resName);
         }
