@@ -168,7 +168,7 @@ using System.Collections.Generic;
             Dictionary<string,string>stringList=new Dictionary<string,string>();
             foreach (string itemString in list)
             {
-                if ((isContainNullEmpty==false)&&(string.IsNullOrEmpty(itemString)))
+                if ((itemString==null)||((isContainNullEmpty==false)&&(string.IsNullOrEmpty(itemString))))
                 {
                     continue;
                 }
