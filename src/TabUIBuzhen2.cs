@@ -534,12 +534,15 @@ public class TabUIBuzhen2 : MFUIIDrop
             mRoot.RemoveFromParent(dispose);
             if (dispose)
             {
-                // mHeroNodes is null when no formatable heroes were parsed, so this loop depends
-                // on the hero list not being empty.
-                foreach (var c in mHeroNodes)
+                // mHeroNodes is null when no formatable heroes were parsed, so this loop is
+                // skipped in that case.
+                if (mHeroNodes != null)
                 {
-                    c.RemoveFromParent(true);
-                    c.Dispose();
+                    foreach (var c in mHeroNodes)
+                    {
+                        c.RemoveFromParent(true);
+                        c.Dispose();
+                    }
                 }
                 mRoot.Dispose();
             }
