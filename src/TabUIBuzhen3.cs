@@ -119,7 +119,8 @@ public class TabUIBuzhen3 : MFUIIDrop
                     cav_hua.Visible = false;
                     img_quan.Visible = false;
                     img_changan.Visible = false;
-                    img_quan_dest.Visible = true;
+                    if (img_quan_dest != null)
+                        img_quan_dest.Visible = true;
                     img_tuozhuai.Visible = true;
                 }
             };
@@ -308,6 +309,7 @@ public class TabUIBuzhen3 : MFUIIDrop
         // down 5 pixels, goes onto the HUD layer. The clone is kept in flags so Close can dispose
         // of it.
         UECanvas flag = flagNode.Clone() as UECanvas;
+        flag.Visible = true;
         flag.X = point.x - flag.Width / 2;
         flag.Y = point.y - flag.Height / 2+5;
         
@@ -944,7 +946,8 @@ public class TabUIBuzhen3 : MFUIIDrop
         if (GuideUtil.need_guide("GUIDE_INDEX_CHOOSE_TEAM"))
         {
             img_tuozhuai.Visible = false;
-            img_quan_dest.Visible = false;
+            if (img_quan_dest != null)
+                img_quan_dest.Visible = false;
             cav_hua.Visible = true;
             img_changan.Visible = true;
             img_quan.Visible = true;
