@@ -332,9 +332,9 @@ public class TabUIBuzhen4 : MFUIIDrop
                  !(!GuideUtil.need_guide("GUIDE_INDEX_FORMATION") && GuideUtil.need_guide("GUIDE_INDEX_PVE_5")) &&
                  (GuideUtil.need_guide("GUIDE_INDEX_CHOOSE_TEAM") ||
                 (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP") && this.getHeroNum()[0] < 5 && GameDataManager.Instance.roleData.heroList.Count >= 5)||
-                (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP_SUPPORT") && this.getHeroNum()[0] >= 5 && this.getHeroNum()[1] == 0)) ||
+                (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP_SUPPORT") && this.getHeroNum()[0] >= 5 && this.getHeroNum()[1] == 0) ||
                 (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP_SUPPORT_2") && this.getHeroNum()[0] >= 5 && this.getHeroNum()[1] == 1) ||
-                (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP_SUPPORT_3") && this.getHeroNum()[0] >= 5 && this.getHeroNum()[1] == 2))
+                (GuideUtil.need_guide("GUIDE_INDEX_HERO_UP_SUPPORT_3") && this.getHeroNum()[0] >= 5 && this.getHeroNum()[1] == 2)))
             {
                 // During the drag, the hint bubble, the press hints and the source ring are
                 // hidden. Only the destination ring stays visible.
