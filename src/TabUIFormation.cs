@@ -788,21 +788,22 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         // slot. Local data and heads are updated only in the innermost callback, so a failed first
         // call leaves the screen unchanged.
         MFUIFormationPosHeroIcon currHead = mPositonHeroHeads[mCurrDroppingPos];
+        Constants.HeroPositionType fromPos = mCurrDroppingPos;
         FormationSession.UpdateHeroPos(mCurrFormation.id, targetPos, currHead.Hero.heroView.id, new Callback_Formation_setFormationPosition(() =>
         {
             // 将拖动目的原位置来的头像 挪到 起始位置
             if (targetHead != null)
             {
-                FormationSession.UpdateHeroPos(mCurrFormation.id, mCurrDroppingPos, targetHead.Hero.heroView.id, new Callback_Formation_setFormationPosition(() =>
+                FormationSession.UpdateHeroPos(mCurrFormation.id, fromPos, targetHead.Hero.heroView.id, new Callback_Formation_setFormationPosition(() =>
                 {
                     // 拖动成功
-                    Swap(mCurrDroppingPos, targetPos);
+                    Swap(fromPos, targetPos);
                 }), null);
             }
             else
             {
                 // 拖动成功 目标位置为空
-                Move(mCurrDroppingPos, targetPos);
+                Move(fromPos, targetPos);
             }
         }), null);
     }
