@@ -279,7 +279,7 @@ public class MFUISkillItem : DisplayNode
         // The delay starts at 0.3 s and drops by 0.01 s each step, down to 0.1 s. After about 20
         // steps the upgrades repeat at the fastest rate.
         float waitTime = 0.3f;
-        while (LevelUpWhenLongTouch(ref goldNeed) && longTouching)
+        while (longTouching && LevelUpWhenLongTouch(ref goldNeed))
         {
             waitTime -= 0.01f;
             if (waitTime <= 0.1f)
