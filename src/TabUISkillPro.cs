@@ -213,10 +213,10 @@ public class TabUISkillPro : DisplayNode
 
     private void UpdateNav()
     {
-        int idx = GetCurrHeroIndex();
+        int idx = ParentUI != null ? GetCurrHeroIndex() : -1;
         // With one hero or none, or when the current hero is not in the list, both arrows stay
         // hidden.
-        if (mHero == null || ParentUI.heroList == null || ParentUI.heroList.Count <= 1 || idx < 0)
+        if (mHero == null || ParentUI == null || ParentUI.heroList == null || ParentUI.heroList.Count <= 1 || idx < 0)
         {
             mNavLastPage.Visible = false;
             mNavNextPage.Visible = false;
@@ -287,11 +287,17 @@ public class TabUISkillPro : DisplayNode
     /// </summary>
     private void ShowHero(HeroData hero)
     {
-        ParentUI.CheckAttendantRedDot(hero);
+        if (ParentUI != null)
+        {
+            ParentUI.CheckAttendantRedDot(hero);
+        }
 
         mHero = hero;
-        ParentUI.hero = hero;
-        ParentUI.heroIndex = GetCurrHeroIndex();
+        if (ParentUI != null)
+        {
+            ParentUI.hero = hero;
+            ParentUI.heroIndex = GetCurrHeroIndex();
+        }
         UpdateNav();
 
         SoloSkillConfig soloSkillConfig = SoloSkillConfig.GetSoloSkillConfig(mHero.heroConfig.SoloSkill);//获取必杀技
