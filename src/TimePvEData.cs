@@ -127,7 +127,7 @@ public class TimePvESceneData
         // The rest is dealt round robin in dictionary order. With 3 monsters, items 0 through 4 go
         // to monsters 0,1,2,0,1. The boss can receive both shares, and its own share is added to
         // this list.
-        while (otherLoot != null && otherLoot.Count > 0)
+        while (otherLoot != null && otherLoot.Count > 0 && monsterArray.Count > 0)
         {
             com.GardeVan.Protocol.ItemView item = otherLoot[0];
             HeroMonsterConfig config = monsterArray[index];
