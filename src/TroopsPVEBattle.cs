@@ -400,7 +400,7 @@ public class TroopsPVEBattle : UnityBaseBattle
                 maxTime = time;
             }
 
-            if (time < minTime)
+            if (minTime <= 0 || time < minTime)
             {
                 minTime = time;
             }
