@@ -149,7 +149,7 @@ public class U3DZoneObject : U3DZoneNode
                 return 0.0f;
             }
 
-            return 20f - zoneObject.Z;
+            return 20f - zoneObject.Y;
         }
     }
 
