@@ -1223,9 +1223,8 @@ public class U3DZoneUnit : U3DZoneObject
             if(oldHP.Equals(LastValidateHP) && !newHP.Equals(CurrentValidateHP)) {
                 DealHPError(oldHP, newHP);
             }
-            // The baseline becomes the HP the unit actually reached, not the expected value. The
-            // next comparison therefore starts from what the zone unit holds.
-            LastValidateHP = newHP;
+            // The HP baseline is taken from the expected value, not from newHP.
+            LastValidateHP = CurrentValidateHP;
         }catch (Exception e) {
             Debuger.LogError(e);
         } 
