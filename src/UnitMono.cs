@@ -501,6 +501,10 @@ public class UnitMono : MonoBehaviour
     }
     public void OnUnitDamageEvent(UnitDamageEvent damage)
     {
+        if (animaterMono == null)
+        {
+            return;
+        }
         if (string.IsNullOrEmpty(damage.DamageActionName))
         {
             animaterMono.PlayHurt();
