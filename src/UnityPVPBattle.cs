@@ -346,7 +346,7 @@ public class UnityPVPBattle : UnityBaseBattle
             }
             else
             {
-                OnPVPResultLua.Invoke(remainHero, 0);
+                OnPVPResultLua.Invoke(remainHero, isWin ? 1 : 0);
             }
         }
     }
