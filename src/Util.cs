@@ -223,9 +223,8 @@ public class Util
 			clone.parent = cloneParent.parent;
 		}
 		
-		// The parent's world position is written as this clone's local position. The two agree
-		// only when the clone's parent sits at the origin with no rotation or scale.
-		clone.localPosition = cloneParent.position;
+		// The parent's world position is written as this clone's world position.
+		clone.position = cloneParent.position;
 		clone.localRotation = cloneParent.localRotation;
 		clone.localScale = cloneParent.localScale;
 	}
@@ -973,12 +972,27 @@ public class Util
     {
         if(lmDataSet != null)
         {
-            if(lmDataSet == LightmapSettings.lightmaps)
+            if(SameLightMaps(lmDataSet, LightmapSettings.lightmaps))
             {
                 LightmapSettings.lightmaps = null;
                 LightmapSettings.lightmapsMode = LightmapsMode.Single;
             }
         }
+    }
+
+    private static bool SameLightMaps(LightmapData[] a, LightmapData[] b)
+    {
+        if (a == null || b == null || a.Length != b.Length) return false;
+        for (int i = 0; i < a.Length; i++)
+        {
+            if (a[i] == null || b[i] == null)
+            {
+                if (a[i] != b[i]) return false;
+                continue;
+            }
+            if (a[i].lightmapFar != b[i].lightmapFar || a[i].lightmapNear != b[i].lightmapNear) return false;
+        }
+        return true;
     }
 
     /// <summary>
