@@ -692,9 +692,10 @@ public class XSanguoUnitDimic
     {
         get
         {
-            // Clone() is called on the lookup result before the null check, so a missing template
-            // throws rather than reaching the log.
-            var unit = Util.BattleMgr.TemplatesMgr.getUnit(templateID).Clone() as global::CommonAI.Zone.UnitInfo;
+            // Clone() is called only when the lookup finds a template, so a missing template
+            // reaches the log.
+            var template = Util.BattleMgr.TemplatesMgr.getUnit(templateID);
+            var unit = template != null ? template.Clone() as global::CommonAI.Zone.UnitInfo : null;
             if (unit == null)
             {
                 Debuger.LogError("can't find unit by templateID = " + this.templateID);
