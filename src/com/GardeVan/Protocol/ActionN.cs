@@ -64,13 +64,20 @@ namespace com.GardeVan.Protocol
         {
             os__.writeInt(this.playerPos);
             os__.writeInt(this.triggerPos);
-            // When effect is set, effects becomes exactly that one element and any extra effects
-            // are lost. Example: three effects read in, one effect written back.
+            // When effect is set, it becomes the first element of effects and any extra effects
+            // are kept. Example: three effects read in, three effects written back.
             if (this.effect != null)
             {
-                this.effects = new EffectN[] {
-                    this.effect
-                };
+                if (this.effects != null && this.effects.Length > 0)
+                {
+                    this.effects[0] = this.effect;
+                }
+                else
+                {
+                    this.effects = new EffectN[] {
+                        this.effect
+                    };
+                }
             }
             // Falls back to an empty sequence so the write never receives null.
             if (this.effects == null)
@@ -78,12 +85,19 @@ namespace com.GardeVan.Protocol
                 this.effects = new EffectN[0];
             }
             os__.writeSeq<EffectN>(this.effects);
-            // Same rule for damage: a single set damage replaces the whole damages array.
+            // Same rule for damage: a set damage becomes the first element of damages.
             if (this.damage != null)
             {
-                this.damages = new DamageN[] {
-                    this.damage
-                };
+                if (this.damages != null && this.damages.Length > 0)
+                {
+                    this.damages[0] = this.damage;
+                }
+                else
+                {
+                    this.damages = new DamageN[] {
+                        this.damage
+                    };
+                }
             }
             if (this.damages == null)
             {
