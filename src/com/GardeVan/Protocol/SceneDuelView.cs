@@ -31,8 +31,8 @@ namespace com.GardeVan.Protocol
             os__.writeInt(this.sceneSeq);
             os__.writeInt(this.eventId);
 
-            // A set report replaces reports with a one-element array.
-            if (this.report != null)
+            // A set report that is not already the first entry replaces reports with a one-element array.
+            if (this.report != null && (this.reports == null || this.reports.Length == 0 || !object.ReferenceEquals(this.reports[0], this.report)))
             {
                 this.reports = new DuelReportView[] {
                     this.report
