@@ -249,9 +249,11 @@ public class HeroViewCell : DisplayNode
     /// <returns></returns>
     public override DisplayNode Clone()
     {
-        // Builds the copy from this card's current root, so it takes that root's state, including
-        // the reminder offset already applied.
+        // Builds the copy from this card's current root, so it takes that root's state. The
+        // reminder image is then placed where it sits on this card, not shifted a second time.
         HeroViewCell iconTeam = new HeroViewCell(root);
+        iconTeam.img_jxtixing.X = img_jxtixing.X;
+        iconTeam.img_jxtixing.Y = img_jxtixing.Y;
         return iconTeam;
     }
 }
