@@ -115,8 +115,8 @@ public class YuanfenConfigManager
         foreach (string c in yuanfenids)
         {
             YuanfenBuffConfig yuanfenBuff;
-            map_yuanfen.TryGetValue(int.Parse(c), out yuanfenBuff);
-            ret.Add(yuanfenBuff);
+            if (map_yuanfen.TryGetValue(int.Parse(c), out yuanfenBuff))
+                ret.Add(yuanfenBuff);
         }
         if (ret == null || ret.Count == 0)
         {
