@@ -266,4 +266,23 @@ public class DebugToolsTests
             }
         }
     }
+
+    // Past 200 rows the Lua console drops the oldest 100: their rows leave the scene and the rest stack from the top
+    // again, each row under the one before.
+    [Fact]
+    public void LuaConsoleDropsItsOldestRowsPastTwoHundred()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            p.Tap("ButtonDebug").Tap("打开控制台");
+            for (int i = 0; i < 250; i++)
+                Debug.Log("row " + i);
+            UnityHost.RunSeconds(0.1f);
+            LogCell[] rows = Rows();
+            Assert.InRange(rows.Length, 1, 201);
+            float height = GameObject.Find("GameDebug").GetComponentInChildren<DebugConsole>().templateSize.y;
+            Assert.Equal(rows.Select((row, i) => -i * height), rows.Select(row => row.GetComponent<RectTransform>().anchoredPosition.y));
+        }
+    }
 }
