@@ -291,4 +291,20 @@ public class FormationTests
             Assert.Equal(2, buffs.Single(b => b.info.id == "f1").info.level);
         }
     }
+
+    // Job 44: 张飞's model dragged off the slots and 张飞 dragged back from the list stands as the same model: the
+    // formation scene keeps one model a hero (its scene, its highlight, 关羽 and 张飞).
+    [Fact]
+    public void AHeroPlacedAgainStandsAsTheSameModel()
+    {
+        using (Play p = new Play())
+        {
+            ToFormation(p);
+            Assert.True(Program.Drag("zhangfei", "btn_wujiang"));
+            p.Expect(() => Lineup() == "plan04 guanyu", 30, "张飞 back in the list");
+            Assert.True(Program.Drag("btn_wujiang", "plan05", 1));
+            p.Expect(() => Lineup() == "plan04 guanyu, plan05 zhangfei", 30, "张飞 placed again");
+            Assert.Equal(4, Util.GetRoot("ConstFormation").transform.childCount);
+        }
+    }
 }
