@@ -139,7 +139,8 @@ public class MFUIIcon72:MFUIQualityBox {
 
     /// <summary>
     /// Hides the base SetItem rather than overriding it, so callers holding the base type skip the
-    /// star logic. Non-equipment items and equipment with no equipView leave the stars untouched.
+    /// star logic. Non-equipment items hide the stars; equipment with no equipView leaves them
+    /// untouched.
     /// </summary>
     public void SetItem(Item obj)
     {
@@ -171,6 +172,8 @@ public class MFUIIcon72:MFUIQualityBox {
             if (star > 4) stars[4].SetImage(LvImg);
 
         }
+        else
+            cav_tb7272xing.Visible = false;
 
     }
 
