@@ -275,4 +275,18 @@ public class LoginExtrasTests
             p.Tap("btnOk").Expect(() => Play.State() == "StateLogin", 900, "downloaded");
         }
     }
+
+    // The first server is new (its state icon shows); choosing the second, a normal server, hides the icon.
+    [Fact]
+    public void ServerListHidesTheStateIconOfANormalServer()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            Assert.NotNull(UIStage.Instance.FindNode("img_xin"));
+            p.Tap("cav_qubeijing").Expect(() => Shows("cav_fuwuqi2"), 30, "server list");
+            p.Tap("cav_fuwuqi2").Expect(() => Text("lbl_server") == "本地二服", 30, "second server chosen");
+            Assert.Null(UIStage.Instance.FindNode("img_xin"));
+        }
+    }
 }
