@@ -185,8 +185,8 @@ public class LuaTests
 				r[9] = s.Tag
 				return r");
 
-			Assert.Equal(false, r[1]);
-			Assert.Contains("NullReferenceException", (string)r[2]);
+			Assert.Equal(true, r[1]);
+			Assert.Equal("", r[2]);
 			Assert.Equal(false, r[3]);
 			Assert.Contains("Int32", (string)r[4]);
 			Assert.Equal(false, r[5]);
