@@ -81,12 +81,11 @@ public class NGUIExtraTooltip : NGUIExtraPanel<NGUIExtraTooltip>
         text = text.Replace("\\n", "\n");
 
         string textTemp;
+        // update label.
+        tooltipBoards[index].labText.UpdateNGUIText();
         NGUIText.WrapText(text, out textTemp);
 
         tooltipBoards[index].labText.text = textTemp;
-
-        // update label.
-        tooltipBoards[index].labText.UpdateNGUIText();
 
         tooltipBoards[index].labText.effectStyle = effect;
 
