@@ -39,6 +39,7 @@ public class NGUIExtraTypeWriterEffect : MonoBehaviour
         if (lab != null)
         {
             mLabel = lab;
+            mLabel.UpdateNGUIText();
 
             if (text != null)
             {
@@ -61,6 +62,7 @@ public class NGUIExtraTypeWriterEffect : MonoBehaviour
         if (mLabel == null)
         {
             mLabel = GetComponent<UILabel>();
+            mLabel.UpdateNGUIText();
 
             NGUIText.WrapText(mLabel.text, out this.text);
         }
