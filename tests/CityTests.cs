@@ -248,4 +248,16 @@ public class CityTests
             p.Expect(() => Play.State() == "StateHeroView", 300, "the heroes' screen");
         }
     }
+
+    // Entering the city records the role as the last one played, so that entering as another role later clears the
+    // notifications kept for this one.
+    [Fact]
+    public void EnteringTheCityRecordsTheRoleAsTheLastOne()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            Assert.Equal(GameDataManager.Instance.roleData.roleView.id, PlayerPrefs.GetString("LastRole"));
+        }
+    }
 }
