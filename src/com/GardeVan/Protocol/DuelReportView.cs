@@ -41,8 +41,8 @@ namespace com.GardeVan.Protocol
         public void __write(OutputStream os__)
         {
             os__.writeEnum((int)this.result, 2);
-            // A set first replaces firsts with one element; other units are dropped on write.
-            if (this.first != null)
+            // A set first that is not already the first entry replaces firsts with one element.
+            if (this.first != null && (this.firsts == null || this.firsts.Length == 0 || !object.ReferenceEquals(this.firsts[0], this.first)))
             {
                 this.firsts = new DuelUnitView[] {
                     this.first
@@ -53,7 +53,7 @@ namespace com.GardeVan.Protocol
                 this.firsts = new DuelUnitView[0];
             }
             os__.writeSeq<DuelUnitView>(this.firsts);
-            if (this.second != null)
+            if (this.second != null && (this.seconds == null || this.seconds.Length == 0 || !object.ReferenceEquals(this.seconds[0], this.second)))
             {
                 this.seconds = new DuelUnitView[] {
                     this.second
