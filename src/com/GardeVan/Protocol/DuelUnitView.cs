@@ -112,9 +112,8 @@ namespace com.GardeVan.Protocol
             os__.writeInt(this.critRate);
             os__.writeInt(this.critResRate);
             os__.writeInt(this.damageRes);
-            // A set skill replaces skills with a one-element array, so further skills are not
-            // written.
-            if (this.skill != null)
+            // A set skill that is not already the first entry replaces skills with a one-element array.
+            if (this.skill != null && (this.skills == null || this.skills.Length == 0 || !object.ReferenceEquals(this.skills[0], this.skill)))
             {
                 this.skills = new DuelSkillTemplateView[] {
                     this.skill
