@@ -57,9 +57,8 @@ namespace com.GardeVan.Protocol
             os__.writeBool(this.crit);
             os__.writeInt(this.attackResult);
             os__.writeInt(this.skillId);
-            // A set buff wins: buffs is replaced by a one-element array, dropping any other
-            // entries it held.
-            if (this.buff != null)
+            // A set buff that is not already the first entry replaces buffs with a one-element array.
+            if (this.buff != null && (this.buffs == null || this.buffs.Length == 0 || !object.ReferenceEquals(this.buffs[0], this.buff)))
             {
                 this.buffs = new DuelBuffView[] {
                     this.buff
