@@ -482,4 +482,16 @@ public class LuaBattlesTests
             Leave(p);
         }
     }
+
+    // A won pillage (85), a battle without a recorder, calls the screen back with the win (1).
+    [Fact]
+    public void PillageWonIsReportedAsAWin()
+    {
+        using (Play p = ToConsole(new Play()))
+        {
+            Lua(p, Me + "FactionSession.GetRivalFormation('role15', function(opp) Util.BattleMgr:PillagePvPInit(me, opp, function(remain, win) "
+                + Back + "Tip.Toast(win == 1 and '洗劫胜利' or '洗劫失败') end) end)");
+            ExpectResult(p, "洗劫胜利", 1500);
+        }
+    }
 }
