@@ -375,7 +375,7 @@ public class HeroInfoUI : MFUIFormBase
 				{
 					this.GuideHeroEquip(true);
 				}
-				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_2"))
+				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE) != null && GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_2"))
 				{
 					LuaSupport.CallLuaModuleMethod("GuideUtil", "completeGuide", new object[]
 					{
@@ -401,7 +401,7 @@ public class HeroInfoUI : MFUIFormBase
 				{
 					this.GuideHeroEquip(false);
 				}
-				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_4"))
+				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE) != null && GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_4"))
 				{
 					LuaSupport.CallLuaModuleMethod("GuideUtil", "completeGuide", new object[]
 					{
