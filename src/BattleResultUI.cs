@@ -450,7 +450,7 @@ internal class BattleResultUI : MFUIFormBase
 			{
 				DialogConfig dialogConfig = stage.dialogConfig;
 				// 临时定义的一个格式
-				string formatTemp = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1") as string;
+				string formatTemp = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1");
 				string dialogMsg = string.Empty;
 				if(dialogConfig != null && dialogConfig.WinDialogue != null && dialogConfig.WinDialogueParsed.Length > 1)
 				{
@@ -531,7 +531,7 @@ internal class BattleResultUI : MFUIFormBase
 			{
 				DialogConfig dialogConfig1 = stage.dialogConfig;
 				// 临时定义的一个格式
-				string formatTemp1 = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1") as string;
+				string formatTemp1 = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1");
 				string dialogMsg1 = string.Empty;
 				if(dialogConfig1 != null && dialogConfig1.LoseDialogue1 != null && dialogConfig1.LoseDialogueParsed1 != null && dialogConfig1.LoseDialogueParsed1.Length > 1)
 				{

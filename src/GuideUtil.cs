@@ -103,7 +103,7 @@ public class GuideUtil
 
     public static bool HasEquip()
     {
-        return HasEquip((HeroData)null);
+        return HasEquip(null);
     }
 
     public static bool HasEquip(HeroData hero, EquipType type)

@@ -374,7 +374,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -400,7 +400,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -424,7 +424,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -448,7 +448,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }

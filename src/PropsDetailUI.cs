@@ -27,7 +27,7 @@ class PropsDetailUI : DisplayNode
 		root.Y = 0f;
 		this.Bounds = new Rectangle2D(root.Bounds.width, root.Bounds.height);
 
-		cav_laiyuan = ((UERoot)root).GetUI("cav_laiyuan") as UECanvas;
+		cav_laiyuan = root.GetUI("cav_laiyuan") as UECanvas;
 
 		byte[] bs = Resource.LoadData("/ui_edit/xml/xSanguo/beibao/ui_beibao_wupinxiangqing_laiyuan001.gui.xml");
 		XmlDocument xml = XMLTool.Instance.GetXml(bs);  
@@ -47,7 +47,7 @@ class PropsDetailUI : DisplayNode
 		foreach (string subID in SubProduceIDs)
 		{
 			UERoot uiO = XSanguoUIEditor.Instance.CreateFromXml(xmlUIRow) as UERoot;
-			UELabel lbl_laiyuan = ((UERoot)uiO).GetUI("lbl_laiyuan") as UELabel;
+			UELabel lbl_laiyuan = uiO.GetUI("lbl_laiyuan") as UELabel;
 			lbl_laiyuan.Text = subID;
 			cav_laiyuan.AddChild(uiO);
 			uiO.Y = y;

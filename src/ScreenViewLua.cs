@@ -30,7 +30,7 @@ public class ScreenViewLua : ScreenView
     {
         LuaFunction newFunc = luaClass["new"] as LuaFunction;
         luaTable =  newFunc.call() as LuaTable;
-        luaTable["base"] = (ScreenViewLua)this;
+        luaTable["base"] = this;
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public class Singleton<T> : ISingleton where T : ISingleton, new()
 		    // Created on first access; InitInstance runs once, right after construction.
 		    if(null == instance) 
 		    {
-			    instance = (T)new T();
+			    instance = new T();
 			    instance.InitInstance();
 		    }	
 		    return instance;

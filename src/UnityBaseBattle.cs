@@ -233,7 +233,7 @@ public class UnityBaseBattle : UnityLocalBattle
             validateRec = new XSGValidateRecorder(Templates.Templates, sceneData.ID, "ValidateRecorder");
             validateRec.SetOut(validateStream);
         }
-        ((XSGBattleLocalPlay)this.battleLocalPlay).SetRecoder(replayRec, validateRec);
+        this.battleLocalPlay.SetRecoder(replayRec, validateRec);
     }
 
     protected virtual void InitReplayReportFormation()
@@ -1643,7 +1643,7 @@ public class UnityBaseBattle : UnityLocalBattle
                 // The final stage stream goes into its slot, then all stage streams are merged
                 // into one, and the array is released.
                 validateStreams[stageIndex] = validateStream;
-                validateStream = ((Stream[])validateStreams).ExtToMemoryStream();
+                validateStream = validateStreams.ExtToMemoryStream();
                 validateStreams = null;
             }
         }
