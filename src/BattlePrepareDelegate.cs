@@ -61,9 +61,7 @@ public class BattlePrepareDelegate
         // Only indexes 0 to 2 are taken; any other stored value returns null.
         if (lastSelectedIndex >= 0 && lastSelectedIndex <= 2)
         {
-            Formation val = GameDataManager.Instance.formationData.GetFormationByIndex(lastSelectedIndex);
-         
-            return val;
+            return GameDataManager.Instance.formationData.GetFormationByIndex(lastSelectedIndex);
         }
         return null;
     }

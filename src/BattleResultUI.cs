@@ -867,8 +867,7 @@ internal class BattleResultUI : MFUIFormBase
 		private PvEDropItemTip tip;
 		public override CommonUI.Node.DisplayNode CreateItem()
 		{
-			HeroInfoContent heroInfo = new HeroInfoContent();
-			return heroInfo;
+			return new HeroInfoContent();
 		}
 		public override void ParseData(CommonUI.Node.DisplayNode item,HeroData herodata,int dataIndex)
 		{

@@ -18,9 +18,7 @@ public class EquipTaozhuangItemListAdapter:MFUICollectionAdapter<EquipSuiteItem>
 	
 	public override DisplayNode CreateItem()
 	{
-		var item = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/zhuangbei/ui_zhuangbei_taozhuang_zhuangbei001.gui.xml") as UERoot;
-		
-		return item;
+		return XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/zhuangbei/ui_zhuangbei_taozhuang_zhuangbei001.gui.xml") as UERoot;
 	}
 	
 	public override void ParseData(DisplayNode item, EquipSuiteItem data, int dataIndex)

@@ -198,8 +198,7 @@ public class FormationConfigManager
     public List<MasterSkillConfig> GetAllMasterSkills()
     {
         string sql = string.Format("select * from masterskill order by Star");
-        List<MasterSkillConfig> ret = StaticDatabase.Instance.queryData<MasterSkillConfig>(sql);
-        return ret;
+        return StaticDatabase.Instance.queryData<MasterSkillConfig>(sql);
     }
 
     public MasterSkillConfig GetMasterSkill(int ID)
@@ -221,8 +220,7 @@ public class FormationConfigManager
         // A skill is open when its Star is at most the player's total PvE stars. Null when no PvE
         // data is present.
         string sql = string.Format("select * from masterskill where Star <= " + star);
-        List<MasterSkillConfig> configs = StaticDatabase.Instance.queryData<MasterSkillConfig>(sql);
-        return configs;
+        return StaticDatabase.Instance.queryData<MasterSkillConfig>(sql);
     }
 
     public List<FormationBuffConfig> GetQualityFormationBuffs()

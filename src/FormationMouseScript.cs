@@ -16,8 +16,7 @@ public class FormationMouseScript : MonoBehaviour {
     string name = gameObject.transform.name;
     if(name.StartsWith("plan"))
     {
-      int result = int.Parse(name.Substring("plan".Length));
-      return result;
+      return int.Parse(name.Substring("plan".Length));
     }
 
     return 0;

@@ -109,8 +109,7 @@ public class GuideHeroPosConfig
         string sql = "SELECT * FROM hero_pos";
         // Only the first row of hero_pos is used; First throws InvalidOperationException if the
         // table is empty.
-        GuideHeroPosConfig config = StaticDatabase.Instance.queryData<GuideHeroPosConfig>(sql).First();
-        return config;
+        return StaticDatabase.Instance.queryData<GuideHeroPosConfig>(sql).First();
     }
 
 }

@@ -304,8 +304,7 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
 
         public override DisplayNode CreateItem()
         {
-            MFUIIcon72 item = new MFUIIcon72();
-            return item;
+            return new MFUIIcon72();
         }
 
         public override void ParseData(DisplayNode item, ItemView dropItem, int dataIndex)

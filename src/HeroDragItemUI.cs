@@ -105,7 +105,6 @@ using CommonUI.Node;
         // Only the portrait icon is cloned, so the drag copy shows the portrait without the frame,
         // class icon, name or badge. Before the first Hero assignment heroIcon is null and this
         // call throws.
-        DisplayNode node = heroIcon.Clone();
-        return node;
+        return heroIcon.Clone();
     }
 }

@@ -155,7 +155,6 @@ internal class HeroViewCellInactive : DisplayNode
     {
         // Cloning from this.root copies the current state of the widgets, not the original file
         // layout.
-        HeroViewCellInactive iconTeam = new HeroViewCellInactive(this.root);
-        return iconTeam;
+        return new HeroViewCellInactive(this.root);
     }
 }

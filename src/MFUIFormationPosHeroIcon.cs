@@ -123,8 +123,7 @@ class MFUIFormationPosHeroIcon : DisplayNode
     {
         // Makes a new icon from the same hero data, which rebuilds the layout and touch handlers.
         // UserData is not carried over.
-        MFUIFormationPosHeroIcon clone = new MFUIFormationPosHeroIcon(mHero);
-        return clone;
+        return new MFUIFormationPosHeroIcon(mHero);
     }
     
     #endregion

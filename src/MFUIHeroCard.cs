@@ -388,8 +388,7 @@ public class HeroCardSkillAdapter : MFUICollectionAdapter<SkillConfig>
     public HeroCardSkillAdapter() { }
     public override DisplayNode CreateItem()
     {
-        UERoot root = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/common/ui_common_tubiao6060.gui.xml") as UERoot;
-        return root;
+        return XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/common/ui_common_tubiao6060.gui.xml") as UERoot;
     }
     public override void ParseData(DisplayNode item, SkillConfig data, int dataIndex)
     {

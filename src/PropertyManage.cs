@@ -18,9 +18,7 @@ public class PropertyCompareConfig
     public static List<PropertyCompareConfig> QueryConfigs()
     {
         string sql = "SELECT * FROM property_compare";
-        List<PropertyCompareConfig> pccs = StaticDatabase.Instance.queryData<PropertyCompareConfig>(sql);
-
-        return pccs;
+        return StaticDatabase.Instance.queryData<PropertyCompareConfig>(sql);
     }
 
     #endregion

@@ -24,7 +24,6 @@ public class ScreenViewProxy<T> : IScreenViewProxy where T:ScreenView
     {
         var obj = new GameObject(name);
         obj.transform.parent = parent.gameObject.transform;
-        var node = obj.AddComponent<T>();
-        return node;
+        return obj.AddComponent<T>();
     }
 }

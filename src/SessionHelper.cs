@@ -143,14 +143,12 @@ using Ice;
         {
 			servants.Add(cb);
             GCHandle gch = GCHandle.Alloc(cb);
-            IntPtr ret = IceDll.Session_addServant(_p, _proxyDispatcher, name, GCHandle.ToIntPtr(gch));
-            return ret;
+            return IceDll.Session_addServant(_p, _proxyDispatcher, name, GCHandle.ToIntPtr(gch));
         }
         public IntPtr addServantFacet(ServantCallback cb, IntPtr basePrx, string facet)
         {
 			servants.Add(cb);
             GCHandle gch = GCHandle.Alloc(cb);
-            IntPtr ret = IceDll.Session_addServantFacet(_p, _proxyDispatcher, basePrx, facet, GCHandle.ToIntPtr(gch));
-            return ret;
+            return IceDll.Session_addServantFacet(_p, _proxyDispatcher, basePrx, facet, GCHandle.ToIntPtr(gch));
         }
 	}

@@ -313,8 +313,7 @@ public class BattleReplayHeroPanel : DisplayNode
     private string[] Split(string content)
     {
         char[] splitter = { '~' };
-        string[] ss = content.Split(splitter);
-        return ss;
+        return content.Split(splitter);
     }
 
     public void Show(UECanvas parentUI)

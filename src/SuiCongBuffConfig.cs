@@ -47,8 +47,7 @@ public class SuiCongConfigManager
         List<SuiCongBuffConfig> suiCongBuffConfig = StaticDatabase.Instance.queryData<SuiCongBuffConfig>(sql);
         if (suiCongBuffConfig != null && suiCongBuffConfig.Count > 0)
         {
-            SuiCongBuffConfig RealSuiCong = suiCongBuffConfig.First();
-            return RealSuiCong;
+            return suiCongBuffConfig.First();
         }
         return null;
     }

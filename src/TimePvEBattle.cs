@@ -228,8 +228,7 @@ public class TimePvEBattle : UnityBaseBattle
 		TimePvESceneData data = GetCurrScene();
 		if (data != null)
 		{
-			HeroMonsterConfig config = HeroMonsterConfig.QueryHeroMonsterByID(data.Scene.LordID);
-			return config;
+			return HeroMonsterConfig.QueryHeroMonsterByID(data.Scene.LordID);
 		}
 		return null;
 	}

@@ -30,7 +30,6 @@ public class TimePvEScene
     public static List<TimePvEScene> GetScenesByStage(int stageID)
     {
         string sql = "select * from TimePvEScene where StageID = {0} order by StageNum";
-        List<TimePvEScene> level = StaticDatabase.Instance.queryData<TimePvEScene>(string.Format(sql,stageID));
-        return level;
+        return StaticDatabase.Instance.queryData<TimePvEScene>(string.Format(sql,stageID));
     }
 }

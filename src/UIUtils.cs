@@ -247,8 +247,7 @@ public class UIUtils
         uint b = uint.Parse(htmlColor.Substring(headerLen + 4, 2), NumberStyles.HexNumber);
         uint a = 255;
         // Alpha is always 255, e.g. "FF8000" gives 0xFF8000FF.
-        uint rgba = (r << 24) | (g << 16) | (b << 8) | a;
-        return rgba;
+        return (r << 24) | (g << 16) | (b << 8) | a;
     }
 
     /// <summary>

@@ -103,8 +103,7 @@ namespace Ice
         {
             Ice.UnmanagedException unmanagedException = new UnmanagedException(p);
             Debuger.LogWarning(unmanagedException.ToString());
-            Ice.Exception exp = unmanagedException.Clone();
-            return exp;
+            return unmanagedException.Clone();
         }
 
         // raise
