@@ -351,7 +351,7 @@ public class Formation
                 return;
             }
             // Silently ignores skill slots outside 0 to 3.
-            if (config.Pos < 0 || config.Pos > 3)
+            if (config.Pos < MASTER_SKILL_POS_1 || config.Pos > MASTER_SKILL_POS_4)
             {
                 return;
             }

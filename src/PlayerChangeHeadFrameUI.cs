@@ -128,7 +128,7 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         this.Order();
         int num = this.roleHeadConfig.Count;
         // One column of 420x90 cells, one row per frame, so the grid y equals the list index.
-        this.scl_huadongdi.Initialize(420f, 90f, num, 1);
+        this.scl_huadongdi.Initialize(CELL_SIZE_X, CELL_SIZE_Y, num, 1);
         RoleData roleData = GameDataManager.Instance.roleData;
         if (roleData != null)
         {

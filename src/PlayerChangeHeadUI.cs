@@ -120,7 +120,7 @@ public class PlayerChangeHeadUI : MFUIFormBase
         // reordered list.
         this.Order();
         int count = this.roleHeadConfig.Count;
-        this.scl_huadongdi.Initialize(420f, 90f, count, 1);
+        this.scl_huadongdi.Initialize(CELL_SIZE_X, CELL_SIZE_Y, count, 1);
         RoleData roleData = GameDataManager.Instance.roleData;
         if (roleData != null)
         {
