@@ -18,7 +18,7 @@ public class HeroSoulAcquire : MFUIFormBase {
 		public string info;
 
 		public string numberStr;
-		public string pngNmae;
+		public string pngName;
 
 		public Constants.PvEDifficultyType diff;
 		public int chapterId;
@@ -259,7 +259,7 @@ public class HeroSoulAcquire : MFUIFormBase {
 			rowData.title = string.Empty;
 			rowData.numberStr = string.Empty;
 			rowData.info = pvEStageConfigs[i].Name;
-			rowData.pngNmae = pvEStageConfigs[i].StagePNG;
+			rowData.pngName = pvEStageConfigs[i].StagePNG;
 			PvEChapterConfig chapter = GameConfigManager.Instance.pveConfig.GetPvEChapter(pvEStageConfigs[i].ChapterID);
 			rowData.title = chapter.SceneName;
 
@@ -292,9 +292,9 @@ public class HeroSoulAcquire : MFUIFormBase {
 			UEImageBox imgbox = kuang.Clone() as UEImageBox;
 			imgbox.X = 0;
 			imgbox.Y = 0;
-			CommonUI.Display.Image img1 = LoaderUtils.LoadImage("/icons/guanka/StagePNG/",value.pngNmae);
-			if(img1!=null){
-				imgbox.Layout.SetImage(img1);
+			CommonUI.Display.Image stageImage = LoaderUtils.LoadImage("/icons/guanka/StagePNG/",value.pngName);
+			if(stageImage!=null){
+				imgbox.Layout.SetImage(stageImage);
 				kuang.AddChild(imgbox);
 
 			}
