@@ -201,9 +201,9 @@ public bool IsStageOpen(Constants.PvEDifficultyType diffType, int stageID)
 {
     Dictionary<int, int> dict = null;
     mStars.TryGetValue(diffType, out dict);
-    PvEStageConfig stageConifg = PveConfigManager.Instance.GetStage(stageID);
+    PvEStageConfig stageConfig = PveConfigManager.Instance.GetStage(stageID);
     PvEStageConfig currStage = GetCurrStage(diffType);
-    PvEChapterConfig chapterConfig = PveConfigManager.Instance.GetPvEChapter(diffType, stageConifg.ChapterID);
+    PvEChapterConfig chapterConfig = PveConfigManager.Instance.GetPvEChapter(diffType, stageConfig.ChapterID);
     
     if (!IsChapterLevelMatch(chapterConfig) || !IsChapterThroughMatch(chapterConfig))
     {
@@ -211,7 +211,7 @@ public bool IsStageOpen(Constants.PvEDifficultyType diffType, int stageID)
     }
     // An open chapter shows a stage when it already has stars or when it is the current stage of
     // its tier.
-    return (dict != null && dict.ContainsKey(stageID)) || (stageConifg != null && currStage.ID == stageID);
+    return (dict != null && dict.ContainsKey(stageID)) || (stageConfig != null && currStage.ID == stageID);
 }
 
 /// <summary>
@@ -299,10 +299,10 @@ private PvEStageConfig GetLastFullStarStage(Constants.PvEDifficultyType diff)
     foreach (int i in stageIDList)
     {
         int star = mStars[diff][i];
-        CopyDetail coyp = null;
-        mStageData[diff].TryGetValue(i, out coyp);
+        CopyDetail copyDetail = null;
+        mStageData[diff].TryGetValue(i, out copyDetail);
         PvEStageConfig stageConfig = GameConfigManager.Instance.pveConfig.GetStage(i);
-        if (star == 5 && coyp != null && stageConfig != null &&  stageConfig.IsBigStage && coyp.smallView.challengeTime > 0)
+        if (star == 5 && copyDetail != null && stageConfig != null &&  stageConfig.IsBigStage && copyDetail.smallView.challengeTime > 0)
         {
             return stageConfig;
         }
@@ -363,11 +363,11 @@ public int GetResetMedNum(Constants.PvEDifficultyType diff, PvEChapterConfig cha
     Dictionary<int, CopyDetail> dict = mStageData[diff];
     foreach (int stageID in dict.Keys)
     {
-        VipConfig vipCofig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
+        VipConfig vipConfig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
         PvEStageConfig stageConfig = GameConfigManager.Instance.pveConfig.GetStage(stageID);
         // The medal cost sums maxTime over the big stages in this chapter whose reset count is
         // still below the VIP limit.
-        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipCofig.StageNum)
+        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipConfig.StageNum)
         {
             num += dict[stageID].smallView.maxTime;
         }
@@ -379,14 +379,14 @@ public int GetResetRmbyNum(Constants.PvEDifficultyType diff, PvEChapterConfig ch
 {
     int num = 0;
     Dictionary<int, CopyDetail> dict = mStageData[diff];
-    VipConfig vipCofig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
+    VipConfig vipConfig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
     foreach (int stageID in dict.Keys)
     {
         // The cost is looked up for the next reset, one above the current count. Stages with no
         // cost row are skipped.
         PvEChallengeConfig challengeConfig = GameConfigManager.Instance.pveConfig.GetChallengeConfig(dict[stageID].smallView.resetCount + 1);
         PvEStageConfig stageConfig = GameConfigManager.Instance.pveConfig.GetStage(stageID);
-        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipCofig.StageNum && challengeConfig!=null)
+        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipConfig.StageNum && challengeConfig!=null)
         {
             num += challengeConfig.Spendingot;
         }
@@ -414,11 +414,11 @@ public int GetResetStageNum(Constants.PvEDifficultyType diff, PvEChapterConfig c
 {
     int num = 0;
     Dictionary<int, CopyDetail> dict = mStageData[diff];
-    VipConfig vipCofig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
+    VipConfig vipConfig = VipConfig.GetVipConfig(GameDataManager.Instance.roleData.roleView.vip);
     foreach (int stageID in dict.Keys)
     {
         PvEStageConfig stageConfig = GameConfigManager.Instance.pveConfig.GetStage(stageID);
-        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipCofig.StageNum)
+        if (stageConfig != null && stageConfig.IsBigStage && stageConfig.ChapterID == chapter.SceneID && dict[stageID].smallView.resetCount < vipConfig.StageNum)
         {
             num++;
         }
