@@ -28,10 +28,10 @@ public class GridLuaHelper
     {
         List<System.Object> dataList = new List<System.Object>();
         // Anything that is not IEnumerable, null included, gives an empty list.
-        IEnumerable dataLenght = data as IEnumerable;
-        if (dataLenght != null)
+        IEnumerable enumerable = data as IEnumerable;
+        if (enumerable != null)
         {
-            foreach (object obj in dataLenght)
+            foreach (object obj in enumerable)
             {
                 dataList.Add(obj);
             }
