@@ -114,14 +114,14 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         };
         this.scl_huadongdi.ClearGrid(false);
         this.roleHeadConfig = new List<RoleHeadFrameConfig>();
-        foreach (RoleHeadFrameConfig current in GameConfigManager.Instance.roleConfig.roleHeadFrameConfig)
+        foreach (RoleHeadFrameConfig frame in GameConfigManager.Instance.roleConfig.roleHeadFrameConfig)
         {
-            this.roleHeadConfig.Add(current);
+            this.roleHeadConfig.Add(frame);
         }
         this.roleHeadFrameConfig = new List<string>();
-        foreach (string current2 in GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig)
+        foreach (string border in GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig)
         {
-            this.roleHeadFrameConfig.Add(current2);
+            this.roleHeadFrameConfig.Add(border);
         }
         // Must run before Initialize, which takes the row count and indexes rows by position in
         // the reordered list.
@@ -231,29 +231,29 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
     private void Order()
     {
         this.roleHeadConfig.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        List<RoleHeadFrameConfig> list = new List<RoleHeadFrameConfig>();
-        List<RoleHeadFrameConfig> list2 = new List<RoleHeadFrameConfig>();
-        foreach (RoleHeadFrameConfig current in this.roleHeadConfig)
+        List<RoleHeadFrameConfig> ownedFrames = new List<RoleHeadFrameConfig>();
+        List<RoleHeadFrameConfig> otherFrames = new List<RoleHeadFrameConfig>();
+        foreach (RoleHeadFrameConfig frame in this.roleHeadConfig)
         {
-            if (GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig.Contains(current.HeadBorder))
+            if (GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig.Contains(frame.HeadBorder))
             {
-                list.Add(current);
+                ownedFrames.Add(frame);
             }
             else
             {
-                list2.Add(current);
+                otherFrames.Add(frame);
             }
         }
-        list.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        list2.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        foreach (RoleHeadFrameConfig current2 in list)
+        ownedFrames.Sort(new PlayerChangeHeadFrameUI.CComparer());
+        otherFrames.Sort(new PlayerChangeHeadFrameUI.CComparer());
+        foreach (RoleHeadFrameConfig ownedFrame in ownedFrames)
         {
             // Compared against the cached frame name. The loop breaks right after Remove, so the
             // list is never enumerated after it changes.
-            if (current2.HeadBorder == UIUtils.GetMineHeadImgBorder()[1])
+            if (ownedFrame.HeadBorder == UIUtils.GetMineHeadImgBorder()[1])
             {
-                this.current = current2;
-                list.Remove(current2);
+                this.current = ownedFrame;
+                ownedFrames.Remove(ownedFrame);
                 break;
             }
         }
@@ -262,8 +262,8 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         {
             this.roleHeadConfig.Add(this.current);
         }
-        this.roleHeadConfig.AddRange(list);
-        this.roleHeadConfig.AddRange(list2);
+        this.roleHeadConfig.AddRange(ownedFrames);
+        this.roleHeadConfig.AddRange(otherFrames);
     }
 
     protected override void OnShow()
