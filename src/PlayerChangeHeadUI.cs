@@ -97,24 +97,24 @@ public class PlayerChangeHeadUI : MFUIFormBase
         };
         this.scl_huadongdi.ClearGrid(false);
         this.roleHeadConfig = new List<RoleHeadConfig>();
-        foreach (RoleHeadConfig current in GameConfigManager.Instance.roleConfig.roleHeadConfig)
+        foreach (RoleHeadConfig head in GameConfigManager.Instance.roleConfig.roleHeadConfig)
         {
-            this.roleHeadConfig.Add(current);
+            this.roleHeadConfig.Add(head);
         }
         this.roleHeadExtConfig = new List<string>();
-        foreach (string current2 in GameConfigManager.Instance.roleConfig.roleExtHeadConfig)
+        foreach (string ownedIcon in GameConfigManager.Instance.roleConfig.roleExtHeadConfig)
         {
             // Marks owned avatars by setting BornGet to "1" on the shared config objects. The flag
             // stays set beyond this panel, and OnChildEnterBounds reads it to decide whether a row
             // can be used.
-            foreach (RoleHeadConfig current3 in GameConfigManager.Instance.roleConfig.roleHeadConfig)
+            foreach (RoleHeadConfig head in GameConfigManager.Instance.roleConfig.roleHeadConfig)
             {
-                if (current2 == current3.Headicon)
+                if (ownedIcon == head.Headicon)
                 {
-                    current3.BornGet = "1";
+                    head.BornGet = "1";
                 }
             }
-            this.roleHeadExtConfig.Add(current2);
+            this.roleHeadExtConfig.Add(ownedIcon);
         }
         // Must run before Initialize, because the row count and the row indices both come from the
         // reordered list.
@@ -225,11 +225,11 @@ public class PlayerChangeHeadUI : MFUIFormBase
     private void Order()
     {
         this.roleHeadConfig.Sort(new PlayerChangeHeadUI.CComparer());
-        foreach (RoleHeadConfig current in this.roleHeadConfig)
+        foreach (RoleHeadConfig head in this.roleHeadConfig)
         {
-            if (current.Headicon == UIUtils.GetMineHeadImgBorder()[0])
+            if (head.Headicon == UIUtils.GetMineHeadImgBorder()[0])
             {
-                this.current = current;
+                this.current = head;
                 break;
             }
         }
