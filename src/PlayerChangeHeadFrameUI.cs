@@ -144,47 +144,47 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
     /// </summary>
     private DisplayNode OnChildEnterBounds(int x, int y)
     {
-        UERoot uERoot = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
-        UETextBoxHtml uETextBoxHtml = uERoot.GetUI("tbh_shuoming") as UETextBoxHtml;
-        uETextBoxHtml.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
+        UERoot row = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
+        UETextBoxHtml tbh_shuoming = row.GetUI("tbh_shuoming") as UETextBoxHtml;
+        tbh_shuoming.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
         // Owned frames show the use button and unowned ones show the text label instead.
         if (this.roleHeadFrameConfig.Contains(this.roleHeadConfig[y].HeadBorder))
         {
-            uERoot.GetUI("btn_shiyong").Visible = true;
-            uERoot.GetUI("lbl_wenzi").Visible = false;
+            row.GetUI("btn_shiyong").Visible = true;
+            row.GetUI("lbl_wenzi").Visible = false;
         }
         else
         {
-            uERoot.GetUI("lbl_wenzi").Visible = true;
-            uERoot.GetUI("btn_shiyong").Visible = false;
+            row.GetUI("lbl_wenzi").Visible = true;
+            row.GetUI("btn_shiyong").Visible = false;
         }
-        UETextButton uETextButton = uERoot.GetUI("btn_shiyong") as UETextButton;
-        uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
+        UETextButton btn_shiyong = row.GetUI("btn_shiyong") as UETextButton;
+        btn_shiyong.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
         // The avatar widget is reused for frame preview, so its avatar, plain border, level
         // background and level label are hidden and only the frame image shows.
-        UERoot uERoot2 = this.ShowSysHead() as UERoot;
-        uERoot.GetUI("img_touxiang").AddChild(uERoot2);
+        UERoot headIcon = this.ShowSysHead() as UERoot;
+        row.GetUI("img_touxiang").AddChild(headIcon);
         string headframeimg = this.roleHeadConfig[y].HeadBorder;
-        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
-        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Visible = true;
-        (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("img_touxiang6464kuang") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
+        (headIcon.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
+        (headIcon.GetUI("img_touxiangkuang") as UEImageBox).Visible = true;
+        (headIcon.GetUI("img_touxiang6464") as UEImageBox).Visible = false;
+        (headIcon.GetUI("img_touxiang6464kuang") as UEImageBox).Visible = false;
+        (headIcon.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
+        (headIcon.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
         // The equipped frame gets the selected background, and its button text changes to the
         // not-use text, so pressing it removes the frame.
         if (this.current != null && this.current.HeadBorder == headframeimg)
         {
-            Image image = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
-            uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Not_Use"));
+            Image selectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(selectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            btn_shiyong.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Not_Use"));
         }
         else
         {
-            Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            Image unselectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(unselectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
-        (uERoot.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
+        (row.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
         {
             // Ownership is checked again on click, so a hidden or unowned row never sends a
             // request.
@@ -220,7 +220,7 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
                 }
             }
         };
-        return uERoot;
+        return row;
     }
 
     /// <summary>

@@ -140,66 +140,66 @@ public class PlayerChangeHeadUI : MFUIFormBase
 
     private DisplayNode OnChildEnterBounds(int x, int y)
     {
-        UERoot uERoot = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
-        UETextBoxHtml uETextBoxHtml = uERoot.GetUI("tbh_shuoming") as UETextBoxHtml;
-        uETextBoxHtml.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
+        UERoot row = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
+        UETextBoxHtml tbh_shuoming = row.GetUI("tbh_shuoming") as UETextBoxHtml;
+        tbh_shuoming.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
         // Only avatars flagged owned get the use button. Others show the text label instead.
         if (this.roleHeadConfig[y].BornGet == "1")
         {
-            uERoot.GetUI("btn_shiyong").Visible = true;
-            uERoot.GetUI("lbl_wenzi").Visible = false;
+            row.GetUI("btn_shiyong").Visible = true;
+            row.GetUI("lbl_wenzi").Visible = false;
         }
         else
         {
-            uERoot.GetUI("lbl_wenzi").Visible = true;
-            uERoot.GetUI("btn_shiyong").Visible = false;
+            row.GetUI("lbl_wenzi").Visible = true;
+            row.GetUI("btn_shiyong").Visible = false;
         }
-        UETextButton uETextButton = uERoot.GetUI("btn_shiyong") as UETextButton;
-        uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
-        UERoot uERoot2 = this.ShowSysHead() as UERoot;
-        uERoot.GetUI("img_touxiang").AddChild(uERoot2);
+        UETextButton btn_shiyong = row.GetUI("btn_shiyong") as UETextButton;
+        btn_shiyong.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
+        UERoot headIcon = this.ShowSysHead() as UERoot;
+        row.GetUI("img_touxiang").AddChild(headIcon);
         string headimg = this.roleHeadConfig[y].Headicon;
-        (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
-        (uERoot2.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
+        (headIcon.GetUI("img_touxiang6464") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
+        (headIcon.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
+        (headIcon.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
         if (this.current != null && this.current.Headicon == headimg)
         {
-            Image image = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            Image selectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(selectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
         else
         {
-            Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            Image unselectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(unselectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
-        UEImageBox uEImageBox = uERoot2.GetUI("img_touxiang6464kuang") as UEImageBox;
-        UEImageBox uEImageBox2 = uERoot2.GetUI("img_touxiang6464jia") as UEImageBox;
-        UEImageBox uEImageBox3 = uERoot2.GetUI("img_touxiangkuang") as UEImageBox;
+        UEImageBox img_touxiang6464kuang = headIcon.GetUI("img_touxiang6464kuang") as UEImageBox;
+        UEImageBox img_touxiang6464jia = headIcon.GetUI("img_touxiang6464jia") as UEImageBox;
+        UEImageBox img_touxiangkuang = headIcon.GetUI("img_touxiangkuang") as UEImageBox;
         // Every row previews the player's current frame, index 1. If that image fails to load, the
         // row falls back to the VIP border plus the optional Lua quality overlay.
-        Image image3 = LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]);
-        if (image3.IsNotNull())
+        Image frameImage = LoaderUtils.LoadImage("/icons/role/head/", UIUtils.GetMineHeadImgBorder()[1]);
+        if (frameImage.IsNotNull())
         {
-            uEImageBox3.Layout.SetImage(image3, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
-            uEImageBox3.Visible = true;
-            uEImageBox.Visible = false;
-            uEImageBox2.Visible = false;
+            img_touxiangkuang.Layout.SetImage(frameImage, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
+            img_touxiangkuang.Visible = true;
+            img_touxiang6464kuang.Visible = false;
+            img_touxiang6464jia.Visible = false;
         }
         else
         {
-            uEImageBox.Layout.SetImage(UIUtils.RoleHeadBorder(GameDataManager.Instance.roleData.roleView.vip), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-            Image image4 = (Image)XSanguoLuaEngine.Lua.getFunction("GetHeroQualityImg").call(GameDataManager.Instance.roleData.roleView.vip);
-            if (image4 != null)
+            img_touxiang6464kuang.Layout.SetImage(UIUtils.RoleHeadBorder(GameDataManager.Instance.roleData.roleView.vip), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+            Image qualityImage = (Image)XSanguoLuaEngine.Lua.getFunction("GetHeroQualityImg").call(GameDataManager.Instance.roleData.roleView.vip);
+            if (qualityImage != null)
             {
-                uEImageBox2.Visible = true;
-                uEImageBox2.Layout.SetImage(image4, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                img_touxiang6464jia.Visible = true;
+                img_touxiang6464jia.Layout.SetImage(qualityImage, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
             }
             else
             {
-                uEImageBox2.Visible = false;
+                img_touxiang6464jia.Visible = false;
             }
         }
-        (uERoot.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
+        (row.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
         {
             MusicMgr.Instance.PlayUIEffectMusic("ui_anniu");
             // The cache update, the callback and the close run only after the server confirms the
@@ -215,7 +215,7 @@ public class PlayerChangeHeadUI : MFUIFormBase
                 this.Close();
             });
         };
-        return uERoot;
+        return row;
     }
 
     /// <summary>
