@@ -1051,14 +1051,14 @@ class ZhenfaLevelUpUI : DisplayNode
             imgSfsj2.Visible = true;
             imgNum1.Visible = false;
 
-            int num1 = currLevel / 10;
-            int num2 = currLevel % 10;
+            int tens = currLevel / 10;
+            int ones = currLevel % 10;
 
-            Image image1 = LoaderUtils.LoadImage("/common/", "ui_common_tx" + num1);
-            Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_tx" + num2);
+            Image tensImage = LoaderUtils.LoadImage("/common/", "ui_common_tx" + tens);
+            Image onesImage = LoaderUtils.LoadImage("/common/", "ui_common_tx" + ones);
         
-            imgSfsj1.Layout.SetImage(image1, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
-            imgSfsj2.Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
+            imgSfsj1.Layout.SetImage(tensImage, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
+            imgSfsj2.Layout.SetImage(onesImage, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8);
         }
 
         imgEffect.ScaleX = 2.0f;
