@@ -545,13 +545,13 @@ public class UIUtils
 	public static List<EquipsItemData> SortShengxingList()
 	{
 		List<EquipsItemData> list = new List<EquipsItemData>();
-		List<EquipsItemData> list2 = new List<EquipsItemData>();
+		List<EquipsItemData> unequipped = new List<EquipsItemData>();
 		foreach (EquipsItemData it in GameDataManager.Instance.equipData.items) {
 			// Only items below 5 stars with quality 2 or higher qualify; equipped items (heroID
 			// non-zero) come before unequipped ones.
 			if (it.equipView.star < 5 && it.equipsConfig.qColorId >= 2) {
 				if (it.heroID == 0) {
-					list2.Add(it);
+					unequipped.Add(it);
 				} else {
 					list.Add(it);
 				}
@@ -567,8 +567,8 @@ public class UIUtils
 				}
 			});
 		}
-		if (list2.Count > 1) {
-			list2.Sort((EquipsItemData equip1, EquipsItemData equip2) => {
+		if (unequipped.Count > 1) {
+			unequipped.Sort((EquipsItemData equip1, EquipsItemData equip2) => {
 				if (equip2.equipsConfig.qColorId == equip1.equipsConfig.qColorId) {
 					return equip1.equipView.star - equip2.equipView.star;
 				} else {
@@ -576,7 +576,7 @@ public class UIUtils
 				}
 			});
 		}
-		list.AddRange(list2);
+		list.AddRange(unequipped);
 		return list;
 	}
 
@@ -605,13 +605,13 @@ public class UIUtils
 	public static List<EquipsItemData> SortTaozhuanghuaList()
 	{
 		List<EquipsItemData> list = new List<EquipsItemData>();
-		List<EquipsItemData> list2 = new List<EquipsItemData>();
+		List<EquipsItemData> unequipped = new List<EquipsItemData>();
 		foreach (EquipsItemData it in GameDataManager.Instance.equipData.items) {
 			// Quality 2 or higher with no set yet; equipped items come first, then each group by
 			// battle power descending.
 			if (it.equipsConfig.qColorId >= 2 && it.equipsConfig.SetID == 0) {
 				if (it.heroID == 0) {
-					list2.Add(it);
+					unequipped.Add(it);
 				} else {
 					list.Add(it);
 				}
@@ -622,12 +622,12 @@ public class UIUtils
 				return equip2.equipView.battlePower - equip1.equipView.battlePower;
 			});
 		}
-		if (list2.Count > 1) {
-			list2.Sort((EquipsItemData equip1, EquipsItemData equip2) => {
+		if (unequipped.Count > 1) {
+			unequipped.Sort((EquipsItemData equip1, EquipsItemData equip2) => {
 				return equip2.equipView.battlePower - equip1.equipView.battlePower;
 			});
 		}
-		list.AddRange(list2);
+		list.AddRange(unequipped);
 		return list;
 	}
 
