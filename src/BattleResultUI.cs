@@ -493,14 +493,14 @@ internal class BattleResultUI : MFUIFormBase
 			com.GardeVan.Protocol.Property[] exps = lootItems.heroExps;
 			toAddExp.Clear();
 			startIndex = 0;
-			for(int i1 = 0; i1 < list_heros.Count; i1++)
+			for(int heroIndex = 0; heroIndex < list_heros.Count; heroIndex++)
 			{
-				for(int b2 = 0; b2 < exps.Length; b2++)
+				for(int expIndex = 0; expIndex < exps.Length; expIndex++)
 				{
 					// 如果相等
-					if(exps[b2].code.Equals(list_heros[i1].heroView.id))
+					if(exps[expIndex].code.Equals(list_heros[heroIndex].heroView.id))
 					{
-						toAddExp.Add(exps[b2].value);
+						toAddExp.Add(exps[expIndex].value);
 						break;
 					}
 				}
