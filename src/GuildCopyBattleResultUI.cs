@@ -665,16 +665,16 @@ internal class GuildCopyBattleResultUI : MFUIFormBase
                 var imgControl2 = (UEImageBox)(root.GetUI("img_biankuang2"));
                 wujiang1 = (UECanvas)(root.GetUI("wujiang1"));
                 wujiang2 = (UECanvas)(root.GetUI("wujiang2"));
-                string icon1 = "am2001";
-                CommonUI.Display.Image image1 = LoaderUtils.LoadImage("/icons/spicon/", icon1);
-                wujiang1.SetImage(image1);
+                string iconName = "am2001";
+                CommonUI.Display.Image iconImage = LoaderUtils.LoadImage("/icons/spicon/", iconName);
+                wujiang1.SetImage(iconImage);
 
 
                 // This branch dereferences firstHero, so it requires at least one fighting hero.
                 // An awakened hero with an awaken icon shows that icon instead of the normal one.
-                icon1 = firstHero.heroView.awakenState == Constants.CONST_AWAKESTATE_ED && !string.IsNullOrEmpty(firstHero.heroConfig.AwakenIcon) ? firstHero.heroConfig.AwakenIcon : firstHero.heroConfig.icon;
-                image1 = LoaderUtils.LoadImage("/icons/spicon/", icon1);
-                wujiang2.SetImage(image1);
+                iconName = firstHero.heroView.awakenState == Constants.CONST_AWAKESTATE_ED && !string.IsNullOrEmpty(firstHero.heroConfig.AwakenIcon) ? firstHero.heroConfig.AwakenIcon : firstHero.heroConfig.icon;
+                iconImage = LoaderUtils.LoadImage("/icons/spicon/", iconName);
+                wujiang2.SetImage(iconImage);
 
                 wujiang1.OnTouchClick = OnButtonClick;
                 wujiang2.OnTouchBegin = OnButtonClick;
