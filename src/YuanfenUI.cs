@@ -882,7 +882,7 @@ class YuanfenUI : DisplayNode
             HeroSoulAcquire.uiFromRelationActive = false;
             suiCongBuffConfig = GameConfigManager.Instance.suiCongConfig.GetSuiCongBySuiCongID(hero.heroConfig.ID + "");
             suiCongContent = new SuiCongContent(hero, suiCongBuffConfig, heroInfoUI, isAtlas);
-            suiCongContent.combatLable = root.GetUI("lbl_zhanlizhi") as UELabel;
+            suiCongContent.combatLabel = root.GetUI("lbl_zhanlizhi") as UELabel;
             scl_yuanfen_content.Enable = false;
             cav_yuanfenren.AddChild(suiCongContent);
 
@@ -1405,7 +1405,7 @@ class YuanfenUI : DisplayNode
 
         SuiCongBuffConfig suiCongBuffConfig;
 
-        public UELabel combatLable;
+        public UELabel combatLabel;
 
         public HeroInfoUI heroInfoUI;
 
@@ -2134,9 +2134,9 @@ class YuanfenUI : DisplayNode
         /// </summary>
         public void update()
         {
-            if (combatLable != null && hero.heroView != null && !combatLable.IsDispose)
+            if (combatLabel != null && hero.heroView != null && !combatLabel.IsDispose)
             {
-                combatLable.Text = hero.heroView.compositeCombat.ToString();
+                combatLabel.Text = hero.heroView.compositeCombat.ToString();
             }
             heroInfoUI.CheckAttendantRedDot(hero);
             heroInfoUI.updateYuanfenRedDot();
