@@ -32,7 +32,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
     string redHp = "sld_hp_2";
     float showTime = 1.5f;
     float showTimeMax = 1.5f;
-    private float disVisiableTime;
+    private float hideTime;
     private bool isPause = false;
 
     private UnitMono unitMono;

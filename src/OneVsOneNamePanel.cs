@@ -21,7 +21,7 @@ public class OneVsOneNamePanel : NGUIExtraPanel<OneVsOneNamePanel>
     public UIFont buffDown;
     public UIFont buffUp;
     bool isShow = false;//是否显示血量
-    float disVisiableTime;//多久后不显示血量
+    float hideTime;//多久后不显示血量
     public float numberHeightOffset = 0.5f;
     float showTime = 1.0f;
 
@@ -56,7 +56,7 @@ public class OneVsOneNamePanel : NGUIExtraPanel<OneVsOneNamePanel>
 	/// </summary>
 	private void Update()
 	{
-        if (isShow && Time.realtimeSinceStartup > disVisiableTime)
+        if (isShow && Time.realtimeSinceStartup > hideTime)
         {
             isShow = false;
             sldHP.gameObject.SetActive(false);
@@ -227,7 +227,7 @@ public class OneVsOneNamePanel : NGUIExtraPanel<OneVsOneNamePanel>
         // Update can still expire it after showTime seconds.
         sldHP.value = (float)hp / (float)maxHp;
         isShow = true;
-        disVisiableTime = Time.realtimeSinceStartup + showTime;
+        hideTime = Time.realtimeSinceStartup + showTime;
     }
 
 
