@@ -106,7 +106,7 @@ public class MFUIPvEPageIndexes : DisplayNode
 	/// the end lights the second dot, and pages near the end keep their offset from the last dot.
 	/// </summary>
 	public void UpdateIndexLeft(int targetIndex) {
-		int temp = mCurrVisiablePageIndex;
+		int previousIndex = mCurrVisiablePageIndex;
 		//显示第一张
 		if (targetIndex == 0) {
 			mCurrVisiablePageIndex = 0;
@@ -119,11 +119,11 @@ public class MFUIPvEPageIndexes : DisplayNode
 			// With 10 pages and 7 dots, page 8 lights dot 8 + 7 - 10 = 5.
 			mCurrVisiablePageIndex = targetIndex + mMaxVisiableNum - mTotalPage;
 		}
-		updateDot(temp, mCurrVisiablePageIndex);
+		updateDot(previousIndex, mCurrVisiablePageIndex);
 	}
 
 	public void UpdateIndexRight(int targetIndex) {
-		int temp = mCurrVisiablePageIndex;
+		int previousIndex = mCurrVisiablePageIndex;
 
 		//第二个点大于最大显示个数-2，并且大于第四个 小于总-1 倒数第2个点亮
 		if (targetIndex >= mMaxVisiableNum - 2 && targetIndex >= 3 && targetIndex >= mTotalPage - 2) {
@@ -136,7 +136,7 @@ public class MFUIPvEPageIndexes : DisplayNode
 		else {
 			mCurrVisiablePageIndex = targetIndex;
 		}
-		updateDot(temp, mCurrVisiablePageIndex);
+		updateDot(previousIndex, mCurrVisiablePageIndex);
 	}
 
 	//targetIndex 点击第几个分页标签
