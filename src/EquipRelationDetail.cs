@@ -99,7 +99,7 @@ public class EquipRelationDetail : MFUIFormBase
                 {
                     continue;
                 }
-                bool flag = false;
+                bool hasBond = false;
                 if (null == h.Relationship || h.Relationship.Length <= 0)
                 {
                     continue;
@@ -120,7 +120,7 @@ public class EquipRelationDetail : MFUIFormBase
                     //到底三层。
                     if (config.Class.IndexOf(equipsConfig.ID) != -1 && config.Color == equipsConfig.qColorId)
                     {
-                        flag = true;
+                        hasBond = true;
                         break;
                     }
 
@@ -132,7 +132,7 @@ public class EquipRelationDetail : MFUIFormBase
                     {
                         if (config2.Class.IndexOf(equipsConfig.ID) != -1 && config2.Color == equipsConfig.qColorId)
                         {
-                            flag = true;
+                            hasBond = true;
                             break;
                         }
                         YuanfenBuffConfig config3;
@@ -142,7 +142,7 @@ public class EquipRelationDetail : MFUIFormBase
                         {
                             if (config3.Class.IndexOf(equipsConfig.ID) != -1 && config3.Color == equipsConfig.qColorId)
                             {
-                                flag = true;
+                                hasBond = true;
                                 break;
                             }
                             YuanfenBuffConfig config4;
@@ -152,7 +152,7 @@ public class EquipRelationDetail : MFUIFormBase
                             {
                                 if (config4.Class.IndexOf(equipsConfig.ID) != -1 && config4.Color == equipsConfig.qColorId)
                                 {
-                                    flag = true;
+                                    hasBond = true;
                                     break;
                                 }
                             }
@@ -160,7 +160,7 @@ public class EquipRelationDetail : MFUIFormBase
                     }
                 }
                 // Heroes with no matching bond in any tier are left out.
-                if (!flag)
+                if (!hasBond)
                 {
                     continue;
                 }
