@@ -251,11 +251,11 @@ internal class MainUI : MFUIFormBase
     public void initVip()
     {
         UECanvas vipImg = root.GetUI("cav_vip") as UECanvas;
-        UEImageBox num1 = root.GetUI("img_vip001") as UEImageBox;
-        UEImageBox num2 = root.GetUI("img_vip002") as UEImageBox;
+        UEImageBox firstDigit = root.GetUI("img_vip001") as UEImageBox;
+        UEImageBox secondDigit = root.GetUI("img_vip002") as UEImageBox;
         UECanvas vipImgS = root.GetUI("cav_vips") as UECanvas;
-        UEImageBox num1s = root.GetUI("img_vips001") as UEImageBox;
-        UEImageBox num2s = root.GetUI("img_vips002") as UEImageBox;
+        UEImageBox firstDigitS = root.GetUI("img_vips001") as UEImageBox;
+        UEImageBox secondDigitS = root.GetUI("img_vips002") as UEImageBox;
         UEImageBox vip = root.GetUI("img_vip") as UEImageBox;
         UEImageBox shouchong = root.GetUI("img_shouchong") as UEImageBox;
         bool isHasFirstCharge = !GameDataManager.Instance.roleData.roleView.hasFirstCharge;
@@ -288,15 +288,15 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Visible = true;
+                firstDigit.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Visible = false;
+                firstDigit.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Visible = false;
             }
             return;
         }
@@ -314,15 +314,15 @@ internal class MainUI : MFUIFormBase
                 int gewei = level % 10;
                 Image iamgeShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Visible = true;
+                firstDigitS.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Visible = true;
             }
             else
             {
                 Image iamge = GetNumImage(level);
-                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Visible = false;
+                firstDigitS.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Visible = false;
             }
             return;
         }
