@@ -286,16 +286,16 @@ internal class MainUI : MFUIFormBase
             {
                 int shiwei = level / 10;
                 int gewei = level % 10;
-                Image iamgeShi = GetNumImage(shiwei);
+                Image imageShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                firstDigit.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                firstDigit.Layout.SetImage(imageShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigit.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigit.Visible = true;
             }
             else
             {
-                Image iamge = GetNumImage(level);
-                firstDigit.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                Image image = GetNumImage(level);
+                firstDigit.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigit.Visible = false;
             }
             return;
@@ -312,16 +312,16 @@ internal class MainUI : MFUIFormBase
             {
                 int shiwei = level / 10;
                 int gewei = level % 10;
-                Image iamgeShi = GetNumImage(shiwei);
+                Image imageShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                firstDigitS.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                firstDigitS.Layout.SetImage(imageShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigitS.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigitS.Visible = true;
             }
             else
             {
-                Image iamge = GetNumImage(level);
-                firstDigitS.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                Image image = GetNumImage(level);
+                firstDigitS.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
                 secondDigitS.Visible = false;
             }
             return;
