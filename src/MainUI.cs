@@ -178,9 +178,9 @@ internal class MainUI : MFUIFormBase
             // changeToVip flag before it goes to the VIP screen.
             if(view.alreadyCount >= view.maxCount)
             {
-                string text1 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_51");
-                string text2 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
-                ComfirmPop.Popup(text1, text2, delegate (bool ok)
+                string title = LangManager.GetMsg(LangMsgType.pve, "pve_tip_51");
+                string tips = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
+                ComfirmPop.Popup(title, tips, delegate (bool ok)
                 {
                     if (ok)
                     {
