@@ -27,7 +27,7 @@ public class MFUIStars : DisplayNode{
     private UECanvas container;
     // 默认星星只显示1到5种情况，5以上按月星和日星显示
     public UEImageBox[] imgStars = null;
-    private bool flag;
+    private bool useMoonSunImages;
 
 
     /// <summary>
@@ -37,7 +37,7 @@ public class MFUIStars : DisplayNode{
     /// <param name="maxStarCount">最大星级</param>
     /// <param name="scale">缩放系数</param>
     /// <param name="padding">星星之间的间距（缩放后）</param>
-    public MFUIStars(int currStarCount = 0, int maxStarCount = 5, float scale = 1, int padding = 0,bool flag = true)
+    public MFUIStars(int currStarCount = 0, int maxStarCount = 5, float scale = 1, int padding = 0,bool useMoonSunImages = true)
         : base(string.Empty){
 
         container = new UECanvas();
@@ -51,7 +51,7 @@ public class MFUIStars : DisplayNode{
             currStarCount = 0;
         }
 
-		this.flag = flag;
+		this.useMoonSunImages = useMoonSunImages;
         mCurrStarCount = currStarCount;
         // Slots wrap every five, e.g. max 10 gives 5 and max 12 gives 2, so at most five slots are
         // drawn.
@@ -71,14 +71,14 @@ public class MFUIStars : DisplayNode{
 
         // 防守战的星星显示为月星和日星 6到10显示为月星 11到15显示为日星
         if (mCurrStarCount >= 6 && mCurrStarCount <= 10) {
-			// With flag false the moon and sun tiers take imgLight as given, which may be null.
-			if(flag) {
+			// With useMoonSunImages false the moon and sun tiers take imgLight as given, which may be null.
+			if(useMoonSunImages) {
 	            mImgStarLight = LoaderUtils.LoadImage("/common/", "ui_guanka_yue003");
 			} else {
 				mImgStarLight = imgLight;
 			}
         } else if (mCurrStarCount >= 11 && mCurrStarCount <= 15) {
-			if(flag) {
+			if(useMoonSunImages) {
 	            mImgStarLight = LoaderUtils.LoadImage("/common/", "ui_guanka_ri003");
 			} else {
 				mImgStarLight = imgLight;
