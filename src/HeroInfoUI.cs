@@ -1157,7 +1157,7 @@ public class HeroInfoUI : MFUIFormBase
 			return;
 		}
 		this.img_yftixing = (this.root.GetUI("img_yftixing") as UEImageBox);
-		bool flag = false;
+		bool found = false;
 		List<YuanfenBuffConfig> yuanfenByYuanfenIDOriginOrder = GameConfigManager.Instance.yuanfenConfig.GetYuanfenByYuanfenIDOriginOrder(this.hero.heroConfig.YuanfenAll);
 		for (int i = 0; i < yuanfenByYuanfenIDOriginOrder.Count; i++)
 		{
@@ -1176,7 +1176,7 @@ public class HeroInfoUI : MFUIFormBase
 						if ((equipsItemData.equipsConfig.ID == yuanfenBuffConfig.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig, yuanfenBuffConfig.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig2.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig2, yuanfenBuffConfig2.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig3.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig3, yuanfenBuffConfig3.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig4.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig4, yuanfenBuffConfig4.ClassNum1)))
 						{
 							this.img_yftixing.Visible = true;
-							flag = true;
+							found = true;
 							break;
 						}
 						// Hidden again for each non-matching item, so the result comes from the
@@ -1184,7 +1184,7 @@ public class HeroInfoUI : MFUIFormBase
 						this.img_yftixing.Visible = false;
 					}
 				}
-				if (flag)
+				if (found)
 				{
 					break;
 				}
