@@ -465,7 +465,7 @@ public class TabUIBuzhen2 : MFUIIDrop
                 return;
             }
             string[] mPositions = GameConfigManager.Instance.formationConfig.GetFormationBuffPos();
-            string[] mTyepNames = GameConfigManager.Instance.formationConfig.GetFormationBuffType(
+            string[] mTypeNames = GameConfigManager.Instance.formationConfig.GetFormationBuffType(
                 mCurrFormation.currFormationBuff.config);
             int[] mEffects = GameConfigManager.Instance.formationConfig.GetFormationBuffEffect(
                 mCurrFormation.currFormationBuff.config, mCurrFormation.currFormationBuff.info.level);
@@ -476,7 +476,7 @@ public class TabUIBuzhen2 : MFUIIDrop
             for (int i = 0; i < 4; i++)
             {
                 mTxtHtmlEffects[i].RichTextLayer.SetString(UIUtils.FormatHtmlText(
-                    mTextFormats2, mPositions[i], mTyepNames[i], mEffects[i]));
+                    mTextFormats2, mPositions[i], mTypeNames[i], mEffects[i]));
                 mTxtHtmlEffects[i].RichTextLayer.SetAnchor(RichTextAnchor.taCENTER);
             }
             int level = mCurrFormation.currFormationBuff.info.level;
