@@ -15,9 +15,9 @@ class TabUIFormation : DisplayNode, MFUIIDrop
 {
     private ZhenfaUI mParentUI;
     private UERoot root;
-    private Dictionary<Constants.HeroPositionType, DisplayNode> mPositonContainers;
-    private Dictionary<Constants.HeroPositionType, MFUIFormationPosHeroIcon> mPositonHeroHeads;
-    private Dictionary<Constants.HeroPositionType, UELabel> mPositonHelpHeroNames;
+    private Dictionary<Constants.HeroPositionType, DisplayNode> mPositionContainers;
+    private Dictionary<Constants.HeroPositionType, MFUIFormationPosHeroIcon> mPositionHeroHeads;
+    private Dictionary<Constants.HeroPositionType, UELabel> mPositionHelpHeroNames;
     private Dictionary<int, UEToggleButton> mArmyTabBtns;
     private Dictionary<int, UECanvas> mArmyTabs;
     /// <summary>
@@ -76,9 +76,9 @@ class TabUIFormation : DisplayNode, MFUIIDrop
 
         mArmyTabBtns = new Dictionary<int, UEToggleButton>();
         mArmyTabs = new Dictionary<int, UECanvas>();
-        mPositonContainers = new Dictionary<Constants.HeroPositionType, DisplayNode>();
-        mPositonHeroHeads = new Dictionary<Constants.HeroPositionType, MFUIFormationPosHeroIcon>();
-        mPositonHelpHeroNames= new Dictionary<Constants.HeroPositionType, UELabel>();
+        mPositionContainers = new Dictionary<Constants.HeroPositionType, DisplayNode>();
+        mPositionHeroHeads = new Dictionary<Constants.HeroPositionType, MFUIFormationPosHeroIcon>();
+        mPositionHelpHeroNames= new Dictionary<Constants.HeroPositionType, UELabel>();
         var btnClear = root.GetUI("btn_qingkong") as UETextButton;
         btnClear.OnTouchClick = (DisplayNode node) =>
         {
@@ -185,14 +185,14 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             {
                 ShowHeroUI(key, 0);
             };
-            mPositonContainers[key] = posMarker;
+            mPositionContainers[key] = posMarker;
             // 记录位置
             posMarker.UserData = key;
         }
 
-        mPositonHelpHeroNames[Constants.HeroPositionType.H_UP] = (root.GetUI("lbl_mingzi") as UELabel);
-        mPositonHelpHeroNames[Constants.HeroPositionType.H_CENTER] = (root.GetUI("lbl_dianjixuanze") as UELabel);
-        mPositonHelpHeroNames[Constants.HeroPositionType.H_DOWN] = (root.GetUI("lbl_xianzhi") as UELabel);
+        mPositionHelpHeroNames[Constants.HeroPositionType.H_UP] = (root.GetUI("lbl_mingzi") as UELabel);
+        mPositionHelpHeroNames[Constants.HeroPositionType.H_CENTER] = (root.GetUI("lbl_dianjixuanze") as UELabel);
+        mPositionHelpHeroNames[Constants.HeroPositionType.H_DOWN] = (root.GetUI("lbl_xianzhi") as UELabel);
         ResetHelperPostiones();
     }
 
@@ -202,7 +202,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
     private void ResetHelperPostiones()
     {
         string defaultName = LangManager.GetMsg(LangMsgType.Msg_Formation, "f_default_0");
-        foreach (UELabel l in mPositonHelpHeroNames.Values)
+        foreach (UELabel l in mPositionHelpHeroNames.Values)
         {
             l.Text = defaultName;
             l.SetTextColor(UIUtils.ParseColorRGBAFromHtml("eeeb9e"));
@@ -231,7 +231,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         for (int i = 0; i < 9; i++)
         {
             Constants.HeroPositionType pos = (Constants.HeroPositionType)i;
-            var posMarker = mPositonContainers[pos] as UECanvas;
+            var posMarker = mPositionContainers[pos] as UECanvas;
             if (posNum >= 5)
             {
                 posMarker.GetChildAt(0).Visible = false;
@@ -250,7 +250,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         for (int i = 9; i < 12; i++)
         {
             Constants.HeroPositionType pos = (Constants.HeroPositionType)i;
-            var posMarker = mPositonContainers[pos] as UECanvas;
+            var posMarker = mPositionContainers[pos] as UECanvas;
             var add = posMarker.GetChildAt(0) as UETextButton;
             if (mCurrFormation.PosInfo.ContainsKey(pos))
             {
@@ -282,12 +282,12 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             // Reloads the formation by id so the heads reflect the data manager's latest copy
             // after server callbacks.
             mCurrFormation = GameDataManager.Instance.formationData.GetFormationByID(mCurrFormation.id);
-            foreach (MFUIFormationPosHeroIcon head in mPositonHeroHeads.Values)
+            foreach (MFUIFormationPosHeroIcon head in mPositionHeroHeads.Values)
             {
                 head.RemoveFromParent(true);
             }
 
-            mPositonHeroHeads.Clear();
+            mPositionHeroHeads.Clear();
 
             ResetHelperPostiones();
 
@@ -346,7 +346,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
 
     private void UpdateHeroPos(HeroData hero, Constants.HeroPositionType pos)
     {
-        DisplayNode posMarker = mPositonContainers[pos];
+        DisplayNode posMarker = mPositionContainers[pos];
         MFUIFormationPosHeroIcon heroHead = new MFUIFormationPosHeroIcon(hero);
         // A long touch of 0.15 s starts a drag. A short tap opens the hero brief instead.
         heroHead.ClickableNode.LongTouchTime = 0.15f;
@@ -360,15 +360,15 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             ShowHeroBriefUI(pos, hero);
         };
 
-        mPositonHeroHeads[pos] = heroHead;
+        mPositionHeroHeads[pos] = heroHead;
         // 记录位置
-        mPositonHeroHeads[pos].UserData = pos;
+        mPositionHeroHeads[pos].UserData = pos;
         posMarker.AddChild(heroHead);
     }
 
     private void UpdateHelpHeroPos(HeroData hero, Constants.HeroPositionType pos)
     {
-        DisplayNode posMarker = mPositonContainers[pos];
+        DisplayNode posMarker = mPositionContainers[pos];
         MFUIFormationPosHeroIcon heroHead = new MFUIFormationPosHeroIcon(hero);
         heroHead.HideName();
         // Support heads are drawn without a name and shifted by this offset. The name goes to the
@@ -376,8 +376,8 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         heroHead.X = -14;
         heroHead.Y = 12;
 
-        mPositonHelpHeroNames[pos].Text = hero.heroView.name;
-        mPositonHelpHeroNames[pos].SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA(hero.Color));
+        mPositionHelpHeroNames[pos].Text = hero.heroView.name;
+        mPositionHelpHeroNames[pos].SetTextColor(GameConfigManager.Instance.qualityMapConfig.GetQualityColorRGBA(hero.Color));
 
 
         heroHead.ClickableNode.LongTouchTime = 0.15f;
@@ -391,9 +391,9 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             ShowHeroBriefUI(pos, hero);
         };
 
-        mPositonHeroHeads[pos] = heroHead;
+        mPositionHeroHeads[pos] = heroHead;
         // 记录位置
-        mPositonHeroHeads[pos].UserData = pos;
+        mPositionHeroHeads[pos].UserData = pos;
         posMarker.AddChild(heroHead);
     }
 
@@ -603,9 +603,9 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             // its children disabled, and opens that hero's brief. This assumes a hero is placed at
             // Pos2.
             var heroPosCfg = GuideHeroPosConfig.QueryConfigs();
-            mPositonContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].EnableChildren = false;
-            mPositonContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].Enable = true;
-            mPositonContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].OnTouchClick = (DisplayNode node) =>
+            mPositionContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].EnableChildren = false;
+            mPositionContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].Enable = true;
+            mPositionContainers[(Constants.HeroPositionType)heroPosCfg.Pos2].OnTouchClick = (DisplayNode node) =>
             {
                 ShowHeroBriefUI((Constants.HeroPositionType)heroPosCfg.Pos2,
 		            GameDataManager.Instance.roleData.GetHeroByID(mCurrFormation.PosInfo[(Constants.HeroPositionType)heroPosCfg.Pos2].heroId));
@@ -620,27 +620,27 @@ class TabUIFormation : DisplayNode, MFUIIDrop
             // Guide arrow coordinates for the first empty main slot, checked in the fixed order B
             // then C, up to down. If all six are filled, no arrow is shown.
             float[] pos = null;
-            if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.B_UP))
+            if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.B_UP))
             {
                 pos = new[] { 466f, 180f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.B_CENTER))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.B_CENTER))
             {
                 pos = new[] { 466f, 308f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.B_DOWN))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.B_DOWN))
             {
                 pos = new[] {466f, 437f};
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.C_UP))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.C_UP))
             {
                 pos = new[] { 614f, 180f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.C_CENTER))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.C_CENTER))
             {
                 pos = new[] { 614f, 308f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.C_DOWN))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.C_DOWN))
             {
                 pos = new[] { 614f, 437f };
             }
@@ -655,15 +655,15 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         {
             // Guide coordinates for the first empty support slot, from left to right.
             float[] pos = null;
-            if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.H_UP))
+            if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.H_UP))
             {
                 pos = new[] { 55f, 444f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.H_CENTER))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.H_CENTER))
             {
                 pos = new[] { 175f, 444f };
             }
-            else if (!mPositonHeroHeads.ContainsKey(Constants.HeroPositionType.H_DOWN))
+            else if (!mPositionHeroHeads.ContainsKey(Constants.HeroPositionType.H_DOWN))
             {
                 pos = new[] { 294f, 444f };
             }
@@ -729,8 +729,8 @@ class TabUIFormation : DisplayNode, MFUIIDrop
     /// </summary>
     public override void Dispose()
     {
-        mPositonContainers.Clear();
-        mPositonHeroHeads.Clear();
+        mPositionContainers.Clear();
+        mPositionHeroHeads.Clear();
         mArmyTabBtns.Clear();
         base.Dispose();
     }
@@ -774,7 +774,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         }
 
         MFUIFormationPosHeroIcon targetHead = null;
-        mPositonHeroHeads.TryGetValue(targetPos, out targetHead);
+        mPositionHeroHeads.TryGetValue(targetPos, out targetHead);
         // 目标位置无武将头像
         if (mCurrDroppingPos >= Constants.HeroPositionType.H_UP && mCurrFormation.IsFullHeros()
             && targetHead == null && targetPos < Constants.HeroPositionType.H_UP)
@@ -787,7 +787,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         // only after that succeeds is the hero already at the target sent back to the starting
         // slot. Local data and heads are updated only in the innermost callback, so a failed first
         // call leaves the screen unchanged.
-        MFUIFormationPosHeroIcon currHead = mPositonHeroHeads[mCurrDroppingPos];
+        MFUIFormationPosHeroIcon currHead = mPositionHeroHeads[mCurrDroppingPos];
         Constants.HeroPositionType fromPos = mCurrDroppingPos;
         FormationSession.UpdateHeroPos(mCurrFormation.id, targetPos, currHead.Hero.heroView.id, new Callback_Formation_setFormationPosition(() =>
         {
@@ -811,8 +811,8 @@ class TabUIFormation : DisplayNode, MFUIIDrop
     public void Move(Constants.HeroPositionType from, Constants.HeroPositionType to)
     {
         // The head must be read before UpdateHeroHeads, because that call destroys every head and
-        // rebuilds mPositonHeroHeads.
-        MFUIFormationPosHeroIcon currHead = mPositonHeroHeads[from];
+        // rebuilds mPositionHeroHeads.
+        MFUIFormationPosHeroIcon currHead = mPositionHeroHeads[from];
         // 请求数据是否与当前相同
         mCurrFormation = GameDataManager.Instance.formationData.GetFormationByID(mCurrFormation.id);
         GameDataManager.Instance.formationData.UpdateHeroPos(mCurrFormation, currHead.Hero.heroView.id, to);
@@ -823,8 +823,8 @@ class TabUIFormation : DisplayNode, MFUIIDrop
     {
         // Both heads are read before the positions are written, because the writes and the rebuild
         // change which hero sits in each slot.
-        MFUIFormationPosHeroIcon currHead = mPositonHeroHeads[from];
-        MFUIFormationPosHeroIcon targetHead = mPositonHeroHeads[to];
+        MFUIFormationPosHeroIcon currHead = mPositionHeroHeads[from];
+        MFUIFormationPosHeroIcon targetHead = mPositionHeroHeads[to];
 
         // 请求数据是否与当前相同
         mCurrFormation = GameDataManager.Instance.formationData.GetFormationByID(mCurrFormation.id);
@@ -840,7 +840,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
 
     public List<DisplayNode> GetGridList()
     {
-        return mPositonContainers.Values.ToList();
+        return mPositionContainers.Values.ToList();
     }
 
     public Rectangle2D GetBounds()
