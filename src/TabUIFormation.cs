@@ -193,13 +193,13 @@ class TabUIFormation : DisplayNode, MFUIIDrop
         mPositionHelpHeroNames[Constants.HeroPositionType.H_UP] = (root.GetUI("lbl_mingzi") as UELabel);
         mPositionHelpHeroNames[Constants.HeroPositionType.H_CENTER] = (root.GetUI("lbl_dianjixuanze") as UELabel);
         mPositionHelpHeroNames[Constants.HeroPositionType.H_DOWN] = (root.GetUI("lbl_xianzhi") as UELabel);
-        ResetHelperPostiones();
+        ResetHelperPositions();
     }
 
     /// <summary>
     /// 重置所有援军信息
     /// </summary>
-    private void ResetHelperPostiones()
+    private void ResetHelperPositions()
     {
         string defaultName = LangManager.GetMsg(LangMsgType.Msg_Formation, "f_default_0");
         foreach (UELabel l in mPositionHelpHeroNames.Values)
@@ -289,7 +289,7 @@ class TabUIFormation : DisplayNode, MFUIIDrop
 
             mPositionHeroHeads.Clear();
 
-            ResetHelperPostiones();
+            ResetHelperPositions();
 
             UpdateHeroPosContainer();
 
