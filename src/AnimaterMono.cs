@@ -208,7 +208,7 @@ public class AnimaterMono : MonoBehaviour
 
         if (state == null)
         {
-            Debuger.LogError(animater.name + " don't contain clip by actionNmae= " + clipName);
+            Debuger.LogError(animater.name + " don't contain clip by clipName= " + clipName);
             return;
         }
 
@@ -360,7 +360,7 @@ public class AnimaterMono : MonoBehaviour
 
         if (state == null)
         {
-            Debuger.LogError(animater.name + " don't contain clip by actionNmae= " + clipName);
+            Debuger.LogError(animater.name + " don't contain clip by clipName= " + clipName);
             return;
         }
         state.wrapMode = wrapMode;
