@@ -222,7 +222,7 @@ public class EquipViewUI : MFUIFormBase
 		
 		// Captured before equipInfoUI is reassigned: true means no panel was open, and is handed
 		// to the script's smooth step.
-		bool isDestroied = equipInfoUI == null ? true : false;
+		bool isDestroyed = equipInfoUI == null ? true : false;
 		
 		equipInfoUI = (LuaTable)XSanguoLuaEngine.Lua.doString("return require('script.State.StateEquip.EquipInfoUI')");
 		LuaFunction bo = (LuaFunction)equipInfoUI["new"];
@@ -233,7 +233,7 @@ public class EquipViewUI : MFUIFormBase
 		UERoot infoUi = m_showFn.call(newFuncObj) as UERoot;
 		this.AddChild(infoUi);
 		LuaFunction m_smoothFn = (LuaFunction)equipInfoUI["smooth"];
-		m_smoothFn.call(newFuncObj, isDestroied);
+		m_smoothFn.call(newFuncObj, isDestroyed);
 	}
 	
 	private void closeXinxiUI()
