@@ -234,35 +234,35 @@ public static class StringExtensions
         return string.Format("{0:F5}KB", (float)num / 1024f);
     }
 
-    public static void Min(this int num, int num1)
+    public static void Min(this int num, int other)
     {
-        if(num1 < num)
+        if(other < num)
         {
-            num = num1;
+            num = other;
         }
     }
 	
-	public static float Min(this float num, float num1)
+	public static float Min(this float num, float other)
     {
-        if(num1 < num)
+        if(other < num)
         {
-            num = num1;
+            num = other;
         }
         return num;
     }
 	
-	public static void Max(this int num , int num1)
+	public static void Max(this int num , int other)
     {
-        if(num1 > num)
+        if(other > num)
         {
-            num = num1;
+            num = other;
         }
     }
-	public static float Max(this float num , float num1)
+	public static float Max(this float num , float other)
     {
-        if(num1 > num)
+        if(other > num)
         {
-            num = num1;
+            num = other;
         }
         return num;
     }
