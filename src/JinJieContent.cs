@@ -96,9 +96,9 @@ public class JinJieContent : MFUIFormBase
         btn_gongxun = root.GetUI("btn_gongxun") as UETextButton;
         btn_gongxun.OnTouchClick = OnTextButtonClick;
 
-        UETextBox text1 = root.GetUI("tbx_jianjie") as UETextBox;
+        UETextBox tipBox = root.GetUI("tbx_jianjie") as UETextBox;
         // The layout's original tip text is kept before any refresh can overwrite it.
-        tipStr = text1.Text;
+        tipStr = tipBox.Text;
         update();
 
 
