@@ -450,7 +450,7 @@ internal class BattleResultUI : MFUIFormBase
 			{
 				DialogConfig dialogConfig = stage.dialogConfig;
 				// 临时定义的一个格式
-				string formatTemp = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1") as string;
+				string formatTemp = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1");
 				string dialogMsg = string.Empty;
 				if(dialogConfig != null && dialogConfig.WinDialogue != null && dialogConfig.WinDialogueParsed.Length > 1)
 				{
@@ -493,14 +493,14 @@ internal class BattleResultUI : MFUIFormBase
 			com.GardeVan.Protocol.Property[] exps = lootItems.heroExps;
 			toAddExp.Clear();
 			startIndex = 0;
-			for(int i1 = 0; i1 < list_heros.Count; i1++)
+			for(int heroIndex = 0; heroIndex < list_heros.Count; heroIndex++)
 			{
-				for(int b2 = 0; b2 < exps.Length; b2++)
+				for(int expIndex = 0; expIndex < exps.Length; expIndex++)
 				{
 					// 如果相等
-					if(exps[b2].code.Equals(list_heros[i1].heroView.id))
+					if(exps[expIndex].code.Equals(list_heros[heroIndex].heroView.id))
 					{
-						toAddExp.Add(exps[b2].value);
+						toAddExp.Add(exps[expIndex].value);
 						break;
 					}
 				}
@@ -531,7 +531,7 @@ internal class BattleResultUI : MFUIFormBase
 			{
 				DialogConfig dialogConfig1 = stage.dialogConfig;
 				// 临时定义的一个格式
-				string formatTemp1 = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1") as string;
+				string formatTemp1 = LangManager.GetMsg(LangMsgType.DIALOG, "pve_guanka_dialog_1");
 				string dialogMsg1 = string.Empty;
 				if(dialogConfig1 != null && dialogConfig1.LoseDialogue1 != null && dialogConfig1.LoseDialogueParsed1 != null && dialogConfig1.LoseDialogueParsed1.Length > 1)
 				{
@@ -867,8 +867,7 @@ internal class BattleResultUI : MFUIFormBase
 		private PvEDropItemTip tip;
 		public override CommonUI.Node.DisplayNode CreateItem()
 		{
-			HeroInfoContent heroInfo = new HeroInfoContent();
-			return heroInfo;
+			return new HeroInfoContent();
 		}
 		public override void ParseData(CommonUI.Node.DisplayNode item,HeroData herodata,int dataIndex)
 		{

@@ -375,7 +375,7 @@ public class HeroInfoUI : MFUIFormBase
 				{
 					this.GuideHeroEquip(true);
 				}
-				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_2"))
+				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE) != null && GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_2"))
 				{
 					LuaSupport.CallLuaModuleMethod("GuideUtil", "completeGuide", new object[]
 					{
@@ -401,7 +401,7 @@ public class HeroInfoUI : MFUIFormBase
 				{
 					this.GuideHeroEquip(false);
 				}
-				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_4"))
+				else if (GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE) != null && GameDataManager.Instance.pveData.GetCurrStage(Constants.PvEDifficultyType.SIMPLE).ID > GuideUtil.GetGuideConstantsInt("stage_4"))
 				{
 					LuaSupport.CallLuaModuleMethod("GuideUtil", "completeGuide", new object[]
 					{
@@ -1157,7 +1157,7 @@ public class HeroInfoUI : MFUIFormBase
 			return;
 		}
 		this.img_yftixing = (this.root.GetUI("img_yftixing") as UEImageBox);
-		bool flag = false;
+		bool found = false;
 		List<YuanfenBuffConfig> yuanfenByYuanfenIDOriginOrder = GameConfigManager.Instance.yuanfenConfig.GetYuanfenByYuanfenIDOriginOrder(this.hero.heroConfig.YuanfenAll);
 		for (int i = 0; i < yuanfenByYuanfenIDOriginOrder.Count; i++)
 		{
@@ -1176,7 +1176,7 @@ public class HeroInfoUI : MFUIFormBase
 						if ((equipsItemData.equipsConfig.ID == yuanfenBuffConfig.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig, yuanfenBuffConfig.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig2.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig2, yuanfenBuffConfig2.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig3.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig3, yuanfenBuffConfig3.ClassNum1)) || (equipsItemData.equipsConfig.ID == yuanfenBuffConfig4.Class1 && !UIUtils.isActiveRelations(this.hero, yuanfenBuffConfig4, yuanfenBuffConfig4.ClassNum1)))
 						{
 							this.img_yftixing.Visible = true;
-							flag = true;
+							found = true;
 							break;
 						}
 						// Hidden again for each non-matching item, so the result comes from the
@@ -1184,7 +1184,7 @@ public class HeroInfoUI : MFUIFormBase
 						this.img_yftixing.Visible = false;
 					}
 				}
-				if (flag)
+				if (found)
 				{
 					break;
 				}
@@ -1208,7 +1208,7 @@ public class HeroInfoUI : MFUIFormBase
 			SuiCongBuffConfig suiCongBySuiCongID = GameConfigManager.Instance.suiCongConfig.GetSuiCongBySuiCongID(this.hero.heroConfig.ID.ToString());
 			foreach (HeroData current in this.heroList)
 			{
-				if ((this.hero.heroView.attendants[0] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[0].attendantId) && this.hero.heroView.attendants[0].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location)) || (this.hero.heroView.attendants[1] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[1].attendantId) && this.hero.heroView.attendants[1].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location2)))
+				if ((this.hero.heroView.attendants != null && this.hero.heroView.attendants.Length > 0 && this.hero.heroView.attendants[0] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[0].attendantId) && this.hero.heroView.attendants[0].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location)) || (this.hero.heroView.attendants != null && this.hero.heroView.attendants.Length > 1 && this.hero.heroView.attendants[1] != null && string.IsNullOrEmpty(this.hero.heroView.attendants[1].attendantId) && this.hero.heroView.attendants[1].specialAttendantId == current.heroConfig.ID && this.hero.heroView.level >= int.Parse(location2)))
 				{
 					if (current.heroView != null && current.heroView.state == HeroState.Default && (current.heroView.attendants == null || (string.IsNullOrEmpty(current.heroView.attendants[0].attendantId) && string.IsNullOrEmpty(current.heroView.attendants[1].attendantId))))
 					{

@@ -178,9 +178,9 @@ internal class MainUI : MFUIFormBase
             // changeToVip flag before it goes to the VIP screen.
             if(view.alreadyCount >= view.maxCount)
             {
-                string text1 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_51");
-                string text2 = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
-                ComfirmPop.Popup(text1, text2, delegate (bool ok)
+                string title = LangManager.GetMsg(LangMsgType.pve, "pve_tip_51");
+                string tips = LangManager.GetMsg(LangMsgType.pve, "pve_tip_52");
+                ComfirmPop.Popup(title, tips, delegate (bool ok)
                 {
                     if (ok)
                     {
@@ -251,11 +251,11 @@ internal class MainUI : MFUIFormBase
     public void initVip()
     {
         UECanvas vipImg = root.GetUI("cav_vip") as UECanvas;
-        UEImageBox num1 = root.GetUI("img_vip001") as UEImageBox;
-        UEImageBox num2 = root.GetUI("img_vip002") as UEImageBox;
+        UEImageBox firstDigit = root.GetUI("img_vip001") as UEImageBox;
+        UEImageBox secondDigit = root.GetUI("img_vip002") as UEImageBox;
         UECanvas vipImgS = root.GetUI("cav_vips") as UECanvas;
-        UEImageBox num1s = root.GetUI("img_vips001") as UEImageBox;
-        UEImageBox num2s = root.GetUI("img_vips002") as UEImageBox;
+        UEImageBox firstDigitS = root.GetUI("img_vips001") as UEImageBox;
+        UEImageBox secondDigitS = root.GetUI("img_vips002") as UEImageBox;
         UEImageBox vip = root.GetUI("img_vip") as UEImageBox;
         UEImageBox shouchong = root.GetUI("img_shouchong") as UEImageBox;
         bool isHasFirstCharge = !GameDataManager.Instance.roleData.roleView.hasFirstCharge;
@@ -286,17 +286,17 @@ internal class MainUI : MFUIFormBase
             {
                 int shiwei = level / 10;
                 int gewei = level % 10;
-                Image iamgeShi = GetNumImage(shiwei);
+                Image imageShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Visible = true;
+                firstDigit.Layout.SetImage(imageShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Visible = true;
             }
             else
             {
-                Image iamge = GetNumImage(level);
-                num1.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2.Visible = false;
+                Image image = GetNumImage(level);
+                firstDigit.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigit.Visible = false;
             }
             return;
         }
@@ -312,17 +312,17 @@ internal class MainUI : MFUIFormBase
             {
                 int shiwei = level / 10;
                 int gewei = level % 10;
-                Image iamgeShi = GetNumImage(shiwei);
+                Image imageShi = GetNumImage(shiwei);
                 Image imageGe = GetNumImage(gewei);
-                num1s.Layout.SetImage(iamgeShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Visible = true;
+                firstDigitS.Layout.SetImage(imageShi, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Layout.SetImage(imageGe, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Visible = true;
             }
             else
             {
-                Image iamge = GetNumImage(level);
-                num1s.Layout.SetImage(iamge, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
-                num2s.Visible = false;
+                Image image = GetNumImage(level);
+                firstDigitS.Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 0, null);
+                secondDigitS.Visible = false;
             }
             return;
         }
@@ -972,7 +972,8 @@ internal class MainUI : MFUIFormBase
         // method, so no later guide is checked.
         if (GuideUtil.need_guide("GUIDE_INDEX_EQUIP_FULL") || GuideUtil.need_guide("GUIDE_INDEX_EQUIP_STRENGTH"))
         {
-            if (GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE).ID >
+            if (GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE) != null &&
+                GameDataManager.Instance.pveData.GetCurrStage(PvEDifficultyType.SIMPLE).ID >
                     GuideUtil.GetGuideConstantsInt("stage_2")
                     &&
                   GuideUtil.HasEquip(null))

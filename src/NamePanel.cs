@@ -32,7 +32,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
     string redHp = "sld_hp_2";
     float showTime = 1.5f;
     float showTimeMax = 1.5f;
-    private float disVisiableTime;
+    private float hideTime;
     private bool isPause = false;
 
     private UnitMono unitMono;
@@ -374,7 +374,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -400,7 +400,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -424,7 +424,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }
@@ -448,7 +448,7 @@ public class NamePanel : NGUIExtraPanel<NamePanel>
         }
         catch (Exception ex)
         {
-            Debuger.LogError((object)ex);
+            Debuger.LogError(ex);
         }
         
     }

@@ -114,21 +114,21 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         };
         this.scl_huadongdi.ClearGrid(false);
         this.roleHeadConfig = new List<RoleHeadFrameConfig>();
-        foreach (RoleHeadFrameConfig current in GameConfigManager.Instance.roleConfig.roleHeadFrameConfig)
+        foreach (RoleHeadFrameConfig frame in GameConfigManager.Instance.roleConfig.roleHeadFrameConfig)
         {
-            this.roleHeadConfig.Add(current);
+            this.roleHeadConfig.Add(frame);
         }
         this.roleHeadFrameConfig = new List<string>();
-        foreach (string current2 in GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig)
+        foreach (string border in GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig)
         {
-            this.roleHeadFrameConfig.Add(current2);
+            this.roleHeadFrameConfig.Add(border);
         }
         // Must run before Initialize, which takes the row count and indexes rows by position in
         // the reordered list.
         this.Order();
         int num = this.roleHeadConfig.Count;
         // One column of 420x90 cells, one row per frame, so the grid y equals the list index.
-        this.scl_huadongdi.Initialize(420f, 90f, num, 1);
+        this.scl_huadongdi.Initialize(CELL_SIZE_X, CELL_SIZE_Y, num, 1);
         RoleData roleData = GameDataManager.Instance.roleData;
         if (roleData != null)
         {
@@ -144,47 +144,47 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
     /// </summary>
     private DisplayNode OnChildEnterBounds(int x, int y)
     {
-        UERoot uERoot = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
-        UETextBoxHtml uETextBoxHtml = uERoot.GetUI("tbh_shuoming") as UETextBoxHtml;
-        uETextBoxHtml.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
+        UERoot row = XSanguoUIEditor.Instance.CreateFromFile("/ui_edit/xml/xSanguo/main/ui_main_touxiangshuoming.gui.xml") as UERoot;
+        UETextBoxHtml tbh_shuoming = row.GetUI("tbh_shuoming") as UETextBoxHtml;
+        tbh_shuoming.RichTextLayer.SetString(UIUtils.FormatHtmlText(this.roleHeadConfig[y].Depict, null));
         // Owned frames show the use button and unowned ones show the text label instead.
         if (this.roleHeadFrameConfig.Contains(this.roleHeadConfig[y].HeadBorder))
         {
-            uERoot.GetUI("btn_shiyong").Visible = true;
-            uERoot.GetUI("lbl_wenzi").Visible = false;
+            row.GetUI("btn_shiyong").Visible = true;
+            row.GetUI("lbl_wenzi").Visible = false;
         }
         else
         {
-            uERoot.GetUI("lbl_wenzi").Visible = true;
-            uERoot.GetUI("btn_shiyong").Visible = false;
+            row.GetUI("lbl_wenzi").Visible = true;
+            row.GetUI("btn_shiyong").Visible = false;
         }
-        UETextButton uETextButton = uERoot.GetUI("btn_shiyong") as UETextButton;
-        uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
+        UETextButton btn_shiyong = row.GetUI("btn_shiyong") as UETextButton;
+        btn_shiyong.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Use"));
         // The avatar widget is reused for frame preview, so its avatar, plain border, level
         // background and level label are hidden and only the frame image shows.
-        UERoot uERoot2 = this.ShowSysHead() as UERoot;
-        uERoot.GetUI("img_touxiang").AddChild(uERoot2);
+        UERoot headIcon = this.ShowSysHead() as UERoot;
+        row.GetUI("img_touxiang").AddChild(headIcon);
         string headframeimg = this.roleHeadConfig[y].HeadBorder;
-        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
-        (uERoot2.GetUI("img_touxiangkuang") as UEImageBox).Visible = true;
-        (uERoot2.GetUI("img_touxiang6464") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("img_touxiang6464kuang") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
-        (uERoot2.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
+        (headIcon.GetUI("img_touxiangkuang") as UEImageBox).Layout.SetImage(LoaderUtils.LoadImage("/icons/role/head/", headframeimg), UILayoutStyle.Style.IMAGE_STYLE_BACK_4, 8, null);
+        (headIcon.GetUI("img_touxiangkuang") as UEImageBox).Visible = true;
+        (headIcon.GetUI("img_touxiang6464") as UEImageBox).Visible = false;
+        (headIcon.GetUI("img_touxiang6464kuang") as UEImageBox).Visible = false;
+        (headIcon.GetUI("img_zg6464djdi") as UEImageBox).Visible = false;
+        (headIcon.GetUI("lbl_zg6464dj") as UELabel).Visible = false;
         // The equipped frame gets the selected background, and its button text changes to the
         // not-use text, so pressing it removes the frame.
         if (this.current != null && this.current.HeadBorder == headframeimg)
         {
-            Image image = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
-            uETextButton.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Not_Use"));
+            Image selectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaxuanzhong");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(selectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            btn_shiyong.SetButtonText(LangManager.GetMsg(LangMsgType.MsgTypeCommon, "state_Not_Use"));
         }
         else
         {
-            Image image2 = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
-            (uERoot.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(image2, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
+            Image unselectedBg = LoaderUtils.LoadImage("/common/", "ui_common_zhenfaweixuanzhong001");
+            (row.GetUI("cav_touxiang") as UECanvas).Layout.SetImage(unselectedBg, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 20, null);
         }
-        (uERoot.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
+        (row.GetUI("btn_shiyong") as UETextButton).OnTouchClick = delegate
         {
             // Ownership is checked again on click, so a hidden or unowned row never sends a
             // request.
@@ -220,7 +220,7 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
                 }
             }
         };
-        return uERoot;
+        return row;
     }
 
     /// <summary>
@@ -231,29 +231,29 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
     private void Order()
     {
         this.roleHeadConfig.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        List<RoleHeadFrameConfig> list = new List<RoleHeadFrameConfig>();
-        List<RoleHeadFrameConfig> list2 = new List<RoleHeadFrameConfig>();
-        foreach (RoleHeadFrameConfig current in this.roleHeadConfig)
+        List<RoleHeadFrameConfig> ownedFrames = new List<RoleHeadFrameConfig>();
+        List<RoleHeadFrameConfig> otherFrames = new List<RoleHeadFrameConfig>();
+        foreach (RoleHeadFrameConfig frame in this.roleHeadConfig)
         {
-            if (GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig.Contains(current.HeadBorder))
+            if (GameConfigManager.Instance.roleConfig.roleExtHeadFrameConfig.Contains(frame.HeadBorder))
             {
-                list.Add(current);
+                ownedFrames.Add(frame);
             }
             else
             {
-                list2.Add(current);
+                otherFrames.Add(frame);
             }
         }
-        list.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        list2.Sort(new PlayerChangeHeadFrameUI.CComparer());
-        foreach (RoleHeadFrameConfig current2 in list)
+        ownedFrames.Sort(new PlayerChangeHeadFrameUI.CComparer());
+        otherFrames.Sort(new PlayerChangeHeadFrameUI.CComparer());
+        foreach (RoleHeadFrameConfig ownedFrame in ownedFrames)
         {
             // Compared against the cached frame name. The loop breaks right after Remove, so the
             // list is never enumerated after it changes.
-            if (current2.HeadBorder == UIUtils.GetMineHeadImgBorder()[1])
+            if (ownedFrame.HeadBorder == UIUtils.GetMineHeadImgBorder()[1])
             {
-                this.current = current2;
-                list.Remove(current2);
+                this.current = ownedFrame;
+                ownedFrames.Remove(ownedFrame);
                 break;
             }
         }
@@ -262,8 +262,8 @@ public class PlayerChangeHeadFrameUI : MFUIFormBase
         {
             this.roleHeadConfig.Add(this.current);
         }
-        this.roleHeadConfig.AddRange(list);
-        this.roleHeadConfig.AddRange(list2);
+        this.roleHeadConfig.AddRange(ownedFrames);
+        this.roleHeadConfig.AddRange(otherFrames);
     }
 
     protected override void OnShow()
