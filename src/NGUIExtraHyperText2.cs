@@ -371,8 +371,8 @@ public class NGUIExtraHyperText2 : MonoBehaviour
                     subsequentHyperText.width = subsequentTextWidth;
                     subsequentHyperText.height = subsequentTextHeight;
 
-                    // The remainder still overflows a fresh line, so the loop splits it again from
-                    // positionX 0.
+                    // A remainder that overflows after other text moves to a fresh line; one that
+                    // overflows a whole line is split again from positionX 0.
                     if (subsequentHyperText.x + subsequentHyperText.width > lineWidth
                         && (preText != null || positionX > 0))
                     {
