@@ -146,8 +146,6 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 						if(index >= count) {
 							dealAllTime = Time.realtimeSinceStartup - startTime;
 							averageDealTime = totalTime / count; 
-							var ss = Json.Deserialize(result);
-							var dddd = ss as Dictionary<string, object>;
 							var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, DescribeResult(result));
 							labelError.text += ddd;
 						}
@@ -181,8 +179,6 @@ public class PanelGenerateReport : NGUIExtraPanel<PanelGenerateReport>
 		} else {
 			dealAllTime = Time.realtimeSinceStartup - startTime;
 			averageDealTime = totalTime / count;
-			var ss = Json.Deserialize(result);
-			var dddd = ss as Dictionary<string, object>;
 			var ddd = string.Format("\n执行结果:{5}\n总时间:{0}秒\n平均时间:{1}秒\n最小处理时间:{2}秒\n最大处理时间:{3}秒\n平均处理时间;{4}秒 ", dealAllTime, dealAllTime / count, minDealTime, maxDealTime, averageDealTime, DescribeResult(result));
 			labelError.text += ddd;
 			Debuger.LogError(dealAllTime);
