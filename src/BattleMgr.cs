@@ -1429,8 +1429,6 @@ public class BattleMgr : MonoBehaviour
             if (fightMovie == null || fightMovie.Length <= 0)
             {
                 Tip.Toast(LangManager.GetMsg(LangMsgType.CustomError, "pvp_tip_78"));
-
-                isEnter = false;
                 return;
             }
 
