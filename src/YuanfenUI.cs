@@ -1959,7 +1959,7 @@ class YuanfenUI : DisplayNode
                             {
 
                                 string strValue = string.Empty;
-                                HeroConfig hc = GameConfigManager.Instance.heroConfig.QueryHeroById(hero.heroView.attendants[i].specialAttendantId);
+                                HeroConfig hc = GameConfigManager.Instance.heroConfig.QueryHeroById(this.hero.heroView.attendants[i].specialAttendantId);
 
                                 if (i == 0)
                                 {
@@ -1979,13 +1979,13 @@ class YuanfenUI : DisplayNode
                                 if (hero.heroConfig.ID == hc.ID)
                                 {
                                     Debug.Log(LangManager.GetMsg(LangMsgType.state, "state_508"));
-                                    if (hero.heroView.attendants[i] != null
-                                        && hero.heroView.attendants[i].special && hero.heroView.attendants[i].value > 0)
+                                    if (this.hero.heroView.attendants[i] != null
+                                        && this.hero.heroView.attendants[i].special && this.hero.heroView.attendants[i].value > 0)
                                     {
 
                                         UELabel lbl_guanyufangyu = mRoot.GetUI("lbl_guanyufangyu" + (i + 1)) as UELabel;
 
-                                        lbl_jiacheng[i].Text = strValue + "+" + hero.heroView.attendants[i].value.ToString();
+                                        lbl_jiacheng[i].Text = strValue + "+" + this.hero.heroView.attendants[i].value.ToString();
                                         lbl_jiacheng[i].Visible = true;
                                         MFUIExt.AjustLabelPos(lbl_guanyufangyu, lbl_jiacheng[i], 24);
                                     }
@@ -1995,15 +1995,15 @@ class YuanfenUI : DisplayNode
                                 else
                                 {
                                     UELabel lbl_guanyufangyu = mRoot.GetUI("lbl_guanyufangyu" + (i + 1)) as UELabel;
-                                    if (hero.heroView.attendants[i] != null && hero.heroView.attendants[i].value > 0)
+                                    if (this.hero.heroView.attendants[i] != null && this.hero.heroView.attendants[i].value > 0)
                                     {
-                                        lbl_jiacheng[i].Text = strValue + "+" + hero.heroView.attendants[i].value.ToString();
+                                        lbl_jiacheng[i].Text = strValue + "+" + this.hero.heroView.attendants[i].value.ToString();
                                     }
                                     MFUIExt.AjustLabelPos(lbl_guanyufangyu, lbl_jiacheng[i], 24);
                                     lbl_teshusuicong[i].SetTextColor(UIUtils.ParseColorRGBAFromHtml(defaultColor));
                                     if (suiCongBuffConfig != null)
                                     {
-                                        lbl_teshusuicong[i].Text = LangManager.GetMsg(LangMsgType.state, "state_504") + GameConfigManager.Instance.heroConfig.QueryHeroById(hero.heroView.attendants[i].specialAttendantId).Name;
+                                        lbl_teshusuicong[i].Text = LangManager.GetMsg(LangMsgType.state, "state_504") + GameConfigManager.Instance.heroConfig.QueryHeroById(this.hero.heroView.attendants[i].specialAttendantId).Name;
                                     }
 
                                 }
