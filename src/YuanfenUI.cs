@@ -66,6 +66,10 @@ class YuanfenUI : DisplayNode
     public void setData(HeroData hero)
     {
         this.hero = hero;
+        // The old layout goes, and the scroll pan and bar are looked up again in the new one.
+        RemoveAllChildren(true);
+        scl_yuanfen_content = null;
+        scrollbar = null;
         Init();
     }
 
@@ -369,8 +373,8 @@ class YuanfenUI : DisplayNode
 
         heroInfoUI.RefreshBtnWakeUp();
 
-        // The scroll pan is looked up, and its bounds callback subscribed, only once. Repeated
-        // showContent calls then do not stack handlers.
+        // The scroll pan is looked up, and its bounds callback subscribed, once for each loaded
+        // layout. Repeated showContent calls then do not stack handlers.
         if (scl_yuanfen_content == null)
         {
             scl_yuanfen_content = MFUIExt.GetUICustom<UEScrollPanEx>(root, "scl_yuanfen");
