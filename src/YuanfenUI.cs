@@ -60,7 +60,7 @@ class YuanfenUI : DisplayNode
     public YuanfenUI()
         : base(string.Empty)
     {
-        Init();
+        // Built by setData, once there is a hero to show.
     }
 
     public void setData(HeroData hero)
