@@ -154,13 +154,17 @@ public class MFUIMyHeroIcon : MFUIQualityBox
             img_gu.Visible = false;
 
 
-            // The badge is only ever shown here and never hidden, so a reused icon keeps an
-            // earlier hero's badge when the new hero has none.
+            // The badge is hidden when the hero has no plus image, so a reused icon never keeps an
+            // earlier hero's badge.
             Image qualityPlus = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(mHero.heroView.qColor, mHero.heroView.qualityLevel, mHero.heroView.breakLevel);
             if (qualityPlus != null)
             {
                 img_jia.Layout.SetImage(qualityPlus, UILayoutStyle.Style.IMAGE_STYLE_BACK_4_CENTER, 8, null);
                 img_jia.Visible = true;
+            }
+            else
+            {
+                img_jia.Visible = false;
             }
         }
         get { return mHero; }

@@ -307,4 +307,21 @@ public class FormationTests
             Assert.Equal(4, Util.GetRoot("ConstFormation").transform.childCount);
         }
     }
+
+    // The list's hero icon (MFUIMyHeroIcon) given another hero shows that hero's plus badge or none: 关羽 (quality
+    // level 1) has one, 赵云 (quality level 0) has none, and the icon shows none once it is given 赵云.
+    [Fact]
+    public void AHeroIconGivenAHeroWithoutAPlusBadgeShowsNone()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            MFUIMyHeroIcon icon = new MFUIMyHeroIcon();
+            UIStage.Instance.UILayerAddChild(icon);
+            icon.Hero = GameDataManager.Instance.roleData.GetHeroByID("h1");
+            Assert.True(Shows("img_wj8888jia ["));
+            icon.Hero = GameDataManager.Instance.roleData.GetHeroByID("h3");
+            Assert.False(Shows("img_wj8888jia ["));
+        }
+    }
 }
