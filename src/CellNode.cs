@@ -57,9 +57,16 @@ public class CellNode : DisplayNode
     /// <param name="selected"></param>
     public void SetSelected(bool selected)
     {
-        // The argument is ignored: this always selects this cell, and the pool notifies the old
-        // and new cells.
-        container.selectedIndex = index;
+        // Selecting makes this the pool's selected cell; deselecting clears the selection if it is
+        // this cell. The pool notifies the old and new cells.
+        if (selected)
+        {
+            container.selectedIndex = index;
+        }
+        else if (IsSelected())
+        {
+            container.selectedIndex = -1;
+        }
     }
 
     /// <summary>

@@ -338,4 +338,20 @@ public class EquipmentBagTests
 			Assert.Equal("生命：+540", Text("lbl_zhushuxing01"));
 		}
 	}
+
+	// A list's cell (CellNode of a CellPool, as the bag's and the equipment list's) set unselected is no longer
+	// selected, and its pool then has no selected cell.
+	[Fact]
+	public void ACellSetUnselectedIsNoLongerSelected()
+	{
+		UIScrollPan pan = new UIScrollPan();
+		pan.Initialize(72, 72, 2, 4);
+		CellPool pool = new CellPool(pan);
+		CellNode cell = pool.Get<CellNode>(5);
+		cell.SetSelected(true);
+		Assert.True(cell.IsSelected());
+		cell.SetSelected(false);
+		Assert.False(cell.IsSelected());
+		Assert.Equal(-1, pool.selectedIndex);
+	}
 }
