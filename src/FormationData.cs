@@ -176,9 +176,7 @@ public class FormationData : IDisposable
     public Formation GetFormationByIndex(int index)
     {
         Formation formation = null;
-        // Reads mFormations directly rather than through FormationList, so a call before anything
-        // creates the dictionary throws.
-        mFormations.TryGetValue(index, out formation);
+        FormationList.TryGetValue(index, out formation);
         return formation;
     }
 
@@ -303,9 +301,9 @@ public class FormationData : IDisposable
             }
         }
 
-        // Throws if no formation with index 0 was loaded, and the later config loads are then
-        // skipped.
-        FormationFight = GetDefaultFormation().CompositeCombat;
+        // Stays 0 if no formation with index 0 was loaded.
+        Formation defaultFormation = GetDefaultFormation();
+        FormationFight = defaultFormation != null ? defaultFormation.CompositeCombat : 0;
 
         FormationConfigManager.Instance.LoadPosLevelConfigs();
         FormationConfigManager.Instance.LoadFormationBuffconfigs();

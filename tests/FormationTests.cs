@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using com.GardeVan.Protocol;
 using CommonUI.Editor.UI;
 using CommonUI.UI;
 using MFUI;
@@ -322,6 +323,29 @@ public class FormationTests
             Assert.True(Shows("img_wj8888jia ["));
             icon.Hero = GameDataManager.Instance.roleData.GetHeroByID("h3");
             Assert.False(Shows("img_wj8888jia ["));
+        }
+    }
+
+    // Login data without the default formation (index 0), or without any, still loads: the other formations load
+    // and the lineup's power is 0.
+    [Fact]
+    public void LoginDataWithoutTheDefaultFormationStillLoads()
+    {
+        using (Play p = new Play())
+        {
+            p.ToCity();
+            RoleView role = GameDataManager.Instance.roleData.roleView;
+            role.formations = role.formations.Where(f => f.index != 0).ToArray();
+            FormationData data = new FormationData();
+            data.LoadConfig();
+            Assert.Null(data.GetDefaultFormation());
+            Assert.Equal("fm1", data.GetFormationByIndex(1).id);
+            Assert.Equal(0, data.FormationFight);
+
+            role.formations = new FormationView[0];
+            data = new FormationData();
+            data.LoadConfig();
+            Assert.Null(data.GetDefaultFormation());
         }
     }
 }
