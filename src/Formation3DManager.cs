@@ -628,6 +628,7 @@ public class Formation3DManager : MonoBehaviour
             // success callback, and a failure puts the model back.
             FormationSession.UpdateHeroPos(formation.id, pos, string.Empty, () =>
             {
+                formation.RemoveFormationPos(pos);
                 hero.UnitObj.SetActive(false);
                 mHeros.Remove(pos);
                 if (OnFormationRemoved != null)

@@ -348,4 +348,20 @@ public class FormationTests
             Assert.Null(data.GetDefaultFormation());
         }
     }
+
+    // Job 44: a hero's model dragged off the slots leaves the formation's data too (the server answers the
+    // setFormationPosition of C_DOWN with nothing more), so the screen opened again does not bring him back.
+    [Fact]
+    public void AHeroDraggedOffTheSlotsLeavesTheFormation()
+    {
+        using (Play p = new Play())
+        {
+            ToFormation(p);
+            Assert.True(Program.Drag("guanyu", "plan06"));
+            p.Expect(() => Lineup() == "plan05 zhangfei, plan06 guanyu", 30, "关羽 moved");
+            Assert.True(Program.Drag("guanyu", "btn_wujiang"));
+            p.Expect(() => Lineup() == "plan05 zhangfei", 30, "关羽 back in the list");
+            Assert.Equal(new[] { "h2" }, Default().PosInfo.Values.Select(v => v.heroId));
+        }
+    }
 }
