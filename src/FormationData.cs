@@ -372,9 +372,13 @@ public class FormationData : IDisposable
     {
         //更新所有数据-
         formation.RemoveFormationPos(pos);
-        // The target slot is cleared first, then the hero's old slot, so the hero ends up in only
-        // one place in the first matching formation before being placed at pos.
-        RemoveFormationPosByHero(heroId);
+        // The target slot is cleared first, then the hero's old slot in this formation, so the hero
+        // ends up in only one place here; other formations keep theirs.
+        FormationPosView oldPos = formation.GetFormationPosByHeroID(heroId);
+        if (oldPos != null)
+        {
+            formation.RemoveFormationPos((Constants.HeroPositionType)oldPos.index);
+        }
         FormationPosView formationPos = new FormationPosView();
         // Position enum values are narrowed to a byte, so they must fit in 0 to 255.
         formationPos.index = (byte)pos;

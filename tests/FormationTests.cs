@@ -364,4 +364,29 @@ public class FormationTests
             Assert.Equal(new[] { "h2" }, Default().PosInfo.Values.Select(v => v.heroId));
         }
     }
+
+    // A hero in two formations (关羽 in both of the role's) moved within one keeps his place in the other and
+    // stands once in the one moved; a hero placed in one formation stays in the other.
+    [Fact]
+    public void AHeroMovedInOneFormationKeepsHisPlaceInAnother()
+    {
+        FormationData data = new FormationData();
+        Formation first = new Formation();
+        first.index = 0;
+        first.PosInfo[Constants.HeroPositionType.C_UP] = new FormationPosView { index = 3, heroId = "h1" };
+        Formation second = new Formation();
+        second.index = 1;
+        second.PosInfo[Constants.HeroPositionType.C_CENTER] = new FormationPosView { index = 4, heroId = "h1" };
+        second.PosInfo[Constants.HeroPositionType.F_CENTER] = new FormationPosView { index = 1, heroId = "h3" };
+        data.FormationList[0] = first;
+        data.FormationList[1] = second;
+
+        data.UpdateHeroPos(second, "h1", Constants.HeroPositionType.C_DOWN);
+        data.UpdateHeroPos(first, "h3", Constants.HeroPositionType.B_UP);
+
+        Assert.Equal("h1", first.PosInfo[Constants.HeroPositionType.C_UP].heroId);
+        Assert.Equal("h3", first.PosInfo[Constants.HeroPositionType.B_UP].heroId);
+        Assert.Equal(new[] { "h1", "h3" }, second.PosInfo.Values.Select(v => v.heroId).OrderBy(id => id));
+        Assert.Equal("h1", second.PosInfo[Constants.HeroPositionType.C_DOWN].heroId);
+    }
 }
