@@ -244,8 +244,7 @@ public class TabUIHeroValue : DisplayNode
 	}
 
     /// <summary>
-    /// Blank rows sort before filled ones; filled rows order only by ascending sort key, and a
-    /// higher key returns 0 rather than 1, so the order is not a strict comparison.
+    /// Blank rows sort before filled ones; filled rows order by ascending sort key.
     /// </summary>
     private class PropertyComparer : IComparer<RowData>
     {
@@ -262,6 +261,10 @@ public class TabUIHeroValue : DisplayNode
             if (PropertyCompareUtil.Instance.GetSort(x.txtEn) < PropertyCompareUtil.Instance.GetSort(y.txtEn))
             {
                 return -1;
+            }
+            if (PropertyCompareUtil.Instance.GetSort(x.txtEn) > PropertyCompareUtil.Instance.GetSort(y.txtEn))
+            {
+                return 1;
             }
             return 0;
         }

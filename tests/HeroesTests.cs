@@ -453,6 +453,22 @@ public class HeroesTests
         }
     }
 
+    // The attribute rows sort by property_compare's Sort whatever order the hero's properties come in.
+    [Fact]
+    public void AttributeRowsSortByTheirOrderWhateverOrderTheyComeIn()
+    {
+        using (Play p = new Play())
+        {
+            p.ToLogin();
+            IComparer<TabUIHeroValue.RowData> comparer = (IComparer<TabUIHeroValue.RowData>)System.Activator.CreateInstance(
+                typeof(TabUIHeroValue).GetNestedType("PropertyComparer", System.Reflection.BindingFlags.NonPublic), true);
+            List<TabUIHeroValue.RowData> rows = new[] { "magic", "power", "hp" }
+                .Select(code => new TabUIHeroValue.RowData { txtLeft = code, txtEn = code }).ToList();
+            rows.Sort(comparer);
+            Assert.Equal(new[] { "hp", "power", "magic" }, rows.Select(r => r.txtEn));
+        }
+    }
+
     // One-key strengthen answers about the hero asked for: 张飞's armour (e3, level 6) rises, not 关羽's gear.
     [Fact]
     public void OneKeyStrengthenRaisesThatHerosGear()
