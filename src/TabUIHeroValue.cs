@@ -98,6 +98,7 @@ public class TabUIHeroValue : DisplayNode
         UECanvas cav;
         UEScrollPanEx scl;
         private List<RowData> list_values;
+        private List<UECanvas> tipBgs = new List<UECanvas>();
         private int maxLimit = 6600;
 
 		public ValueListAdapter(UICompment parent, UEScrollPanEx scl, List<RowData> list_values)
@@ -112,6 +113,10 @@ public class TabUIHeroValue : DisplayNode
             if (rootlong != null)
             {
                 rootlong.Dispose();
+            }
+            foreach (UECanvas bg in tipBgs)
+            {
+                bg.RemoveFromParent(true);
             }
         }
 
@@ -181,6 +186,7 @@ public class TabUIHeroValue : DisplayNode
 
                 UECanvas cav_bg = new UECanvas();
                 ((HeroInfoUI)parent).root.AddChild(cav_bg);
+                tipBgs.Add(cav_bg);
                 cav_bg.Visible = false;
                 Image img_bg_image = LoaderUtils.LoadImage("/common/", "ui_guanka_tongyongbantouming85");
                 cav_bg.Layout.SetImage(img_bg_image, UILayoutStyle.Style.IMAGE_STYLE_ALL_9, 16);

@@ -469,6 +469,24 @@ public class HeroesTests
         }
     }
 
+    // Paging to another hero and back redraws the attribute rows without leaving the old rows' tip canvases on the
+    // detail.
+    [Fact]
+    public void PagingLeavesNoTipCanvasesOfTheOldRows()
+    {
+        using (Play p = ToGuanyu())
+        using (new StageCleared())
+        {
+            HeroInfoUI form = (HeroInfoUI)UIStage.Instance.FindNode(n => n is HeroInfoUI);
+            System.Func<int> tips = () => form.root.GetChildren().Count(c => c.GetType() == typeof(UECanvas) && !c.Visible);
+            int before = tips();
+            Tap(p, "img_xiayige");
+            Tap(p, "img_shangyige");
+            Assert.Equal("关羽", Text("lbl_wujiangshuxing_ming"));
+            Assert.Equal(before, tips());
+        }
+    }
+
     // One-key strengthen answers about the hero asked for: 张飞's armour (e3, level 6) rises, not 关羽's gear.
     [Fact]
     public void OneKeyStrengthenRaisesThatHerosGear()
