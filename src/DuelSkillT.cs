@@ -52,7 +52,7 @@ public class AbsDuelBuff
         }
         else if (duelSkillT.effectProperty.Equals(SoloUtil.RES_DAMAGE_STRING))
         {
-            buffTarget.powerBuff -= duelSkillT.effectValue;
+            buffTarget.damageResBuff -= duelSkillT.effectValue;
         }
         else if (duelSkillT.effectProperty.Equals(SoloUtil.DODGE_STRING))
         {

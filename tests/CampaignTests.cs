@@ -265,6 +265,19 @@ public class CampaignTests
         }
     }
 
+    // A duel's timed damage-resistance buff (免伤%), applied as PlayerInfo.GenDamage applies it, takes back its own
+    // resistance when it runs out and leaves the duellist's power as it was.
+    [Fact]
+    public void DuelResistanceBuffWearsOffItsOwnStat()
+    {
+        DuelSkillTemplateView skill = new DuelSkillTemplateView { id = 7, target = "self", effectProperty = "免伤%", effectValue = 2000, time = 1000 };
+        PlayerInfo guan = new PlayerInfo(QualityColor.Blue, 2, 0, 3, "关羽", 15, 900, 900, 100, 100, 500, 100, 0, 0, 0, 1000, skill, 1);
+        guan.damageResBuff += skill.effectValue;
+        Assert.True(new AbsDuelBuff(skill, 1, 1).decreaseAndCheckExpire(guan));
+        Assert.Equal(0, guan.damageResBuff);
+        Assert.Equal(500, guan.GetPower());
+    }
+
     // Chapter 1's reward tiers list the items of its row (Chapter.ItemShow1-3): the 10-star tier's exp pills and
     // copper chest, the last tier's breakthrough stones and silver chest.
     [Fact]
