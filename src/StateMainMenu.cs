@@ -308,7 +308,7 @@ public class StateMainMenu : ScreenView
         }
         else
         {
-            LuaFunction luaFunc = luaTable["needFreeMemory"] as LuaFunction;
+            LuaFunction luaFunc = luaTable != null ? luaTable["needFreeMemory"] as LuaFunction : null;
             if (luaFunc != null && (bool)luaFunc.call(luaTable))
             {
                 XSanguoUIEditor.Instance.CleanResourceMap(true);
