@@ -184,4 +184,15 @@ public class GameServerTests : IDisposable
         Assert.Equal(AsyncTask.Status.Exception, task.status);
         Assert.IsType<UnmarshalOutOfBoundsException>(failure);
     }
+
+    // Dispose, which the finalizer calls too, frees the stream's native side once and leaves no handle behind.
+    [Fact]
+    public void DisposingAnOutputStreamReleasesItsNativeStream()
+    {
+        OutputStream stream = Connect().createOutStream();
+        stream.writeInt(1);
+        stream.Dispose();
+        Assert.Equal(IntPtr.Zero, stream._p);
+        stream.Dispose();
+    }
 }

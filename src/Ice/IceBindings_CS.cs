@@ -332,12 +332,12 @@ namespace Ice
 
         public void Dispose()
         {
-
+            Dispose(true);
         }
 
         public void Dispose(bool v)
         {
-            if (_p == System.IntPtr.Zero)
+            if (_p != System.IntPtr.Zero)
             {
                 IceDll.OutStream_destroy(_p);
                 _p = System.IntPtr.Zero;
