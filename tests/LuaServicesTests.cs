@@ -429,4 +429,15 @@ public class LuaServicesTests
             Assert.Equal("+1,-1,+0", Lua("return table.concat(picked, ',')"));
         }
     }
+
+    // A shake that rests after its swing puts the unit back at the rotation it started from, not at 0.
+    [Fact]
+    public void AShakeRestsAtItsStartRotation()
+    {
+        UECanvasEx canvas = new UECanvasEx();
+        CommonUI.Action.ShakeAction shake = new CommonUI.Action.ShakeAction { StartRotate = 5, TargetRotate = 10, Duration = 0.1f };
+        shake.onStart(canvas);
+        shake.onUpdate(canvas, 0.1f);
+        Assert.Equal(5f, canvas.GetRotate());
+    }
 }

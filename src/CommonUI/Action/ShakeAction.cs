@@ -134,7 +134,7 @@ namespace CommonUI.Action
                 {
                     //回到起点
 
-                    ur.SetRotate(0);
+                    ur.SetRotate(mStartRotate);
                 
 
                     mDelayCurrentTime = 0;
