@@ -234,12 +234,13 @@ public static class StringExtensions
         return string.Format("{0:F5}KB", (float)num / 1024f);
     }
 
-    public static void Min(this int num, int other)
+    public static int Min(this int num, int other)
     {
         if(other < num)
         {
             num = other;
         }
+        return num;
     }
 	
 	public static float Min(this float num, float other)
@@ -251,12 +252,13 @@ public static class StringExtensions
         return num;
     }
 	
-	public static void Max(this int num , int other)
+	public static int Max(this int num , int other)
     {
         if(other > num)
         {
             num = other;
         }
+        return num;
     }
 	public static float Max(this float num , float other)
     {
