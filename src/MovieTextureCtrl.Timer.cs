@@ -6,6 +6,8 @@ public class MovieTextureCtrl : MonoBehaviour
 {
     public int LoopCount { get; set; }
 
+    private static Camera mCamera;
+
 
     public void Destroy()
     {
@@ -26,14 +28,19 @@ public class MovieTextureCtrl : MonoBehaviour
         camera.cullingMask = 1;
         camera.orthographic = true;
         obj.AddComponent<MovieTextureCtrl>();
+        mCamera = camera;
         return camera;
     }
 
     public static void SetViewport(Rect r)
     {
-        // This applies the rectangle to a freshly created camera, not to one made by an earlier
-        // call.
-        Get().rect = r;
+        // This applies the rectangle to the camera the latest Get built, building one first only
+        // when there is none.
+        if (mCamera == null)
+        {
+            Get();
+        }
+        mCamera.rect = r;
     }
 
     /// <summary>
