@@ -156,7 +156,7 @@ public class MFUIMyHeroIcon108 : MFUIQualityBox
 
             lbl_dengji.Text = mHero.heroView.level.ToString();
             img_gu.Visible = false;
-            // Unlike the 88-pixel portrait, the badge is hidden when no image exists, so a reused
+            // As in the 88-pixel portrait, the badge is hidden when no image exists, so a reused
             // icon never keeps a stale badge. Here the badge is anchored top-centre.
             Image qualityPlus = GameConfigManager.Instance.qualityMapConfig.GetPlusImage(mHero.heroView.qColor, mHero.heroView.qualityLevel, mHero.heroView.breakLevel);
             if (qualityPlus != null)
