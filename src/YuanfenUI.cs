@@ -1874,17 +1874,20 @@ class YuanfenUI : DisplayNode
             string parent = LangManager.GetMsg(LangMsgType.state, "state_507");
 
 
-            foreach (HeroData hd in heroInfoUI.heroList)
+            if (heroInfoUI.heroList != null)
             {
-                if (hd.heroView != null && hd.heroView.attendants != null)
+                foreach (HeroData hd in heroInfoUI.heroList)
                 {
-                    for (int i = 0; i < hd.heroView.attendants.Length; i++)
+                    if (hd.heroView != null && hd.heroView.attendants != null)
                     {
-                        if (hd.heroView.attendants[i] != null
-                            && hd.heroView.attendants[i].attendantId != null
-                            && hd.heroView.attendants[i].attendantId.Equals(hero.heroView.id))
+                        for (int i = 0; i < hd.heroView.attendants.Length; i++)
                         {
-                            return "\"" + hd.heroConfig.Name + "\"";
+                            if (hd.heroView.attendants[i] != null
+                                && hd.heroView.attendants[i].attendantId != null
+                                && hd.heroView.attendants[i].attendantId.Equals(hero.heroView.id))
+                            {
+                                return "\"" + hd.heroConfig.Name + "\"";
+                            }
                         }
                     }
                 }
