@@ -1874,20 +1874,21 @@ class YuanfenUI : DisplayNode
             string parent = LangManager.GetMsg(LangMsgType.state, "state_507");
 
 
-            if (heroInfoUI.heroList != null)
+            if (heroInfoUI.heroList == null)
             {
-                foreach (HeroData hd in heroInfoUI.heroList)
+                return parent;
+            }
+            foreach (HeroData hd in heroInfoUI.heroList)
+            {
+                if (hd.heroView != null && hd.heroView.attendants != null)
                 {
-                    if (hd.heroView != null && hd.heroView.attendants != null)
+                    for (int i = 0; i < hd.heroView.attendants.Length; i++)
                     {
-                        for (int i = 0; i < hd.heroView.attendants.Length; i++)
+                        if (hd.heroView.attendants[i] != null
+                            && hd.heroView.attendants[i].attendantId != null
+                            && hd.heroView.attendants[i].attendantId.Equals(hero.heroView.id))
                         {
-                            if (hd.heroView.attendants[i] != null
-                                && hd.heroView.attendants[i].attendantId != null
-                                && hd.heroView.attendants[i].attendantId.Equals(hero.heroView.id))
-                            {
-                                return "\"" + hd.heroConfig.Name + "\"";
-                            }
+                            return "\"" + hd.heroConfig.Name + "\"";
                         }
                     }
                 }
